@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using Pribeza.EN.Utility.Dotnet.Helpers;
+using Pribeza.EN.Utility.Dotnet.ServicesHelpers;
+
+namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
+{
+    public partial class FTER2018Validator
+    {
+        #region STATIC FIELDS
+
+        //Cache the ProcessMessageDocument globally so that it can be shared between threads as it never changes
+        private static Dictionary<string, DataContracts.ProcessMessageDocument> _processMessageDocuments = new Dictionary<string, DataContracts.ProcessMessageDocument>();
+        #endregion
+    }
+}

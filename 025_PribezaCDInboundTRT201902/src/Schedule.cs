@@ -1,0 +1,30 @@
+namespace Pribeza.CD.Inbound.TRT201902
+{
+    public class Schedule
+    {
+        private readonly string _name;
+        /// <summary>
+        /// Private, so only the codes listed below can be created.
+        /// </summary>
+        private Schedule(string name)
+        {
+            _name = name;
+        }
+        public override string ToString()
+        {
+            return _name;
+        }
+        /// <summary>
+        /// Each read builds a new instance and Equals is not overridden, so compare schedules by
+        /// ToString rather than ==.
+        /// </summary>
+        public static Schedule CGTS { get { return new Schedule("CGTS"); } }
+        public static Schedule LS { get { return new Schedule("LS"); } }
+        public static Schedule PSS { get { return new Schedule("PSS"); } }
+        public static Schedule FTER { get { return new Schedule("FTER"); } }
+        public static Schedule IEE { get { return new Schedule("IEE"); } }
+        public static Schedule RS { get { return new Schedule("RS"); } }
+        public static Schedule TRTAMIS { get { return new Schedule("TRTAMIS"); } }
+        public static Schedule IDS { get { return new Schedule("IDS"); } }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
+{
+    public partial class CTR2020Consumer
+    {
+    }
+}
