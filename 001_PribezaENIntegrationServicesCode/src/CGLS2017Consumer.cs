@@ -259,11 +259,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGLS
             sbrRPContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
                 && c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty"))
                 select c;
@@ -552,11 +552,11 @@ else
             sbrTRCRCTRContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
                 && c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Transferor"))
                 select c;
@@ -675,11 +675,11 @@ else
             sbrJECTRContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
                 && c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}JoiningEntity"))
                 select c;
@@ -757,15 +757,15 @@ else
             sbrRPCOTPContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}MajorityOwnershipAndControlTestsTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}COTPassed")))
                 select c;
@@ -850,15 +850,15 @@ else
             sbrRPCOTFContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}MajorityOwnershipAndControlTestsTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}COTFailedBCTPassed")))
                 select c;
@@ -935,15 +935,15 @@ else
             sbrRPCOTTContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}MajorityOwnershipAndControlTestsTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}COTTrust")))
                 select c;
@@ -1022,15 +1022,15 @@ else
             sbrRPGPRContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}LossGenerationSourceDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Group")))
                 select c;
@@ -1104,15 +1104,15 @@ else
             sbrRPTRFRDContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}LossGenerationSourceDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Transferred")))
                 select c;
@@ -1184,15 +1184,15 @@ else
             sbrRPToTlContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}LossGenerationSourceDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Total")))
                 select c;
@@ -1266,15 +1266,15 @@ else
             sbrRPGPR2Contexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.instant //Ps: instant
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Instant //Ps: instant
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}LossGenerationSourceDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Group")))
                 select c;
@@ -1341,15 +1341,15 @@ else
             sbrRPTRF2RDContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.instant //Ps: instant
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Instant //Ps: instant
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}LossGenerationSourceDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Transferred")))
                 select c;
@@ -1409,15 +1409,15 @@ else
             sbrRP2ToTlContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.instant //Ps: instant
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Instant //Ps: instant
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}LossGenerationSourceDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Total")))
                 select c;
@@ -1480,15 +1480,15 @@ else
             sbrRP2Y0GPRContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}RelativePeriodDurationDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Y0")))
                 select c;
@@ -1553,15 +1553,15 @@ else
             sbrRP2TRFRD2Contexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}RelativePeriodDurationDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Y0Minus1")))
                 select c;
@@ -1623,15 +1623,15 @@ else
             sbrRP2OTl2Contexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}RelativePeriodDurationDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Y0Minus2")))
                 select c;
@@ -1692,15 +1692,15 @@ else
             sbrRPCTFP3Contexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}RelativePeriodDurationDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Y0Minus3")))
                 select c;
@@ -1763,15 +1763,15 @@ else
             sbrRPCTFP4PContexts =
                 from c in contextArray
                 where c.Period != null
-                && c.Period.PeriodType      == SBRPeriod_PeriodType.duration //Ps: duration
+                && c.Period.PeriodType      == SBRPeriod_PeriodType.Duration //Ps: duration
                 && c.Segment != null
                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}ReportingParty")))
                 && (c.Segment.ExplicitOrTypedDimensionDomains
-                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitDimension
+                        .Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                 && dd.Dimension.EndsWith("}RelativePeriodDurationDimension")
                                 && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Y0Minus4Plus")))
                 select c;

@@ -6,12 +6,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using com.pribeza.services.processing.common.data;
-using com.pribeza.services.render.datacontract;
-using PRIBEZA.Services.TaxService.Data;
-using PRIBEZA.EN.IntegrationServices.ReportValidationCGLS.CGLS2017;
-using PRIBEZA.EN.BusinessContracts;
-using PRIBEZA.EN.IntegrationServices.CodeGenerationCGLS.CGLS2017;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationCGLS
 {

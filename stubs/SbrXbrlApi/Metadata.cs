@@ -1,0 +1,135 @@
+// Stand-in for the SBR XBRL API's metadata types (outside code that can't be had): the facts,
+// contexts, periods and dimensions of an XBRL instance, as the consumers read them. No taxonomy.
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Au.Gov.Sbr.Xbrl.Metadata
+{
+    public enum SBRPeriod_PeriodType
+    {
+        Duration,
+        Instant
+    }
+
+    public enum SBRExplicitOrTypedDimensionDomain_Type
+    {
+        Explicit,
+        Typed
+    }
+
+    public abstract class SBRPeriod
+    {
+        public abstract SBRPeriod_PeriodType PeriodType { get; }
+    }
+
+    public class SBRDurationPeriod : SBRPeriod
+    {
+        public SBRDurationPeriod(DateTime? start, DateTime? end)
+        {
+            DurationStartAsDateObject = start;
+            DurationEndAsDateObject = end;
+        }
+
+        public override SBRPeriod_PeriodType PeriodType => SBRPeriod_PeriodType.Duration;
+        public DateTime? DurationStartAsDateObject { get; }
+        public DateTime? DurationEndAsDateObject { get; }
+    }
+
+    public class SBRInstantPeriod : SBRPeriod
+    {
+        public SBRInstantPeriod(DateTime? instant)
+        {
+            InstantAsDateObject = instant;
+        }
+
+        public override SBRPeriod_PeriodType PeriodType => SBRPeriod_PeriodType.Instant;
+        public DateTime? InstantAsDateObject { get; }
+    }
+
+    /// <summary>
+    /// One dimension of a context's segment. Dimension is the dimension's QName as "{namespace}name".
+    /// </summary>
+    public abstract class SBRExplicitOrTypedDimensionDomain
+    {
+        protected SBRExplicitOrTypedDimensionDomain(string dimension)
+        {
+            Dimension = dimension;
+        }
+
+        public abstract SBRExplicitOrTypedDimensionDomain_Type DimensionType { get; }
+        public string Dimension { get; }
+    }
+
+    /// <summary>
+    /// An explicit member: Domain is the member's QName as "{namespace}name".
+    /// </summary>
+    public class SBRExplicitDimensionDomain : SBRExplicitOrTypedDimensionDomain
+    {
+        public SBRExplicitDimensionDomain(string dimension, string domain) : base(dimension)
+        {
+            Domain = domain;
+        }
+
+        public override SBRExplicitOrTypedDimensionDomain_Type DimensionType => SBRExplicitOrTypedDimensionDomain_Type.Explicit;
+        public string Domain { get; }
+    }
+
+    /// <summary>
+    /// A typed member; its value is read from the segment's XML.
+    /// </summary>
+    public class SBRTypedDimensionDomain : SBRExplicitOrTypedDimensionDomain
+    {
+        public SBRTypedDimensionDomain(string dimension) : base(dimension)
+        {
+        }
+
+        public override SBRExplicitOrTypedDimensionDomain_Type DimensionType => SBRExplicitOrTypedDimensionDomain_Type.Typed;
+    }
+
+    /// <summary>
+    /// The dimensions of a context, and the segment's own XML (its member elements in a fragment).
+    /// </summary>
+    public class SBRSegment
+    {
+        public SBRSegment(IList<SBRExplicitOrTypedDimensionDomain> domains, XmlDocumentFragment segment)
+        {
+            ExplicitOrTypedDimensionDomains = domains;
+            Segment = segment;
+        }
+
+        public IList<SBRExplicitOrTypedDimensionDomain> ExplicitOrTypedDimensionDomains { get; }
+        public XmlDocumentFragment Segment { get; }
+    }
+
+    public class SBRContext
+    {
+        public string Id { get; set; }
+        public string EntityIdentifier { get; set; }
+        public string EntityScheme { get; set; }
+        public SBRPeriod Period { get; set; }
+        public SBRSegment Segment { get; set; }
+    }
+
+    /// <summary>
+    /// A fact or a tuple of the instance. OccurrenceIndex is the 0-based position among the
+    /// same-named elements of the same parent, and Occurrences lists all of them.
+    /// </summary>
+    public class SBRElement
+    {
+        public string Name { get; set; }
+        public string Namespace { get; set; }
+        public string NamespacePrefix { get; set; }
+        public string Value { get; set; }
+        public bool IsNil { get; set; }
+        public decimal Numerator { get; set; }
+        public decimal Denominator { get; set; }
+        public SBRContext Context { get; set; }
+        public SBRElement ParentTuple { get; set; }
+        public bool IsInTuple => ParentTuple != null;
+        public int OccurrenceIndex { get; set; }
+        public IList<SBRElement> Occurrences { get; set; }
+        public IList<SBRElement> ChildElements { get; } = new List<SBRElement>();
+        public IDictionary<string, SBRElement> PopulatedChildElementsMap { get; } = new Dictionary<string, SBRElement>();
+    }
+}
