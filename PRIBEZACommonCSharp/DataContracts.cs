@@ -63,6 +63,7 @@ namespace DataContracts
         public string LongDescription { get; set; }
         public string Location { get; set; }
         public ProcessMessageParameters Parameters { get; set; }
+        public string ErrorLevelCode { get; set; }
 
         public string SeverityAsString
         {
