@@ -12,6 +12,18 @@ namespace Au.Gov.Sbr.Xbrl.Metadata
         Instant
     }
 
+    public enum SBRUnit_StandardMeasure
+    {
+        AUD,
+        Pure
+    }
+
+    public class SBRUnit
+    {
+        public string Id { get; set; }
+        public SBRUnit_StandardMeasure Measure { get; set; }
+    }
+
     public enum SBRExplicitOrTypedDimensionDomain_Type
     {
         Explicit,
@@ -131,5 +143,26 @@ namespace Au.Gov.Sbr.Xbrl.Metadata
         public IList<SBRElement> Occurrences { get; set; }
         public IList<SBRElement> ChildElements { get; } = new List<SBRElement>();
         public IDictionary<string, SBRElement> PopulatedChildElementsMap { get; } = new Dictionary<string, SBRElement>();
+
+        // Writer side. The data type of an element comes from the taxonomy, which the stand-in does
+        // not have, so these read as a plain text element.
+        public IDictionary<string, SBRElement> ChildElementsMap => PopulatedChildElementsMap;
+        public SBRUnit Unit { get; set; }
+        public string Decimals { get; set; }
+        public string Type { get; set; }
+        public bool IsNillable { get; set; }
+        public bool IsNumericType { get; set; }
+        public bool IsMonetaryType { get; set; }
+        public bool IsFractionNumericType { get; set; }
+
+        public IList<SBRElement> CreateOccurrences(int count)
+        {
+            while (Occurrences.Count < count)
+            {
+                Occurrences.Add(new SBRElement { Name = Name, Namespace = Namespace, NamespacePrefix = NamespacePrefix, ParentTuple = ParentTuple, OccurrenceIndex = Occurrences.Count, Occurrences = Occurrences });
+            }
+
+            return Occurrences;
+        }
     }
 }

@@ -67,6 +67,72 @@ namespace Au.Gov.Sbr.Xbrl.Document
         /// </summary>
         public SBRElementsByContextId ElementsByContextId { get; } = new SBRElementsByContextId();
 
+        // Writer side (SBRLibrary's InstanceHelper).
+        public IDictionary<string, SBRElement> ChildElementsMap => PopulatedChildElementsMap;
+        public IDictionary<string, SBRUnit> UnitsMap { get; } = new Dictionary<string, SBRUnit>();
+
+        public SBRPeriod CreateDurationPeriod(string start, string end)
+        {
+            return new SBRDurationPeriod(ParseDate(start), ParseDate(end));
+        }
+
+        public SBRPeriod CreateInstantPeriod(string instant)
+        {
+            return new SBRInstantPeriod(ParseDate(instant));
+        }
+
+        public SBRExplicitDimensionDomain CreateExplicitDimensionDomain(string dimension, string domain)
+        {
+            return new SBRExplicitDimensionDomain(dimension, domain);
+        }
+
+        public SBRTypedDimensionDomain CreateTypedDimensionDomain(string dimension, object value)
+        {
+            return new SBRTypedDimensionDomain(dimension);
+        }
+
+        public SBRContext CreateContext(string id, IList<SBRExplicitOrTypedDimensionDomain> domains, string identifier, string scheme, SBRPeriod period)
+        {
+            var context = new SBRContext { Id = id, EntityIdentifier = identifier, EntityScheme = scheme, Period = period, Segment = domains.Count > 0 ? new SBRSegment(domains, null) : null };
+            ContextsMap[id] = context;
+            return context;
+        }
+
+        public SBRUnit CreateSimpleUnit(string id, SBRUnit_StandardMeasure measure)
+        {
+            var unit = new SBRUnit { Id = id, Measure = measure };
+            UnitsMap[id] = unit;
+            return unit;
+        }
+
+        public void EnableAutoContextSettingForTupleItems()
+        {
+        }
+
+        public void DisableSingleContextUseForTupleItems()
+        {
+        }
+
+        public void EnableDuplicateContextsAllowed()
+        {
+        }
+
+        public IList<Au.Gov.Sbr.Xbrl.Error.SBRValidationError> Validate()
+        {
+            throw new NotSupportedException("Validating a report needs the SBR taxonomy, which the SBR API stand-in does not have.");
+        }
+
+        public void Produce(DOMResult result, bool indent)
+        {
+            throw new NotSupportedException("Producing a report needs the SBR taxonomy, which the SBR API stand-in does not have.");
+        }
+
+        private static DateTime? ParseDate(string date)
+        {
+            DateTime value;
+            return DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out value) ? value : (DateTime?)null;
+        }
+
         /// <summary>
         /// Reads an XBRL instance (its xbrli:xbrl element).
         /// </summary>
@@ -142,13 +208,7 @@ namespace Au.Gov.Sbr.Xbrl.Document
 
         private static DateTime? ReadDate(XElement date)
         {
-            DateTime value;
-            if (date != null && DateTime.TryParse(date.Value.Trim(), CultureInfo.InvariantCulture, DateTimeStyles.None, out value))
-            {
-                return value;
-            }
-
-            return null;
+            return date == null ? null : ParseDate(date.Value.Trim());
         }
 
         /// <summary>
