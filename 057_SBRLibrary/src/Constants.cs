@@ -24,11 +24,7 @@ namespace SBRLibrary
         public const string FORM_TYPE_PTR = "PTR";
         public const string FORM_TYPE_FITR = "FITR";
         public const string FORM_TYPE_TRT = "TRT";
-        /// <summary>
-        /// The constant name and its code differ here, so search by the value "TD" rather than by
-        /// the name when tracing where this form type is used.
-        /// </summary>
-        public const string FORM_TYPE_CHTWTHHLD = "TD";
+        public const string FORM_TYPE_CHTWTHHLD = "CHTWTHHLD";
         public const string FORM_TYPE_RE = "RE";
         public const string FORM_TYPE_RN = "RN";
         public const string FORM_TYPE_AD = "AD";
@@ -38,7 +34,7 @@ namespace SBRLibrary
         public const string FORM_TYPE_CTR_LS = "LS";
         public const string FORM_TYPE_CTR_RDTIS = "RDTIS";
         public const string FORM_TYPE_CTR_DIS = "DIS";
-        public const string FORM_TYPE_CTR_PS = "PS";
+        public const string FORM_TYPE_CTR_PS = "PSS";
         public const string FORM_TYPE_CTR_CHTWTHHLDBEN = "CHTWTHHLDBEN";
         public const string FORM_TYPE_CTR_DIDS = "DIDS";
         public const string FORM_TYPE_CTR_CGNFT = "CGNFT";
@@ -49,6 +45,18 @@ namespace SBRLibrary
         public const string FORM_TYPE_TRT_FTER = "FTER";
         public const string FORM_TYPE_ITR = "IITR";
         public const string FORM_TYPE_ODRPT = "ODRPT";
+
+        public const string CUREL_FORM = "CUREL";
+        public const string CUDTL_FORM = "CUDTL";
+        public const string CUADDR_FORM = "CUADDR";
+        public const string INCDTLS_FORM = "INCDTLS";
+        public const string FBT_FORM = "FBT";
+        public const string FTER_FORM = FORM_TYPE_TRT_FTER;
+        public const string IEE_FORM = FORM_TYPE_CTR_IEE;
+        public const string CGNFT_FORM = FORM_TYPE_CTR_CGNFT;
+        public const string CHTWTHHLD_FORM = FORM_TYPE_CHTWTHHLD;
+        public const string MRPTS_FORM = "MRPTS";
+        public const int YEAR_2021 = 2021;
 
         public const string REQUEST_TYPE_LIST = "List";
         public const string REQUEST_TYPE_PREFILL = "Prefill";

@@ -6,7 +6,7 @@ using System.Text;
 using System.Xml.Linq;
 
 using Common;
-using Common.Logger;
+using static Common.Logger;
 
 using Microsoft.Win32;
 
@@ -647,7 +647,7 @@ namespace SBRLibrary
             return new XDocument(root);
         }
 
-        public static ValidationError GetValidationErrorFromException(string formType, FormObject instanceMapping, Exception ex, string curELSTag, string errorCode, bool useStackTrace, bool createParameterMap, XElement payload)
+        public static ValidationError GetValidationErrorFromException(string formType, FormObject instanceMapping, Exception ex, string curELSTag, string errorCode, bool debug, bool createParameterMap = true, XElement payload = null)
         {
             string exceptionMessage = ex.Message;
            
@@ -669,8 +669,8 @@ namespace SBRLibrary
                 description = description + "\r\nELS: " + curELSTag;
             }
             // The first test in this condition can never be true, because an empty message was
-            // already replaced above; only useStackTrace decides whether stack traces are added.
-            if (string.IsNullOrEmpty(exceptionMessage) || useStackTrace)
+            // already replaced above; only debug decides whether stack traces are added.
+            if (string.IsNullOrEmpty(exceptionMessage) || debug)
             {
                 if (ex.InnerException != null)
                 {
@@ -1278,7 +1278,7 @@ namespace SBRLibrary
                             break;
                     }
                     break;
-                case "TD":
+                case "CHTWTHHLD":
                     switch (InstanceDataObject.RequestType)
                     {
                         case "Prelodge":
@@ -1358,7 +1358,7 @@ namespace SBRLibrary
                     REPORT_NAME = "PRIBEZA CTR DIS Lodge Request";
                     INSTANCE_FILE = "PRIBEZA CTR DIS Lodge Request Instance.xml";
                     break;
-                case "PS":
+                case "PSS":
                     REPORT_PROPERTY_FILE = "PRIBEZA CTR PSS Lodge Request";
                     REPORT_NAME = "PRIBEZA CTR PSS Lodge Request";
                     INSTANCE_FILE = "PRIBEZA CTR PSS Lodge Request Instance.xml";
