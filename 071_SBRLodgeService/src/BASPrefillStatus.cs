@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Common.Logger;
 
-using ABRComparator;
 
 using SBRMapping;
 using Sbr2LodgementHelper;
-using AS4ClientInterface;
-using MessageQueueInterface;
 using MessageQueueBase;
 using MessageQueueFileBased;
 using SBRLibrary;

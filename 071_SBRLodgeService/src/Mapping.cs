@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using System.Xml.Linq;
 using System.Security.Cryptography;
-using MessageQueueInterface;
 using SBRMapping;
 
 using MessageQueueBase;

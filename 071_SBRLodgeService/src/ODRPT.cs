@@ -5,8 +5,6 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Common.Logger;
-using ILogger = SBRLibrary.ILogger;
 
 namespace SBRLodge_Service
 {
