@@ -1,5 +1,5 @@
 using SBRLibrary;
-using SBRLibrary.ResponseModel;
+using static SBRLibrary.ResponseModel;
 using SBRLodge_Service;
 using SBRMapping;
 using System;
@@ -172,7 +172,7 @@ namespace SBRClient
                     }
 
 
-                    System.Drawing.Image errorImage = System.Drawing.Image.FromFile(@"d:\error.png");
+                    System.Drawing.Image errorImage = System.Drawing.Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "error.png"));
                     System.Drawing.Graphics g = rtbMessage.CreateGraphics();
                     g.DrawImage(errorImage, 0, 0);
                     g.ResetTransform();

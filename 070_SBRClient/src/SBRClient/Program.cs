@@ -1,0 +1,164 @@
+using Au.Gov.Sbr.Xbrl.Document;
+using SBRLibrary;
+using SBRLodge_Service;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml.Linq;
+
+namespace SBRClient
+{
+    public static class Program
+    {
+        const string Usage = "Usage: SBRClient.exe <year> <FORM>[:<SUBFORM>]=<instance.xml> [<FORM>=<instance.xml> ...]\r\n" +
+                             "The first instance is the main form, the others are its schedules.";
+
+        /// <summary>
+        /// Validates the lodgement that the arguments name and shows the response. An argument
+        /// mistake is told on the error output, and the exit code is then 1.
+        /// </summary>
+        [STAThread]
+        static int Main(string[] args)
+        {
+            log4net.Config.XmlConfigurator.Configure();
+
+            RequestFile reqFile;
+            try
+            {
+                reqFile = ValidateLodgement(args);
+            }
+            catch (ArgumentException ex)
+            {
+                Console.Error.WriteLine(ex.Message);
+                Console.Error.WriteLine(Usage);
+                return 1;
+            }
+
+            Application.EnableVisualStyles();
+            Application.Run(new ResponseForm { reqFile = reqFile });
+            return 0;
+        }
+
+        /// <summary>
+        /// Reads each instance that the arguments name, runs the forms' validation over them as one
+        /// lodgement and gives the request with its response: the findings as messages, and the
+        /// highest severity among them. Throws ArgumentException for an argument mistake.
+        /// </summary>
+        public static RequestFile ValidateLodgement(string[] args)
+        {
+            int year;
+            if (args.Length < 2 || !int.TryParse(args[0], out year))
+            {
+                throw new ArgumentException("Give the year and at least one form instance.");
+            }
+
+            var sbrDocs = new List<ExtendedSBRDocument>();
+            foreach (string arg in args.Skip(1))
+            {
+                int equals = arg.IndexOf('=');
+                string[] form = equals > 0 ? arg.Substring(0, equals).Split(':') : null;
+                if (form == null || form.Length > 2 || form.Any(string.IsNullOrEmpty))
+                {
+                    throw new ArgumentException("\"" + arg + "\" is not <FORM>[:<SUBFORM>]=<instance.xml>.");
+                }
+
+                if (!HasConsumer(form[0]))
+                {
+                    throw new ArgumentException("The program has no library that reads form " + form[0] + ".");
+                }
+
+                string file = arg.Substring(equals + 1);
+                if (!File.Exists(file))
+                {
+                    throw new ArgumentException("There is no file " + file + ".");
+                }
+
+                XElement instance;
+                SBRDocument sbrDocument;
+                try
+                {
+                    instance = XElement.Load(file);
+                    // A plain XML form (not an XBRL instance) is read by its consumer from the payload.
+                    sbrDocument = instance.Name == XName.Get("xbrl", "http://www.xbrl.org/2003/instance") ? SBRDocument.Load(instance) : null;
+                }
+                catch (Exception ex)
+                {
+                    throw new ArgumentException("Cannot read " + file + ": " + ex.Message);
+                }
+
+                sbrDocs.Add(new ExtendedSBRDocument
+                {
+                    SbrDocument = sbrDocument,
+                    InstanceMapping = new FormObject { FormType = form[0], SubFormType = form.Length > 1 ? form[1] : null },
+                    payload = instance
+                });
+            }
+
+            var reqFile = new RequestFile
+            {
+                FileName = Path.GetFileName(args[1].Substring(args[1].IndexOf('=') + 1)),
+                FormType = sbrDocs[0].InstanceMapping.FormType,
+                Year = year
+            };
+
+            var errors = new List<ValidationError>();
+            try
+            {
+                CSharpValidation.Validate(sbrDocs, year, errors, Constants.REQUEST_TYPE_LODGE);
+            }
+            catch (Exception ex)
+            {
+                // The response window shows what stopped the validation.
+                reqFile.IsError = true;
+                reqFile.Response = new ResponseModel { ExceptionMessage = ex.ToString() };
+                return reqFile;
+            }
+
+            reqFile.Response = new ResponseModel
+            {
+                MaximumSeverityCode = new[] { "Error", "Warning", "Information" }.FirstOrDefault(s => errors.Any(e => e.SeverityCode == s)),
+                MessageList = errors.Select(e => new ResponseModel.MessageItem
+                {
+                    MessageEventItemSeverityCode = e.SeverityCode,
+                    MessageEventItemShortDescription = e.ErrorCode + " " + e.ShortDescription,
+                    MessageEventItemDetailedDescription = string.Join("\r\n", new[] { e.DetailedDescription }
+                        .Concat((e.LocationPaths ?? new List<string>()).Where(l => !string.IsNullOrEmpty(l)).Select(l => "Location: " + l))
+                        .Where(l => !string.IsNullOrEmpty(l)))
+                }).ToList()
+            };
+            return reqFile;
+        }
+
+        /// <summary>
+        /// Whether a form library next to the program holds a consumer of the form (for example
+        /// CGLS2017Consumer for CGLS): without one, the validation does not read the instance.
+        /// </summary>
+        static bool HasConsumer(string formType)
+        {
+            var consumer = new Regex("^" + Regex.Escape(formType) + "(AddRemove)?[0-9]*(Xml)?Consumer", RegexOptions.IgnoreCase);
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Pribeza.CD.Inbound.*.dll"))
+            {
+                Type[] types;
+                try
+                {
+                    types = Assembly.LoadFrom(file).GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    types = ex.Types.Where(t => t != null).ToArray();
+                }
+
+                if (types.Any(t => consumer.IsMatch(t.Name)))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+    }
+}
