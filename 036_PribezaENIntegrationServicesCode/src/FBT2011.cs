@@ -1,23 +1,14 @@
 using System;
-using InstanceDocumentInterface;
 using DocumentInterfaces;
-using VerificationAPI.Metadata;
-using Au.Gov.Sbr.Xbrl.Impl;
-using Au.Gov.Sbr.Xbrl.Extensibility;
 using System.CodeDom;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using System.Data.Linq;
-using System.Data.Linq.Mapping;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using DataContracts;
-using InstanceDocumentInterface.Types;
 using Au.Gov.Sbr.Xbrl;
 using System.Net.Mime;
-using Pribeza.Xbrl.ValidationCommon;
-using SourceRepository;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 {

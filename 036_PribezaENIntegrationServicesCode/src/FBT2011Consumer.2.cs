@@ -7,16 +7,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 	using System.Linq;
 	using System.Security.Cryptography.X509Certificates;
 	using System.Text.RegularExpressions;
-	using Pribeza.EN.IntegrationServices.BusinessRules;
 		using DataContracts;
 	using DocumentInterfaces;
-	using gov.sbr.consumers.impl;
-	using Au.Gov.Sbr.Common;
-	using Au.Gov.Sbr.Management;
-	using Au.Gov.Sbr.Metadata.Contexts;
-	using Au.Gov.Sbr.Metadata.Facts;
 	using Au.Gov.Sbr.Xbrl.Metadata;
-	using gov.sbr.xbrl.jxl;
     
 	/// <summary>
 	/// Provides a common base for consuming messages for specific Xbrl reports
@@ -128,7 +121,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.FBT.000452",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person Name Usage code is invalid. It must be either ""Identifier"" or ""Contact"".",
 													Location = DeriveSbrElementLocation(sBRElement10)
 												};
@@ -149,7 +142,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.000462",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person Name Type Code must be ""LGL""",
 													Location = DeriveSbrElementLocation(sBRElement18)
 												};
@@ -165,7 +158,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410183",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person Name Currency Code must be present",
 													Location = DeriveSbrElementLocation(sBRElement23)
 												};
@@ -179,7 +172,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410216",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person NameType code must be present",
 													Location = DeriveSbrElementLocation(sBRElement18)
 												};
@@ -246,7 +239,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.000465",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Organisation name type code must be ""MN"" or ""MTR""",
 													Location = DeriveSbrElementLocation(sBRElement2)
 												};
@@ -263,7 +256,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410140",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Organisation Name Currency Code must be present",
 													Location = DeriveSbrElementLocation(sBRElement4)
 												};
@@ -280,7 +273,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410147",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Name Type Code must be present if Name of the Interposed Entity is present.",
 													Location = DeriveSbrElementLocation(sBRElement2)
 												};
@@ -296,7 +289,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.430850",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Orgnaisation name Currency code must be 'C' or 'P'",
 													LongDescription = @"Organisation Name Details Currency Code must be 'C' for current organisation name or 'P' for previous organisation name",
 													Location = DeriveSbrElementLocation(sBRElement4)
@@ -437,7 +430,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.000467",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Address usage code must be ""POS"" or ""BUS""",
 													Location = DeriveSbrElementLocation(sBRElement2)
 												};
@@ -453,7 +446,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410148",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Address Currency Code must be present if an Address is present.",
 													Location = DeriveSbrElementLocation(sBRElement4)
 												};
@@ -469,7 +462,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.428202",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Address currency code must be ""C"" or ""P""",
 													Location = DeriveSbrElementLocation(sBRElement4)
 												};
@@ -545,7 +538,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.432016",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Telephone must include number, usage code '03' and service line code '01' or '02'.",
 													LongDescription = @"A telephone must include the number, a usage code of '03' - contact, and a service line code of '01' - Mobile or '02' - Landline or fixed line. An two digit area code should be provided for a landline.",
 													Location = DeriveSbrElementLocation(sBRElement1)
@@ -606,7 +599,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.436276",
-													Severity = ProcessMessageSeverity.Fatal,
+													Severity = ProcessMessageSeverity.Error,
 													Description = @"Email address must include an address and a usage code '03'",
 													Location = DeriveSbrElementLocation(sBRElement2)
 												};

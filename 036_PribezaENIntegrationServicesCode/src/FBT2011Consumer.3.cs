@@ -8,21 +8,13 @@ using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using System.Data.Linq;
-using System.Data.Linq.Mapping;
 using System.Data;
 using System.ComponentModel;
-using InstanceDocumentInterface;
 using DocumentInterfaces;
-using VerificationAPI.Metadata;
-using Au.Gov.Sbr.Xbrl.Extensibility;
-using Au.Gov.Sbr.Xbrl.Impl;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using DataContracts;
-using InstanceDocumentInterface.Types;
 using Au.Gov.Sbr.Xbrl;
 using System.Net.Mime;
-using Pribeza.Xbrl.ValidationCommon;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 {
@@ -109,7 +101,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 							ProcessMessageDocument returnError = new ProcessMessageDocument
 										{
 											Code = "CMN.PRIBEZA.FBT.000396",
-											Severity = ProcessMessageSeverity.Reject,
+											Severity = ProcessMessageSeverity.Error,
 											Description = "Value of reductions is not required for this Fringe Benefits type",
 											Location = DeriveSbrElementLocation(elementFBT140, false)
 										};
@@ -132,7 +124,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 							ProcessMessageDocument returnError = new ProcessMessageDocument
 										{
 											Code = "CMN.PRIBEZA.FBT.000398",
-											Severity = ProcessMessageSeverity.Reject,
+											Severity = ProcessMessageSeverity.Error,
 											Description = "Employee contribution is not required for this Fringe benefits type",
 											Location = DeriveSbrElementLocation(elementFBT99, false)
 										};
@@ -148,7 +140,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 							ProcessMessageDocument returnError = new ProcessMessageDocument
 										{
 											Code = "CMN.PRIBEZA.FBT.000399",
-											Severity = ProcessMessageSeverity.Reject,
+											Severity = ProcessMessageSeverity.Error,
 											Description = "Number is not required for this Fringe Benefits type",
 											Location = DeriveSbrElementLocation(elementFBT140Temp, false)
 										};
@@ -221,7 +213,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 							ProcessMessageDocument returnError = new ProcessMessageDocument
 										{
 											Code = "CMN.PRIBEZA.GEN.438062",
-											Severity = ProcessMessageSeverity.Reject,
+											Severity = ProcessMessageSeverity.Error,
 											Description = "Declaration statement type code is required.",
 											LongDescription = "If an Intermediary is not present, Reporting Party Declaration Statement Type Code must be supplied and must be \"TrueAndCorrect\".",
 											Location = DeriveSbrElementLocation(elementFBT185, false)
