@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using EN.Taxonomies.SBR.Core.Services;
 
 using System.Resources;
 
-using Pribeza.EN.Shared.DataServices.RequestBuilders;
-using Pribeza.EN.Shared.DataServices.RequestHandlers.OgdrValidationService;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 {
