@@ -6,13 +6,7 @@ using System.Collections.Generic;
 
 #region Application references
 
-using Pribeza.EN.IntegrationServices.DataContracts;
-using Pribeza.EN.Utility;
-using Pribeza.EN.Utility.Encryption;
-using Pribeza.EN.Utility.Message;
-using Pribeza.EN.Utility.Schema.Contracts;
-using Pribeza.EN.Utility.Validation;
-using Pribeza.EN.Utility.Validation.Helpers;
+using DataContracts;
 #endregion
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
