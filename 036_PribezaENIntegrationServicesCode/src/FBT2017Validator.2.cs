@@ -18,27 +18,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
         }
 
         /// <summary>
-        /// The report of the 2017 consumer. The class holds no rule methods, so no message is
-        /// raised; the parameter clean-up pass stays last as in the complete validators.
+        /// Runs on the report of the 2017 consumer. No part of the project holds FBT 2017 report
+        /// rules (the consumer's tuple rules run while consuming), so it returns an empty list.
         /// </summary>
         public List<ProcessMessageDocument> ValidateReport(FBT2011 report)
         {
-            List<ProcessMessageDocument> results = new List<ProcessMessageDocument>();
-
-            foreach (var item in results)
-            {
-                if (item.Parameters != null)
-                {
-                    foreach (ProcessMessageParameter p in item.Parameters)
-                    {
-                        if (string.IsNullOrEmpty(p.Name)) p.Name = _emptyParameterValue;
-                        if (p.Name.Length > _maxParameterNameLength) p.Name = p.Name.Substring(0, _maxParameterNameLength - 1);
-                        if (string.IsNullOrEmpty(p.Value)) p.Value = _emptyParameterValue;
-                        if (p.Value.Length > _maxParameterValueLength) p.Value = p.Value.Substring(0, _maxParameterValueLength - 1);
-                    }
-                }
-            }
-            return results;
+            return new List<ProcessMessageDocument>();
         }
     }
 }
