@@ -270,7 +270,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     						&& !overseasAddressElement.IsNil) {
     						// The conversion is applied only to a non-nil value. A missing or nil
     						// indicator counts as false.
-    						overseasAddress = ToBoolean(overseasAddressElement.Value);
+    						overseasAddress = ToBoolean(overseasAddressElement.Value) ?? false;
     					}
     					
     					Au.Gov.Sbr.Xbrl.Metadata.SBRElement line2Element;

@@ -7,17 +7,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 
 	using DataContracts;
 	using DocumentInterfaces;
-	using MetadataInterfaces;
-	using NativeDocument;
-	using NativeSerializers;
-	using PluginContracts;
-	using Products.Xbrl;
-	using XbrlObjectModel;
 
-	using Pribeza.CD.Inbound.FBT202002;
-	using RUP;
 
-	using MR = StandardBusinessReporting.Metadata.Resources.Gov.Au.Pribeza.Fbt.EN401062.Am5.V_1_7;
 	using Au.Gov.Sbr.Xbrl.Metadata;
 	using System.Text.RegularExpressions;
 
@@ -28,7 +19,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 		/// rule broken: a reduction amount, employee contribution or items-provided number supplied
 		/// for a benefit type code that does not take it. One tuple can raise all three errors.
 		/// </summary>
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -158,7 +149,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 		/// </summary>
 		static Regex StripWhitespace = new Regex("\\s*");
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection1(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection1(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -173,7 +164,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection2(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection2(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -188,7 +179,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection3(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection3(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -203,7 +194,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection4(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection4(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -218,7 +209,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection5(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection5(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -233,7 +224,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection6(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection6(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -248,7 +239,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection7(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection7(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -263,7 +254,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection8(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection8(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -278,7 +269,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection9(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection9(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -293,7 +284,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection10(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection10(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -308,7 +299,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection11(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection11(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -323,7 +314,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 			}
 		}
 
-		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection12(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPProvidedFringeBenefitsDetailsCollection12(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -342,7 +333,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 		/// Checks each declaration tuple in the given contexts. When the report has no
 		/// intermediary, the statement type must be exactly "TrueAndCorrect".
 		/// </summary>
-		protected virtual void ValidateRPDeclarationCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, CD.Inbound.FBT202002.FBT2018 report)
+		protected virtual void ValidateRPDeclarationCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FBT2018 report)
 		{
 			var duplicateSet = new HashSet<string>();
 			if (tupleCollection != null)
@@ -368,7 +359,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 						}
 						if (map.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Declaration.StatementAccepted.Indicator", out stmtAcceptedIndElement) && !stmtAcceptedIndElement.IsNil)
 						{
-							stmtAcceptedIndValue = ToBoolean(stmtAcceptedIndElement.Value);
+							stmtAcceptedIndValue = ToBoolean(stmtAcceptedIndElement.Value) ?? false;
 						}
 						if (map.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Declaration.Signature.Date", out sigDateElement) && !sigDateElement.IsNil)
 						{

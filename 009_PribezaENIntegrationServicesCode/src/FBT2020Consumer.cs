@@ -4,10 +4,7 @@ using System.Text.RegularExpressions;
 using Pribeza.EN.IntegrationServices.CodeGenerationFBT;
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Serialization;
 using DataContracts;
-using SbrXbrlApi.Sections.FormsApi;
-using SbrXbrlApi.Sections.FormsApi.Serialization;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 {
