@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
-using Pribeza.CD.Commons;
-using Pribeza.EN.IntegrationServices.CodeGenerationFBT.DataContracts;
-using Pribeza.EN.IntegrationServices.CodeGenerationFBT.Validators;
+using DataContracts;
 
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
