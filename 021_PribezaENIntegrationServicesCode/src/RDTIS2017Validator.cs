@@ -26,85 +26,85 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 			_emptyParameterValue = emptyParameterValue;
 		}
 
-		public RDTIS2013 ConsumedReport { get; private set; }
+		public RDTIS2018 ConsumedReport { get; private set; }
 
-		protected void VRATOGEN402009(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN402009(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438000(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438000(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438000_(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438000_(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438000__(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438000__(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438000___(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438000___(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438000____(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438000____(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438001(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438001(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438001_(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438001_(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438001__(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438001__(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438001___(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438001___(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATOGEN438001____(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATOGEN438001____(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438069(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438069(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438070(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438070(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438071(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438071(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438072(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438072(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438077(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438077(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438078(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438078(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438079(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438079(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		protected void VRATORDTIS438080(List<ProcessMessageDocument> response, RDTIS2013 report)
+		protected void VRATORDTIS438080(List<ProcessMessageDocument> response, RDTIS2018 report)
 		{
 		}
 
-		public List<ProcessMessageDocument> ValidateCrossFormRules(RDTIS2013 report)
+		public List<ProcessMessageDocument> ValidateCrossFormRules(RDTIS2018 report)
 		{
 			var response = new List<ProcessMessageDocument>();
 			VRATOGEN402009(response, report);
@@ -783,7 +783,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 		/// total error.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		public List<ProcessMessageDocument> ValidateReport(RDTIS2013 report)
+		public List<ProcessMessageDocument> ValidateReport(RDTIS2018 report)
 		{
 			var response = new List<ProcessMessageDocument>();
 			// The report is stored so callers can read it after validation, and it is replaced on
@@ -797,7 +797,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.430296",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Invalid context. The number of Reporting party contexts must equal 1",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPLastOccurrenceIndex),	
 				};
@@ -814,7 +814,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.001021",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Invalid identifier scheme.",
 					LongDescription = @"Invalid identifier scheme.  Indentifier scheme must be set to ""http://www.pribeza.gov.au/tfn""" ,
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",	
@@ -830,7 +830,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.001021",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Invalid identifier scheme.",
 					LongDescription = @"Invalid identifier scheme.  Indentifier scheme must be set to ""http://www.pribeza.gov.au/tfn""" ,
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPCTAUSOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",	
@@ -846,7 +846,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.001021",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Invalid identifier scheme.",
 					LongDescription = @"Invalid identifier scheme.  Indentifier scheme must be set to ""http://www.pribeza.gov.au/tfn""" ,
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPCTFOROccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",	
@@ -862,7 +862,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.001021",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Invalid identifier scheme.",
 					LongDescription = @"Invalid identifier scheme.  Indentifier scheme must be set to ""http://www.pribeza.gov.au/tfn""" ,
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPYPreviousOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",	
@@ -880,7 +880,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438000",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The supplied Reporting Company, Concession Type Australian TFN must be the same as the reporting Company TFN",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPCTAUSOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",	
 				};
@@ -895,7 +895,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438001",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The supplied Reporting Company, Concession Type Foreign TFN must be the same as the reporting Company TFN",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPCTFOROccurrenceIndex) + "/xbrli:entity/xbrli:identifier",	
 				};
@@ -910,7 +910,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438003",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The supplied Group Member TFN must not be the same as the reporting Company TFN",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",	
 				};
@@ -924,7 +924,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438004",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The number of Reporting party: Concession Type Australian contexts must not exceed 1",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPCTAUSLastOccurrenceIndex),	
 				};
@@ -938,7 +938,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438005",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The number of Reporting party: Concession Type Foreign contexts must not exceed 1",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPCTFORLastOccurrenceIndex),	
 				};
@@ -954,7 +954,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438006",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The number of Group Member contexts must not exceed 19"
 					,
 				};
@@ -972,7 +972,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.001001",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Mandatory field not supplied",
 					Location = "/xbrli:xbrl/pyin.02.07:Report.Amendment.Indicator",	
 				};
@@ -989,7 +989,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.ResearchAndDevelopmentAccountingExpenditureAddBack.Amount",	
@@ -1005,7 +1005,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.09:Expense.ResearchAndDevelopment.ContractedExpenditureResearchServiceProvider.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1021,7 +1021,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.09:Expense.ResearchAndDevelopment.ContractedExpenditureResearchServiceProvider.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1037,7 +1037,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.09:Expense.ResearchAndDevelopment.ContractedExpenditureNonResearchServiceProvider.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1053,7 +1053,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.09:Expense.ResearchAndDevelopment.ContractedExpenditureNonResearchServiceProvider.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1069,7 +1069,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/lrla.02.12:Remuneration.WagesAndSalaries.Salary.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1085,7 +1085,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/lrla.02.12:Remuneration.WagesAndSalaries.Salary.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1101,7 +1101,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.OtherExpenditureRegisteredResearchAgency.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1117,7 +1117,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.OtherExpenditureRegisteredResearchAgency.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1133,7 +1133,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.Feedstock.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1149,7 +1149,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.Feedstock.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1165,7 +1165,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesExpenditure.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1181,7 +1181,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesExpenditure.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1197,7 +1197,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.DeclineInValuePlantAndDepreciatingAssets.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1213,7 +1213,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.DeclineInValuePlantAndDepreciatingAssets.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1229,7 +1229,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.BalancingLosses.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1245,7 +1245,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.BalancingLosses.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1261,7 +1261,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.CooperativeResearchCentreContributions.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1277,7 +1277,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.CooperativeResearchCentreContributions.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1293,7 +1293,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPId + "']",	
@@ -1312,7 +1312,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1328,7 +1328,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1357,7 +1357,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438021",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Australian owned R&D Total of allocated notional deductions is incorrect",
 					LongDescription = "Australian owned R&D Total of allocated notional deductions must equal the sum of Australian owned R&D amounts",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPCTAUSId + "']",	
@@ -1395,7 +1395,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438022",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Foreign owned R&D Total of allocated notional deductions is incorrect",
 					LongDescription = "Foreign owned R&D Total of allocated notional deductions must equal the sum of Foreign owned R&D amounts",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPCTFORId + "']",	
@@ -1422,7 +1422,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438024",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Total Notional R&D deductions must be greater than zero",
 					LongDescription = "If lodging the Research and Development Tax Incentive Schedule the Total Notional R&D deductions must be greater than zero",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPId + "']",	
@@ -1448,7 +1448,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438025",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Total Notional R&D deductions is incorrect",
 					LongDescription = "If the sum of Australian and Foreign owned R&D Total of allocated notional deductions is equal to or greater than $20,000 then the Total Notional R&D deductions must equal the sum of Australian and Foreign owned R&D Total of allocated notional deductions",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPId + "']",	
@@ -1480,7 +1480,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438026",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Total Notional R&D deductions is incorrect",
 					LongDescription = "If the sum of Australian and Foreign owned R&D Total of allocated notional deductions is less than $20,000 then Total Notional R&D deductions must equal the sum of Australian and Foreign owned R&D expenditure Research service provider amounts plus the sum of Australian and Foreign owned R&D expenditure Cooperative Research Centre contributions amounts",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AllocatedTotal.Amount[@contextRef='" + report.RPId + "']",	
@@ -1502,7 +1502,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Income.ResearchAndDevelopment.FeedstockRevenueTotal.Amount",	
@@ -1518,7 +1518,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.FeedstockInput.Amount",	
@@ -1534,7 +1534,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Income.ResearchAndDevelopment.FeedstockNet.Amount",	
@@ -1550,7 +1550,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagg.02.03:ResearchAndDevelopment.GovernmentGrantsAndRecoupments.Amount",	
@@ -1566,7 +1566,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.RecoupmentRelated.Amount",	
@@ -1582,7 +1582,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.GrantRelated.Amount",	
@@ -1599,7 +1599,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.GovernmentGrantsRecoupmentsClawback.Amount",	
@@ -1615,7 +1615,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesUnpaid.Amount",	
@@ -1631,7 +1631,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesClaimed.Amount",	
@@ -1647,7 +1647,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesNotClaimed.Amount",	
@@ -1669,7 +1669,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438037",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "R&D expenditure paid to associates is incorrect",
 					LongDescription = "R&D expenditure paid to associates in the current year must equal the sum of Australian and Foreign owned R&D expenditure paid to associates in the current year",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesNotClaimed.Amount",	
@@ -1687,7 +1687,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesCarriedForward.Amount[@contextRef='" + report.RPId + "']",	
@@ -1712,7 +1712,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438061",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "R&D expenditure incurred to associates to be carried forward is incorrect.",
 					LongDescription = @"""R&D expenditure incurred to associates to be carried forward"" must equal ""R&D expenditure to associates incurred in prior year, not paid, not claimed (carried forward)"" plus ""Current year R&D expenditure incurred to associates"" minus ""Current year R&D expenditure incurred to associates claimed under other provisions"" minus ""R&D expenditure paid to associates in the current year"".",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesCarriedForward.Amount[@contextRef='" + report.RPId + "']",	
@@ -1732,7 +1732,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.001001",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Mandatory field not supplied",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ExemptEntityOwnership.Indicator",	
 				};
@@ -1747,7 +1747,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetEntityTurnover.Amount[@contextRef='" + report.RPId + "']",	
@@ -1767,7 +1767,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438043",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "With one or more Group Members present, the reporting Company turnover must be present",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetEntityTurnover.Amount",	
 				};
@@ -1785,7 +1785,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.05:TaxConcession.ResearchAndDevelopment.TaxOffsetTurnoverExclusion.Amount",	
@@ -1801,7 +1801,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetTurnoverTotal.Amount",	
@@ -1821,7 +1821,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438049",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The indicated Aggregated Turnover is incorrect",
 					LongDescription = "With an indicated Aggregated Turnover of less than $20 million, the Aggregated Turnover must be present and less than $20 million",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetTurnoverTotal.Amount",	
@@ -1846,7 +1846,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438050",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Aggregated Turnover is incorrect",
 					LongDescription = "Aggregated Turnover must equal the reporting Company turnover plus the sum of Group Member turnovers minus amounts excluded from aggregated turnover",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetTurnoverTotal.Amount",	
@@ -1866,7 +1866,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetNotionalRefundable.Amount",	
@@ -1889,7 +1889,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438052",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Refundable tax offset Total notional R&D deductions must equal the Total notional R&D deductions",
 					LongDescription = "The Refundable R&D tax offset is being claimed: 'Exempt entity ownership of 50% or greater' question is 'No', 'Aggregated turnover of $20 million or greater' question is 'No' and the Refundable tax offset Total notional R&D deductions is not equal to the Total notional R&D deductions",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetNotionalRefundable.Amount",	
@@ -1910,7 +1910,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438053",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Only a Refundable or Non-refundable tax offset is claimable.",
 					LongDescription = "Only a Refundable or Non-refunable tax offset Total notional R&D deductions should be present",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetNotionalRefundable.Amount",	
@@ -1927,7 +1927,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetRefundable.Amount",	
@@ -1943,7 +1943,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetNotionalNonRefundable.Amount",	
@@ -1965,7 +1965,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438057",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Non-refundable tax offset Total notional R&D deductions must equal the Total notional R&D deductions",
 					LongDescription = "The Non-refundable R&D tax offset is being claimed: Group Totals Turnover is $20 million or greater or 'Exempt entity ownership of 50% or greater' question is 'Yes' or 'Aggregated turnover of $20 million or greater' question is 'Yes' and the Non-refundable tax offset Total notional R&D deductions is not equal to the Total notional R&D deductions",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetNotionalNonRefundable.Amount",	
@@ -1984,7 +1984,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetNonRefundable.Amount",	
@@ -2002,7 +2002,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438060",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Group Member context TFN duplicated. Unique TFN required"
 					,
 				};
@@ -2019,7 +2019,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/bafpr3.02.08:Expense.ResearchAndDevelopment.AssociatesCarriedForward.Amount[@contextRef='" + report.RPYPreviousId + "']",	
@@ -2035,7 +2035,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438062",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The number of Reporting party: YPrevious contexts must not exceed 1",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPYPreviousLastOccurrenceIndex),	
 				};
@@ -2050,7 +2050,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438063",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "The Reporting Party: YPrevious TFN does not match the Reporting Company TFN",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPYPreviousOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",	
 				};
@@ -2064,7 +2064,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.GEN.400011",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 					LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 					Location = "/xbrli:xbrl/gfagc.02.07:TaxConcession.ResearchAndDevelopment.TaxOffsetAdditionalEntitiesTurnover.Amount",	
@@ -2085,7 +2085,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438065",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Additional Group Members - Annual Turnover must not be completed",
 					LongDescription = "Additional Group Members - Annual Turnover must not be completed if there are less then 19 specified group members",
 					Location = "/xbrli:xbrl/gfagc.02.07:TaxConcession.ResearchAndDevelopment.TaxOffsetAdditionalEntitiesTurnover.Amount",	
@@ -2104,7 +2104,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				var responseItem = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.RDTIS.438066",
-					Severity = ProcessMessageSeverity.Fatal,
+					Severity = ProcessMessageSeverity.Error,
 					Description = "Answer to 'Do you have an aggregated turnover of $20 million or greater?' is required",
 					LongDescription = "If your company is not controlled by one or more income tax exempt entities, then you must indicate whether the company's aggreated turnover is $20 million or greater",
 					Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.AggregatedTurnoverAtOrAboveThreshold.Indicator",	
@@ -2131,7 +2131,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.410038",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Non-individual name field cannot start with 'T/A' and end with 'Pship', 'P'ship or 'P/Ship'",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2149,7 +2149,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.410039",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Organisation name must contain at least one alpha or numeric character",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2165,7 +2165,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.410140",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Organisation Name Currency Code must be present",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.Currency.Code",	
 						};
@@ -2181,7 +2181,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.410147",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Name Type Code must be present if Name of the Interposed Entity is present.",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalNameType.Code",	
 						};
@@ -2200,7 +2200,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.428042",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Non Individual Name cannot contain \"The trustee\", \"The Exec\", \"exec\" or \"the TTE\"",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2216,7 +2216,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.410215",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Organisation name must be present",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2233,7 +2233,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.000413",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Non Individual Name cannot contain space hyphen space combinations",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2248,7 +2248,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.000414",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Non Individual Name cannot contain \"P/L\"",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2265,7 +2265,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.000416",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Non Individual Name cannot contain repeated hyphen, apostrophe, or space characters",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2280,7 +2280,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.000417",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Non Individual Name cannot end with \"T/A\", \"T/A P'ship\", \"T/A Pship\", \"T/A P/Ship\" or \"T/A Partnership\"",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2296,7 +2296,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.430850",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Orgnaisation name Currency code must be 'C' or 'P'",
 							LongDescription = "Organisation Name Details Currency Code must be 'C' for current organisation name or 'P' for previous organisation name",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.Currency.Code",	
@@ -2317,7 +2317,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.438006",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Organisation Name Type Code must be 'MN' and Organisation Name Currency Code must be 'C'.",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2336,7 +2336,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument 
 						{
 							Code = "CMN.PRIBEZA.RDTIS.438002",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "The supplied Group Member TFN must be a valid TFN",
 							Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(element.OccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
 						};
@@ -2351,7 +2351,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument 
 						{
 							Code = "CMN.PRIBEZA.GEN.400011",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
 							LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
 							Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetEntityTurnover.Amount[@contextRef='" + element.Id + "']",	
@@ -2370,7 +2370,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument 
 						{
 							Code = "CMN.PRIBEZA.RDTIS.438045",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Each Group Member must have an Entity name",
 							Location = "/xbrli:xbrl/orgname2.02.00:OrganisationNameDetails/pyde.02.00:OrganisationNameDetails.OrganisationalName.Text",	
 						};
@@ -2386,7 +2386,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						var responseItem = new ProcessMessageDocument 
 						{
 							Code = "CMN.PRIBEZA.RDTIS.438046",
-							Severity = ProcessMessageSeverity.Fatal,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Each Group Member must have an Entity turnover",
 							Location = "/xbrli:xbrl/gfagc.02.04:TaxConcession.ResearchAndDevelopment.TaxOffsetEntityTurnover.Amount[@contextRef='" + element.Id + "']",	
 						};
