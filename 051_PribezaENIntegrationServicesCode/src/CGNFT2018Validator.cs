@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using Pribeza.CD.Inbound.CGNFT201802;
 using Pribeza.EN.IntegrationServices;
 using DataContracts;
 using DocumentInterfaces;
