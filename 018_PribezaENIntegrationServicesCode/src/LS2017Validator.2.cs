@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 
-using Pribeza.EN.Common;
-using Pribeza.EN.Common.Model;
 
-using Pribeza.EN.IntegrationServices.CodeGenerationLS.DataContracts;
-using Pribeza.EN.IntegrationServices.CodeGenerationLS.BusinessProcess;
-using Pribeza.EN.IntegrationServices.CodeGenerationLS.RuleSet;
+using DataContracts;
 
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationLS

@@ -169,6 +169,40 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
 
             return response;
         }
+
+        public List<DataContracts.ProcessMessageDocument> ValidateReport(LS2017 report)
+        {
+            ConsumedReport = report;
+            var response = ValidateCrossFormRules(report);
+
+            foreach (var item in response)
+            {
+                if (item.Parameters != null)
+                {
+                    foreach (DataContracts.ProcessMessageParameter p in item.Parameters)
+                    {
+                        if (string.IsNullOrEmpty(p.Name))
+                        {
+                            p.Name = _emptyParameterValue;
+                        }
+                        if (p.Name.Length > _maxParameterNameLength)
+                        {
+                            p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+                        }
+                        if (string.IsNullOrEmpty(p.Value))
+                        {
+                            p.Value = _emptyParameterValue;
+                        }
+                        if (p.Value.Length > _maxParameterValueLength)
+                        {
+                            p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+                        }
+                    }
+                }
+            }
+
+            return response;
+        }
         
         private static IEnumerable<string> Union(IEnumerable<string> list1, IEnumerable<string> list2)
         {
