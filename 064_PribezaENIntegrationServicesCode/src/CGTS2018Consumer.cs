@@ -191,12 +191,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// suffix because they arrive in "{namespace}local" form.
 			_RPContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 							)
@@ -416,20 +416,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// dimension name is checked.
 			_RPEarnoutArrangementGroupNumberContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.TYPED
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Typed
 									&& dd.Dimension.EndsWith("}EarnoutArrangementGroupItemDimension")
 								)
 							)
@@ -568,20 +568,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// a relative period have three and belong to the Y0 and Y0Minus groups.
 			_RPAppliedContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AccountingTreatmentMethodDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Applied")
 								)
@@ -673,27 +673,27 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// stops "}Y0" from matching the Y0Minus domain, because that name ends in "Minus".
 			_RPAppliedY0ContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 3
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AccountingTreatmentMethodDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Applied")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}RelativePeriodDurationDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Y0")
 								)
@@ -769,27 +769,27 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// which must end in "}Y0Minus".
 			_RPAppliedY0MinusContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 3
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AccountingTreatmentMethodDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Applied")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}RelativePeriodDurationDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Y0Minus")
 								)
@@ -864,20 +864,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// differs between the groups that follow.
 			_RPListedCompanySharesContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ListedCompanyShares")
 								)
@@ -961,20 +961,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// alone.
 			_RPOtherSharesContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}OtherShares")
 								)
@@ -1051,20 +1051,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 
 			_RPListedUnitTrustsContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ListedUnitTrusts")
 								)
@@ -1141,20 +1141,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 
 			_RPOtherUnitsContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}OtherUnits")
 								)
@@ -1234,20 +1234,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// names.
 			_RPAustralianRealPropertyContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}RealPropertyAUS")
 								)
@@ -1326,20 +1326,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 
 			_RPOverseasRealPropertyContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}OverseasRealProperty")
 								)
@@ -1418,20 +1418,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// is collected into the map but never used.
 			_RPCapitalGainsTrustDistributionsContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}CapitalGainsTrustDistributions")
 								)
@@ -1503,20 +1503,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// or carry an extra Unapplied dimension are handled in their own group below.
 			_RPCollectablesContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Collectables")
 								)
@@ -1595,20 +1595,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// that no other asset type reads.
 			_RPOtherCapitalAssetsContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}CGTOther")
 								)
@@ -1695,27 +1695,27 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// asset type, and the Unapplied treatment.
 			_RPCollectablesUnappliedInstantContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.INSTANT
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Instant
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 3
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Collectables")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AccountingTreatmentMethodDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Unapplied")
 								)
@@ -1788,27 +1788,27 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// asset-type domain.
 			_RPCGTOtherUnappliedInstantContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.INSTANT
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Instant
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 3
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AssetTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}CGTOther")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AccountingTreatmentMethodDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Unapplied")
 								)
@@ -1877,20 +1877,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS
 			// the TransfersToOtherClasses domain, with exactly two dimensions.
 			_RPTransfersToOtherClassesContextList = contexts.Where(                        c =>
 							c.Period != null
-							&& c.Period.PeriodType == SBRPeriod_PeriodType.DURATION
+							&& c.Period.PeriodType == SBRPeriod_PeriodType.Duration
 							&& c.Segment != null
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")
 								)
 								&&
 								c.Segment.ExplicitOrTypedDimensionDomains.Any(
 							        dd =>
-									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.EXPLICIT
+									dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 									&& dd.Dimension.EndsWith("}AMITCharacterTypeDimension")
 									&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TransfersToOtherClasses")
 								)
