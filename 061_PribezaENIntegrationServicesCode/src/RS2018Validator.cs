@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+namespace Pribeza.EN.IntegrationServices.CodeGenerationRS
+{
+    /// <summary>
+    /// The validator that the lodgement service runs on a consumed RS2018 report. No part of the
+    /// project holds RS rules, so it has none and returns an empty list.
+    /// </summary>
+    public class RS2018Validator
+    {
+        private int _maxParameterNameLength;
+        private int _maxParameterValueLength;
+        private string _emptyParameterValue;
+
+        public RS2018Validator(int maxParameterNameLength = 20, int maxParameterValueLength = 4096, string emptyParameterValue = "EMPTY")
+        {
+            _maxParameterNameLength = maxParameterNameLength;
+            _maxParameterValueLength = maxParameterValueLength;
+            _emptyParameterValue = emptyParameterValue;
+        }
+
+        public List<DataContracts.ProcessMessageDocument> ValidateReport(RS2018 report)
+        {
+            return new List<DataContracts.ProcessMessageDocument>();
+        }
+    }
+}
