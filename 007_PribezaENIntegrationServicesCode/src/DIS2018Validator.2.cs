@@ -13,8 +13,6 @@ using System.Text.RegularExpressions;
 using System.Linq;
 using DataContracts;
 using DocumentInterfaces;
-using TransactionServices;
-using PRIBEZACommonCSharp.Sdk.XBRL;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 {
@@ -76,6 +74,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 				});
 			}
 		}
+
+		private int _maxParameterNameLength;
+		private int _maxParameterValueLength;
+		private string _emptyParameterValue;
 
 		/// <summary>
 		///     Default constructor
@@ -1203,5 +1205,58 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 		}
 
 		public DIS2018 ConsumedReport { get; private set; }
+
+		public List<ProcessMessageDocument> ValidateReport(DIS2018 report, bool isStandalone)
+		{
+			var response = new List<ProcessMessageDocument>();
+			ConsumedReport = report;
+
+			VRATODIS500020(response, report, isStandalone);
+			VRATODIS500021(response, report, isStandalone);
+			VRATODIS500022(response, report, isStandalone);
+			VRATODIS500023(response, report, isStandalone);
+			VRATODIS500024(response, report, isStandalone);
+			VRATODIS500025(response, report, isStandalone);
+			VRATODIS500026(response, report, isStandalone);
+			VRATOGEN428041_01(response, report, isStandalone);
+			VRATOGEN428041_02(response, report, isStandalone);
+			VRATOGEN428041_03(response, report, isStandalone);
+			VRATOGEN500023_DIS24(response, report, isStandalone);
+			VRATOGEN500023_DIS3(response, report, isStandalone);
+			VRATOGEN500023_DIS91(response, report, isStandalone);
+			VRATOGEN500024(response, report, isStandalone);
+			VRATOGEN500025(response, report, isStandalone);
+			VRATOGEN500042(response, report, isStandalone);
+			VRATOGEN500059(response, report, isStandalone);
+			VRATODIS406041(response, report, isStandalone);
+			VRATODIS406047(response, report, isStandalone);
+
+			foreach (var message in response)
+			{
+				if (message.Parameters != null)
+				{
+					foreach (ProcessMessageParameter parameter in message.Parameters)
+					{
+						if (string.IsNullOrEmpty(parameter.Name))
+						{
+							parameter.Name = _emptyParameterValue;
+						}
+						if (parameter.Name.Length > _maxParameterNameLength)
+						{
+							parameter.Name = parameter.Name.Substring(0, _maxParameterNameLength - 1);
+						}
+						if (string.IsNullOrEmpty(parameter.Value))
+						{
+							parameter.Value = _emptyParameterValue;
+						}
+						if (parameter.Value.Length > _maxParameterValueLength)
+						{
+							parameter.Value = parameter.Value.Substring(0, _maxParameterValueLength - 1);
+						}
+					}
+				}
+			}
+			return response;
+		}
 	}
 }

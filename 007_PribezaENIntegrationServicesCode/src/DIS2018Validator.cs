@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DataContracts;
 using DataContracts.Helpers;
 using System.Text.RegularExpressions;
-using DocumentModel.Dimensions;
 using System.Linq;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
@@ -423,7 +422,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
                                 Code = "CMN.PRIBEZA.GEN.428041",
                                 Severity = ProcessMessageSeverity.Error,
                                 Description = "For an Australian address, postcode is invalid. Valid range is 0200 - 9999",
-                                Location = "/xbrli:xbrl/tns:AddressDetails" + OccurrenceIndex(report.AddressDetailsCollection_POS_C_RPOccurrenceIndex) + "/tns:AddressDetails.Postcode.Text",
+                                Location = "/xbrli:xbrl/tns:Investor" + OccurrenceIndex(item.OccurrenceIndex) + "/tns:AddressDetails" + OccurrenceIndex(item.Investor_AddressDetailsCollection_POS_C_RPOccurrenceIndex) + "/tns:AddressDetails.Postcode.Text",
                                 Parameters = new ProcessMessageParameters{
                                         new ProcessMessageParameter
                                         {
