@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Xml.XPath;
-using Pribeza.EN.CommonCSharpTypes.PrimitiveTypes;
-using Pribeza.EN.CommonCSharpTypes.QualifiedTypes;
 using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
-using Pribeza.EN.IntegrationServices.CodeGenerationIEE.DataContracts;
-using Pribeza.EN.IntegrationServices.CodeGenerationIEE.ErpTypes;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
 {
