@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Linq;
-using Pribeza.EN.IntegrationServices.CodeGenerationCodeShare.XmlSchema;
-using Pribeza.EN.IntegrationServices.CommonCSharp;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
 {

@@ -7,15 +7,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
     using System.Linq;
     using System.Linq.Expressions;
 
-    using Pribeza.EN.Common;
-    using Pribeza.EN.Framework;
-    using Pribeza.EN.IntegrationServices.Infrastructure;
 
-    using AttachmentManagementDatabaseInterfaces;
-    using DataStorageInterfaces;
     using DataContracts;
     using DocumentInterfaces;
-    using Interfaces;
 
     #endregion
 
@@ -26,6 +20,82 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         private int _maxParameterNameLength = 0;
         private int _maxParameterValueLength = 0;
         private string _emptyParameterValue = "";
+
+        /// <summary>
+        /// list of australian country codes
+        /// </summary>
+        private static readonly string[] _australianCountryCodes = { "au", "cc", "cx", "nf" };
+
+        /// <summary>
+        /// dictionary containing australian and hm country codes
+        /// </summary>
+        private static readonly Dictionary<string, string> _australianAndHmCountryCodesDictionary = new List<string>(_australianCountryCodes) { "hm" }.ToDictionary(c => c);
+
+        #endregion
+
+        #region Entry point
+
+        /// <summary>
+        /// Runs every rule of the class on the report, then brings each message parameter within
+        /// the limits given to the constructor.
+        /// </summary>
+        public List<ProcessMessageDocument> ValidateReport(INCDTLS2021 report)
+        {
+            List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
+            ConsumedReport = report;
+
+            VRATOINCDTLS000019(response, report);
+            VRATOINCDTLS000023(response, report);
+            VRATOINCDTLS000100(response, report);
+            VRATOINCDTLS000123(response, report);
+            VRATOINCDTLS000129(response, report);
+            VRATOINCDTLS000274(response, report);
+            VRATOINCDTLS000275(response, report);
+            VRATOINCDTLS000276(response, report);
+            VRATOINCDTLS000277(response, report);
+            VRATOINCDTLS000308(response, report);
+            VRATOINCDTLS000309(response, report);
+            VRATOINCDTLS000316(response, report);
+            VRATOINCDTLS000317(response, report);
+            VRATOINCDTLS000318(response, report);
+            VRATOINCDTLS000321(response, report);
+            VRATOINCDTLS000323(response, report);
+            VRATOINCDTLS000333(response, report);
+            VRATOINCDTLS000362(response, report);
+            VRATOINCDTLS000363(response, report);
+            VRATOINCDTLSW00311(response, report);
+            VRATOINCDTLS000278(response, report);
+            VRATOINCDTLS000364(response, report);
+            VRATOINCDTLS000412(response, report);
+
+            foreach (ProcessMessageDocument item in response)
+            {
+                if (item.Parameters != null)
+                {
+                    foreach (ProcessMessageParameter p in item.Parameters)
+                    {
+                        if (string.IsNullOrEmpty(p.Name))
+                        {
+                            p.Name = _emptyParameterValue;
+                        }
+                        if (p.Name.Length > _maxParameterNameLength)
+                        {
+                            p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+                        }
+                        if (string.IsNullOrEmpty(p.Value))
+                        {
+                            p.Value = _emptyParameterValue;
+                        }
+                        if (p.Value.Length > _maxParameterValueLength)
+                        {
+                            p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+                        }
+                    }
+                }
+            }
+
+            return response;
+        }
 
         #endregion
 

@@ -216,7 +216,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         {
           var processMessage = new DataContracts.ProcessMessageDocument()
           {
-            Code = "CMN.PRIBEZA.INCDTLS.W10311",
+            Code = "CMN.PRIBEZA.INCDTLS.W00311",
             Severity = (DataContracts.ProcessMessageSeverity)2,
             Description = "Check the ETP tax withheld amount and ETP code provided",
             LongDescription = @"Where the total ETP payments for Death benefit ETP paid to a non-dependant of the deceased, from the same payer ABN, is greater than $215,000 (low CAP rate), and total tax withheld from ETP payments for Death benefit ETP paid to a non-dependant of the deceased from the same payer ABN is less than ETP taxable component * 32% (30% is ETP rate 2 + 2% Medicare), check ETP Tax withheld amount",
