@@ -169,6 +169,116 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
 			_emptyParameterValue = emptyParameterValue;
 		}
 
+		private int _maxParameterNameLength;
+		private int _maxParameterValueLength;
+		private string _emptyParameterValue;
+
+		/// <summary>
+		/// Runs every rule of the class on the report, then brings each message parameter within
+		/// the limits given to the constructor.
+		/// </summary>
+		public List<ProcessMessageDocument> ValidateReport(INCDTLS2020 report)
+		{
+			List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
+			ConsumedReport = report;
+
+			VRATOINCDTLS000339(response, report);
+			VRATOINCDTLS000341(response, report);
+			VRATOINCDTLS000350(response, report);
+			VRATOINCDTLS000352(response, report);
+			VRATOINCDTLS000362(response, report);
+			VRATOINCDTLS000363(response, report);
+			VRATOINCDTLSW00311(response, report);
+			VRATOINCDTLS000278(response, report);
+			VRATOINCDTLS000364(response, report);
+			VRATOINCDTLS000412(response, report);
+
+			foreach (ProcessMessageDocument item in response)
+			{
+				if (item.Parameters != null)
+				{
+					foreach (ProcessMessageParameter p in item.Parameters)
+					{
+						if (string.IsNullOrEmpty(p.Name))
+							p.Name = _emptyParameterValue;
+						if (p.Name.Length > _maxParameterNameLength)
+							p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+						if (string.IsNullOrEmpty(p.Value))
+							p.Value = _emptyParameterValue;
+						if (p.Value.Length > _maxParameterValueLength)
+							p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+					}
+				}
+			}
+			return response;
+		}
+
+		/// <summary>
+		/// The number of lump-sum-in-arrears groups across the five sources of the report. A null
+		/// collection at any level adds 0.
+		/// </summary>
+		static int GetTotalNumberOfLumpSumInArrears(INCDTLS2020 report)
+		{
+			int lumpSumInArrearsCountSalaryOrWages = 0;
+			int lumpSumInArrearsCountForeignEmployment = 0;
+			int lumpSumInArrearsCountForeignSuperannuationIncomeStream = 0;
+			int lumpSumInArrearsCountForeignIncome = 0;
+			int lumpSumInArrearsCountForeignPensionsOrAnnuities = 0;
+
+			if (report.Rp_IncomeCollection != null)
+			{
+				foreach (INCDTLS2020.Rp_Income income in report.Rp_IncomeCollection)
+				{
+					if (income.Rp_Income_OrganisationNameDetails_SalaryOrWages_LumpSumArrearsCollection != null)
+						lumpSumInArrearsCountSalaryOrWages += income.Rp_Income_OrganisationNameDetails_SalaryOrWages_LumpSumArrearsCollection.Count(lumpSumTuple => lumpSumTuple.Rp_Income_OrganisationNameDetails_SalaryOrWages_LumpSumArrears_LumpSumArrearsPaymentCollection != null);
+				}
+				lumpSumInArrearsCountForeignEmployment = report.Rp_IncomeCollection.Count(income => income.Rp_Income_OrganisationNameDetails_ForeignEmployment_FEIPSLumpSumArrearsPaymentCollection != null);
+				lumpSumInArrearsCountForeignSuperannuationIncomeStream = report.Rp_IncomeCollection.Count(income => income.Rp_Income_OrganisationNameDetails_AnnuitiesAndSuperannuation_SISLumpSumArrearsPaymentCollection != null);
+			}
+			if (report.Rp_ForeignIncomeCollection != null)
+				lumpSumInArrearsCountForeignIncome = report.Rp_ForeignIncomeCollection.Count(foreignIncome => foreignIncome.Rp_ForeignIncome_FEINPSLumpSumArrearsPaymentCollection != null);
+			if (report.Rp_ForeignPensionsOrAnnuitiesCollection != null)
+				lumpSumInArrearsCountForeignPensionsOrAnnuities = report.Rp_ForeignPensionsOrAnnuitiesCollection.Count(foreignPA => foreignPA.Rp_ForeignPensionsOrAnnuities_FPALumpSumArrearsPaymentCollection != null);
+
+			return lumpSumInArrearsCountSalaryOrWages + lumpSumInArrearsCountForeignEmployment + lumpSumInArrearsCountForeignSuperannuationIncomeStream + lumpSumInArrearsCountForeignIncome + lumpSumInArrearsCountForeignPensionsOrAnnuities;
+		}
+
+		/// <summary>
+		/// The salary-or-wages lump-sum-arrears entries of every income block.
+		/// </summary>
+		static int GetCountOfAllINCDTLS150Tuples(INCDTLS2020 reportIn)
+		{
+			return reportIn.Rp_IncomeCollection == null ? 0 :
+				reportIn.Rp_IncomeCollection.Sum(INCDTLS150Repeat => (INCDTLS150Repeat.Rp_Income_OrganisationNameDetails_SalaryOrWages_LumpSumArrearsCollection == null ? 0 : INCDTLS150Repeat.Rp_Income_OrganisationNameDetails_SalaryOrWages_LumpSumArrearsCollection.Count()));
+		}
+
+		/// <summary>
+		/// The income blocks (not the payments) that hold a foreign employment arrears payment.
+		/// </summary>
+		static int GetCountOfAllINCDTLS160TuplesContainingINCDTLS522Tuples(INCDTLS2020 reportIn)
+		{
+			return reportIn.Rp_IncomeCollection == null ? 0 :
+				reportIn.Rp_IncomeCollection.Count(INCDTLS160Repeat => Count(INCDTLS160Repeat.Rp_Income_OrganisationNameDetails_ForeignEmployment_FEIPSLumpSumArrearsPaymentCollectionCount) > 0);
+		}
+
+		static int GetCountOfAllINCDTLS108TuplesContainingINCDTLS525Tuples(INCDTLS2020 reportIn)
+		{
+			return reportIn.Rp_IncomeCollection == null ? 0 :
+				reportIn.Rp_IncomeCollection.Count(INCDTLS108Repeat => Count(INCDTLS108Repeat.Rp_Income_OrganisationNameDetails_AnnuitiesAndSuperannuation_SISLumpSumArrearsPaymentCollectionCount) > 0);
+		}
+
+		static int GetCountOfAllINCDTLS185TuplesContainingINCDTLS528Tuples(INCDTLS2020 reportIn)
+		{
+			return reportIn.Rp_ForeignIncomeCollection == null ? 0 :
+				reportIn.Rp_ForeignIncomeCollection.Count(INCDTLS185Repeat => Count(INCDTLS185Repeat.Rp_ForeignIncome_FEINPSLumpSumArrearsPaymentCollectionCount) > 0);
+		}
+
+		static int GetCountOfAllINCDTLS207TuplesContainingINCDTLS531Tuples(INCDTLS2020 reportIn)
+		{
+			return reportIn.Rp_ForeignPensionsOrAnnuitiesCollection == null ? 0 :
+				reportIn.Rp_ForeignPensionsOrAnnuitiesCollection.Count(INCDTLS207Repeat => Count(INCDTLS207Repeat.Rp_ForeignPensionsOrAnnuities_FPALumpSumArrearsPaymentCollectionCount) > 0);
+		}
+
         /// <summary>
         /// Returns null only when both lists are null. Otherwise the result is de-duplicated,
         /// because Union itself removes repeats.

@@ -1,5 +1,4 @@
 using System;
-using Pribeza.EN.IntegrationServices.Validation;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
 {

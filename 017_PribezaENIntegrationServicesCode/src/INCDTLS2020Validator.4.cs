@@ -1,9 +1,6 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
 {
-    using Pribeza.EN.Common.Business.DataValidator;
-    using Pribeza.EN.Common.Business.DataValidator.RuleBase;
     using DataContracts;
-    using INCDTLS2020;
     using System.Collections.Generic;
     using System.Linq;
 

@@ -1,14 +1,7 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS {
-    using Pribeza.Common.GenPur.Core.GlobalAccess;
-    using Pribeza.Common.GenPur.Core.ServiceAccess.PRIBEZALookup;
-    using Pribeza.Common.GenPur.Core.ServiceAccess.PRIBEZALookup.ImplementingClass.Lookup;
-    using Pribeza.Common.GenPur.Core.ServiceAccess.ConnectorService;
-    using Pribeza.Common.GenPur.Core.ServiceAccess.ConnectorService.ImplementingClass;
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using PRIBEZA.Common.DataContracts;
-    using PRIBEZA.Common.ServiceBase;
     using DataContracts;
 
     /// <summary>
@@ -217,12 +210,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS {
                                             new ProcessMessageParameter
                                                 {
                                                     Name = nameof(income.INCDTLS162),
-                                                    Value = this.GetValueOrEmpty(income.INCDTLS162)
+                                                    Value = GetValueOrEmpty(income.INCDTLS162)
                                                 },
                                             new ProcessMessageParameter
                                                 {
                                                     Name = nameof(income.INCDTLS178),
-                                                    Value = this.GetValueOrEmpty(income.INCDTLS178)
+                                                    Value = GetValueOrEmpty(income.INCDTLS178)
                                                 }
                                         }
                                 };
@@ -284,12 +277,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS {
                                             new ProcessMessageParameter
                                                 {
                                                     Name = nameof(income.INCDTLS162),
-                                                    Value = this.GetValueOrEmpty(income.INCDTLS162)
+                                                    Value = GetValueOrEmpty(income.INCDTLS162)
                                                 },
                                             new ProcessMessageParameter
                                                 {
                                                     Name = nameof(income.INCDTLS179),
-                                                    Value = this.GetValueOrEmpty(income.INCDTLS179)
+                                                    Value = GetValueOrEmpty(income.INCDTLS179)
                                                 }
                                         }
                                 };
