@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.ValueTypes;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 {

@@ -1,7 +1,7 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 {
 	using System.Collections.Generic;
-	using Au.Gov.Sbr.Xbrl;
+	using Metadata = Au.Gov.Sbr.Xbrl.Metadata;
 	using DataContracts;
 	using System.Linq;
 	using System.Text.RegularExpressions;
@@ -129,7 +129,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 						{
 							if(!Declaration_StatementAccepted_IndicatorElement.IsNil)
 							{
-								Declaration_StatementAccepted_IndicatorValue =ToBoolean(Declaration_StatementAccepted_IndicatorElement.Value);
+								Declaration_StatementAccepted_IndicatorValue =ToBoolean(Declaration_StatementAccepted_IndicatorElement.Value) ?? false;
 							}
 						}
 						Metadata.SBRElement Declaration_Statement_TextElement = null;

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Support;
-using DocumentInterfaces = Pribeza.EN.Interfaces.DocumentInterfaces;
 
-using DataContracts = Pribeza.EN.IntegrationServices.FTER.DataContracts;
-using SBRPrefixes = Pribeza.EN.IntegrationServices.FTER.SbrPrefixes;
 
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
@@ -18,7 +14,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         /// Checks each in-context trustee address tuple against rule 408075, which requires usage
         /// "POS" and currency "C". Errors are appended to errors and nothing is returned.
         /// </summary>
-        protected virtual void ValidateRPTrustee_AddressDetailsCollection(List<DataContracts::ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER.FTER2018  report) 
+        protected virtual void ValidateRPTrustee_AddressDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER2018  report) 
         { 
             if (tupleCollection != null)
             {
@@ -57,13 +53,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     // case-sensitive, so "pos" also fails. Every failing tuple adds its own error.
                     if (fter128 != "POS" || fter127 != "C")
                     {
-                        var document = new DataContracts::ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408075", Severity = DataContracts::ProcessMessageSeverity.Error, Description = "Trustee postal address Usage Code must be 'POS' and Currency Code must be 'C'.", LongDescription = "Trustee postal address Usage Code must be 'POS' (Postal address) and Currency Code must be 'C' (Current address).",
-                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts::ProcessMessageParameters() {new DataContracts::ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408075"}}};
+                        var document = new DataContracts.ProcessMessageDocument()
+                            {Code = "CMN.PRIBEZA.FTER.408075", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Trustee postal address Usage Code must be 'POS' and Currency Code must be 'C'.", LongDescription = "Trustee postal address Usage Code must be 'POS' (Postal address) and Currency Code must be 'C' (Current address).",
+                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408075"}}};
                         // The parameters carry the raw submitted codes. A value is null when its
                         // element was missing or nil.
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER128", Value = fter128});
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER127", Value = fter127});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER128", Value = fter128});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER127", Value = fter127});
                         errors.Add(document);
                     }
                 }
@@ -73,7 +69,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         /// Applies 408091, which allows at most one substituted accounting period across the
         /// report.
         /// </summary>
-        protected virtual void ValidateRPPeriodDetailsCollection1(List<DataContracts::ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER.FTER2018  report) 
+        protected virtual void ValidateRPPeriodDetailsCollection1(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER2018  report) 
         { 
             // Holds the rule identifiers already reported in this call, so report-wide rules are
             // not repeated for each tuple.
@@ -102,8 +98,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     if (!___processedRules.Contains(@"VR.PRIBEZA.FTER.408091") && report.PeriodDetailsCollection_SubstitutedAccountingPeriod_RPCount > 1)
                     {
                         ___processedRules.Add(@"VR.PRIBEZA.FTER.408091");
-                        errors.Add(new DataContracts::ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408091", Severity = DataContracts::ProcessMessageSeverity.Error, Description = "Number of separate Substituted Accounting Periods must not exceed 1", Location = DeriveSbrElementLocation(___item_A, false) + "/tns:Period.Start.Date", Parameters = new DataContracts::ProcessMessageParameters() {new DataContracts::ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408091"}}});
+                        errors.Add(new DataContracts.ProcessMessageDocument()
+                            {Code = "CMN.PRIBEZA.FTER.408091", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Number of separate Substituted Accounting Periods must not exceed 1", Location = DeriveSbrElementLocation(___item_A, false) + "/tns:Period.Start.Date", Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408091"}}});
                     }
                 }
             }
@@ -111,7 +107,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         /// <summary>
         /// Applies 408089, which requires exactly one specified individual name in the report.
         /// </summary>
-        protected virtual void ValidateRPSpecifiedIndividual_PersonNameDetailsCollection(List<DataContracts::ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER.FTER2018  report) 
+        protected virtual void ValidateRPSpecifiedIndividual_PersonNameDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER2018  report) 
         { 
             // Holds the rule identifiers already reported in this call, so the single-name rule is
             // reported once, not once per tuple.
@@ -130,8 +126,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     if (!___processedRules.Contains(@"VR.PRIBEZA.FTER.408089") && report.SpecifiedIndividual_PersonNameDetailsCollection_LGL_Contact_C_RPCount != 1)
                     {
                         ___processedRules.Add(@"VR.PRIBEZA.FTER.408089");
-                        errors.Add(new DataContracts::ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408089", Severity = DataContracts::ProcessMessageSeverity.Error, Description = "A name for the Specified Individual must be present (one only)", LongDescription = "A name for the Specified Individual must be present (one only)", Location = DeriveSbrElementLocation(___item_A, false) + "/tns:PersonNameDetails.FamilyName.Text", Parameters = new DataContracts::ProcessMessageParameters() {new DataContracts::ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408089"}}});
+                        errors.Add(new DataContracts.ProcessMessageDocument()
+                            {Code = "CMN.PRIBEZA.FTER.408089", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "A name for the Specified Individual must be present (one only)", LongDescription = "A name for the Specified Individual must be present (one only)", Location = DeriveSbrElementLocation(___item_A, false) + "/tns:PersonNameDetails.FamilyName.Text", Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408089"}}});
                     }
                 }
             }
@@ -141,7 +137,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         /// Checks each in-context specified individual address tuple against rule 408108, which
         /// requires usage "RES" and currency "C".
         /// </summary>
-        protected virtual void ValidateRPSpecifiedIndividual_AddressDetailsCollection(List<DataContracts::ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER.FTER2018  report) 
+        protected virtual void ValidateRPSpecifiedIndividual_AddressDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER2018  report) 
         { 
             if (tupleCollection != null)
             {
@@ -174,13 +170,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     // separately.
                     if (fter139 != "RES" || fter140 != "C")
                     {
-                        var document = new DataContracts::ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408108", Severity = DataContracts::ProcessMessageSeverity.Error, Description = "Specified Individual Address Usage Code must be 'RES' and Currency Code must be 'C'", LongDescription = "Specified Individual Address Usage Code must be 'RES' (Residential Address) and Currency Code must be 'C' (Current address).",
-                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts::ProcessMessageParameters() {new DataContracts::ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408108"}}};
+                        var document = new DataContracts.ProcessMessageDocument()
+                            {Code = "CMN.PRIBEZA.FTER.408108", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Specified Individual Address Usage Code must be 'RES' and Currency Code must be 'C'", LongDescription = "Specified Individual Address Usage Code must be 'RES' (Residential Address) and Currency Code must be 'C' (Current address).",
+                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408108"}}};
                         // Sends the submitted usage and currency codes back with the error. Either
                         // may be null.
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER139", Value = fter139});
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER140", Value = fter140});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER139", Value = fter139});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER140", Value = fter140});
                         errors.Add(document);
                     }
                 }
@@ -190,7 +186,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         /// Checks each in-context interposed entity name tuple against rule 408120, which requires
         /// name type "MN" and currency "C".
         /// </summary>
-        protected virtual void ValidateRPInterposedEntity_OrganisationNameDetailsCollection(List<DataContracts::ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER.FTER2018  report) 
+        protected virtual void ValidateRPInterposedEntity_OrganisationNameDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER2018  report) 
         { 
             if (tupleCollection != null)
             {
@@ -218,13 +214,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     // missing or nil, its value is null, which fails the check.
                     if (fter151 != "MN" || fter152 != "C")
                     {
-                        var document = new DataContracts::ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408120", Severity = DataContracts::ProcessMessageSeverity.Error, Description = "Interposed Entity Name Type Code must be 'MN' and Currency Code must be 'C'", LongDescription = "Interposed Entity Name Type Code must be 'MN' (Main Name) and Currency Code must be 'C' (Current name).",
-                            Location = nameElement == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text") : DeriveSbrElementLocation(nameElement, false), Parameters = new DataContracts::ProcessMessageParameters() {new DataContracts::ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408120"}}};
+                        var document = new DataContracts.ProcessMessageDocument()
+                            {Code = "CMN.PRIBEZA.FTER.408120", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Interposed Entity Name Type Code must be 'MN' and Currency Code must be 'C'", LongDescription = "Interposed Entity Name Type Code must be 'MN' (Main Name) and Currency Code must be 'C' (Current name).",
+                            Location = nameElement == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text") : DeriveSbrElementLocation(nameElement, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408120"}}};
                         // Reports the name type and currency codes as submitted, null when
                         // missing.
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER151", Value = fter151});
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER152", Value = fter152});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER151", Value = fter151});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER152", Value = fter152});
                         errors.Add(document);
                     }
                 }
@@ -234,7 +230,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         /// Checks each in-context interposed entity address tuple against rule 408123, which
         /// requires usage "POS" and currency "C".
         /// </summary>
-        protected virtual void ValidateRPInterposedEntity_AddressDetailsCollection(List<DataContracts::ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER.FTER2018  report) 
+        protected virtual void ValidateRPInterposedEntity_AddressDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, FTER2018  report) 
         { 
             if (tupleCollection != null)
             {
@@ -266,13 +262,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     // trustee address, but reports under its own rule code and parameter names.
                     if (fter147 != "POS" || fter155 != "C")
                     {
-                        var document = new DataContracts::ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408123", Severity = DataContracts::ProcessMessageSeverity.Error, Description = "Interposed Entity address Usage Code must be 'POS' and Currency Code must be 'C'", LongDescription = "Interposed Entity address Usage Code must be 'POS' (Postal address) and Currency Code must be 'C' (Current address).",
-                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts::ProcessMessageParameters() {new DataContracts::ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408123"}}};
+                        var document = new DataContracts.ProcessMessageDocument()
+                            {Code = "CMN.PRIBEZA.FTER.408123", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Interposed Entity address Usage Code must be 'POS' and Currency Code must be 'C'", LongDescription = "Interposed Entity address Usage Code must be 'POS' (Postal address) and Currency Code must be 'C' (Current address).",
+                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408123"}}};
                         // Returns the submitted usage and currency codes, null when missing or
                         // nil.
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER147", Value = fter147});
-                        document.Parameters.Add(new DataContracts::ProcessMessageParameter {Name = "FTER155", Value = fter155});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER147", Value = fter147});
+                        document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER155", Value = fter155});
                         errors.Add(document);
                     }
                 }

@@ -3,18 +3,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using Xbrl = Au.Gov.Sbr.Xbrl;
-	using Xbrltypes = Au.Gov.Sbr.Xbrltypes;
-	using Xbrldi = Au.Gov.Sbr.Xbrldi;
-	using Links = Au.Gov.Sbr.Links;
-	using Xlink = Au.Gov.Sbr.Xlink;
-	using RefLink = Au.Gov.Sbr.Refs;
-	using TupleComparer = Au.Gov.Sbr.TupleComparison.TupleCompare;
 	using System.Text.RegularExpressions;
 	using DocumentInterfaces;
 	using System.Xml.Serialization;
 	using Au.Gov.Sbr.Xbrl.Metadata;
-	using Au.Gov.Sbr.Xbrl.DataSetBuilder.Converters;
 
 
 	public partial class FTER2018Consumer
@@ -106,7 +98,7 @@ protected virtual void ValidateRPDeclarationOfTrustee_PersonNameDetailsCollectio
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
 			Code = "CMN.PRIBEZA.FTER.408131",
-            Severity = DataContracts.ProcessMessageSeverity.error,
+            Severity = DataContracts.ProcessMessageSeverity.Error,
             Description = "Trustee declaration name must be Type -'LGL', Usage - 'DeclarationSignatory', Currency - 'C'",
 			LongDescription = "Each trustee declaration individual name must include a Name Type Code of 'LGL', a Usage Code of  'DeclarationSignatory' and a Currency Code of 'C'"
 		};
@@ -173,7 +165,7 @@ protected virtual void ValidateRPDeclarationOfTrustee_OrganisationNameDetailsCol
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
 			Code = "CMN.PRIBEZA.FTER.408137",
-            Severity = DataContracts.ProcessMessageSeverity.error,
+            Severity = DataContracts.ProcessMessageSeverity.Error,
             Description = "Non-individual declaration Name Type Code must be 'MN' and Currency Code must be 'C'"
 		};
 		// Falls back to the tuple path plus the organisational name element when that element is
@@ -233,7 +225,7 @@ protected virtual void ValidateRPDeclarationOfTrustee_Declaration_PersonUnstruct
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
 			Code = "CMN.PRIBEZA.GEN.436279",
-            Severity = DataContracts.ProcessMessageSeverity.error,
+            Severity = DataContracts.ProcessMessageSeverity.Error,
             Description = "Declaration name must have a usage code of 'DeclarationSignatory'"
 		};
 		// Locates the error at the full name, or at where the full name would sit when it was not
@@ -315,7 +307,7 @@ protected virtual void ValidateRPDeclarationOfTrustee_DeclarationCollection(List
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
 			Code = "CMN.PRIBEZA.FTER.408163",
-            Severity = DataContracts.ProcessMessageSeverity.error,
+            Severity = DataContracts.ProcessMessageSeverity.Error,
             Description = "Trustee declaration statement type code must be either 'TrueAndCorrect' or 'HardCopy'"
 		};
 		// item1 is always set when this line runs, since the code was read from it, so the

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using DataContracts;
 using Pribeza;
-using Pribeza.Utilities;
 using Au.Gov.Sbr.Xbrl.Document;
-using Au.Gov.Sbr.Xbrl.GenericTaxonomy;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 {

@@ -120,5 +120,53 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 		/// The parsed XBRL generic report instances to be validated against this BCC set.
 		/// </summary>
 		public FTER2018 ConsumedReport { get; private set; }
+
+		/// <summary>
+		/// Runs the 18 rules on the report in file order, then brings each message parameter
+		/// within the limits given to the constructor. No rule reads isStandalone.
+		/// </summary>
+		public System.Collections.Generic.List<DataContracts.ProcessMessageDocument> ValidateReport(FTER2018 report, bool isStandalone)
+		{
+			var response = new System.Collections.Generic.List<DataContracts.ProcessMessageDocument>();
+			ConsumedReport = report;
+
+			VRATOFTER408051(response, report, isStandalone);
+			VRATOFTER408052(response, report, isStandalone);
+			VRATOFTER408055(response, report, isStandalone);
+			VRATOFTER408081(response, report, isStandalone);
+			VRATOFTER408056(response, report, isStandalone);
+			VRATOGEN408058(response, report, isStandalone);
+			VRATOFTER408169(response, report, isStandalone);
+			VRATOFTER408077(response, report, isStandalone);
+			VRATOFTER408078(response, report, isStandalone);
+			VRATOFTER408079(response, report, isStandalone);
+			VRATOFTER408084(response, report, isStandalone);
+			VRATOFTER408085(response, report, isStandalone);
+			VRATOFTER408086(response, report, isStandalone);
+			VRATOFTER408164(response, report, isStandalone);
+			VRATOFTER408166(response, report, isStandalone);
+			VRATOFTER408166_(response, report, isStandalone);
+			VRATOFTER408167(response, report, isStandalone);
+			VRATOFTER408031(response, report, isStandalone);
+
+			foreach (var item in response)
+			{
+				if (item.Parameters != null)
+				{
+					foreach (DataContracts.ProcessMessageParameter p in item.Parameters)
+					{
+						if (string.IsNullOrEmpty(p.Name))
+							p.Name = _emptyParameterValue;
+						if (p.Name.Length > _maxParameterNameLength)
+							p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+						if (string.IsNullOrEmpty(p.Value))
+							p.Value = _emptyParameterValue;
+						if (p.Value.Length > _maxParameterValueLength)
+							p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+					}
+				}
+			}
+			return response;
+		}
     }
 }

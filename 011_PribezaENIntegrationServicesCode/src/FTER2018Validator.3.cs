@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Pribeza.EN.Utility.Dotnet.Helpers;
-using Pribeza.EN.Utility.Dotnet.ServicesHelpers;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 {
