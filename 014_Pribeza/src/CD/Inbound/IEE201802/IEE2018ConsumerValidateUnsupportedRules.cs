@@ -25,12 +25,12 @@ namespace Pribeza.CD.Inbound.IEE201802
             // Get reference to one of the consumer contexts in use by the sbrDocument
             // IEE: ReportingPeriod
             IEnumerable<SBRContext> sbrRPContexts = null;
-            // A context counts as a reporting party context only if it is a ReportingPeriod
+            // A context counts as a reporting party context only if it is a duration
             // context with exactly one segment dimension: the explicit ReportPartyTypeDimension
             // with the ReportingParty domain. The dimension and domain are matched by suffix after
             // the closing brace, so any namespace is accepted.
             sbrRPContexts = contextArray.Where(c => c.Period != null
-                                                                && c.Period.PeriodType == SBRPeriod_PeriodType.ReportingPeriod
+                                                                && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                                 && c.Segment != null
                                                                 && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
                                                                 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit

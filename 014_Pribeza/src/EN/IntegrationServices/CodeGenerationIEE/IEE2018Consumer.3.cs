@@ -4,8 +4,6 @@ using System.Linq;
 using System.Xml.Schema;
 using DocumentInterfaces;
 using DataContracts;
-using SciXbrl = Au.Gov.Sbr.Xbrl.Serialization.ExtensionProvider;
-using Au.Gov.Sbr.Xbrl.SerializationExtensions;
 using System.Text.RegularExpressions;
 using Au.Gov.Sbr.Xbrl.Metadata;
 
@@ -563,6 +561,17 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                 }
                 
             }
+        }
+    }
+
+    internal static class SBRElementCollectionExtensions
+    {
+        /// <summary>
+        /// The number of elements; a null collection counts as 0.
+        /// </summary>
+        public static int NullSafeCount(this ICollection<SBRElement> elements)
+        {
+            return elements == null ? 0 : elements.Count;
         }
     }
 }

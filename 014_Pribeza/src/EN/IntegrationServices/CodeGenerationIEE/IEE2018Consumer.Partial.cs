@@ -4,15 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Au.Gov.Sbr.Xbrl;
-using Au.Gov.Sbr.Xbrl.Bma;
-using Au.Gov.Sbr.Xbrl.Communication;
-using Au.Gov.Sbr.Xbrl.ExcelWrapper;
-using Au.Gov.Sbr.Xbrl.ExcelWrapper.Contracts;
-using Au.Gov.Sbr.Xbrl.Exceptions;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Serialization;
-using Au.Gov.Sbr.Xbrl.Taxonomy;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
 {
@@ -194,7 +186,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
 						SBRElement container_childERCurrencyCode;
 						string container_childERCurrencyCodeCode = null;
 						SBRElement container_childEROverseasAddressIndicator;
-						bool container_childEROverseasAddressIndicatorIndicator;
+						bool? container_childEROverseasAddressIndicatorIndicator;
 						SBRElement container_childERLine1Text;
 						string container_childERLine1TextText = null;
 						SBRElement container_childERLine2Text;

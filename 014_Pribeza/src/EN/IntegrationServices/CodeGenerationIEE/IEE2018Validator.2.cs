@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using DataContracts;
 using DocumentInterfaces;
-using Pribeza.EN.IntegrationServices.Documents.IEE2018;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
 {
@@ -95,7 +94,7 @@ public partial class IEE2018Validator
     /// </summary>
     protected void VRATOIEE410248(List<ProcessMessageDocument> response, IEE2018 report, bool isStandalone)
     {
-      Documents.IEE2018.IEE2018.DeclarationOfTrusteeOrPartner Declaration = null;
+      IEE2018.DeclarationOfTrusteeOrPartner Declaration = null;
 
       // A declaration is flagged when its count of LGL/DeclarationSignatory/C names differs from
       // its total name count. Any name with a different type, usage or currency makes the counts
@@ -220,6 +219,73 @@ public partial class IEE2018Validator
         _maxParameterNameLength = maxParameterNameLength;
         _maxParameterValueLength = maxParameterValueLength;
         _emptyParameterValue = emptyParameterValue;
+    }
+
+    public IEE2018 ConsumedReport { get; private set; }
+
+    /// <summary>
+    /// Runs the 26 rules on the report in file order, then brings each message parameter within
+    /// the limits given to the constructor. isStandalone tells an IEE lodged on its own from one
+    /// lodged as a schedule (rules 410261 and 410262).
+    /// </summary>
+    public List<ProcessMessageDocument> ValidateReport(IEE2018 report, bool isStandalone)
+    {
+        List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
+        ConsumedReport = report;
+
+        VRATOIEE410189(response, report, isStandalone);
+        VRATOIEE410269(response, report, isStandalone);
+        VRATOIEE410249(response, report, isStandalone);
+        VRATOIEE410258(response, report, isStandalone);
+        VRATOGEN410116(response, report, isStandalone);
+        VRATOGEN410116_(response, report, isStandalone);
+        VRATOGEN410116__(response, report, isStandalone);
+        VRATOGEN410116___(response, report, isStandalone);
+        VRATOGEN410116____(response, report, isStandalone);
+        VRATOIEE410139(response, report, isStandalone);
+        VRATOIEE410139_(response, report, isStandalone);
+        VRATOIEE410139__(response, report, isStandalone);
+        VRATOGEN432016(response, report, isStandalone);
+        VRATOIEE410083(response, report, isStandalone);
+        VRATOIEE410090(response, report, isStandalone);
+        VRATOIEE410092(response, report, isStandalone);
+        VRATOIEE410093(response, report, isStandalone);
+        VRATOIEE410243(response, report, isStandalone);
+        VRATOIEE410261(response, report, isStandalone);
+        VRATOIEE410262(response, report, isStandalone);
+        VRATOIEE410265(response, report, isStandalone);
+        VRATOIEE410006(response, report, isStandalone);
+        VRATOIEE410248(response, report, isStandalone);
+        VRATOIEE410089(response, report, isStandalone);
+        VRATOIEE410120(response, report, isStandalone);
+        VRATOIEE410150(response, report, isStandalone);
+
+        foreach (ProcessMessageDocument item in response)
+        {
+            if (item.Parameters != null)
+            {
+                foreach (ProcessMessageParameter p in item.Parameters)
+                {
+                    if (string.IsNullOrEmpty(p.Name))
+                        p.Name = _emptyParameterValue;
+                    if (p.Name.Length > _maxParameterNameLength)
+                        p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+                    if (string.IsNullOrEmpty(p.Value))
+                        p.Value = _emptyParameterValue;
+                    if (p.Value.Length > _maxParameterValueLength)
+                        p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+                }
+            }
+        }
+        return response;
+    }
+
+    /// <summary>
+    /// The XPath position suffix of an occurrence: "[3]" for 3, nothing for 0 or less.
+    /// </summary>
+    public string OccurrenceIndex(int occurrenceIndex)
+    {
+        return occurrenceIndex <= 0 ? "" : "[" + occurrenceIndex + "]";
     }
 
 

@@ -1,16 +1,6 @@
 using System.Collections.Generic;
-using Helpers;
 using DataContracts;
 using System.Xml.Serialization;
-using Pribeza.EN.IntegrationServices.Common;
-using Pribeza.EN.IntegrationServices.Common.Resolver;
-using Pribeza.EN.IntegrationServices.Common.Persistance;
-using Pribeza.EN.IntegrationServices.DataContracts;
-using Pribeza.EN.IntegrationServices.DataContracts.Json.Metadata;
-using DataContracts.Metadata;
-using DataContracts.Metadata.Contexts;
-using DataContracts.Metadata.Taxonomies;
-using DataContracts.Metadata.Taxonomies.Concepts;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
 {
