@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Collections;
 using System.Xml;
 
-using Pribeza.IntegrationServices.Specifications;
 using DataContracts;
 
 
