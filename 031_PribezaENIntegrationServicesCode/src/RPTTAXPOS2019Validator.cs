@@ -53,7 +53,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             }
             if (shouldAddResult)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000006", Severity = ProcessMessageSeverity.Fail, Description = "Last three digits of the RTP Category A & B Number is incorrect.", LongDescription = "RTP Category A & B Number must have the last three digits in sequential order with an increment of one and starting from '001' up to the supplied number in 'How many Category A or B Reportable tax positions are you reporting?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000006", Severity = ProcessMessageSeverity.Error, Description = "Last three digits of the RTP Category A & B Number is incorrect.", LongDescription = "RTP Category A & B Number must have the last three digits in sequential order with an increment of one and starting from '001' up to the supplied number in 'How many Category A or B Reportable tax positions are you reporting?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000006"} };
                 response.Add(processMessageDocument);
             }
@@ -82,7 +82,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             }
             if (shouldAddResult)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000015", Severity = ProcessMessageSeverity.Fail, Description = "Last three digits of the RTP Category C Number is incorrect.", LongDescription = "RTP Category C Number must have the last three digits in sequential order with an increment of one and starting from '001' up to the supplied number in 'How many Category C Reportable tax positions are you reporting?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000015", Severity = ProcessMessageSeverity.Error, Description = "Last three digits of the RTP Category C Number is incorrect.", LongDescription = "RTP Category C Number must have the last three digits in sequential order with an increment of one and starting from '001' up to the supplied number in 'How many Category C Reportable tax positions are you reporting?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000015"} };
                 response.Add(processMessageDocument);
             }
@@ -1075,13 +1075,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             {
                 // OccurrenceIndex adds "[n]" only for positive indexes, so an index of 0 points at
                 // the first context element without a predicate.
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.001021", Severity = ProcessMessageSeverity.Fail, Description = "Invalid identifier scheme.", LongDescription = "Invalid identifier scheme.  Indentifier scheme must be set to \"http://www.pribeza.gov.au/tfn\"", Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.001021", Severity = ProcessMessageSeverity.Error, Description = "Invalid identifier scheme.", LongDescription = "Invalid identifier scheme.  Indentifier scheme must be set to \"http://www.pribeza.gov.au/tfn\"", Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.001021"} };
                 response.Add(processMessageDocument);
             }
             if (!report.RPTTAXPOS2.HasValue)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000001", Severity = ProcessMessageSeverity.Fail, Description = "Mandatory field not supplied.", LongDescription = "Please disclose whether you had any Category A or B Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Indicator" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000001", Severity = ProcessMessageSeverity.Error, Description = "Mandatory field not supplied.", LongDescription = "Please disclose whether you had any Category A or B Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Indicator" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000001" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS2", Value = GetValueOrEmpty(report.RPTTAXPOS2) });
                 response.Add(processMessageDocument);
@@ -1090,7 +1090,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             // false skip this rule.
             if (report.RPTTAXPOS2 == true && !report.RPTTAXPOS3.HasValue)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000002", Severity = ProcessMessageSeverity.Fail, Description = "Number of Category A or B Reportable tax positions must be supplied.", LongDescription = "Please disclose the number of Category A or B Reportable tax positions you have. If you do not have any Category A or B reportable tax positions, please indicate FALSE to 'Did you have any Category A or B Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Count" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000002", Severity = ProcessMessageSeverity.Error, Description = "Number of Category A or B Reportable tax positions must be supplied.", LongDescription = "Please disclose the number of Category A or B Reportable tax positions you have. If you do not have any Category A or B reportable tax positions, please indicate FALSE to 'Did you have any Category A or B Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Count" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000002" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS2", Value = GetValueOrEmpty(report.RPTTAXPOS2) });
                 // When this rule fires, the count is always absent, so the value rendered is "0",
@@ -1101,7 +1101,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             // A missing count is treated as 0, so only a supplied value above 20 fails.
             if (report.RPTTAXPOS3.GetValueOrDefault() > 20)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000003", Severity = ProcessMessageSeverity.Fail, Description = "Number of Category A or B Reportable tax positions must not exceed 20.", LongDescription = "The RTP schedule allows you to disclose a maximum of 20 Category A or B reportable tax positions. If you have more than 20 Category A or B positions please consider whether the positions are similar and should therefore be grouped, and whether they are all material. If you still have more than 20 reportable tax positions, please disclose 20 of the most material positions and email the additional RTP Category, basis for position and concise description for the other positions to the tax office (see RTP schedule instructions for further guidance).", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Count" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000003", Severity = ProcessMessageSeverity.Error, Description = "Number of Category A or B Reportable tax positions must not exceed 20.", LongDescription = "The RTP schedule allows you to disclose a maximum of 20 Category A or B reportable tax positions. If you have more than 20 Category A or B positions please consider whether the positions are similar and should therefore be grouped, and whether they are all material. If you still have more than 20 reportable tax positions, please disclose 20 of the most material positions and email the additional RTP Category, basis for position and concise description for the other positions to the tax office (see RTP schedule instructions for further guidance).", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Count" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000003" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS3", Value = report.RPTTAXPOS3.GetValueOrDefault().ToString() });
                 response.Add(processMessageDocument);
@@ -1112,14 +1112,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             // Count(int) simply returns its argument, so the count property is used as is.
             if (report.RPTTAXPOS3.HasValue && (Count(report.ReportableTaxPositionCategoryAAndBCollectionCount) == 0 || Count(report.ReportableTaxPositionCategoryAAndBCollectionCount) > report.RPTTAXPOS3))
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000005", Severity = ProcessMessageSeverity.Fail, Description = "Reportable Tax positions Category A or B supplied must equal the number of Category A or B Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Count" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000005", Severity = ProcessMessageSeverity.Error, Description = "Reportable Tax positions Category A or B supplied must equal the number of Category A or B Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryAB.Count" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000005" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS3", Value = report.RPTTAXPOS3.GetValueOrDefault().ToString() });
                 response.Add(processMessageDocument);
             }
             if (!report.RPTTAXPOS9.HasValue)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000009", Severity = ProcessMessageSeverity.Fail, Description = "Mandatory field not supplied.", LongDescription = "Please disclose whether you had any Category C Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Indicator" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000009", Severity = ProcessMessageSeverity.Error, Description = "Mandatory field not supplied.", LongDescription = "Please disclose whether you had any Category C Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Indicator" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000009" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS9", Value = GetValueOrEmpty(report.RPTTAXPOS9) });
                 response.Add(processMessageDocument);
@@ -1128,7 +1128,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             // RPTTAXPOS10 declares, fails. Fewer items passes here and is left to 000015.
             if (report.RPTTAXPOS10.HasValue && (Count(report.ReportableTaxPositionCategoryCCollectionCount) == 0 || Count(report.ReportableTaxPositionCategoryCCollectionCount) > report.RPTTAXPOS10))
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000010", Severity = ProcessMessageSeverity.Fail, Description = "Reportable Tax positions Category C supplied must equal the number of Category C Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Count" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000010", Severity = ProcessMessageSeverity.Error, Description = "Reportable Tax positions Category C supplied must equal the number of Category C Reportable tax positions.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Count" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000010" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS10", Value = report.RPTTAXPOS10.GetValueOrDefault().ToString() });
                 response.Add(processMessageDocument);
@@ -1136,7 +1136,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             // The count is required only when the Category C indicator is exactly true.
             if (report.RPTTAXPOS9 == true && !report.RPTTAXPOS10.HasValue)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000011", Severity = ProcessMessageSeverity.Fail, Description = "Number of category C Reportable tax positions must be supplied.", LongDescription = "Please disclose the number of Category C Reportable tax positions you have. If you do not have any Category C reportable tax positions, please indicate FALSE to 'Did you have any Category C Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Count" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000011", Severity = ProcessMessageSeverity.Error, Description = "Number of category C Reportable tax positions must be supplied.", LongDescription = "Please disclose the number of Category C Reportable tax positions you have. If you do not have any Category C reportable tax positions, please indicate FALSE to 'Did you have any Category C Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Count" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000011" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS9", Value = GetValueOrEmpty(report.RPTTAXPOS9) });
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS10", Value = report.RPTTAXPOS10.GetValueOrDefault().ToString() });
@@ -1145,7 +1145,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             // A missing count is treated as 0, so only a supplied value above 100 fails.
             if (report.RPTTAXPOS10.GetValueOrDefault() > 100)
             {
-                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000012", Severity = ProcessMessageSeverity.Fail, Description = "Number of Category C Reportable tax positions must not exceed 100.", LongDescription = "The RTP schedule allows you to disclose a maximum of 100 Category C reportable tax positions. If you have more than 100 Category A or B positions please consider whether the positions are similar and should therefore be grouped. If you still have more than 100 reportable tax positions please disclose 100 of the most material positions and email the additional RTP Category, Category C question number and subcategory as well as any optional comments to the tax office (see RTP schedule instructions for further guidance).", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Count" };
+                processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000012", Severity = ProcessMessageSeverity.Error, Description = "Number of Category C Reportable tax positions must not exceed 100.", LongDescription = "The RTP schedule allows you to disclose a maximum of 100 Category C reportable tax positions. If you have more than 100 Category A or B positions please consider whether the positions are similar and should therefore be grouped. If you still have more than 100 reportable tax positions please disclose 100 of the most material positions and email the additional RTP Category, Category C question number and subcategory as well as any optional comments to the tax office (see RTP schedule instructions for further guidance).", Location = "/xbrli:xbrl/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryC.Count" };
                 processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000012" } };
                 processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS10", Value = report.RPTTAXPOS10.GetValueOrDefault().ToString() });
                 response.Add(processMessageDocument);
@@ -1166,7 +1166,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                     // raises 000004.
                     if (!RegexMatch(categoryAAndBItem.RPTTAXPOS4, "20[0-9]{2}-[0-9]{3}$", "i"))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000004", Severity = ProcessMessageSeverity.Fail, Description = "Number of Category A or B Reportable tax positions must follow the format '20xx-xxx'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000004", Severity = ProcessMessageSeverity.Error, Description = "Number of Category A or B Reportable tax positions must follow the format '20xx-xxx'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000004" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS4", Value = categoryAAndBItem.RPTTAXPOS4 });
                         response.Add(processMessageDocument);
@@ -1175,14 +1175,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                     // indicator, even though the message text refers to answering TRUE.
                     if (string.IsNullOrWhiteSpace(categoryAAndBItem.RPTTAXPOS7))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000007", Severity = ProcessMessageSeverity.Fail, Description = "Concise description must be provided.", LongDescription = "Concise description must be provided if you indicated TRUE to 'Did you have any Category A or B Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryDescription.Text" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000007", Severity = ProcessMessageSeverity.Error, Description = "Concise description must be provided.", LongDescription = "Concise description must be provided if you indicated TRUE to 'Did you have any Category A or B Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryDescription.Text" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000007" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS7", Value = categoryAAndBItem.RPTTAXPOS7 });
                         response.Add(processMessageDocument);
                     }
                     if (string.IsNullOrWhiteSpace(categoryAAndBItem.RPTTAXPOS8))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000008", Severity = ProcessMessageSeverity.Fail, Description = "Basis for position must be provided.", LongDescription = "Basis for position must be provided if you indicated TRUE to 'Did you have any Category A or B Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionBasis.Text" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000008", Severity = ProcessMessageSeverity.Error, Description = "Basis for position must be provided.", LongDescription = "Basis for position must be provided if you indicated TRUE to 'Did you have any Category A or B Reportable tax positions for the income year you are reporting for?'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionBasis.Text" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000008" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS8", Value = categoryAAndBItem.RPTTAXPOS8 });
                         response.Add(processMessageDocument);
@@ -1192,14 +1192,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                     // "!", although the message text lists it.
                     if (!string.IsNullOrWhiteSpace(categoryAAndBItem.RPTTAXPOS7) && !IsMatch(categoryAAndBItem.RPTTAXPOS7, @"^[a-zA-Z0-9@\$%&\*\(\)\-;:'"",\.\?/ ]*$", RegexOptions.IgnoreCase))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000017", Severity = ProcessMessageSeverity.Fail, Description = "Concise description contains invalid character.", LongDescription = "Concise description can only contain the following characters: A to Z a to z 0 to 9 ! @ $ % & * ( ) - ; : ' \" , . ? / or a space character.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryDescription.Text" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000017", Severity = ProcessMessageSeverity.Error, Description = "Concise description contains invalid character.", LongDescription = "Concise description can only contain the following characters: A to Z a to z 0 to 9 ! @ $ % & * ( ) - ; : ' \" , . ? / or a space character.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryDescription.Text" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000017" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS7", Value = categoryAAndBItem.RPTTAXPOS7 });
                         response.Add(processMessageDocument);
                     }
                     if (!string.IsNullOrWhiteSpace(categoryAAndBItem.RPTTAXPOS8) && !IsMatch(categoryAAndBItem.RPTTAXPOS8, @"^[a-zA-Z0-9@\$%&\*\(\)\-;:'"",\.\?/ ]*$", RegexOptions.IgnoreCase))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000018", Severity = ProcessMessageSeverity.Fail, Description = "Basis for position contains invalid character.", LongDescription = "Basis for position can only contain the following characters: A to Z a to z 0 to 9 ! @ $ % & * ( ) - ; : ' \" , . ? / or a space character.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionBasis.Text" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000018", Severity = ProcessMessageSeverity.Error, Description = "Basis for position contains invalid character.", LongDescription = "Basis for position can only contain the following characters: A to Z a to z 0 to 9 ! @ $ % & * ( ) - ; : ' \" , . ? / or a space character.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB" + OccurrenceIndex(categoryAAndBItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionBasis.Text" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000018" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS8", Value = categoryAAndBItem.RPTTAXPOS8 });
                         response.Add(processMessageDocument);
@@ -1219,7 +1219,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                     // RPTTAXPOS11 always raises 000013.
                     if (!RegexMatch(categoryCItem.RPTTAXPOS11, "20[0-9]{2}-[0-9]{3}$", "i"))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000013", Severity = ProcessMessageSeverity.Fail, Description = "Number of Category C Reportable tax positions must follow the format '20xx-xxx'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000013", Severity = ProcessMessageSeverity.Error, Description = "Number of Category C Reportable tax positions must follow the format '20xx-xxx'.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000013" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS11", Value = categoryCItem.RPTTAXPOS11 });
                         response.Add(processMessageDocument);
@@ -1229,7 +1229,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                     // same one used for the Category A/B text fields.
                     if (!string.IsNullOrWhiteSpace(categoryCItem.RPTTAXPOS15) && !IsMatch(categoryCItem.RPTTAXPOS15, @"^[a-zA-Z0-9@\$%&\*\(\)\-;:'"",\.\?/ ]*$", RegexOptions.IgnoreCase))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000016", Severity = ProcessMessageSeverity.Fail, Description = "Optional comments contains invalid character.", LongDescription = "Optional comments can only contain the following characters: A to Z a to z 0 to 9 ! @ $ % & * ( ) - ; : ' \" , . ? / or a space character.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionAdditionalInformation.Text" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000016", Severity = ProcessMessageSeverity.Error, Description = "Optional comments contains invalid character.", LongDescription = "Optional comments can only contain the following characters: A to Z a to z 0 to 9 ! @ $ % & * ( ) - ; : ' \" , . ? / or a space character.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionAdditionalInformation.Text" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000016" } };
                         // GetValueOrEmpty is used here, but the text is known to be non-blank at
                         // this point, so the original value is passed through unchanged.
@@ -1240,7 +1240,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                     // therefore effectively mandatory, and valid values are 1 to 50 inclusive.
                     if (categoryCItem.RPTTAXPOS13.GetValueOrDefault() < 1 || categoryCItem.RPTTAXPOS13.GetValueOrDefault() > 50)
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000019", Severity = ProcessMessageSeverity.Fail, Description = "Please provide a valid RTP Category C question number.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryCQuestion.Number" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000019", Severity = ProcessMessageSeverity.Error, Description = "Please provide a valid RTP Category C question number.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryCQuestion.Number" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000019" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS13", Value = categoryCItem.RPTTAXPOS13.GetValueOrDefault().ToString() });
                         response.Add(processMessageDocument);
@@ -1249,7 +1249,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                     // Valid values are 1 to 99 inclusive.
                     if (categoryCItem.RPTTAXPOS14.HasValue && ((decimal)categoryCItem.RPTTAXPOS14 < 1 || (decimal)categoryCItem.RPTTAXPOS14 > 99))
                     {
-                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000020", Severity = ProcessMessageSeverity.Fail, Description = "Please provide a valid RTP Category C subcategory number.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryCSubcategory.Number" };
+                        processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.RPTTAXPOS.000020", Severity = ProcessMessageSeverity.Error, Description = "Please provide a valid RTP Category C subcategory number.", Location = "/xbrli:xbrl/tns:ReportableTaxPositionCategoryC" + OccurrenceIndex(categoryCItem.OccurrenceIndex) + "/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryCSubcategory.Number" };
                         processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.RPTTAXPOS.000020" } };
                         processMessageDocument.Parameters.Add(new ProcessMessageParameter() { Name = "RPTTAXPOS14", Value = ((decimal)categoryCItem.RPTTAXPOS14).ToString() });
                         response.Add(processMessageDocument);
