@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationNRFI;
 using Xunit;
@@ -10,7 +12,7 @@ namespace Pribeza.Tests
     {
         const string Ns = "http://www.sbr.gov.au/pribeza/nrfi";
 
-        static NRFI2018 Consume(string grossIncome, params string[] countries)
+        static Instance Nrfi(string grossIncome, params string[] countries)
         {
             var instance = new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
@@ -23,8 +25,13 @@ namespace Pribeza.Tests
                 instance.Fact("RP", "AddressDetails.Country.Code", country);
             }
 
+            return instance;
+        }
+
+        static NRFI2018 Consume(string grossIncome, params string[] countries)
+        {
             List<ProcessMessageDocument> errors;
-            NRFI2018 report = new NRFI2018Consumer().Consume(instance.Document(), true, out errors);
+            NRFI2018 report = new NRFI2018Consumer().Consume(Nrfi(grossIncome, countries).Document(), true, out errors);
             Assert.Empty(errors);
             return report;
         }
@@ -58,6 +65,23 @@ namespace Pribeza.Tests
 
             Assert.Equal("CMN.PRIBEZA.NRFI.100007", finding.Code);
             Assert.Equal(new[] { "VR.PRIBEZA.NRFI.100007", "Simple", "0" }, finding.Parameters.Select(p => p.Value));
+        }
+
+        [Fact]
+        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
+        {
+            const string assembly = ", Pribeza.CD.Inbound.NRFI2018Validator";
+            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationNRFI.NRFI2018Consumer" + assembly);
+            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationNRFI.NRFI2018Validator" + assembly);
+
+            var parameters = new object[] { Nrfi("52000", "nz", "au").Document(), false, null };
+            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
+                .Invoke(Activator.CreateInstance(consumerType), parameters);
+            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
+            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
+
+            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+            Assert.Equal("CMN.PRIBEZA.NRFI.100003", Assert.Single(messages).Code);
         }
     }
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS;
 using Xunit;
@@ -10,7 +12,7 @@ namespace Pribeza.Tests
     {
         const string Ns = "http://www.sbr.gov.au/pribeza/rpttaxpos";
 
-        static RPTTAXPOS2019 Consume(string count, params string[] references)
+        static Instance Rtp(string count, params string[] references)
         {
             var instance = new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
@@ -25,8 +27,13 @@ namespace Pribeza.Tests
                     .Fact("RP", "RegulatoryDisclosures.ReportableTaxPositionBasis.Text", "Ruling"));
             }
 
+            return instance;
+        }
+
+        static RPTTAXPOS2019 Consume(string count, params string[] references)
+        {
             List<ProcessMessageDocument> errors;
-            RPTTAXPOS2019 report = new RPTTAXPOS2019Consumer().Consume(instance.Document(), true, out errors);
+            RPTTAXPOS2019 report = new RPTTAXPOS2019Consumer().Consume(Rtp(count, references).Document(), true, out errors);
             Assert.Empty(errors);
             return report;
         }
@@ -63,6 +70,23 @@ namespace Pribeza.Tests
 
             Assert.Equal(new[] { "CMN.PRIBEZA.RPTTAXPOS.000005", "CMN.PRIBEZA.RPTTAXPOS.000004" }, findings.Select(f => f.Code));
             Assert.Equal("/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB[2]/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier", findings[1].Location);
+        }
+
+        [Fact]
+        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
+        {
+            const string assembly = ", Pribeza.CD.Inbound.RPTTAXPOS2019";
+            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS.RPTTAXPOS2019Consumer" + assembly);
+            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS.RPTTAXPOS2019Validator" + assembly);
+
+            var parameters = new object[] { Rtp("2", "2019-001", "2019-003").Document(), false, null };
+            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
+                .Invoke(Activator.CreateInstance(consumerType), parameters);
+            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
+            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
+
+            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+            Assert.Equal("CMN.PRIBEZA.RPTTAXPOS.000006", Assert.Single(messages).Code);
         }
     }
 }

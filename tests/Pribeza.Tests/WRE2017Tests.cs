@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationWRE;
 using Xunit;
@@ -80,6 +82,23 @@ namespace Pribeza.Tests
             report.RPEduSeqNumContextCollection[1].IdentifierTFN = "999999999";
 
             Assert.Equal("CMN.PRIBEZA.GEN.001023", Assert.Single(new WRE2017Validator(20, 4096, "EMPTY").ValidateReport(report)).Code);
+        }
+
+        [Fact]
+        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
+        {
+            const string assembly = ", Pribeza.CD.Inbound.WRE2017Validator";
+            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationWRE.WRE2017Consumer" + assembly);
+            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationWRE.WRE2017Validator" + assembly);
+
+            var parameters = new object[] { Education("300", "200", "250", "300").Document(), false, null };
+            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
+                .Invoke(Activator.CreateInstance(consumerType), parameters);
+            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
+            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
+
+            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+            Assert.Equal("CMN.PRIBEZA.WRE.000067", Assert.Single(messages).Code);
         }
     }
 }
