@@ -1,8 +1,4 @@
 using System;
-using NUtilities;
-using XBRL.dotNET.Taxonomies.SDKUsageExample;
-using NUtilities.Extensions;
-using data = XBRL.dotNET.Taxonomies.SDKUsageExample;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLD
 {

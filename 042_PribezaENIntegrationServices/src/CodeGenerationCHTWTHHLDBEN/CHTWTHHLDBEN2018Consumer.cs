@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using Au.Gov.Sbr.Xbrl;
-using Au.Gov.Sbr.Xbrl.Machine;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using Au.Gov.Sbr.Xbrl.Document;
-using Au.Gov.Sbr.Xbrl.Logging;
-using Au.Gov.Sbr.Common.Extensions;
 using System.Text.RegularExpressions;
-using Au.EN.Services.Ccx.Fwk.Events.Contracts;
 using DataContracts;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBEN {
 public class CHTWTHHLDBEN2018Consumer 

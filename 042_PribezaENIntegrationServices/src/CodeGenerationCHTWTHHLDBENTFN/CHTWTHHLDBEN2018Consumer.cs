@@ -4,7 +4,6 @@ using System.Linq;
 
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using DataContracts.Model;
 using DataContracts;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
@@ -196,7 +195,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 				.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
-								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.ExplicitMember
+								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 								&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 								&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Beneficiary")));
 
@@ -342,12 +341,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 				.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
-								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.ExplicitMember
+								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 								&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 								&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Beneficiary"))
 				  && c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
-								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.ExplicitMember
+								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 								&& dd.Dimension.EndsWith("}AddressUsageDimension")
 								&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}POS"))));
 
@@ -444,12 +443,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 				.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
-								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.ExplicitMember
+								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 								&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 								&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Beneficiary"))
 				  && c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
-								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.ExplicitMember
+								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 								&& dd.Dimension.EndsWith("}AddressUsageDimension")
 								&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}RES"))));
 
@@ -544,12 +543,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 				.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
 							&& (c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
-								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.ExplicitMember
+								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 								&& dd.Dimension.EndsWith("}ReportPartyTypeDimension")
 								&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Beneficiary"))
 				  && c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
-								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.ExplicitMember
+								dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
 								&& dd.Dimension.EndsWith("}AddressUsageDimension")
 								&& ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}BUS"))));
 
