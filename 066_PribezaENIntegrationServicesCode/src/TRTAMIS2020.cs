@@ -1,9 +1,5 @@
 using System;
 
-using Pribeza.DM.BusinessRulesEngine.Common;
-using Pribeza.DM.BusinessRulesEngine.Utilities;
-using Pribeza.EN.IntegrationServices.Common;
-using Pribeza.EN.IntegrationServices.Controller;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
 {

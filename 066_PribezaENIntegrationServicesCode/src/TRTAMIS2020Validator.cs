@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Dynamic;
 using System.Collections;
-using DocumentInterfaces = global::PRIBEZA.Transformation.Interfaces.DocumentInterfaces; //Inbound.Document.Interfaces
-using DataContracts = global::PRIBEZA.Transformation.DataContracts;
-using DataInterfaces = global::PRIBEZA.Transformation.Interfaces.DataInterfaces;
 using System.Runtime.CompilerServices;
-using TRTAMIS2020_Helper;
 using System.Xml.XPath;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
@@ -994,7 +990,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.430296",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of Reporting party contexts must equal 1",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1011,7 +1007,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPInstantOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1027,7 +1023,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1043,7 +1039,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsDirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1059,7 +1055,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsIndirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1075,7 +1071,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1091,7 +1087,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsDirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1107,7 +1103,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsIndirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1123,7 +1119,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPNetExemptionIncomeOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1139,7 +1135,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPNonAssessableNonExemptAmountsOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1155,7 +1151,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001023",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Unexpected TFN mismatch with Reporting Party",
                     LongDescription = "TFN in entity identifier of context does not match the TFN provided for the Reporting Party",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOffsetOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
@@ -1172,7 +1168,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1187,7 +1183,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPInstantOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1202,7 +1198,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1217,7 +1213,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsDirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1232,7 +1228,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsIndirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1247,7 +1243,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1262,7 +1258,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsDirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1277,7 +1273,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsIndirectOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1292,7 +1288,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPNetExemptionIncomeOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1307,7 +1303,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPNonAssessableNonExemptAmountsOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1322,7 +1318,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.438029",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOffsetOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1339,7 +1335,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000002",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Trust Australian Business Number must be present",
                     Location = "/xbrli:xbrl/tns:Identifiers.AustralianBusinessNumber.Identifier",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1357,7 +1353,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000429",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.NetExemptionIncome contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPNetExemptionIncomeLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1372,7 +1368,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000430",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.NonAssessableNonExemptAmounts contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPNonAssessableNonExemptAmountsLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1387,7 +1383,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000435",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.Offset contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOffsetLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -1402,7 +1398,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000436",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Assessable Income not in a valid monetary format",
                     LongDescription = "Assessable Income must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.Taxable.Amount",
@@ -1420,7 +1416,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000437",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Direct Deductions is not in a valid monetary format",
                     LongDescription = "Direct Deductions must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.DeductionsTotal.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsDirectId + "']",
@@ -1438,7 +1434,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000438",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Other Deductions is not in a valid monetary format",
                     LongDescription = "Other Deductions must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.DeductionsOther.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsIndirectId + "']",
@@ -1456,7 +1452,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000439",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Trust Components is not in a valid monetary format",
                     LongDescription = "Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.TrustComponent.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
@@ -1474,7 +1470,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000440",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Unders is not in a valid monetary format",
                     LongDescription = "Total Unders must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.UnderstatedEntitlement.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
@@ -1492,7 +1488,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000441",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Overs is not in a valid monetary format",
                     LongDescription = "Total Overs must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.Overstated.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
@@ -1510,7 +1506,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000461",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Determined Trust Components is not in a valid monetary format",
                     LongDescription = "Determined Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.Net.Amount[@contextRef='" + report.RPNetExemptionIncomeId + "']",
@@ -1528,7 +1524,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000467",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Trust Components is not in a valid monetary format",
                     LongDescription = "Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.TrustComponent.Amount[@contextRef='" + report.RPOffsetId + "']",
@@ -1546,7 +1542,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000468",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Unders is not in a valid monetary format",
                     LongDescription = "Total Unders must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.UnderstatedEntitlement.Amount[@contextRef='" + report.RPOffsetId + "']",
@@ -1564,7 +1560,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000469",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Overs is not in a valid monetary format",
                     LongDescription = "Total Overs must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.Overstated.Amount[@contextRef='" + report.RPOffsetId + "']",
@@ -1582,7 +1578,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000471",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Determined Trust Components is not in a valid monetary format",
                     LongDescription = "Determined Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.Net.Amount[@contextRef='" + report.RPOffsetId + "']",
@@ -1600,7 +1596,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000472",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Trust Component Deficits is not in a valid monetary format",
                     LongDescription = "Trust Component Deficits must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.TrustDeficitComponent.Amount",
@@ -1618,7 +1614,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000480",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Balance of Tax Losses Brought Forward from Prior Income Years is not in a valid monetary format",
                     LongDescription = "Balance of Tax Losses Brought Forward from Prior Income Years must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.BalanceOfTaxLossesBroughtForwardFromPriorYear.Amount",
@@ -1636,7 +1632,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000481",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Tax Losses Deducted is not in a valid monetary format",
                     LongDescription = "Tax Losses Deducted must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.Deducted.Amount",
@@ -1654,7 +1650,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000482",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Tax Losses Carried Forward to Later Income Years is not in a valid monetary format",
                     LongDescription = "Tax Losses Carried Forward to Later Income Years must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount",
@@ -1674,7 +1670,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000507",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Name of Attribution Managed Investment Trust (AMIT) Class contains invalid text",
                     LongDescription = "A text character must be one of the following: A to Z a to z 0 to 9 ! @ $ % & * ( ) - = [ ] ; : ' \" , . ? / or a space character",
                     Location = "/xbrli:xbrl/tns:IncomeTax.AttributionManagedInvestmentTrustClass.Description",
@@ -1692,7 +1688,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000513",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Uplift of tax losses of designated infrastructure project entities is not in a valid monetary format",
                     LongDescription = "Uplift of tax losses of designated infrastructure project entities must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.Uplift.Amount",
@@ -1710,7 +1706,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000514",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Net Forgiven Amount of Debt is not in a valid monetary format",
                     LongDescription = "Net Forgiven Amount of Debt must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.ForgivenDebtNet.Amount",
@@ -1728,7 +1724,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000515",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Tax Losses Incurred (if any) During the Current Year is not in a valid monetary format",
                     LongDescription = "Tax Losses Incurred (if any) During the Current Year must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.Incurred.Amount",
@@ -1746,7 +1742,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000516",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Net exempt Income is not in a valid monetary format",
                     LongDescription = "Net exempt Income must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.ExemptIncomeNet.Amount",
@@ -1764,7 +1760,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000517",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Tax losses forgone is not in a valid monetary format",
                     LongDescription = "Tax Losses forgone must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.Forgone.Amount",
@@ -1786,7 +1782,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000524",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Tax Losses Carried Forward to Later Income Years amount is incorrect",
                     LongDescription = "Tax Losses Carried Forward to Later Income Years for Tax Losses Information must equal the sum of Balance of Tax Losses Brought Forward from Prior Income Years, Uplift of Tax Losses of Designated Infrastructure Project Entities and Tax Loss Incurred (if any) During the Current Year, less Net Forgiven Amount of Debt, Net Exempt Income, Tax Losses Forgone and Tax Losses Deducted",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount",
@@ -1811,7 +1807,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000527",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Carry-Forward Trust Component Deficits is not in a valid monetary format",
                     LongDescription = "Carry-Forward Trust Component Deficits must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.CarryForwardTrustComponentDeficit.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
@@ -1829,7 +1825,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000528",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Determined Trust Components is not in a valid monetary format",
                     LongDescription = "Determined Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.Net.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
@@ -1847,7 +1843,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000532",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Name of Attribution Managed Investment Trust (AMIT) Class must not exceed 200 characters",
                     LongDescription = "For Name of Attribution Managed Investment Trust (AMIT) Class, the maximum allowable characters for this form is 200",
                     Location = "/xbrli:xbrl/tns:IncomeTax.AttributionManagedInvestmentTrustClass.Description",
@@ -1865,7 +1861,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000601",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Determined Trust Components is not in a valid monetary format",
                     LongDescription = "Determined Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.Net.Amount[@contextRef='" + report.RPNonAssessableNonExemptAmountsId + "']",
@@ -1885,7 +1881,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000602",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Number of Members in the AMIT Class at the End of the Income Year must be provided",
                     LongDescription = "Number of Members in the AMIT Class at the end of the Income Year and must be provided when Name of Attribution Managed Investment Trust (AMIT) Class is provided",
                     Location = "/xbrli:xbrl/tns:IncomeTax.AttributionManagedInvestmentTrustClassMembers.Count",
@@ -1909,7 +1905,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000603",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Trust Components amount is incorrect",
                     LongDescription = "For assessable income details, Trust Components amounts must not be provided when the sum of all Direct Deductions and Other Deductions amounts exceeds the sum of all Assessable Income amounts.",
                     Location = "/xbrli:xbrl/tns:Income.TrustComponent.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
@@ -1938,7 +1934,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000604",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Net Capital Gain is not in a valid monetary format",
                     LongDescription = "Net Capital Gain must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.CapitalGainsNetCredit.Amount",
@@ -1956,7 +1952,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000605",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Direct Deductions is not in a valid monetary format",
                     LongDescription = "Direct Deductions must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.DeductionsTotal.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsDirectId + "']",
@@ -1974,7 +1970,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000606",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Other Deductions is not in a valid monetary format",
                     LongDescription = "Other Deductions must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.DeductionsOther.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsIndirectId + "']",
@@ -1992,7 +1988,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000607",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Trust Components is not in a valid monetary format",
                     LongDescription = "Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.TrustComponent.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsId + "']",
@@ -2010,7 +2006,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000608",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Unders is not in a valid monetary format",
                     LongDescription = "Total Unders must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.UnderstatedEntitlement.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsId + "']",
@@ -2028,7 +2024,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000609",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Overs is not in a valid monetary format",
                     LongDescription = "Total Overs must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.Overstated.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsId + "']",
@@ -2046,7 +2042,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000610",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Determined Trust Components is not in a valid monetary format",
                     LongDescription = "Determined Trust Components must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Income.Net.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsId + "']",
@@ -2064,7 +2060,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000611",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Carry-Forward Trust Component Deficits is not in a valid monetary format",
                     LongDescription = "Carry-Forward Trust Component Deficit must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
                     Location = "/xbrli:xbrl/tns:Expense.CarryForwardTrustComponentDeficit.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsId + "']",
@@ -2082,7 +2078,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000612",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.AssessableIncomeOtherThanCapitalGains contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2097,7 +2093,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000613",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.AssessableIncomeOtherThanCapitalGains.Direct contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsDirectLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2112,7 +2108,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000614",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.AssessableIncomeOtherThanCapitalGains.Indirect contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeOtherThanCapitalGainsIndirectLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2127,7 +2123,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000615",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.AssessableIncomeCapitalGains contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2142,7 +2138,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000616",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.AssessableIncomeCapitalGains.Direct contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsDirectLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2157,7 +2153,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 validationErrors.Add(new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000617",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Invalid context. The number of RP.AssessableIncomeCapitalGains.Indirect contexts cannot exceed 1.",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPAssessableIncomeCapitalGainsIndirectLastOccurrenceIndex),
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2172,7 +2168,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000618",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Is this the Final Schedule for this class (where the schedule relates to a separate class)?' must be provided",
                     LongDescription = "Is this the Final Schedule for this Class (Where the Schedule Relates to a Separate Class)? must be provided when Name of Attribution Managed Investment Trust (AMIT) Class is provided",
                     Location = "/xbrli:xbrl/tns:Lodgment.FinalReturn.Indicator",
@@ -2191,7 +2187,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000619",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Assets is not in a valid monetary format",
                     LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
                     Location = "/xbrli:xbrl/tns:Assets.Total.Amount",
@@ -2209,7 +2205,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000621",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Total Liabilities is not in a valid monetary format",
                     LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
                     Location = "/xbrli:xbrl/tns:Liabilities.Total.Amount",
@@ -2227,7 +2223,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000623",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Debt Deduction is not in a valid monetary format",
                     LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
                     Location = "/xbrli:xbrl/tns:Liabilities.ThinCapitalisation.DeductionDebt.Amount",
@@ -2247,7 +2243,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000630",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Non-Concessional MIT Income not in a valid monetary format.",
                     Location = "/xbrli:xbrl/tns:Income.NonConcessionalManagedInvestmentTrust.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2264,7 +2260,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000631",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Excluded from non-Concessional MIT Income not in a valid monetary format.",
                     Location = "/xbrli:xbrl/tns:Income.ExcludedFromNonConcessionalManagedInvestmentTrust.Amount[@contextRef='" + report.RPAssessableIncomeOtherThanCapitalGainsId + "']",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2281,7 +2277,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000632",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Non-Concessional MIT Income not in a valid monetary format.",
                     Location = "/xbrli:xbrl/tns:Income.NonConcessionalManagedInvestmentTrust.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsId + "']",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -2298,7 +2294,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
                 var processMessage = new DataContracts.ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMIS.000633",
-                    Severity = DataContracts.ProcessMessageSeverity.Warn,
+                    Severity = DataContracts.ProcessMessageSeverity.Warning,
                     Description = "Excluded from non-Concessional MIT Income not in a valid monetary format.",
                     Location = "/xbrli:xbrl/tns:Income.ExcludedFromNonConcessionalManagedInvestmentTrust.Amount[@contextRef='" + report.RPAssessableIncomeCapitalGainsId + "']",
                     Parameters = new DataContracts.ProcessMessageParameters
