@@ -2,13 +2,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 {
 	using System;
 	using System.Collections.Generic;
-	using DataQuality;
-	using DataQuality.Functions.ArithmeticFunctions;
-	using DataQuality.Functions.StringFunctions;
-	using DataQuality.Utilities;
-	using DataQuality.Functions.ArithmeticFunctions.Arithmetic;
-	using DataQuality.Functions.CongruentWithEquation.RDTIS2019;
-	using DataQuality.Functions.ReportAndTextFormattingFunctions.RDTIS2019;
 	
 	/// <summary>
 	/// Plain data holder for one schedule: every member is a public field with no validation, so

@@ -1,11 +1,6 @@
-using Pribeza.CD.Common.Validators;
-using Pribeza.CD.Common.Validators.CodeGenerationComponents.Types;
-using Pribeza.EN.IntegrationServices.CommonErrors;
-using Pribeza.EN.IntegrationServices.DataContracts;
+using DataContracts;
 using System;
 using System.Collections.Generic;
-using DataContracts = Pribeza.EN.IntegrationServices.DataContracts;
-using Pribeza.CD.DataContracts.Taxonomy.rdtis.vUNKNOWN;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS {
     public partial class RDTIS2019Validator {

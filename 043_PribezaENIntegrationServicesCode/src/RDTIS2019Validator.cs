@@ -5,9 +5,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 	using System.Web;
 	using System.Web.Security;
 	using EN.IntegrationServices.CodeGenerationRDTIS;
-	using gov.sbr.information;
 	using System.Xml.XPath;
-	using gov.sbr.contextdata;
 	/// <summary>
 	/// Validator Class for Report: RDTIS2019
 	///</summary>
