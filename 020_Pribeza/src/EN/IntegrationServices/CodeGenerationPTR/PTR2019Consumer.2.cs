@@ -2102,12 +2102,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                                         // Needs exactly two dimensions. Context.Segment is not
                                         // null-checked here and would throw if a context had no
                                         // segment.
-                                        if (!sbrelement.IsNil && sbrelement.Context!=null && sbrelement.Context.Segment.DimensionDomains.Count==2)
+                                        if (!sbrelement.IsNil && sbrelement.Context!=null && sbrelement.Context.Segment.ExplicitOrTypedDimensionDomains.Count==2)
                                         {
                                             // The domain may be written as "{ns}PrimaryProduction"
                                             // or "prefix:PrimaryProduction", so both suffixes are
                                             // accepted. The last matching occurrence wins.
-                                            if (sbrelement.Context.Segment.DimensionDomains.ToList().FindIndex(p => p.Domain.EndsWith("}PrimaryProduction") || p.Domain.EndsWith(":PrimaryProduction")) > -1)
+                                            if (sbrelement.Context.Segment.ExplicitOrTypedDimensionDomains.OfType<SBRExplicitDimensionDomain>().ToList().FindIndex(p => p.Domain.EndsWith("}PrimaryProduction") || p.Domain.EndsWith(":PrimaryProduction")) > -1)
                                             {
                                                 dataItemPTR2019.PTR158 = decimal.Parse(sbrelement.Value);
                                             }
@@ -2123,12 +2123,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                                     {
                                         SBRElement sbrelement = (SBRElement)element_iterator;
 
-                                        if (!sbrelement.IsNil && sbrelement.Context!=null && sbrelement.Context.Segment.DimensionDomains.Count==2)
+                                        if (!sbrelement.IsNil && sbrelement.Context!=null && sbrelement.Context.Segment.ExplicitOrTypedDimensionDomains.Count==2)
                                         {
                                             // "}NonPrimaryProduction" does not end with
                                             // "}PrimaryProduction", so the two branches cannot
                                             // both match one domain.
-                                            if (sbrelement.Context.Segment.DimensionDomains.ToList().FindIndex(p => p.Domain.EndsWith("}NonPrimaryProduction") || p.Domain.EndsWith(":NonPrimaryProduction")) > -1)
+                                            if (sbrelement.Context.Segment.ExplicitOrTypedDimensionDomains.OfType<SBRExplicitDimensionDomain>().ToList().FindIndex(p => p.Domain.EndsWith("}NonPrimaryProduction") || p.Domain.EndsWith(":NonPrimaryProduction")) > -1)
                                             {
                                                 dataItemPTR2019.PTR159 = decimal.Parse(sbrelement.Value);
                                             }

@@ -5,12 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Metadata.Report;
-using Au.Gov.Sbr.Xbrl.Report;
-using Au.Gov.Sbr.Xbrl.Business;
 using System.Security.Cryptography;
-using Pribeza.EN.IntegrationServices.PTR2019;
-using Au.Gov.Sbr.Xbrl.Constants;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {
     public partial class PTR2019Consumer
@@ -135,7 +130,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 							if (tupleChildElements.TryGetValue("{http://www.sbr.gov.au/pribeza/ptr}Declaration.StatementAccepted.Indicator", out element_Declaration_StatementAccepted_Indicator)
 								&& !element_Declaration_StatementAccepted_Indicator.IsNil)
 							{
-								value_Declaration_StatementAccepted_Indicator = ToBoolean(element_Declaration_StatementAccepted_Indicator.Value);
+								value_Declaration_StatementAccepted_Indicator = ToBoolean(element_Declaration_StatementAccepted_Indicator.Value) ?? false;
 							}
 							
 							SBRElement element_Declaration_Statement_Text = null;
@@ -523,7 +518,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 							if (tupleChildElements.TryGetValue("{http://www.sbr.gov.au/pribeza/ptr}AddressDetails.OverseasAddress.Indicator", out element_AddressDetails_OverseasAddress_Indicator)
 								&& !element_AddressDetails_OverseasAddress_Indicator.IsNil)
 							{
-								value_AddressDetails_OverseasAddress_Indicator = ToBoolean(element_AddressDetails_OverseasAddress_Indicator.Value);
+								value_AddressDetails_OverseasAddress_Indicator = ToBoolean(element_AddressDetails_OverseasAddress_Indicator.Value) ?? false;
 							}
 							
 							SBRElement element_AddressDetails_Line1_Text = null;

@@ -51,7 +51,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                             errors.Add(new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.430304",
-                                Severity = ProcessMessageSeverity.Validation,
+                                Severity = ProcessMessageSeverity.Error,
                                 Description = "Organisation Name Type code must be 'MN' and Currency Code must be 'C'",
                                 LongDescription = "The name of the non-individual partner to whom notices should be sent must have the Name Type code 'MN' (main) and Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",  // ruleNumber: VR.PRIBEZA.PTR.430304
                                 Location = organisationalName_Element == null ? DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(organisationalName_Element, false),
@@ -167,7 +167,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                             errors.Add(new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.430306",
-                                Severity = ProcessMessageSeverity.Validation,
+                                Severity = ProcessMessageSeverity.Error,
                                 Description = "Business address Currency code must be 'C'",
                                 LongDescription = "The Business address of main business must have Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",  // ruleNumber: VR.PRIBEZA.GEN.430306
                                 Location = Line1_Element == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Line1.Text" : DeriveSbrElementLocation(Line1_Element, false),
@@ -243,7 +243,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                             errors.Add(new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.430311",
-                                Severity = ProcessMessageSeverity.Validation,
+                                Severity = ProcessMessageSeverity.Error,
                                 Description = "Individual name Type code, Currency code and Usage code must be present and correct",
                                 LongDescription = "The Individual name of each person in each Statement of Distribution must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'Contact'. Please contact your software vendor in order to rectify this error.",  // ruleNumber: VR.PRIBEZA.PTR.430311
                                 Location = FamilyName_Element == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.FamilyName.Text" : DeriveSbrElementLocation(FamilyName_Element, false),
@@ -335,7 +335,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                             errors.Add(new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.PTR.431052",
-                                Severity = ProcessMessageSeverity.Validation,
+                                Severity = ProcessMessageSeverity.Error,
                                 Description = "Address usage code must be 'BUS' OR 'RES' and Currency Code must be 'C'",
                                 Location = Line1_Element == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Line1.Text" : DeriveSbrElementLocation(Line1_Element, false),
                                 Parameters = new ProcessMessageParameters
@@ -388,7 +388,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                             errors.Add(new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.430303",
-                                Severity = ProcessMessageSeverity.Validation,
+                                Severity = ProcessMessageSeverity.Error,
                                 Description = "Organisation Name Type code must be 'MN' and Currency Code must be 'C'",
                                 LongDescription = "Each non-individual name within the Statement of Distribution must have the Name Type code 'MN' (main) and Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",  // ruleNumber: VR.PRIBEZA.PTR.430303
                                 Location = organisationalName_Element == null ? DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(organisationalName_Element, false),
@@ -457,7 +457,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                             errors.Add(new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.436279",
-                                Severity = ProcessMessageSeverity.Validation,
+                                Severity = ProcessMessageSeverity.Error,
                                 Description = "Declaration name must have a usage code of 'DeclarationSignatory'",
                                 Location = UsageCode_Element == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(UsageCode_Element, false),
                                 Parameters = new ProcessMessageParameters

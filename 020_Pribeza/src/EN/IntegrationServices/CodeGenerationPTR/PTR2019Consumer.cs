@@ -1,22 +1,18 @@
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.XBPL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.XPath;
-using AU.Gov.PRIBEZA.EN.Core.Util.Library.Impl.EXT.DynamicClassExtension;
-using AU.Gov.PRIBEZA.EN.Xbrl.Loader;
 using Object = System.Object;
-using AU.Gov.PRIBEZA.EN.Core.Util.Library.Impl.EXT.DynamicDictionaryExtension;
 using DataContracts;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {
     public partial class PTR2019Consumer
     {
-        private static bool? ToBoolean(string str)
+        private bool? ToBoolean(string str)
         {
             bool b;
             var trimmedStr = (str ?? "").Trim();

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Pribeza.EN.IntegrationServices.DataContracts;
+using DataContracts;
 using Au.Gov.Sbr.Xbrl.Metadata;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
@@ -44,7 +44,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                                 }
                                 if (childElmsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/ptr}Declaration.StatementAccepted.Indicator", out tmpVar1)   && !tmpVar1.IsNil)
                                 {
-                                    statementAccepted                   = ToBoolean(tmpVar1.Value);
+                                    statementAccepted                   = ToBoolean(tmpVar1.Value) ?? false;
                                 }
                                 if (childElmsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/ptr}Declaration.Statement.Text", out tmpVar2)   && !tmpVar2.IsNil)
                                 {
