@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using DataContracts;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Pribeza.EN.ComponentServices.XbrlProcessingServices.CommonTypes;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {

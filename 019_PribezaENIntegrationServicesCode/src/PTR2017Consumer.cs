@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Au.Gov.Asic;
-using Au.Gov.Asic.Xbrl.Rules;
-using Au.Gov.Sbr.Xbrl.Compatible;
-using Au.Gov.Sbr.Xbrl.Dimensional.WebRequest;
-using Au.Gov.Sbr.Xbrl.Enumerations;
-using Au.Gov.Sbr.Xbrl.Environment;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using DataContracts;
 
@@ -57,7 +51,7 @@ contexts.Contains(tuple.ChildElements[0].Context))
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.000243",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Both person unstructured name usage code and name must be provided"
                                 };
                             // The suffix is appended only in the fallback branch, because the
@@ -86,7 +80,7 @@ new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.436279",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Declaration name must have a usage code of 'DeclarationSignatory'"
                                 };
                             error.Location = (propertyUsageCode != null)?DeriveSbrElementLocation(propertyUsageCode, false):DeriveSbrElementLocation(tuple, true) + "/pyde.02.05:PersonUnstructuredName.Usage.Code";
@@ -161,7 +155,7 @@ contexts.Contains(tuple.ChildElements[0].Context))
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.438061",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Declaration statement type code is required.",
                                     LongDescription = "If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be \"TrueAndCorrect\"."
                                 };
@@ -220,7 +214,7 @@ contexts.Contains(tuple.ChildElements[0].Context))
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.000243",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Both person unstructured name usage code and name must be provided"
                                 };
                             error.Location = (propertyUsageCode != null)?DeriveSbrElementLocation(propertyUsageCode, false):DeriveSbrElementLocation(tuple, true) + "/pyde.02.05:PersonUnstructuredName.Usage.Code";
@@ -246,7 +240,7 @@ new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.432391",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Tax agent contact name must have a Usage code of 'Contact'",
                                     LongDescription = "The unstructured person name for the tax agent or intermediary contact must include a Usage Code of 'Contact'. Please contact your software vendor in order to rectify this error."
                                 };
@@ -310,7 +304,7 @@ contexts.Contains(tuple.ChildElements[0].Context))
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.432016",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Telephone must include number, usage code '03' and service line code '01' or '02'.",
                                     LongDescription = "A telephone must include the number, a usage code of '03' - contact, and a service line code of '01' - Mobile or '02' - Landline or fixed line. An two digit area code should be provided for a landline."
                                 };
@@ -382,7 +376,7 @@ contexts.Contains(tuple.ChildElements[0].Context))
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.410140",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Organisation Name Currency Code must be present"
                                 };
                             error.Location = (propertyCurencyCode != null)?DeriveSbrElementLocation(propertyCurencyCode, false):DeriveSbrElementLocation(tuple, true) + "/pyde.02.00:OrganisationNameDetails.Currency.Code";
@@ -398,7 +392,7 @@ new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.410147",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Name Type Code must be present if Name of the Interposed Entity is present."
                                 };
                             error.Location = (propertyNameType != null)?DeriveSbrElementLocation(propertyNameType, false):DeriveSbrElementLocation(tuple, true) + "/pyde.02.00:OrganisationNameDetails.OrganisationalNameType.Code";
@@ -414,7 +408,7 @@ new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.430850",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Orgnaisation name Currency code must be 'C' or 'P'",
                                     LongDescription = "Organisation Name Details Currency Code must be 'C' for current organisation name or 'P' for previous organisation name"
                                 };
@@ -431,7 +425,7 @@ new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN
                             ProcessMessageDocument error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.430305",
-                                    Severity = ProcessMessageSeverity.Reject,
+                                    Severity = ProcessMessageSeverity.Error,
                                     Description = "Organisation Name Type code must be 'MN' or 'MTR' and Currency Code must be 'C' or 'P'",
                                     LongDescription = "A non-individual name must have the Name Type code 'MN' (main) or 'MTR' (main trading name) and a Currency Code 'C' (current) or 'P' (previous). Please contact your software vendor in order to rectify this error."
                                 };

@@ -2,9 +2,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {
     #region Using Directives
     using System.Collections.Generic;
-    using PRIBEZA.EN.IntegrationServices.Framework.Globalization;
-    using PRIBEZA.EN.IntegrationServices.Framework.Validation;
-    using PRIBEZA.EN.IntegrationServices.Framework.Logging;
     #endregion
 
     /// <summary>
