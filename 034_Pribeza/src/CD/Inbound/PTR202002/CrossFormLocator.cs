@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pribeza.CD.Inbound.IDS202002;
 using Pribeza.CD.Inbound.Shared;
 using Pribeza.EN.IntegrationServices.CodeGenerationPTR;
 using VaTS;
