@@ -8,9 +8,7 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using Au.Gov.Sbr.Xbrl;
 using System.Text.RegularExpressions;
-using VaTSConnectionLibrary;
 using Xbrl = Au.Gov.Sbr.Xbrl;
-using Au.Gov.Sbr.Xbrl.Validation;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {
@@ -81,7 +79,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 						var item_8d67ea0de5ab4c4fbcc1effa9eeb24c6 = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.430303",
-							Severity = ProcessMessageSeverity.MessageError,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Organisation Name Type code must be 'MN' and Currency Code must be 'C'",
 							LongDescription = @"Each non-individual name within the Statement of Distribution must have the Name Type code 'MN' (main) and Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",
 						};
@@ -178,7 +176,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 						var item_13d3ed67ae4e41b187945bfc96e600f6 = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.436279",
-							Severity = ProcessMessageSeverity.MessageError,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Declaration name must have a usage code of 'DeclarationSignatory'",
 						};
 						// Points at the usage code element if present, or else at where it would
@@ -275,7 +273,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 						var item_f9e94e8d2c1d4b6499dedbbd06205403 = new ProcessMessageDocument
 						{
 							Code = "CMN.PRIBEZA.GEN.438062",
-							Severity = ProcessMessageSeverity.MessageError,
+							Severity = ProcessMessageSeverity.Error,
 							Description = "Declaration statement type code is required.",
 							LongDescription = @"If an Intermediary is not present, Reporting Party Declaration Statement Type Code must be supplied and must be ""TrueAndCorrect"".",
 						};

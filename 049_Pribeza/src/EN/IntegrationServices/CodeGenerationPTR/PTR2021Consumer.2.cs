@@ -5,8 +5,6 @@ using System.Text.RegularExpressions;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using DataContracts;
 using DocumentInterfaces;
-using Pribeza.CD.Inbound.RS201802;
-using Pribeza.CD.Inbound.PSS201802;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {

@@ -1,13 +1,10 @@
-using Pribeza.EN.IntegrationServices.DataContracts;
+using DataContracts;
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using Au.Gov.Sbr.Xbrl;
-using Au.Gov.Pribeza;
-using Au.Gov.ClassExtensions;
-using Au.Gov.Sbr.Xbrl.Exceptions;
 using System.Text.RegularExpressions;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR

@@ -1,7 +1,5 @@
 using Pribeza.EN.IntegrationServices.CodeGenerationPTR;
 using DataContracts;
-using EN.IntegrationServices.DataContracts;
-using sbr;
 using System.Collections.Generic;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DateTimeExtension;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {
     /// <summary>

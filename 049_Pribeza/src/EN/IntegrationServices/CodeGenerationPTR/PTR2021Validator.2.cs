@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+using DataContracts;
+
+namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
+{
+    public partial class PTR2021Validator
+    {
+        private int _maxParameterNameLength;
+        private int _maxParameterValueLength;
+        private string _emptyParameterValue;
+
+        public PTR2021Validator(int maxParameterNameLength = 20, int maxParameterValueLength = 4096, string emptyParameterValue = "EMPTY")
+        {
+            _maxParameterNameLength = maxParameterNameLength;
+            _maxParameterValueLength = maxParameterValueLength;
+            _emptyParameterValue = emptyParameterValue;
+        }
+
+        /// <summary>
+        /// Runs on the report of the 2021 consumer. No part of the project holds PTR 2021 report
+        /// rules (the consumer's tuple rules run while consuming), so it returns an empty list.
+        /// </summary>
+        public List<ProcessMessageDocument> ValidateReport(PTR2021 report)
+        {
+            return new List<ProcessMessageDocument>();
+        }
+    }
+}
