@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Au.Gov.Sbr.Xbrl.Document;
+using DataContracts;
+using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
+using Pribeza.EN.IntegrationServices.CodeGenerationPTR;
+using Pribeza.EN.IntegrationServices.CodeGenerationRS;
+using VaTS;
+using Xunit;
+
+namespace Pribeza.Tests
+{
+    public class PTR2019Tests
+    {
+        const string Ns = "http://www.sbr.gov.au/pribeza/ptr";
+
+        /// <summary>
+        /// A partnership return (the element names PTR 2019 and 2021 share): name, rental income in
+        /// the Australian context, one partner's distribution split by primary production, and
+        /// the reporting party's declaration.
+        /// </summary>
+        internal static Instance Ptr(string statementType = "TrueAndCorrect", string partnerCurrency = "C")
+        {
+            return new Instance(Ns)
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Context("PRIM", "ReportPartyTypeDimension=ReportingParty", "IndustryProductionTypeDimension=PrimaryProduction")
+                .Context("NONPRIM", "ReportPartyTypeDimension=ReportingParty", "IndustryProductionTypeDimension=NonPrimaryProduction")
+                .Context("JAUS", "ReportPartyTypeDimension=ReportingParty", "InternationalJurisdictionDimension=Australian")
+                .Fact("RP", "Report.TargetFinancial.Year", "2019")
+                .Fact("RP", "OrganisationDetails.SignificantGlobalEntityStatus.Indicator", "1")
+                .Tuple("OrganisationNameDetails", t => t
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                    .Fact("RP", "OrganisationNameDetails.Currency.Code", "C")
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Partners"))
+                .Fact("JAUS", "Income.Operating.RentalIncomeGross.Amount", "1200")
+                .Tuple("StatementOfDistribution", t => t
+                    .Tuple("OrganisationNameDetails", o => o
+                        .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                        .Fact("RP", "OrganisationNameDetails.Currency.Code", partnerCurrency)
+                        .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Partner Co"))
+                    .Fact("RP", "Identifiers.TaxFileNumber.Identifier", "987654321")
+                    .Fact("PRIM", "Income.BeneficiaryShare.Amount", "300")
+                    .Fact("NONPRIM", "Income.BeneficiaryShare.Amount", "700"))
+                .Tuple("Declaration", t => t
+                    .Fact("RP", "Declaration.StatementType.Code", statementType)
+                    .Fact("RP", "Declaration.StatementAccepted.Indicator", "true"));
+        }
+
+        /// <summary>
+        /// Consumes as the service does (by name, validation mode off), then runs the validator it
+        /// asks for on the report; returns the report and the validator's messages.
+        /// </summary>
+        internal static object ConsumeAsTheService(string year, SBRDocument document, out List<ProcessMessageDocument> messages)
+        {
+            string assembly = ", Pribeza.CD.Inbound.PTR" + year + "02";
+            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationPTR.PTR" + year + "Consumer" + assembly, true);
+            var parameters = new object[] { document, false, null };
+            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
+                .Invoke(Activator.CreateInstance(consumerType), parameters);
+            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+
+            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationPTR.PTR" + year + "Validator" + assembly, true);
+            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
+            messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
+            return report;
+        }
+
+        /// <summary>
+        /// The service's second cross-form pass: the year's CrossFormLocator (static, non-public)
+        /// picks the validator for the schedule, run through the ICrossFormValidator of the PTR
+        /// assembly, its result cast to a List.
+        /// </summary>
+        internal static List<ProcessMessageDocument> CrossForm(string year, string schedule, object child, object report)
+        {
+            string assembly = ", Pribeza.CD.Inbound.PTR" + year + "02";
+            Type locator = Type.GetType("Pribeza.CD.Inbound.PTR" + year + "02.CrossFormLocator" + assembly, true);
+            Type validatorInterface = Type.GetType("Pribeza.CD.Inbound.Shared.ICrossFormValidator" + assembly, true);
+            object validator = locator.GetMethod("LocateCrossFormValidatorFor", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new[] { new BusinessDocument { DocumentName = schedule, ConsumedReport = child }, report });
+            return (List<ProcessMessageDocument>)validatorInterface.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
+        }
+
+        internal static PSS2018 Payer(string tfn, decimal? foreignResidentPayment)
+        {
+            return new PSS2018
+            {
+                RPPayerPSSeqNumContextCollection = new List<PSS2018.RPPayerPSSeqNumContext>
+                {
+                    new PSS2018.RPPayerPSSeqNumContext { Id = "P1", IdentifierTFN = tfn, PSS20 = foreignResidentPayment }
+                }
+            };
+        }
+
+        internal static RS2018 Rental(string tfn, string name, decimal weeksRented)
+        {
+            return new RS2018 { RPIdentifierTFN = tfn, RS14 = name, RS25 = weeksRented, RS27 = 40 };
+        }
+
+        [Fact]
+        public void TheServiceConsumesThePartnershipReturnAndValidatesIt()
+        {
+            List<ProcessMessageDocument> messages;
+            var report = (PTR2019)ConsumeAsTheService("2019", Ptr().Document(), out messages);
+
+            Assert.Empty(messages);
+            Assert.Equal("123456782", report.RPIdentifierTFN);
+            Assert.Equal(2019, report.PTR1);
+            Assert.True(report.PTR355);
+            Assert.Equal("Smith Partners", report.PTR6);
+            Assert.Equal(1200m, report.PTR77);
+            PTR2019.StatementOfDistribution partner = Assert.Single(report.StatementOfDistributionCollection);
+            Assert.Equal("987654321", partner.PTR157);
+            Assert.Equal("Partner Co", partner.PTR149);
+            Assert.Equal(300m, partner.PTR158);
+            Assert.Equal(700m, partner.PTR159);
+        }
+
+        [Fact]
+        public void ValidationModeRunsTheTupleChecks()
+        {
+            List<ProcessMessageDocument> errors;
+            new PTR2019Consumer().Consume(Ptr("Other", partnerCurrency: "P").Document(), true, out errors);
+
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.430303", "CMN.PRIBEZA.GEN.438062" }, errors.Select(e => e.Code));
+            Assert.Equal("/xbrli:xbrl/tns:StatementOfDistribution[1]/tns:OrganisationNameDetails[1]/tns:OrganisationNameDetails.OrganisationalName.Text", errors[0].Location);
+            Assert.Equal(ProcessMessageSeverity.Error, errors[0].Severity);
+            Assert.Equal("Other", errors[1].Parameters.Single(p => p.Name == "PTR291").Value);
+        }
+
+        /// <summary>
+        /// PSS: each payer whose TFN is not the return's gives 000036; a payment type that only an
+        /// individual may report gives 000035.
+        /// </summary>
+        [Fact]
+        public void PaymentSummaryScheduleIsCheckedAgainstTheReturn()
+        {
+            var report = new PTR2019Consumer().Consume(Ptr().Document());
+
+            Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000036" }, CrossForm("2019", "PSS", Payer("111111111", null), report).Select(e => e.Code));
+            ProcessMessageDocument payment = Assert.Single(CrossForm("2019", "PSS", Payer("123456782", 50), report));
+            Assert.Equal("CMN.PRIBEZA.PSS.000035", payment.Code);
+            Assert.Equal("/xbrli:xbrl/tns:Remuneration.PaymentToForeignResidentGross.Amount[contextRef=\"P1\"]", payment.Location);
+            Assert.Empty(CrossForm("2019", "PSS", Payer("123456782", null), report));
+        }
+
+        /// <summary>
+        /// RS: weeks rented over 52, another TFN and another name each fail; a return with no
+        /// rental income or deductions fails 430082.
+        /// </summary>
+        [Fact]
+        public void RentalScheduleIsCheckedAgainstTheReturn()
+        {
+            var report = new PTR2019Consumer().Consume(Ptr().Document());
+
+            Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150" },
+                CrossForm("2019", "RS", Rental("111111111", "Jones Partners", 53), report).Select(e => e.Code));
+            Assert.Empty(CrossForm("2019", "RS", Rental("123456782", "Smith Partners", 52), report));
+
+            report.PTR77 = null;
+            Assert.Equal("CMN.PRIBEZA.GEN.430082", Assert.Single(CrossForm("2019", "RS", Rental("123456782", "Smith Partners", 52), report)).Code);
+        }
+    }
+}

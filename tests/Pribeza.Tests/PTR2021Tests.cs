@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Linq;
+using DataContracts;
+using Pribeza.EN.IntegrationServices.CodeGenerationPTR;
+using Xunit;
+
+namespace Pribeza.Tests
+{
+    public class PTR2021Tests
+    {
+        [Fact]
+        public void TheServiceConsumesThePartnershipReturnAndValidatesIt()
+        {
+            List<ProcessMessageDocument> messages;
+            var report = (PTR2021)PTR2019Tests.ConsumeAsTheService("2021", PTR2019Tests.Ptr().Document(), out messages);
+
+            Assert.Empty(messages);
+            Assert.True(report.RPExists);
+            Assert.Equal("123456782", report.RPIdentifierTFN);
+            Assert.True(report.PTR355);
+            Assert.Equal("Smith Partners", report.PTR6);
+            Assert.Equal(1200m, report.PTR77);
+            Assert.Equal("TrueAndCorrect", report.PTR291);
+            PTR2021.StatementOfDistribution partner = Assert.Single(report.StatementOfDistributionCollection);
+            Assert.Equal("987654321", partner.PTR157);
+            Assert.Equal(300m, partner.PTR158);
+            Assert.Equal(700m, partner.PTR159);
+        }
+
+        [Fact]
+        public void ValidationModeRunsTheTupleChecks()
+        {
+            List<ProcessMessageDocument> errors;
+            new PTR2021Consumer().Consume(PTR2019Tests.Ptr("Other", partnerCurrency: "P").Document(), true, out errors);
+
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.430303", "CMN.PRIBEZA.GEN.438062" }, errors.Select(e => e.Code));
+            Assert.Equal("/xbrli:xbrl/tns:StatementOfDistribution[1]/tns:OrganisationNameDetails[1]/tns:OrganisationNameDetails.OrganisationalName.Text", errors[0].Location);
+        }
+
+        [Fact]
+        public void PaymentSummaryAndRentalSchedulesAreCheckedAgainstTheReturn()
+        {
+            var report = new PTR2021Consumer().Consume(PTR2019Tests.Ptr().Document());
+
+            Assert.Equal("CMN.PRIBEZA.PSS.000036", Assert.Single(PTR2019Tests.CrossForm("2021", "PSS", PTR2019Tests.Payer("111111111", null), report)).Code);
+            Assert.Empty(PTR2019Tests.CrossForm("2021", "PSS", PTR2019Tests.Payer("123456782", null), report));
+            Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150" },
+                PTR2019Tests.CrossForm("2021", "RS", PTR2019Tests.Rental("111111111", "Jones Partners", 53), report).Select(e => e.Code));
+            Assert.Empty(PTR2019Tests.CrossForm("2021", "RS", PTR2019Tests.Rental("123456782", "Smith Partners", 52), report));
+        }
+    }
+}
