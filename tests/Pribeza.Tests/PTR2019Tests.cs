@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Au.Gov.Sbr.Xbrl.Document;
@@ -7,6 +8,8 @@ using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPTR;
 using Pribeza.EN.IntegrationServices.CodeGenerationRS;
+using SBRLibrary;
+using SBRLodge_Service;
 using VaTS;
 using Xunit;
 
@@ -160,6 +163,60 @@ namespace Pribeza.Tests
 
             report.PTR77 = null;
             Assert.Equal("CMN.PRIBEZA.GEN.430082", Assert.Single(CrossForm("2019", "RS", Rental("123456782", "Smith Partners", 52), report)).Code);
+        }
+
+        static ExtendedSBRDocument Lodged(string formType, Instance instance)
+        {
+            return new ExtendedSBRDocument { SbrDocument = instance.Document(), InstanceMapping = new FormObject { FormType = formType }, payload = instance.Xml };
+        }
+
+        static Instance RentalSchedule(string weeksRented)
+        {
+            return new Instance("http://www.sbr.gov.au/pribeza/rs")
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Partners")
+                .Fact("RP", "RealEstateProperty.RentalWeeks.Count", weeksRented);
+        }
+
+        static Instance PaymentSummarySchedule(string voluntaryAgreementPayment)
+        {
+            return new Instance("http://www.sbr.gov.au/pribeza/pss")
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Context("P1", "ReportPartyTypeDimension=ReportingParty", "SecondaryPartyTypeDimension=Payer", "SequenceNumberDimension:=1")
+                .Fact("P1", "Identifiers.AustralianBusinessNumber.Identifier", "51824753556")
+                .Fact("P1", "Remuneration.VoluntaryAgreementGross.Amount", voluntaryAgreementPayment);
+        }
+
+        /// <summary>
+        /// The lodgement service on a PTR 2019 return with its schedules: each schedule is consumed
+        /// by its own library, and PTR's locator checks it against the return. Only the RS schedule
+        /// over 52 weeks and the PSS schedule with a voluntary agreement payment fail.
+        /// </summary>
+        [Fact]
+        public void TheServiceChecksEachScheduleAgainstThePartnershipReturn()
+        {
+            var errors = new List<ValidationError>();
+            CSharpValidation.Validate(new List<ExtendedSBRDocument>
+            {
+                Lodged("PTR", Ptr()), Lodged("RS", RentalSchedule("53")), Lodged("RS", RentalSchedule("52")),
+                Lodged("PSS", PaymentSummarySchedule("800")), Lodged("PSS", PaymentSummarySchedule(null))
+            }, 2019, errors, "Lodge");
+
+            Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.PSS.000035" }, errors.Where(e => e.FormType == "crossform").Select(e => e.ErrorCode));
+            Assert.DoesNotContain(errors, e => e.FormType == "ptr" || e.ErrorCode.StartsWith("EXTRA"));
+        }
+
+        [Fact]
+        public void TheStartShowsTheScheduleFindingsOfAPartnershipReturn()
+        {
+            string ptr = Path.Combine(Path.GetTempPath(), "partnership.ptr.xml"), rs = Path.Combine(Path.GetTempPath(), "partnership.rs.xml");
+            Ptr().Xml.Save(ptr);
+            RentalSchedule("53").Xml.Save(rs);
+
+            var reqFile = SBRClient.Program.ValidateLodgement(new[] { "2019", "PTR=" + ptr, "RS=" + rs });
+
+            Assert.Equal("Error", reqFile.Response.MaximumSeverityCode);
+            Assert.StartsWith("CMN.PRIBEZA.RS.000137 ", Assert.Single(reqFile.Response.MessageList).MessageEventItemShortDescription);
         }
     }
 }
