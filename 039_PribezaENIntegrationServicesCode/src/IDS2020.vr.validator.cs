@@ -1,7 +1,5 @@
-using Pribeza.EN.IntegrationServices.Common.Validation;
 using System.Collections.Generic;
 using System.Linq;
-using static Pribeza.EN.IntegrationServices.Common.EXLib.GeneralHelpers;
 
 using DataContracts;
 

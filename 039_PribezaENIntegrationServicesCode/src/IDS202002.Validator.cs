@@ -5,13 +5,11 @@ using System.Text.RegularExpressions;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using PRIBEZA.Common.CSharp.Helpers;
 
 using DataContracts;
 
 using DocumentInterfaces;
 
-using WP.SDK.XBRL.API.Entities;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
@@ -500,6 +498,67 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             return response;
         }
 
+        /// <summary>
+        /// Runs the schedule's own rules (VR.PRIBEZA.IDS) against one report, then cleans up the
+        /// message parameters: an empty name or value becomes the empty-parameter text and an
+        /// over-long one is cut to the maximum length less one.
+        /// </summary>
+        public List<ProcessMessageDocument> ValidateReport(IDS2020 report)
+        {
+            var response = new List<ProcessMessageDocument>();
+            VRATOIDS440005(response, report);
+            VRATOIDS440046(response, report);
+            VRATOIDS440075(response, report);
+            VRATOIDS440076(response, report);
+            VRATOIDS440080(response, report);
+            VRATOIDS440081(response, report);
+            VRATOIDS440296(response, report);
+            VRATOIDS440425(response, report);
+            VRATOIDS440003(response, report);
+            VRATOIDS440004(response, report);
+            VRATOIDS440010(response, report);
+            VRATOIDS440011(response, report);
+            VRATOIDS440045(response, report);
+            VRATOIDS440618(response, report);
+            VRATOIDS440619(response, report);
+            VRATOIDS440620(response, report);
+            VRATOIDS440621(response, report);
+            VRATOIDS440622(response, report);
+            VRATOIDS440623(response, report);
+            VRATOIDS440583(response, report);
+            VRATOIDS440593(response, report);
+            VRATOIDS440594(response, report);
+            VRATOIDS440602(response, report);
+
+            foreach (var item in response)
+            {
+                if (item.Parameters != null)
+                {
+                    foreach (ProcessMessageParameter p in item.Parameters)
+                    {
+                        if (string.IsNullOrEmpty(p.Name))
+                        {
+                            p.Name = _emptyParameterValue;
+                        }
+                        if (p.Name.Length > _maxParameterNameLength)
+                        {
+                            p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+                        }
+                        if (string.IsNullOrEmpty(p.Value))
+                        {
+                            p.Value = _emptyParameterValue;
+                        }
+                        if (p.Value.Length > _maxParameterValueLength)
+                        {
+                            p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+                        }
+                    }
+                }
+            }
+
+            return response;
+        }
+
         #endregion
 
         /// <summary>
@@ -927,6 +986,72 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // Null entries count as one distinct value of their own. Example: {d, null} is treated
             // as not the same.
             return NotSameValues(nodes.Cast<object>().ToArray());
+        }
+
+        /// <summary>
+        /// Has duplicate values at current context.
+        /// </summary>
+        /// <param name="nodes">Tested nodes.</param>
+        /// <returns><b>true</b> when duplicated nodes found; otherwise, <b>false</b>.</returns>
+        private static bool HasDuplicateValues(IEnumerable<object> nodes)
+        {
+            if (nodes == null)
+            {
+                return false;
+            }
+            return HasDuplicateValues(nodes.Cast<object>().ToArray());
+        }
+
+        /// <summary>
+        /// Has duplicate values at current context. Null nodes are left out, so two missing values
+        /// are not duplicates.
+        /// </summary>
+        /// <param name="nodes">Tested nodes.</param>
+        /// <returns><b>true</b> when duplicated nodes found; otherwise, <b>false</b>.</returns>
+        private static bool HasDuplicateValues(params object[] nodes)
+        {
+            if (nodes == null)
+            {
+                return false;
+            }
+            nodes = nodes.Where(x => x != null).ToArray();
+            return nodes.Distinct().Count() != nodes.Count();
+        }
+
+        /// <summary>
+        /// Index of the first value that repeats an earlier one, or the number of values when none
+        /// repeats.
+        /// </summary>
+        private int DuplicateValueIndex(IEnumerable<object> values)
+        {
+            int i = 0;
+            HashSet<object> foundValues = new HashSet<object>();
+            foreach (var value in values)
+            {
+                if (!foundValues.Add(value))
+                {
+                    return i;
+                }
+                i++;
+            }
+            return i;
+        }
+
+        /// <summary>
+        /// True when the field lies outside expression plus or minus range (both bounds inclusive).
+        /// </summary>
+        private static bool OutsideRange(decimal field, decimal expression, int range)
+        {
+            return field < (expression - range) || field > (expression + range);
+        }
+
+        /// <summary>
+        /// Converts the occurrence index into the text used in a message location. The first
+        /// occurrence is left blank.
+        /// </summary>
+        public string OccurrenceIndex(int occurrenceIndex)
+        {
+            return occurrenceIndex > 0 ? "[" + occurrenceIndex + "]" : "";
         }
     }
 }

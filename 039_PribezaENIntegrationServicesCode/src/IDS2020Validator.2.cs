@@ -66,7 +66,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
 				Name = "IDS97",
-				Value = this.GetValueOrEmpty(report.IDS97)
+				Value = GetValueOrEmpty(report.IDS97)
 			});
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
@@ -197,7 +197,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
 				Name = "IDS333",
-				Value = this.GetValueOrEmpty(report.IDS333)
+				Value = GetValueOrEmpty(report.IDS333)
 			});
 			// These four values are the first non-null ones picked above, not every occurrence.
 			// When none exists, each is reported as "0".
@@ -255,7 +255,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
 				Name = "IDS151",
-				Value = this.GetValueOrEmpty(report.IDS151)
+				Value = GetValueOrEmpty(report.IDS151)
 			});
 			// Only IDS151 is reported. The restructuring rows that caused the error are not
 			// listed.
@@ -291,7 +291,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
 				Name = "IDS151",
-				Value = this.GetValueOrEmpty(report.IDS151)
+				Value = GetValueOrEmpty(report.IDS151)
 			});
 			response.Add(processMessageDocument1);
 		}
@@ -324,7 +324,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
 				Name = "IDS160",
-				Value = this.GetValueOrEmpty(report.IDS160)
+				Value = GetValueOrEmpty(report.IDS160)
 			});
 			// The same eight amounts are reported as in the check. Missing amounts show as "0",
 			// which cannot be told apart from an entered zero.
@@ -401,7 +401,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
 				Name = "IDS160",
-				Value = this.GetValueOrEmpty(report.IDS160)
+				Value = GetValueOrEmpty(report.IDS160)
 			});
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
@@ -475,7 +475,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			processMessageDocument1.Parameters.Add(new ProcessMessageParameter()
 			{
 				Name = "IDS213",
-				Value = this.GetValueOrEmpty(report.IDS213)
+				Value = GetValueOrEmpty(report.IDS213)
 			});
 			// Only the answer is reported, not which exemption rows carry IDS214.
 			response.Add(processMessageDocument1);
@@ -486,7 +486,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 	{
 		// This checks only whether a code repeats. One error is reported however many duplicates
 		// exist, and it points at a single occurrence.
-		if (this.HasDuplicateValues(report.IDS332Collection))
+		if (HasDuplicateValues(report.IDS332Collection))
 		{
 			ProcessMessageDocument processMessageDocument = new ProcessMessageDocument()
 			{

@@ -1,6 +1,5 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
-    using IDS2020;
     using System.Collections.Generic;
     using System.Runtime.ExceptionServices;
     using DataContracts;

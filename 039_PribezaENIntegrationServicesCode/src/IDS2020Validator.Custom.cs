@@ -1,28 +1,7 @@
-using PRIBEZA.CommonCSharp.Common;
-using PRIBEZA.CommonCSharp.Common.DataContracts;
-using PRIBEZA.CommonCSharp.Common.DocumentInterfaces;
-using PRIBEZA.CommonCSharp.Common.Helpers;
-using PRIBEZA.CommonCSharp.Common.Types;
-using PRIBEZA.CommonCSharp.Common.Validator;
-using PRIBEZA.CommonCSharp.Common.VocabularyData;
-using PRIBEZA.CommonCSharp.Common.VocabularyData.CommonTypes;
-using BusinessInterfaces.Common;
 using DataContracts;
 using DocumentInterfaces;
-using Helpers;
-using Helpers.Common;
 using System.Collections.Generic;
 using System.Linq;
-using Types;
-using Types.Common;
-using UBL;
-using UBL;
-using Validators.Impl.ValidationRules.UBL20;
-using Validators.Impl.ValidationRules.UBL20.CoreComponentTypes;
-using Validators.Impl.ValidationRules.UBL20.CommonApplicationComponents;
-using Validators.Impl.Common;
-using VocabularyData;
-using SDKXbrlApi;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
@@ -683,7 +662,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
 		/// <summary>
 		/// Checks that foreign country codes are only given when the related party dealings answer
-		/// is true. A match appends one critical error to the response and leaves earlier entries
+		/// is true. A match appends one error to the response and leaves earlier entries
 		/// in place. Nothing is appended otherwise.
 		/// </summary>
 		protected void VRATOIDS440003(List<ProcessMessageDocument> response, IDS2020 report)
@@ -699,7 +678,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				ProcessMessageDocument processMessage = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.IDS.440003"
-				, Severity = ProcessMessageSeverity.CriticalError
+				, Severity = ProcessMessageSeverity.Error
 				, Description = "International related party dealings question incorrect"
 				, LongDescription = "If the foreign country codes have been completed then the response to 'Did you have dealings with international related parties, apart from dealings with related parties located in specified countries?' must be 'True'"
 				, Location = "/xbrli:xbrl/tns:InternationalDealings.RelatedPartiesTransactions.Indicator"
@@ -723,7 +702,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 					Name = "IDS2"
 					, Value = GetValueOrEmpty(report.IDS2)
 				});
-				// Critical errors are added to the shared list, not thrown. Later rules still run,
+				// Errors are added to the shared list, not thrown. Later rules still run,
 				// and the caller decides from severity whether to reject the lodgement.
 				response.Add(processMessage);
 			}
@@ -731,7 +710,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
 		/// <summary>
 		/// Checks that a true answer to the related party dealings question comes with at least one
-		/// foreign country code. It reports a critical error against the indicator, not against the
+		/// foreign country code. It reports an error against the indicator, not against the
 		/// country collection.
 		/// </summary>
 		protected void VRATOIDS440004(List<ProcessMessageDocument> response, IDS2020 report)
@@ -748,7 +727,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				ProcessMessageDocument processMessage = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.IDS.440004"
-				, Severity = ProcessMessageSeverity.CriticalError
+				, Severity = ProcessMessageSeverity.Error
 				, Description = "Foreign country code required"
 				, LongDescription = "If there is a 'True' response to 'Did you have dealings with international related parties, apart from dealings with related parties located in specified countries?' then a foreign country code must be completed"
 				, Location = "/xbrli:xbrl/tns:InternationalDealings.RelatedPartiesTransactions.Indicator"

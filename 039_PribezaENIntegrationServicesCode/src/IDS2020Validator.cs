@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
-using DataContracts.Constants;
 
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
