@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using System.Xml.Schema;
 using System.Reflection.Emit;
 using System.CodeDom;
-using PRIBEZACommon;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {

@@ -1,19 +1,6 @@
 using System.Collections.Generic;
-using XPLAT.XBRL.ReportCreator;
-using XPLAT.XBRL.Model;
-using XPLAT.XBRL.Persistence;
-using SDKXBRLFactory;
-using SDKXBRLFactory.CSharp;
-using PRIBEZACommon;
-using PRIBEZACommon.atocsharp;
 using DataContracts;
-using Pribeza.EN.Common.XBRL;
-using Pribeza.EN.Common.XBRL.ReportProcessing;
-using Pribeza.EN.IntegrationServices.Common;
 using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
-using Resources;
-using ReportManager;
-using PribezaInfrastructure.CSharp;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
@@ -131,6 +118,192 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         /// message for any input.
         /// </summary>
         protected void VRATOGEN438000____________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000_____________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000______________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000_______________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000_________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000__________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000___________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000____________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000_____________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000______________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000_______________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000_________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000__________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000___________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000____________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438000_____________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001__(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001___(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001____(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_____(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001______(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_______(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001__________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001___________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001____________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_____________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_____________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001______________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_______________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001__________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001___________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001____________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_____________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001______________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_______________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001__________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001___________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001____________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_____________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001______________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_______________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001__________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001___________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001____________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_____________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001______________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_______________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001_________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001__________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
+        {
+        }
+        protected void VRATOGEN438001___________________________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
         {
         }
     }

@@ -9,11 +9,8 @@ using System.Runtime.Serialization.Formatters.Soap;
 using System.Runtime.Versioning;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using DataContracts = global::XbrlNz.DataContracts;
 
-using DocumentInterfaces = global::XbrlNz.DataContracts.DocumentInterfaces;
 
-using ClausesConsistency = Pribeza.EN.IntegrationServices.CodeGenerationIDS.ClausesConsistency;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {

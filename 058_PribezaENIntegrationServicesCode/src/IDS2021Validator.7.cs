@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using sdkxbrlapi;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
@@ -49,7 +48,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // The message code 440456 differs from the rule identifier 440046 carried in the
                 // parameters; match on the parameter when tracing this rule.
-                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440456", Severity = DataContracts.ProcessMessageSeverity.REJECT, Description = "International related party dealings information required", LongDescription = "If there is a 'Yes' response to 'Did you have any dealings of a financial nature with international related parties?' then financial dealings information for amounts borrowed, amounts loaned, interest, guarantees, insurance, reinsurance, foreign exchange or other financial dealings must be completed.", Location = "/xbrli:xbrl/tns:InternationalDealings.OtherFinancialDealings.Indicator",
+                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440456", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "International related party dealings information required", LongDescription = "If there is a 'Yes' response to 'Did you have any dealings of a financial nature with international related parties?' then financial dealings information for amounts borrowed, amounts loaned, interest, guarantees, insurance, reinsurance, foreign exchange or other financial dealings must be completed.", Location = "/xbrli:xbrl/tns:InternationalDealings.OtherFinancialDealings.Indicator",
                     Parameters = new DataContracts.ProcessMessageParameters() { {
                             new DataContracts.ProcessMessageParameter(){ Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440046" }
                         } }
@@ -111,7 +110,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // context has any of its fields supplied; a null IDS151 is not treated as false.
             if (report.IDS151 == false && report.RPRestructuringEventContextCollection != null && report.RPRestructuringEventContextCollection.Any(i => i.IDS152 != null || i.IDS153 != null || i.IDS154 != null || i.IDS155 != null || i.IDS156 != null || i.IDS158.HasValue))
             {
-                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440075", Severity = DataContracts.ProcessMessageSeverity.REJECT, Description = "Branch operations restructuring event information is not required", LongDescription = "If there is a 'False' response to 'Did a restructuring event occur in the current year involving international related parties or your branch operations?' then restructuring event information should not be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.RestructuringEvents.Indicator",
+                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440075", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Branch operations restructuring event information is not required", LongDescription = "If there is a 'False' response to 'Did a restructuring event occur in the current year involving international related parties or your branch operations?' then restructuring event information should not be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.RestructuringEvents.Indicator",
                     Parameters = new DataContracts.ProcessMessageParameters() { {
                             new DataContracts.ProcessMessageParameter(){ Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440075" }
                         } }
@@ -139,7 +138,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // redundant after the first disjunct but keeps the Any call guarded.
             if (report.IDS151 == true && (report.RPRestructuringEventContextCollection == null || (report.RPRestructuringEventContextCollection != null && !report.RPRestructuringEventContextCollection.Any(i => i.IDS152 != null || i.IDS153 != null || i.IDS154 != null || i.IDS155 != null || i.IDS156 != null || i.IDS158.HasValue))))
             {
-                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440076", Severity = DataContracts.ProcessMessageSeverity.REJECT, Description = "Branch operations restructuring event information is required", LongDescription = "If there is a 'True' response to 'Did a restructuring event occur in the current year involving international related parties or your branch operations?' then restructuring event information must be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.RestructuringEvents.Indicator",
+                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440076", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Branch operations restructuring event information is required", LongDescription = "If there is a 'True' response to 'Did a restructuring event occur in the current year involving international related parties or your branch operations?' then restructuring event information must be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.RestructuringEvents.Indicator",
                     Parameters = new DataContracts.ProcessMessageParameters() { {
                             new DataContracts.ProcessMessageParameter(){ Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440076" }
                         } }
@@ -165,7 +164,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // IDS170. A null collection contributes nothing.
             if (report.IDS160 == false && ((report.IDS161.HasValue || report.IDS162.HasValue || report.IDS163.HasValue || report.IDS164.HasValue || report.IDS165.HasValue || report.IDS166.HasValue || report.IDS167.HasValue || report.IDS168.HasValue) || (report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null && report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169.HasValue || i.IDS170.HasValue))))
             {
-                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440080", Severity = DataContracts.ProcessMessageSeverity.REJECT, Description = "Branch operations information is not required", LongDescription = "If there is a 'False' response to 'Do you have any branch operations (including Australian branch operations if you are a non-resident)?' then amounts claimed or returned for internally recorded dealings with branch operations should not be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.BranchOperations.Indicator",
+                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440080", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Branch operations information is not required", LongDescription = "If there is a 'False' response to 'Do you have any branch operations (including Australian branch operations if you are a non-resident)?' then amounts claimed or returned for internally recorded dealings with branch operations should not be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.BranchOperations.Indicator",
                     Parameters = new DataContracts.ProcessMessageParameters() { {
                             new DataContracts.ProcessMessageParameter(){ Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440080" }
                         } }
@@ -201,7 +200,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // empty. A zero amount counts as supplied.
             if (report.IDS160 == true && (!report.IDS161.HasValue && !report.IDS162.HasValue && !report.IDS163.HasValue && !report.IDS164.HasValue && !report.IDS165.HasValue && !report.IDS166.HasValue && !report.IDS167.HasValue && !report.IDS168.HasValue && (report.RPBranchOperationsInternallyRecordedDealingsContextCollection == null || (report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null && !report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169.HasValue || i.IDS170.HasValue)))))
             {
-                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440081", Severity = DataContracts.ProcessMessageSeverity.REJECT, Description = "Branch operations information is required", LongDescription = "If there is a 'True' response to 'Do you have any branch operations (including Australian branch operations if you are a non-resident)?' then amounts claimed or returned for internally recorded dealings with branch operations must be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.BranchOperations.Indicator",
+                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440081", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Branch operations information is required", LongDescription = "If there is a 'True' response to 'Do you have any branch operations (including Australian branch operations if you are a non-resident)?' then amounts claimed or returned for internally recorded dealings with branch operations must be completed", Location = "/xbrli:xbrl/tns:InternationalDealings.BranchOperations.Indicator",
                     Parameters = new DataContracts.ProcessMessageParameters() { {
                             new DataContracts.ProcessMessageParameter(){ Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440081" }
                         } }
@@ -234,7 +233,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // exemption context has IDS214. A null or empty collection never rejects.
             if (report.IDS213 != true && report.RPTrustExemptionCodeContextCollection != null && report.RPTrustExemptionCodeContextCollection.Any(i => i.IDS214.HasValue))
             {
-                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440296", Severity = DataContracts.ProcessMessageSeverity.REJECT, Description = "Interests in foreign entities question incorrect", LongDescription = "If Interests in foreign entities information has been completed for transfers of property, money or services then the response to 'During the last three income years, including the current income year, did you directly or indirectly transfer property, money or services to a non-resident trust, where that non-resident trust was still in existence during that income year?' must be 'True'", Location = "/xbrli:xbrl/tns:Miscellaneous.TransferPropertyMoneyOrServices.Indicator",
+                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440296", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Interests in foreign entities question incorrect", LongDescription = "If Interests in foreign entities information has been completed for transfers of property, money or services then the response to 'During the last three income years, including the current income year, did you directly or indirectly transfer property, money or services to a non-resident trust, where that non-resident trust was still in existence during that income year?' must be 'True'", Location = "/xbrli:xbrl/tns:Miscellaneous.TransferPropertyMoneyOrServices.Indicator",
                     Parameters = new DataContracts.ProcessMessageParameters() { {
                             new DataContracts.ProcessMessageParameter(){ Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440296" }
                         } }
@@ -260,7 +259,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // The message code and the RuleIdentifier parameter differ here (440291 against
                 // 440425), so searches by either number must consider both.
-                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440291", Severity = DataContracts.ProcessMessageSeverity.REJECT, Description = "Duplicate derivative code present for derivative transactions", LongDescription = "In derivative transactions information the same principal derivative type code has been entered more than once. Each derivative code can only appear once" };
+                DataContracts.ProcessMessageDocument res = new DataContracts.ProcessMessageDocument() { Code = "CMN.PRIBEZA.IDS.440291", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Duplicate derivative code present for derivative transactions", LongDescription = "In derivative transactions information the same principal derivative type code has been entered more than once. Each derivative code can only appear once" };
                 // The location points at the first duplicate found, converting the zero-based
                 // index from DuplicateValueIndex to a one-based occurrence. Because + binds
                 // tighter than ??, the ?? "" applies to the concatenated string, not to

@@ -19,7 +19,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			ProcessMessageDocument exists;
 			// The contextRef puts the report's listed-countries context id into the path. This
 			// ties the message to that country group rather than to the element as a whole.
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440618", Severity = ProcessMessageSeverity.ERROR, Description = "Gross revenue of CFCs that have satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440618" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440618", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440618" },} }); 
 			// An absent amount is reported as an empty string. It is not reported as zero.
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS443", Value = GetValueOrEmpty(report.IDS443)});
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS375", Value = GetValueOrEmpty(report.IDS375)});
@@ -32,7 +32,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (!report.IDS444.HasValue && report.IDS376 != null && IsMatch(report.IDS376.ToString(), @"^(Yes|Both)$")) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440619", Severity = ProcessMessageSeverity.ERROR, Description = "Gross revenue of CFCs that have satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440619" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440619", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440619" },} }); 
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS444", Value = GetValueOrEmpty(report.IDS444)});
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS376", Value = GetValueOrEmpty(report.IDS376)});
 
@@ -44,7 +44,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (!report.IDS445.HasValue && report.IDS377 != null && IsMatch(report.IDS377.ToString(), @"^(Yes|Both)$")) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440620", Severity = ProcessMessageSeverity.ERROR, Description = "Gross revenue of CFCs that have satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440620" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440620", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440620" },} }); 
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS445", Value = GetValueOrEmpty(report.IDS445)});
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS377", Value = GetValueOrEmpty(report.IDS377)});
 
@@ -57,7 +57,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (!report.IDS447.HasValue && report.IDS375 != null && IsMatch(report.IDS375.ToString(), @"^(No|Both)$")) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440621", Severity = ProcessMessageSeverity.ERROR, Description = "Gross revenue of CFCs that have not satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440621" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440621", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440621" },} }); 
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS447", Value = GetValueOrEmpty(report.IDS447)});
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS375", Value = GetValueOrEmpty(report.IDS375)});
 
@@ -70,7 +70,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (report.IDS376 != null && IsMatch(report.IDS376.ToString(), @"^(No|Both)$") && !report.IDS448.HasValue) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440622", Severity = ProcessMessageSeverity.ERROR, Description = "Gross revenue of CFCs that have not satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440622" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440622", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440622" },} }); 
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS376", Value = GetValueOrEmpty(report.IDS376)});
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS448", Value = GetValueOrEmpty(report.IDS448)});
 
@@ -83,7 +83,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (report.IDS377 != null && IsMatch(report.IDS377.ToString(), @"^(No|Both)$") && !report.IDS449.HasValue) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440623", Severity = ProcessMessageSeverity.ERROR, Description = "Gross revenue of CFCs that have not satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440623" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440623", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440623" },} }); 
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS377", Value = GetValueOrEmpty(report.IDS377)});
 			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS449", Value = GetValueOrEmpty(report.IDS449)});
 
@@ -98,7 +98,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			ProcessMessageDocument exists;
 			// This message carries only the rule identifier. The compared amounts are not added as
 			// parameters.
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440583", Severity = ProcessMessageSeverity.ERROR, Description = "Total excluded tainted interest income is not equal to the sum of, tainted interest income excluded from passive income of your financial intermediary subsidiary CFCs for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesExcludedTaintedInterestIncomeTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440583" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440583", Severity = ProcessMessageSeverity.Error, Description = "Total excluded tainted interest income is not equal to the sum of, tainted interest income excluded from passive income of your financial intermediary subsidiary CFCs for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesExcludedTaintedInterestIncomeTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440583" },} }); 
 
 
  } 
@@ -110,7 +110,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (report.IDS446.HasValue && OutsideRange(report.IDS446.GetValueOrDefault(), report.IDS443.GetValueOrDefault() + report.IDS444.GetValueOrDefault() + report.IDS445.GetValueOrDefault() ,1)) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440593", Severity = ProcessMessageSeverity.ERROR, Description = "Total gross revenue included in the gross turnover of your CFCs that have satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440593" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440593", Severity = ProcessMessageSeverity.Error, Description = "Total gross revenue included in the gross turnover of your CFCs that have satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440593" },} }); 
 
 
  } 
@@ -122,7 +122,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (report.IDS450.HasValue && OutsideRange(report.IDS450.GetValueOrDefault(), report.IDS447.GetValueOrDefault() + report.IDS448.GetValueOrDefault() + report.IDS449.GetValueOrDefault() ,1)) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440594", Severity = ProcessMessageSeverity.ERROR, Description = "Total gross revenue included in the gross turnover of your CFCs that have not satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440594" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440594", Severity = ProcessMessageSeverity.Error, Description = "Total gross revenue included in the gross turnover of your CFCs that have not satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440594" },} }); 
 
 
  } 
@@ -134,7 +134,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		if (report.IDS454.HasValue && OutsideRange(report.IDS454.GetValueOrDefault(), report.IDS451.GetValueOrDefault() + report.IDS452.GetValueOrDefault() + report.IDS453.GetValueOrDefault() ,1)) 
 			{ 
 			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440602", Severity = ProcessMessageSeverity.ERROR, Description = "Total notional allowable deductions is not equal to the sum of amounts listed at notional allowable deductions for Listed countries, Specified countries and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesNotionalAllowableDeductionsTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440602" },} }); 
+			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440602", Severity = ProcessMessageSeverity.Error, Description = "Total notional allowable deductions is not equal to the sum of amounts listed at notional allowable deductions for Listed countries, Specified countries and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesNotionalAllowableDeductionsTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440602" },} }); 
 
 
  } 
@@ -306,6 +306,68 @@ VRATOGEN438001__________________________________________________________________
 VRATOGEN438001____________________________________________________________________________(response, report);
 VRATOGEN438001_____________________________________________________________________________(response, report);
 
+
+            return response;
+        }
+
+        /// <summary>
+        /// Runs the schedule's own rules (VR.PRIBEZA.IDS) against one report, then cleans up the
+        /// message parameters: an empty name or value becomes the empty-parameter text and an
+        /// over-long one is cut to the maximum length less one.
+        /// </summary>
+        public List<DataContracts.ProcessMessageDocument> ValidateReport(IDS2021 report)
+        {
+            var response = new List<DataContracts.ProcessMessageDocument>();
+            ConsumedReport = report;
+            VRATOIDS440003(response, report);
+            VRATOIDS440004(response, report);
+            VRATOIDS440005(response, report);
+            VRATOIDS440010(response, report);
+            VRATOIDS440011(response, report);
+            VRATOIDS440045(response, report);
+            VRATOIDS440046(response, report);
+            VRATOIDS440075(response, report);
+            VRATOIDS440076(response, report);
+            VRATOIDS440080(response, report);
+            VRATOIDS440081(response, report);
+            VRATOIDS440296(response, report);
+            VRATOIDS440425(response, report);
+            VRATOIDS440618(response, report);
+            VRATOIDS440619(response, report);
+            VRATOIDS440620(response, report);
+            VRATOIDS440621(response, report);
+            VRATOIDS440622(response, report);
+            VRATOIDS440623(response, report);
+            VRATOIDS440583(response, report);
+            VRATOIDS440593(response, report);
+            VRATOIDS440594(response, report);
+            VRATOIDS440602(response, report);
+
+            foreach (var item in response)
+            {
+                if (item.Parameters != null)
+                {
+                    foreach (DataContracts.ProcessMessageParameter p in item.Parameters)
+                    {
+                        if (string.IsNullOrEmpty(p.Name))
+                        {
+                            p.Name = _emptyParameterValue;
+                        }
+                        if (p.Name.Length > _maxParameterNameLength)
+                        {
+                            p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+                        }
+                        if (string.IsNullOrEmpty(p.Value))
+                        {
+                            p.Value = _emptyParameterValue;
+                        }
+                        if (p.Value.Length > _maxParameterValueLength)
+                        {
+                            p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+                        }
+                    }
+                }
+            }
 
             return response;
         }

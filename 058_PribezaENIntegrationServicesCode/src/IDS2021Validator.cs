@@ -1,20 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
-using CD.DTO.EN.CommonSchema.BusinessEntities.Shared_Classes;
 using System.Xml.Serialization;
-using CD.DataModel.EN.CommonSchema.BusinessEntities.Shared_Classes;
-using CD.DataModel.Common.BusinessEntities;
 using System.Xml.Schema;
-using Pribeza.PRIBEZACommon.Collections;
-using Pribeza.EN.JSONObjectsStandard;
 using System.Dynamic;
-using Pribeza.EN.DataProcess.Util;
-using Pribeza.EN.BusinessEntities.CAServiceInfo;
-using Pribeza.EN.BusinessEntities;
-using StructureMap;
-using Pribeza.EN.IntegrationServices.IntegrationServices;
-using Pribeza.EN.IntegrationCommoditiesAndServices.IntegrationServices.DocumentParsing;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
@@ -58,7 +47,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // The Code uses the CMN prefix and the RuleIdentifier parameter uses the VR
                 // prefix, with the same number in both. If the number changes, change it in both
                 // places so the two still name one rule.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.402009", Severity = ProcessMessageSeverity.Warn, Description = "Your supplied TFN does not match the TFN supplied on the form it was submitted with", LongDescription = "Your supplied TFN does not match the TFN supplied on the parent form it was submitted with", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.402009" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.402009", Severity = ProcessMessageSeverity.Warning, Description = "Your supplied TFN does not match the TFN supplied on the form it was submitted with", LongDescription = "Your supplied TFN does not match the TFN supplied on the parent form it was submitted with", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.402009" } } });
                 
             }
         }
@@ -81,7 +70,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // VRATOGEN438000 method that follows. Each method builds its own message object,
                 // so if several guards ever held, response would get one entry per method, all
                 // with the same Code.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -103,7 +92,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // This is the same message as VRATOGEN438000, with the same Code, severity and
                 // texts. A change to its wording has to be repeated in every sibling method to
                 // keep them alike.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -124,7 +113,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // This is a new object on each add, so an entry is never shared with another
                 // method's message. As built here, Parameters holds exactly one entry, named
                 // RuleIdentifier.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -143,9 +132,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
             )
             {
-                // The severity is Warn, the same as in every method in this class. This method
+                // The severity is Warning, the same as in every method in this class. This method
                 // would never add an entry with any other severity.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -166,7 +155,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code and RuleIdentifier as VRATOGEN438000. The two identifiers
                 // differ only in prefix, CMN against VR.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -188,7 +177,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // Description gives the short text, and LongDescription gives the rule that the
                 // schedule's period start date must match the parent return's reporting party
                 // context.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -209,7 +198,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // This message is identical to those in the other VRATOGEN438000 methods.
                 // Duplicate entries with this Code would be told apart only by their position in
                 // response.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -229,7 +218,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // The Parameters collection is built inline with its single RuleIdentifier entry.
                 // Adding a parameter here would not change the sibling methods.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -249,7 +238,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // This is the same Code, severity and texts as in VRATOGEN438000.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -269,7 +258,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // The RuleIdentifier value carries the VR prefix and the same number as the Code.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -289,7 +278,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This message matches its siblings field for field. Each add would create a
                 // separate object.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -309,7 +298,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same message as VRATOGEN438000; the Code and RuleIdentifier numbers
                 // have to stay in step.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -330,7 +319,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code and texts as every VRATOGEN438000 method, at Warn
                 // severity.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -350,7 +339,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // The message is built inline with one RuleIdentifier parameter, exactly as in the
                 // sibling methods.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -370,7 +359,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code as the other VRATOGEN438000 methods. Any entries they
                 // would add could not be told apart by Code.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -390,7 +379,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same message fields as VRATOGEN438000. The LongDescription holds the
                 // rule about matching the parent return's period start date.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -410,7 +399,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code, Warn severity and RuleIdentifier as in the sibling
                 // methods.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -430,7 +419,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This message is identical to its siblings. A wording change here alone would
                 // leave them out of step.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -450,7 +439,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code and RuleIdentifier as VRATOGEN438000, differing only in
                 // prefix.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -470,7 +459,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // This is a new message object per add, with one RuleIdentifier parameter.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -489,7 +478,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // This is the same message as the other VRATOGEN438000 methods, at Warn severity.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -509,7 +498,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code and texts as VRATOGEN438000. Keep the Code and
                 // RuleIdentifier numbers in step.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -528,7 +517,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // This message matches its siblings field for field.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -547,7 +536,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // This is the same Code, severity and RuleIdentifier as VRATOGEN438000.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -567,7 +556,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same message as the sibling methods. Duplicate entries would share
                 // one Code.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -587,7 +576,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code and texts as VRATOGEN438000, with one RuleIdentifier
                 // parameter.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -606,7 +595,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // This message is identical to its siblings at Warn severity.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -627,7 +616,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             {
                 // This is the same Code and RuleIdentifier as VRATOGEN438000, differing only in
                 // prefix.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -646,7 +635,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             )
             {
                 // This is the same message fields as the other VRATOGEN438000 methods.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
@@ -667,7 +656,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // This is the same Code, texts and RuleIdentifier as every VRATOGEN438000 method.
                 // A change to any of them has to be repeated across all of these methods to keep
                 // them alike.
-                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warn, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
+                response.Add(new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438000", Severity = ProcessMessageSeverity.Warning, Description = "The context period start date is incorrect.", LongDescription = "Period start date within context on the schedule must match period start date within the parent return reporting party context", Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438000" } } });
                 
             }
         }
