@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
 using DocumentInterfaces;
-using Pribeza.EN.SDKXBRLApi.Objects;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {

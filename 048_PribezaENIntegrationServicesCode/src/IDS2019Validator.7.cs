@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Validation;
-using Pribeza.EN.IntegrationCommon;
 using DataContracts;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS

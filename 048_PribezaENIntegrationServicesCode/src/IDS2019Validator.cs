@@ -1,17 +1,8 @@
 using System.Collections.Generic;
-using PRIBEZACommonCSharp;
-using Contact = DataContracts.PartNode_;
 using System.Xml.Schema;
-using XbrlParsing;
-using XbrlParsing.xml;
 using DataContracts;
-using XbrlInternalContract;
 using System.Linq;
 using DocumentInterfaces;
-using Reports;
-using Runtime;
-using Pribeza.EN.IntegrationServices.CodeGeneration;
-using SpecFlow.BCRulesEngine;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DataContracts;
+using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
+using Xunit;
+
+namespace Pribeza.Tests
+{
+    public class IDS2019Tests
+    {
+        // The validator as CSharpValidation finds it for IDS 2019: by name, with (20, 4096, "EMPTY").
+        static List<ProcessMessageDocument> Validate(IDS2019 report)
+        {
+            Type type = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2019Validator, Pribeza.CD.Inbound.IDS201902");
+            object validator = Activator.CreateInstance(type, new object[] { 20, 4096, "EMPTY" });
+            return (List<ProcessMessageDocument>)type.GetMethod("ValidateReport", new[] { typeof(IDS2019) }).Invoke(validator, new object[] { report });
+        }
+
+        [Fact]
+        public void ValidateReportRejectsForeignCountriesWhenNoDealingsAreDeclared()
+        {
+            var broken = Validate(new IDS2019 { IDS2 = false, ForeignCountriesCollectionCount = 1 });
+            var kept = Validate(new IDS2019 { IDS2 = false, ForeignCountriesCollectionCount = 0 });
+
+            Assert.Equal("false", broken.Single(e => e.Code == "CMN.PRIBEZA.IDS.440003").Parameters.Single(p => p.Name == "IDS2").Value);
+            Assert.DoesNotContain(kept, e => e.Code == "CMN.PRIBEZA.IDS.440003");
+        }
+
+        [Fact]
+        public void BranchDealingsInAContextCountAgainstADeniedBranchOperationsAnswer()
+        {
+            var dealings = new List<IDS2019.RPBranchOperationsInternallyRecordedDealingsContext> { new IDS2019.RPBranchOperationsInternallyRecordedDealingsContext { IDS170 = 5 } };
+
+            Assert.Contains(Validate(new IDS2019 { IDS160 = false, RPBranchOperationsInternallyRecordedDealingsContextCollection = dealings }), e => e.Code == "CMN.PRIBEZA.IDS.440080");
+            Assert.DoesNotContain(Validate(new IDS2019 { IDS160 = true, RPBranchOperationsInternallyRecordedDealingsContextCollection = dealings }), e => e.Code == "CMN.PRIBEZA.IDS.440080");
+        }
+
+        [Fact]
+        public void ValidateReportKeepsTheReportAndReportsBlankValuesAsTheEmptyText()
+        {
+            var validator = new IDS2019Validator(20, 4096, "EMPTY");
+            var report = new IDS2019 { IDS376 = "Yes" };
+            var finding = validator.ValidateReport(report).Single(e => e.Code == "CMN.PRIBEZA.IDS.440619");
+
+            Assert.Same(report, validator.ConsumedReport);
+            Assert.Equal("EMPTY", finding.Parameters.Single(p => p.Name == "IDS444").Value);
+        }
+    }
+}
