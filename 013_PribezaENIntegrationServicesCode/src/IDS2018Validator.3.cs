@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.XPath;
-using Pribeza.EN.IntegrationServices.CodeGenerationCMN.Utilities;
-using PRIBEZA.CD.Utilities;
-using Pribeza.EN.IntegrationServices.Common;
 using DataContracts;
 using DocumentInterfaces;
-using Utilities;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {

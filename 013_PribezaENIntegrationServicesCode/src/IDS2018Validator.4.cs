@@ -4,10 +4,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using DataContracts = Pribeza.EN.IntegrationServices.DocumentDataContracts2;
 
-using IntegrationServicesCore = Pribeza.EN.IntegrationServices.Core;
-using SystemEnvironment = Pribeza.EN.IntegrationServices.SystemEnvironment;
 using ServiceInterface = DocumentInterfaces;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS

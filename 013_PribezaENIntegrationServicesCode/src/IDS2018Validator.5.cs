@@ -175,6 +175,58 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             return documents;
         }
 
+        /// <summary>
+        /// Runs the schedule's own rules (VR.PRIBEZA.IDS) against one report, then cleans up the
+        /// message parameters: an empty name or value becomes the empty-parameter text and an
+        /// over-long one is cut to the maximum length less one.
+        /// </summary>
+        public List<DataContracts.ProcessMessageDocument> ValidateReport(IDS2018 report)
+        {
+            var response = new List<DataContracts.ProcessMessageDocument>();
+            ConsumedReport = report;
+            VRATOIDS440003(response, report);
+            VRATOIDS440004(response, report);
+            VRATOIDS440005(response, report);
+            VRATOIDS440010(response, report);
+            VRATOIDS440011(response, report);
+            VRATOIDS440045(response, report);
+            VRATOIDS440046(response, report);
+            VRATOIDS440075(response, report);
+            VRATOIDS440076(response, report);
+            VRATOIDS440080(response, report);
+            VRATOIDS440081(response, report);
+            VRATOIDS440296(response, report);
+            VRATOIDS440425(response, report);
+
+            foreach (var item in response)
+            {
+                if (item.Parameters != null)
+                {
+                    foreach (DataContracts.ProcessMessageParameter p in item.Parameters)
+                    {
+                        if (string.IsNullOrEmpty(p.Name))
+                        {
+                            p.Name = _emptyParameterValue;
+                        }
+                        if (p.Name.Length > _maxParameterNameLength)
+                        {
+                            p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+                        }
+                        if (string.IsNullOrEmpty(p.Value))
+                        {
+                            p.Value = _emptyParameterValue;
+                        }
+                        if (p.Value.Length > _maxParameterValueLength)
+                        {
+                            p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+                        }
+                    }
+                }
+            }
+
+            return response;
+        }
+
         public IDS2018Validator(int maxParameterNameLength = 20, int maxParameterValueLength = 4096, string emptyParameterValue = "EMPTY")
 		{
             _maxParameterNameLength = maxParameterNameLength;

@@ -648,12 +648,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         protected void VRATOIDS440003(List<ProcessMessageDocument> response, IDS2018 report)
         {
             // The message is built in full before the condition is checked and is thrown away when
-            // the rule does not fire. The Abort severity is what makes this a blocking error and
+            // the rule does not fire. The Error severity is what makes this a blocking error and
             // not a warning.
             var result = new ProcessMessageDocument
                              {
                                  Code = "CMN.PRIBEZA.IDS.440003",
-                                 Severity = ProcessMessageSeverity.Abort,
+                                 Severity = ProcessMessageSeverity.Error,
                                  Description = "International related party dealings question incorrect",
                                  LongDescription =
                                      "If the foreign country codes have been completed then the response to 'Did you have dealings with international related parties, apart from dealings with related parties located in specified countries?' must be 'True'",
@@ -681,7 +681,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // count fires the rule. For example, IDS2 = false with two country entries raises
             // 440003, and IDS2 = false with zero entries raises nothing.
             if (report.IDS2 == false
-                && this.Count(report.ForeignCountriesCollectionCount) != 0)
+                && Count(report.ForeignCountriesCollectionCount) != 0)
             {
                 // The answer is added only when the rule fires, after RuleIdentifier, so a
                 // reported message always lists RuleIdentifier first and IDS2 second.
@@ -710,7 +710,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             var result = new ProcessMessageDocument
                              {
                                  Code = "CMN.PRIBEZA.IDS.440004",
-                                 Severity = ProcessMessageSeverity.Abort,
+                                 Severity = ProcessMessageSeverity.Error,
                                  Description = "Foreign country code required",
                                  LongDescription =
                                      "If there is a 'True' response to 'Did you have dealings with international related parties, apart from dealings with related parties located in specified countries?' then a foreign country code must be completed",
@@ -735,7 +735,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // entry raises nothing. Because the two conditions need opposite answers, one return
             // can never raise both 440003 and 440004.
             if (report.IDS2 == true
-                && this.Count(report.ForeignCountriesCollectionCount) == 0)
+                && Count(report.ForeignCountriesCollectionCount) == 0)
             {
                 // The answer is appended after RuleIdentifier, with the same parameter name and
                 // order as in VRATOIDS440003, so both messages share one layout.

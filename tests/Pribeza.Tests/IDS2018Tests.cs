@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DataContracts;
+using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
+using Xunit;
+
+namespace Pribeza.Tests
+{
+    public class IDS2018Tests
+    {
+        // The validator as CSharpValidation finds it for IDS 2018: by name, with (20, 4096, "EMPTY").
+        static List<ProcessMessageDocument> Validate(IDS2018 report)
+        {
+            Type type = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2018Validator, Pribeza.CD.Inbound.IDS201802");
+            object validator = Activator.CreateInstance(type, new object[] { 20, 4096, "EMPTY" });
+            return (List<ProcessMessageDocument>)type.GetMethod("ValidateReport", new[] { typeof(IDS2018) }).Invoke(validator, new object[] { report });
+        }
+
+        static IDS2018 Dealings(decimal? royalties)
+        {
+            var activity = new IDS2018.ForeignCountries.ForeignCountries_ActivityCode { IDS5 = 100 };
+            var country = new IDS2018.ForeignCountries { ForeignCountries_ActivityCodeCollection = new List<IDS2018.ForeignCountries.ForeignCountries_ActivityCode> { activity } };
+            return new IDS2018 { ForeignCountriesCollection = new List<IDS2018.ForeignCountries> { country }, ForeignCountriesCollectionCount = 1, IDS2 = true, IDS22 = royalties };
+        }
+
+        [Fact]
+        public void ValidateReportAsksForAnExpenditureOrRevenueAmountWhenDealingsAreReported()
+        {
+            var broken = Validate(Dealings(null));
+            var kept = Validate(Dealings(250));
+
+            Assert.Equal("100", broken.Single(e => e.Code == "CMN.PRIBEZA.IDS.440005").Parameters.Single(p => p.Name == "IDS5").Value);
+            Assert.DoesNotContain(kept, e => e.Code == "CMN.PRIBEZA.IDS.440005");
+        }
+
+        [Fact]
+        public void ForeignCountriesAnswerAndCountMustAgree()
+        {
+            Assert.Contains(Validate(new IDS2018 { IDS2 = false, ForeignCountriesCollectionCount = 2 }), e => e.Code == "CMN.PRIBEZA.IDS.440003");
+            Assert.Contains(Validate(new IDS2018 { IDS2 = true }), e => e.Code == "CMN.PRIBEZA.IDS.440004");
+            Assert.DoesNotContain(Validate(new IDS2018 { IDS2 = null, ForeignCountriesCollectionCount = 2 }), e => e.Code == "CMN.PRIBEZA.IDS.440003" || e.Code == "CMN.PRIBEZA.IDS.440004");
+        }
+
+        [Fact]
+        public void ARestructuringEventIsNotExpectedWhenTheAnswerIsNo()
+        {
+            var events = new List<IDS2018.RPRestructuringEventContext> { new IDS2018.RPRestructuringEventContext { IDS152 = "Merger" } };
+
+            Assert.Contains(Validate(new IDS2018 { IDS151 = false, RPRestructuringEventContextCollection = events }), e => e.Code == "CMN.PRIBEZA.IDS.440075");
+            Assert.Contains(Validate(new IDS2018 { IDS151 = true }), e => e.Code == "CMN.PRIBEZA.IDS.440076");
+        }
+    }
+}
