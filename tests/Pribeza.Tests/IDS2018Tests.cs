@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
+using Pribeza.CD.Inbound.Shared;
 using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
 using Xunit;
 
@@ -49,6 +50,21 @@ namespace Pribeza.Tests
 
             Assert.Contains(Validate(new IDS2018 { IDS151 = false, RPRestructuringEventContextCollection = events }), e => e.Code == "CMN.PRIBEZA.IDS.440075");
             Assert.Contains(Validate(new IDS2018 { IDS151 = true }), e => e.Code == "CMN.PRIBEZA.IDS.440076");
+        }
+
+        [Fact]
+        public void GetContextsListsTheContextsTheReportCarries()
+        {
+            var report = new IDS2018
+            {
+                RPStartDate = new DateTime(2017, 7, 1), RPEndDate = new DateTime(2018, 6, 30), RPOccurrenceIndex = 1,
+                RPOverseasIntangiblesStartDate = new DateTime(2017, 7, 1), RPOverseasIntangiblesEndDate = new DateTime(2018, 3, 31), RPOverseasIntangiblesOccurrenceIndex = 2
+            };
+
+            List<Context> contexts = report.GetContexts();
+
+            Assert.Equal(new[] { 1, 2 }, contexts.Select(c => c.Index));
+            Assert.Equal(new DateTime(2018, 3, 31), contexts[1].EndDate);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
+using Pribeza.CD.Inbound.Shared;
 using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
 using Xunit;
 
@@ -45,6 +46,24 @@ namespace Pribeza.Tests
 
             Assert.Same(report, validator.ConsumedReport);
             Assert.Equal("EMPTY", finding.Parameters.Single(p => p.Name == "IDS444").Value);
+        }
+
+        [Fact]
+        public void GetContextsListsTheContextsTheReportCarries()
+        {
+            var report = new IDS2019
+            {
+                RPStartDate = new DateTime(2018, 7, 1), RPEndDate = new DateTime(2019, 6, 30), RPOccurrenceIndex = 1,
+                RPBranchOperationsInternallyRecordedDealingsContextCollection = new List<IDS2019.RPBranchOperationsInternallyRecordedDealingsContext>
+                {
+                    new IDS2019.RPBranchOperationsInternallyRecordedDealingsContext { StartDate = new DateTime(2018, 7, 1), EndDate = new DateTime(2019, 5, 31), OccurrenceIndex = 3 }
+                }
+            };
+
+            List<Context> contexts = report.GetContexts();
+
+            Assert.Equal(new[] { 1, 3 }, contexts.Select(c => c.Index));
+            Assert.Equal(new DateTime(2019, 5, 31), contexts[1].EndDate);
         }
     }
 }
