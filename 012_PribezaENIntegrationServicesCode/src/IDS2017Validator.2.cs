@@ -1,15 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
-using PRIBEZA.CommonCSharp.DataAccess;
-using PRIBEZA.CommonCSharp.Domain;
 using System.Data.SqlClient;
 using System.Data;
 using DocumentInterfaces;
-using Pribeza.EN.IntegrationServices.CDDataAccess;
-using Pribeza.CD.DataAccess.Inbound;
-using PRIBEZA.CommonCSharp.Utilities;
-using PRIBEZA.CommonCSharp.Validation.ControlledList;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
 	public partial class IDS2017Validator 

@@ -5,8 +5,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
     using System.Collections.Generic;
     using System.Linq;
 
-    using Pribeza.CCF.IntegrationServices.Common.DataContracts;
-    using Pribeza.CCF.IntegrationServices.Common.DocumentInterfaces;
+    using DataContracts;
 
     #endregion
 

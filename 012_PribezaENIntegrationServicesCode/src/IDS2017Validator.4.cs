@@ -83,7 +83,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440456",
-                    Severity = ProcessMessageSeverity.ValidationError,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International related party dealings information required",
                     LongDescription = "If there is a 'Yes' response to 'Did you have any dealings of a financial nature with international related parties?' then financial dealings information for amounts borrowed, amounts loaned, interest, guarantees, insurance, reinsurance, foreign exchange or other financial dealings must be completed.",
                     Location = "/xbrli:xbrl/tns:InternationalDealings.OtherFinancialDealings.Indicator",
@@ -270,7 +270,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440075",
-                    Severity = ProcessMessageSeverity.ValidationError,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Branch operations restructuring event information is not required",
                     LongDescription = "If there is a 'False' response to 'Did a restructuring event occur in the current year involving international related parties or your branch operations?' then restructuring event information should not be completed",
                     Location = "/xbrli:xbrl/tns:InternationalDealings.RestructuringEvents.Indicator",
@@ -300,7 +300,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440076",
-                    Severity = ProcessMessageSeverity.ValidationError,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Branch operations restructuring event information is required",
                     LongDescription = "If there is a 'True' response to 'Did a restructuring event occur in the current year involving international related parties or your branch operations?' then restructuring event information must be completed",
                     Location = "/xbrli:xbrl/tns:InternationalDealings.RestructuringEvents.Indicator",
@@ -330,7 +330,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440080",
-                    Severity = ProcessMessageSeverity.ValidationError,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Branch operations information is not required",
                     LongDescription = "If there is a 'False' response to 'Do you have any branch operations (including Australian branch operations if you are a non-resident)?' then amounts claimed or returned for internally recorded dealings with branch operations should not be completed",
                     Location = "/xbrli:xbrl/tns:InternationalDealings.BranchOperations.Indicator",
@@ -405,7 +405,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440081",
-                    Severity = ProcessMessageSeverity.ValidationError,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Branch operations information is required",
                     LongDescription = "If there is a 'True' response to 'Do you have any branch operations (including Australian branch operations if you are a non-resident)?' then amounts claimed or returned for internally recorded dealings with branch operations must be completed",
                     Location = "/xbrli:xbrl/tns:InternationalDealings.BranchOperations.Indicator",
@@ -479,7 +479,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 var document = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440283",
-                    Severity = ProcessMessageSeverity.ValidationError,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Maximum of three activity codes per foreign country",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex((report.RPForeignCountryActivityCodeContextCollection == null) ? 0 : report.RPForeignCountryActivityCodeContextCollection.Last().LastOccurrenceIndex),
                     Parameters = new ProcessMessageParameters()
@@ -508,7 +508,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 var document = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440286",
-                    Severity = ProcessMessageSeverity.ValidationError,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Maximum of three activity codes per specified foreign country",
                     Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex((report.RPSpecifiedCountryActivityCodeContextCollection == null) ? 0 : report.RPSpecifiedCountryActivityCodeContextCollection.Last().LastOccurrenceIndex),
                     Parameters = new ProcessMessageParameters()

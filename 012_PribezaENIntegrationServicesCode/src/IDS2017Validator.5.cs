@@ -1,11 +1,8 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
-	using CIS;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using Common;
-	using xbrl.org._2003.linkbase;
 	
 	/// <summary>
 	/// International Dealings Schedule - 2017 Reporting Validator

@@ -1,4 +1,3 @@
-using RosettaNetServices;
 using DataContracts;
 using System;
 using System.Collections.Generic;
@@ -86,6 +85,69 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             VRATOGEN402009(response, report);
             VRATOGEN438000(response, report); VRATOGEN438000_(response, report); VRATOGEN438000__(response, report); VRATOGEN438000___(response, report); VRATOGEN438000____(response, report); VRATOGEN438000_____(response, report); VRATOGEN438000______(response, report); VRATOGEN438000_______(response, report); VRATOGEN438000________(response, report); VRATOGEN438000_________(response, report); VRATOGEN438000__________(response, report); VRATOGEN438000___________(response, report); VRATOGEN438000____________(response, report); VRATOGEN438000_____________(response, report); VRATOGEN438000______________(response, report); VRATOGEN438000_______________(response, report); VRATOGEN438000________________(response, report); VRATOGEN438000_________________(response, report); VRATOGEN438000__________________(response, report); VRATOGEN438000___________________(response, report); VRATOGEN438000____________________(response, report); VRATOGEN438000_____________________(response, report); VRATOGEN438000______________________(response, report); VRATOGEN438000_______________________(response, report); VRATOGEN438000________________________(response, report); VRATOGEN438000_________________________(response, report); VRATOGEN438000__________________________(response, report); VRATOGEN438000___________________________(response, report); VRATOGEN438000____________________________(response, report); VRATOGEN438000_____________________________(response, report); VRATOGEN438000______________________________(response, report); VRATOGEN438000_______________________________(response, report); VRATOGEN438000________________________________(response, report); VRATOGEN438000_________________________________(response, report); VRATOGEN438000__________________________________(response, report); VRATOGEN438000___________________________________(response, report); VRATOGEN438000____________________________________(response, report); VRATOGEN438000_____________________________________(response, report); VRATOGEN438000______________________________________(response, report); VRATOGEN438000_______________________________________(response, report); VRATOGEN438000________________________________________(response, report); VRATOGEN438000_________________________________________(response, report); VRATOGEN438000__________________________________________(response, report); VRATOGEN438000___________________________________________(response, report); VRATOGEN438000____________________________________________(response, report); VRATOGEN438000_____________________________________________(response, report); VRATOGEN438000______________________________________________(response, report); VRATOGEN438000_______________________________________________(response, report); VRATOGEN438000________________________________________________(response, report); VRATOGEN438000_________________________________________________(response, report); VRATOGEN438000__________________________________________________(response, report); VRATOGEN438000___________________________________________________(response, report); VRATOGEN438000____________________________________________________(response, report); VRATOGEN438000_____________________________________________________(response, report); VRATOGEN438000______________________________________________________(response, report); VRATOGEN438000_______________________________________________________(response, report); VRATOGEN438000________________________________________________________(response, report); VRATOGEN438000_________________________________________________________(response, report); VRATOGEN438000__________________________________________________________(response, report); VRATOGEN438000___________________________________________________________(response, report); VRATOGEN438000____________________________________________________________(response, report); VRATOGEN438000_____________________________________________________________(response, report); VRATOGEN438000______________________________________________________________(response, report); VRATOGEN438000_______________________________________________________________(response, report); VRATOGEN438000________________________________________________________________(response, report); VRATOGEN438000_________________________________________________________________(response, report); VRATOGEN438000__________________________________________________________________(response, report); VRATOGEN438000___________________________________________________________________(response, report); VRATOGEN438000____________________________________________________________________(response, report); VRATOGEN438000_____________________________________________________________________(response, report); VRATOGEN438000______________________________________________________________________(response, report); VRATOGEN438000_______________________________________________________________________(response, report); VRATOGEN438000________________________________________________________________________(response, report); VRATOGEN438000_________________________________________________________________________(response, report); VRATOGEN438000__________________________________________________________________________(response, report); VRATOGEN438000___________________________________________________________________________(response, report); VRATOGEN438000____________________________________________________________________________(response, report); VRATOGEN438000_____________________________________________________________________________(response, report); VRATOGEN438000______________________________________________________________________________(response, report); VRATOGEN438000_______________________________________________________________________________(response, report);
             VRATOGEN438001(response, report); VRATOGEN438001_(response, report); VRATOGEN438001__(response, report); VRATOGEN438001___(response, report); VRATOGEN438001____(response, report); VRATOGEN438001_____(response, report); VRATOGEN438001______(response, report); VRATOGEN438001_______(response, report); VRATOGEN438001________(response, report); VRATOGEN438001_________(response, report); VRATOGEN438001__________(response, report); VRATOGEN438001___________(response, report); VRATOGEN438001____________(response, report); VRATOGEN438001_____________(response, report); VRATOGEN438001______________(response, report); VRATOGEN438001_______________(response, report); VRATOGEN438001________________(response, report); VRATOGEN438001_________________(response, report); VRATOGEN438001__________________(response, report); VRATOGEN438001___________________(response, report); VRATOGEN438001____________________(response, report); VRATOGEN438001_____________________(response, report); VRATOGEN438001______________________(response, report); VRATOGEN438001_______________________(response, report); VRATOGEN438001________________________(response, report); VRATOGEN438001_________________________(response, report); VRATOGEN438001__________________________(response, report); VRATOGEN438001___________________________(response, report); VRATOGEN438001____________________________(response, report); VRATOGEN438001_____________________________(response, report); VRATOGEN438001______________________________(response, report); VRATOGEN438001_______________________________(response, report); VRATOGEN438001________________________________(response, report); VRATOGEN438001_________________________________(response, report); VRATOGEN438001__________________________________(response, report); VRATOGEN438001___________________________________(response, report); VRATOGEN438001____________________________________(response, report); VRATOGEN438001_____________________________________(response, report); VRATOGEN438001______________________________________(response, report); VRATOGEN438001_______________________________________(response, report); VRATOGEN438001________________________________________(response, report); VRATOGEN438001_________________________________________(response, report); VRATOGEN438001__________________________________________(response, report); VRATOGEN438001___________________________________________(response, report); VRATOGEN438001____________________________________________(response, report); VRATOGEN438001_____________________________________________(response, report); VRATOGEN438001______________________________________________(response, report); VRATOGEN438001_______________________________________________(response, report); VRATOGEN438001________________________________________________(response, report); VRATOGEN438001_________________________________________________(response, report); VRATOGEN438001__________________________________________________(response, report); VRATOGEN438001___________________________________________________(response, report); VRATOGEN438001____________________________________________________(response, report); VRATOGEN438001_____________________________________________________(response, report); VRATOGEN438001______________________________________________________(response, report); VRATOGEN438001_______________________________________________________(response, report); VRATOGEN438001________________________________________________________(response, report); VRATOGEN438001_________________________________________________________(response, report); VRATOGEN438001__________________________________________________________(response, report); VRATOGEN438001___________________________________________________________(response, report); VRATOGEN438001____________________________________________________________(response, report); VRATOGEN438001_____________________________________________________________(response, report); VRATOGEN438001______________________________________________________________(response, report); VRATOGEN438001_______________________________________________________________(response, report); VRATOGEN438001________________________________________________________________(response, report); VRATOGEN438001_________________________________________________________________(response, report); VRATOGEN438001__________________________________________________________________(response, report); VRATOGEN438001___________________________________________________________________(response, report); VRATOGEN438001____________________________________________________________________(response, report); VRATOGEN438001_____________________________________________________________________(response, report); VRATOGEN438001______________________________________________________________________(response, report); VRATOGEN438001_______________________________________________________________________(response, report); VRATOGEN438001________________________________________________________________________(response, report); VRATOGEN438001_________________________________________________________________________(response, report); VRATOGEN438001__________________________________________________________________________(response, report); VRATOGEN438001___________________________________________________________________________(response, report); VRATOGEN438001____________________________________________________________________________(response, report); VRATOGEN438001_____________________________________________________________________________(response, report); VRATOGEN438001______________________________________________________________________________(response, report); VRATOGEN438001_______________________________________________________________________________(response, report);
+            return response;
+        }
+
+        /// <summary>
+        /// Runs the schedule's own rules (VR.PRIBEZA.IDS) against one report, then cleans up the
+        /// message parameters: an empty name or value becomes the empty-parameter text and an
+        /// over-long one is cut to the maximum length less one.
+        /// </summary>
+        public List<DataContracts.ProcessMessageDocument> ValidateReport(IDS2017 report)
+        {
+            var response = new List<DataContracts.ProcessMessageDocument>();
+            VRATOIDS440003(response, report);
+            VRATOIDS440004(response, report);
+            VRATOIDS440005(response, report);
+            VRATOIDS440010(response, report);
+            VRATOIDS440011(response, report);
+            VRATOIDS440045(response, report);
+            VRATOIDS440046(response, report);
+            VRATOIDS440075(response, report);
+            VRATOIDS440076(response, report);
+            VRATOIDS440080(response, report);
+            VRATOIDS440081(response, report);
+            VRATOIDS440283(response, report);
+            VRATOIDS440286(response, report);
+            VRATOIDS440296(response, report);
+            VRATOIDS440423(response, report);
+            VRATOIDS440424(response, report);
+            VRATOIDS440425(response, report);
+            VRATOIDS440426(response, report);
+            VRATOIDS440427(response, report);
+            VRATOIDS440431(response, report);
+            VRATOIDS440433(response, report);
+            VRATOIDS440434(response, report);
+            VRATOIDS440435(response, report);
+            VRATOIDS440449(response, report);
+            VRATOIDS440450(response, report);
+
+            foreach (var item in response)
+            {
+                if (item.Parameters != null)
+                {
+                    foreach (DataContracts.ProcessMessageParameter p in item.Parameters)
+                    {
+                        if (string.IsNullOrEmpty(p.Name))
+                        {
+                            p.Name = _emptyParameterValue;
+                        }
+                        if (p.Name.Length > _maxParameterNameLength)
+                        {
+                            p.Name = p.Name.Substring(0, (_maxParameterNameLength - 1));
+                        }
+                        if (string.IsNullOrEmpty(p.Value))
+                        {
+                            p.Value = _emptyParameterValue;
+                        }
+                        if (p.Value.Length > _maxParameterValueLength)
+                        {
+                            p.Value = p.Value.Substring(0, (_maxParameterValueLength - 1));
+                        }
+                    }
+                }
+            }
+
             return response;
         }
 
@@ -787,6 +849,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             return true;
         }
 
-
+        /// <summary>
+        /// Converts the occurrence index into the text used in a message location. The first
+        /// occurrence is left blank.
+        /// </summary>
+        public string OccurrenceIndex(int occurrenceIndex)
+        {
+            return occurrenceIndex > 0 ? "[" + occurrenceIndex + "]" : "";
+        }
     }
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DataContracts;
 using DocumentInterfaces;
 using System.Linq;
-using PribezaCommonCSharp.Utility;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 {
