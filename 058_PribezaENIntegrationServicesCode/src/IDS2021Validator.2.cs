@@ -114,7 +114,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         {
         }
         /// <summary>
-        /// This is the last and longest-named member of the group. Like the others, it produces no
+        /// The hooks below it are the rest of the calls ValidateCrossFormRules makes. Like the others, it produces no
         /// message for any input.
         /// </summary>
         protected void VRATOGEN438000____________________________________________________________(List<ProcessMessageDocument> response, IDS2021 report)
