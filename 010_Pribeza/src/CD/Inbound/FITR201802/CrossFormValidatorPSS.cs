@@ -6,7 +6,6 @@ namespace Pribeza.CD.Inbound.FITR201802
 
     using Pribeza.CD.Inbound.Shared;
     using Pribeza.EN.IntegrationServices.CodeGenerationFITR;
-    using Pribeza.EN.IntegrationServices.CodeGenerationGenCommonTypes;
     /// <summary>
     /// Cross-checks the FITR return against a Payment Summary schedule lodged with it.
     /// </summary>

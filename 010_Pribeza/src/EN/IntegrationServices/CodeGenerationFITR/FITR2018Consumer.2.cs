@@ -152,7 +152,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 							if (populatedElementChildrenMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.StatementAccepted.Indicator",out element) && !element.IsNil) {
 								// The indicator text goes through ToBoolean rather than
 								// bool.Parse.
-								consumedFITR2018.FITR165 = this.ToBoolean(element.Value.ToString()); //TEXT
+								consumedFITR2018.FITR165 = ToBoolean(element.Value.ToString()); //TEXT
 							}
 							if (populatedElementChildrenMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.Statement.Text",out element) && !element.IsNil) {
 								consumedFITR2018.FITR124 = element.Value.ToString(); //TEXT
@@ -513,7 +513,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 							if (populatedElementChildrenMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}AddressDetails.OverseasAddress.Indicator",out element) && !element.IsNil) {
 								// The overseas indicator is converted with ToBoolean like the
 								// other indicators.
-								consumedFITR2018.FITR143 = this.ToBoolean(element.Value.ToString()); //TEXT
+								consumedFITR2018.FITR143 = ToBoolean(element.Value.ToString()); //TEXT
 							}
 							if (populatedElementChildrenMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}AddressDetails.Usage.Code",out element) && !element.IsNil) {
 								consumedFITR2018.FITR144 = element.Value.ToString(); //TEXT
@@ -560,7 +560,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 					}
 			
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Report.Amendment.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR171 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR171 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Report.AmendmentSequence.Number",out dataItems) && !dataItems[0].IsNil) {
 						// decimal.Parse uses the current culture and throws on non-numeric text.
@@ -675,7 +675,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 						consumedFITR2018.FITR14 = dataItems[0].Value.ToString(); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}SuperannuationFundDetails.AustralianSuperannuationFundStatus.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR15 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR15 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}SuperannuationFundDetails.FundBenefitStructure.Code",out dataItems) && !dataItems[0].IsNil) {
 						consumedFITR2018.FITR16 = dataItems[0].Value.ToString(); //TEXT
@@ -684,19 +684,19 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 						consumedFITR2018.FITR18 = DateTime.Parse(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationDetails.OperationCease.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR19 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR19 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationDetails.OrganisationActivityStatusEnd.Date",out dataItems) && !dataItems[0].IsNil) {
 						consumedFITR2018.FITR20 = DateTime.Parse(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationDetails.SignificantGlobalEntityStatus.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR212 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR212 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}CapitalGainsTax.Event.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR21 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR21 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}CapitalGainsTax.ExemptionOrRolloverApplied.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR203 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR203 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					// Unlike the other reads, every fact of this name is kept, in pooled order,
 					// and nil facts are dropped. A key that is present with only nil facts still
@@ -929,7 +929,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 					// The indicator governs nothing in this method; the Transferee tuples below
 					// are read whether it is true, false or absent.
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}IncomeTax.Superannuation.TransferredAssessable.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR84 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR84 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 			
 			
@@ -1024,31 +1024,31 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 						consumedFITR2018.FITR89 = decimal.Parse(dataItems[0].Value.ToString()); //DECIMAL
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}InternationalDealings.RelatedPartiesTransactions.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR90 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR90 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}InternationalDealings.RelatedPartiesTransactionsExcessAggregateValue.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR91 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR91 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}InternationalDealings.DirectOrIndirectOverseasInterest.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR92 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR92 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}InternationalDealings.ForeignSourceIncomeExcessAggregateValue.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR93 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR93 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}InternationalDealings.TransactionsWithTaxHavenCountries.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR94 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR94 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}TaxConcession.ClaimedExemptCurrentPensionIncomeAndCertificateObtained.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR95 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR95 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}IncomeTax.Deduction.ClaimedDeathOrDisabilityDeductionWhichRequiresCertificate.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR96 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR96 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}IncomeTax.Deduction.ClaimedDeathOrDisabilityDeductionCertificateObtained.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR97 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR97 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 					if (elementsByNameMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}SuperannuationPayment.PaymentsToContributingEmployersAndAssociates.Indicator",out dataItems) && !dataItems[0].IsNil) {
-						consumedFITR2018.FITR98 = this.ToBoolean(dataItems[0].Value.ToString()); //TEXT
+						consumedFITR2018.FITR98 = ToBoolean(dataItems[0].Value.ToString()); //TEXT
 					}
 			
 			
@@ -1079,7 +1079,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 								consumedFITR2018.FITR161 = element.Value.ToString(); //TEXT
 							}
 							if (populatedElementChildrenMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.StatementAccepted.Indicator",out element) && !element.IsNil) {
-								consumedFITR2018.FITR162 = this.ToBoolean(element.Value.ToString()); //TEXT
+								consumedFITR2018.FITR162 = ToBoolean(element.Value.ToString()); //TEXT
 							}
 							if (populatedElementChildrenMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.Statement.Text",out element) && !element.IsNil) {
 								consumedFITR2018.FITR122 = element.Value.ToString(); //TEXT

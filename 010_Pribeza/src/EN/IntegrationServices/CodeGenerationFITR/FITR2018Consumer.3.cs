@@ -65,7 +65,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.436279",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Declaration name must have a usage code of 'DeclarationSignatory'",
                                     Location = groupUsageCode == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(groupUsageCode, false),
                                     Parameters = new ProcessMessageParameters()
@@ -143,7 +143,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             if(isValid && children.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.StatementAccepted.Indicator", out groupStatementAcceptedIndicator) && !groupStatementAcceptedIndicator.IsNil)
                             {
                                 // put validation to variable
-                                statementAcceptedIndicator = ToBoolean(groupStatementAcceptedIndicator.Value);
+                                statementAcceptedIndicator = ToBoolean(groupStatementAcceptedIndicator.Value) ?? false;
                             }
 															
                             if(isValid && children.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.Statement.Text", out groupStatementText) && !groupStatementText.IsNil)
@@ -176,7 +176,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.438061",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Declaration statement type code is required.",
                                     LongDescription = "If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be \"TrueAndCorrect\".",
                                     Location = groupStatementTypeCode == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:Declaration.StatementType.Code" : DeriveSbrElementLocation(groupStatementTypeCode, false),
@@ -313,7 +313,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.432435",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Individual name Type code, Currency code and Usage code must be present and correct",
                                     LongDescription = "Each person name must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'Contact'. Please contact your software vendor in order to rectify this error",
                                     Location = groupFamilyNameText == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:PersonNameDetails.FamilyName.Text" : DeriveSbrElementLocation(groupFamilyNameText, false),
@@ -405,7 +405,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.438006",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Organisation Name Type Code must be 'MN' and Organisation Name Currency Code must be 'C'.",
                                     Location = groupOrganisationalNameText == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(groupOrganisationalNameText, false),
                                     Parameters = new ProcessMessageParameters()
@@ -506,7 +506,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.500131",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Telephone must include usage code '03' and service line code '01' or '02'.",
                                     Location = groupTelephoneMinimalNumber == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:ElectronicContact.Telephone.Minimal.Number" : DeriveSbrElementLocation(groupTelephoneMinimalNumber, false),
                                     Parameters = new ProcessMessageParameters()
@@ -628,7 +628,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             if(isValid && children.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}AddressDetails.OverseasAddress.Indicator", out groupOverseasAddressIndicator) && !groupOverseasAddressIndicator.IsNil)
                             {
                                 // put validation to variable
-                                overseasAddressIndicator = ToBoolean(groupOverseasAddressIndicator.Value);
+                                overseasAddressIndicator = ToBoolean(groupOverseasAddressIndicator.Value) ?? false;
                             }
 															
                             if(isValid && children.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}AddressDetails.Line1.Text", out groupLine1Text) && !groupLine1Text.IsNil)
@@ -695,7 +695,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.428202",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Address currency code must be \"C\" or \"P\"",
                                     Location = groupCurrencyCode == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:AddressDetails.Currency.Code" : DeriveSbrElementLocation(groupCurrencyCode, false),
                                     Parameters = new ProcessMessageParameters()
@@ -727,7 +727,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.432434",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Address usage code must be 'POS' and Currency Code must be 'C'",
                                     LongDescription = "An address must have a Usage code 'POS' (postal) and a Currency Code 'C' (current). Please contact your software vendor in order to rectify this error",
                                     Location = groupLine1Text == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:AddressDetails.Line1.Text" : DeriveSbrElementLocation(groupLine1Text, false),
@@ -811,7 +811,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                                 error = new ProcessMessageDocument()
                                 {
                                     Code = "CMN.PRIBEZA.GEN.438006",
-                                    Severity = DataContracts.ProcessMessageSeverity.FAILURE,
+                                    Severity = DataContracts.ProcessMessageSeverity.Error,
                                     Description = "Organisation Name Type Code must be 'MN' and Organisation Name Currency Code must be 'C'.",
                                     Location = groupOrganisationalNameText == null ? DeriveSbrElementLocation(sbrElement, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(groupOrganisationalNameText, false),
                                     Parameters = new ProcessMessageParameters()

@@ -8,22 +8,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 	using System.Web;
     using System.Text.RegularExpressions;
     using Au.Gov.Sbr.Xbrl;
-	using Au.Gov.Sbr.Xbrl.Api;
-	using Au.Gov.Sbr.Xbrl.Integrator.Api;
 	using Au.Gov.Sbr.Xbrl.Metadata;
-	using Au.Gov.Sbr.Xbrl.VBCommon;
 
-    using ContractServices.Base;
-	using Common.Net;
-	using Common.Net.BusinessRules;
-	using Common.Net.BusinessRules.Validators;
-	using Common.Net.BusinessRules.Taxonomy.FITR2018;
-	using Common.Net.Core;
-	using Common.Net.Processors;
 	using DataContracts;
-	using Common.Net.Processors.ASV;
-    using Interfaces;
-    using IntegrationHelpers;
     #endregion
 
 
@@ -40,7 +27,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
         /// "C", adding at most one message per tuple to errors; a null tuple collection adds
         /// nothing.
         /// </summary>
-        protected virtual void ValidateRPTransferee_OrganisationNameDetailsCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, Common.Net.BusinessRules.Taxonomy.FITR2018.FITR2018 report)
+        protected virtual void ValidateRPTransferee_OrganisationNameDetailsCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, FITR2018 report)
         {
 			System.Collections.Generic.HashSet<string> contextIds = new System.Collections.Generic.HashSet<string>();
             if (tupleCollection != null)
@@ -124,7 +111,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
         /// Checks that each in-context declaration name tuple carries usage "DeclarationSignatory",
         /// adding at most one message per tuple.
         /// </summary>
-        protected virtual void ValidateRPDeclaration_PersonUnstructuredNameCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, Common.Net.BusinessRules.Taxonomy.FITR2018.FITR2018 report)
+        protected virtual void ValidateRPDeclaration_PersonUnstructuredNameCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, FITR2018 report)
         {
 			System.Collections.Generic.HashSet<string> contextIds = new System.Collections.Generic.HashSet<string>();
             if (tupleCollection != null)
@@ -193,7 +180,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
         /// Checks the declaration statement type of each in-context declaration tuple, but only
         /// when the report has no intermediary.
         /// </summary>
-        protected virtual void ValidateRPDeclarationCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, Common.Net.BusinessRules.Taxonomy.FITR2018.FITR2018 report)
+        protected virtual void ValidateRPDeclarationCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, FITR2018 report)
         {
 			System.Collections.Generic.HashSet<string> contextIds = new System.Collections.Generic.HashSet<string>();
             if (tupleCollection != null)
@@ -291,7 +278,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
         /// Checks that each in-context person name tuple carries type "LGL", currency "C" and usage
         /// "Contact".
         /// </summary>
-        protected virtual void ValidateRPPersonNameDetailsCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, Common.Net.BusinessRules.Taxonomy.FITR2018.FITR2018 report)
+        protected virtual void ValidateRPPersonNameDetailsCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, FITR2018 report)
         {
 			System.Collections.Generic.HashSet<string> contextIds = new System.Collections.Generic.HashSet<string>();
             if (tupleCollection != null)
@@ -418,7 +405,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
         /// Checks that each in-context telephone tuple carries usage "03" and service line "01" or
         /// "02".
         /// </summary>
-        protected virtual void ValidateRPElectronicContactTelephoneCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, Common.Net.BusinessRules.Taxonomy.FITR2018.FITR2018 report)
+        protected virtual void ValidateRPElectronicContactTelephoneCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, FITR2018 report)
         {
 			System.Collections.Generic.HashSet<string> contextIds = new System.Collections.Generic.HashSet<string>();
             if (tupleCollection != null)
@@ -507,7 +494,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
         /// <summary>
         /// Checks that each in-context email tuple has a non-blank address and usage "03".
         /// </summary>
-        protected virtual void ValidateRPElectronicContactElectronicMailCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, Common.Net.BusinessRules.Taxonomy.FITR2018.FITR2018 report)
+        protected virtual void ValidateRPElectronicContactElectronicMailCollection(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> errors, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleCollection, System.Collections.Generic.IEnumerable<Au.Gov.Sbr.Xbrl.Metadata.SBRContext> contexts, FITR2018 report)
         {
 			System.Collections.Generic.HashSet<string> contextIds = new System.Collections.Generic.HashSet<string>();
             if (tupleCollection != null)

@@ -6,11 +6,7 @@ using System.Xml.Serialization;
 using Au.Gov.Sbr.Xbrl;
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.XBRLInstance;
-using Au.Gov.Sbr.Xbrl.XBRLInstance.Fact;
 using DataContracts;
-using Pribeza.EN.IntegrationServices.CodeGenerationFITR.CommonControl;
-using Pribeza.EN.IntegrationServices.BaseServices.FITR;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 {
