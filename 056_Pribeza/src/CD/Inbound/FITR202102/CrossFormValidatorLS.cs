@@ -5,10 +5,10 @@ using System;
 using System.Collections.Generic;
 using VaTS;
 using ProcessMessageParameters = DataContracts.ProcessMessageParameters;
-using EN = Pribeza.EN.IntegrationServices.CodeGenerationLS;
 
 namespace Pribeza.CD.Inbound.FITR202102
 {
+    using EN = Pribeza.EN.IntegrationServices.CodeGenerationLS;
     /// <summary>
     /// Compares an LS2017 losses schedule with the FITR2021 return it was lodged with. Each rule
     /// adds at most one error message.

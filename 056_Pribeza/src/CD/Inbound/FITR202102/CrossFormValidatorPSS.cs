@@ -6,9 +6,9 @@ using System.Collections.Generic;
 using System.Linq;
 using VaTS;
 using ProcessMessageParameters = DataContracts.ProcessMessageParameters;
-using EN = Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 namespace Pribeza.CD.Inbound.FITR202102
 { 
+    using EN = Pribeza.EN.IntegrationServices.CodeGenerationPSS;
     /// <summary>
     /// Compares a PSS2018 payment summary schedule with the FITR2021 return. Rules that walk the
     /// payer contexts add one message per offending payer.

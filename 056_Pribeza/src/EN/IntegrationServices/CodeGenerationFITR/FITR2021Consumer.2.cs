@@ -4,22 +4,16 @@ using System.Data;
 using System.Linq;
 using System.Xml;
 using System.Text.RegularExpressions;
-using Au.Gov.Sbr.Xbrl.Dtf;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using XbrlUtilities;
 using XbrlElement = System.Xml.Linq.XElement;
 using XbrlAttribute = System.Xml.Linq.XAttribute;
 using XbrlComment = System.Xml.Linq.XComment;
 using XbrlNamespace = System.Xml.Linq.XNamespace;
 using DataContracts;
 using DocumentInterfaces;
-using cp = Pribeza.CD.Inbound.CGTS201802.DocumentInterfaces;
-using LSRD = Pribeza.CD.Inbound.LS201702.DocumentInterfaces;
-using PSSRD = Pribeza.CD.Inbound.PSS201802.DocumentInterfaces;
 
 #pragma warning disable 108, 162
 
-using Pribeza.EN.IntegrationServices.ValidationServices.Interfaces;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
 {

@@ -1,7 +1,5 @@
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using CIS.EN.IntegrationServices;
-using Pribeza.EN.IntegrationServices.CodeGenerationFITR.Outbound;
 using DataContracts;
 using System;
 using System.Collections.Generic;
@@ -43,7 +41,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
          XmlNamespaceManager xmlNamespaceManager;
          XmlNode xmlNode;
          SBRContext context = null;
-         sbrINTContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}Intermediary"))).ToList();
+         sbrINTContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Intermediary"))).ToList();
          var sbrINTElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrINTContexts != null && sbrINTContexts.Count() > 0)
          {
@@ -283,7 +281,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty"))).ToList();
+         var sbrRPContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty"))).ToList();
          var sbrRPElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPContexts != null && sbrRPContexts.Count() > 0)
          {
@@ -1257,7 +1255,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPInstantContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Instant && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty"))).ToList();
+         var sbrRPInstantContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Instant && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty"))).ToList();
          var sbrRPInstantElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPInstantContexts != null && sbrRPInstantContexts.Count() > 0)
          {
@@ -1293,7 +1291,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPJAUSContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}InternationalJurisdictionDimension") && dd.Domain.EndsWith("}Australian")))).ToList();
+         var sbrRPJAUSContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}InternationalJurisdictionDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Australian")))).ToList();
          var sbrRPJAUSElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPJAUSContexts != null && sbrRPJAUSContexts.Count() > 0)
          {
@@ -1330,7 +1328,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPJFOREIGNContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}InternationalJurisdictionDimension") && dd.Domain.EndsWith("}Foreign")))).ToList();
+         var sbrRPJFOREIGNContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}InternationalJurisdictionDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Foreign")))).ToList();
          var sbrRPJFOREIGNElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPJFOREIGNContexts != null && sbrRPJFOREIGNContexts.Count() > 0)
          {
@@ -1377,7 +1375,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPTOFAContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}FinancialArrangementTypeDimension") && dd.Domain.EndsWith("}TOFA")))).ToList();
+         var sbrRPTOFAContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}FinancialArrangementTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TOFA")))).ToList();
          var sbrRPTOFAElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPTOFAContexts != null && sbrRPTOFAContexts.Count() > 0)
          {
@@ -1419,7 +1417,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPClosingContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}OpeningAndClosingBalanceDimension") && dd.Domain.EndsWith("}Closing")))).ToList();
+         var sbrRPClosingContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}OpeningAndClosingBalanceDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Closing")))).ToList();
          var sbrRPClosingElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPClosingContexts != null && sbrRPClosingContexts.Count() > 0)
          {
@@ -1456,7 +1454,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPClosingInstantContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Instant && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}OpeningAndClosingBalanceDimension") && dd.Domain.EndsWith("}Closing")))).ToList();
+         var sbrRPClosingInstantContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Instant && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}OpeningAndClosingBalanceDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Closing")))).ToList();
          var sbrRPClosingInstantElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPClosingInstantContexts != null && sbrRPClosingInstantContexts.Count() > 0)
          {
@@ -1492,7 +1490,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPCFCLCContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}CountryOfResidencyCFCClassificationDimension") && dd.Domain.EndsWith("}ListedCountry")))).ToList();
+         var sbrRPCFCLCContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}CountryOfResidencyCFCClassificationDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ListedCountry")))).ToList();
          var sbrRPCFCLCElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPCFCLCContexts != null && sbrRPCFCLCContexts.Count() > 0)
          {
@@ -1529,7 +1527,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPCFCUCContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}CountryOfResidencyCFCClassificationDimension") && dd.Domain.EndsWith("}UnlistedCountry")))).ToList();
+         var sbrRPCFCUCContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}CountryOfResidencyCFCClassificationDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}UnlistedCountry")))).ToList();
          var sbrRPCFCUCElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPCFCUCContexts != null && sbrRPCFCUCContexts.Count() > 0)
          {
@@ -1566,7 +1564,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPLimitedPartnersContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && dd.Domain.EndsWith("}LimitedPartners")))).ToList();
+         var sbrRPLimitedPartnersContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}LimitedPartners")))).ToList();
          var sbrRPLimitedPartnersElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPLimitedPartnersContexts != null && sbrRPLimitedPartnersContexts.Count() > 0)
          {
@@ -1603,7 +1601,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPInvestorContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && dd.Domain.EndsWith("}Investor")))).ToList();
+         var sbrRPInvestorContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Investor")))).ToList();
          var sbrRPInvestorElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPInvestorContexts != null && sbrRPInvestorContexts.Count() > 0)
          {
@@ -1640,7 +1638,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPInvestorYPreviousContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 3 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && dd.Domain.EndsWith("}Investor")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}RelativePeriodDurationDimension") && dd.Domain.EndsWith("}YPrevious")))).ToList();
+         var sbrRPInvestorYPreviousContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 3 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Investor")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}RelativePeriodDurationDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}YPrevious")))).ToList();
          var sbrRPInvestorYPreviousElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPInvestorYPreviousContexts != null && sbrRPInvestorYPreviousContexts.Count() > 0)
          {
@@ -1677,7 +1675,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                }
             }
          }
-         var sbrRPLimitedPartnersYPreviousContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 3 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && dd.Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && dd.Domain.EndsWith("}LimitedPartners")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}RelativePeriodDurationDimension") && dd.Domain.EndsWith("}YPrevious")))).ToList();
+         var sbrRPLimitedPartnersYPreviousContexts = defaultTypedSegmentContextsMap.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 3 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}EarlyInvestorDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}LimitedPartners")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}RelativePeriodDurationDimension") && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}YPrevious")))).ToList();
          var sbrRPLimitedPartnersYPreviousElements = new Dictionary<string, IList<SBRElement>>();
          if (sbrRPLimitedPartnersYPreviousContexts != null && sbrRPLimitedPartnersYPreviousContexts.Count() > 0)
          {
