@@ -166,13 +166,14 @@ namespace Pribeza.CD.Inbound.FITR201802
             if (this.ChildDocument.RPPayerPSSeqNumContextCollection != null)
             {
                 // The != operator on strings is an ordinal comparison, so a null TFN on a row
-                // differs from a non-null RP TFN and is reported.
+                // differs from a non-null RP TFN and is reported. Index is the row's own context's
+                // zero-based position in the schedule (OccurrenceIndex is one-based).
                 response.AddRange(this.ChildDocument.RPPayerPSSeqNumContextCollection.Where(p =>
-                                    p.IdentifierTFN != this.ParentDocument.RPIdentifierTFN).Select((p, i) => new
+                                    p.IdentifierTFN != this.ParentDocument.RPIdentifierTFN).Select(p => new
                                                                                                               {
                                                                                                                   Item = p, Index
                                                                                                                       =
-                                                                                                                      i
+                                                                                                                      p.OccurrenceIndex - 1
                                                                                                               }).Select(p =>
                 new DataContracts.ProcessMessageDocument()
                 {

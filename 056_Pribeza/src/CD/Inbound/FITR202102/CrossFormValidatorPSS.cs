@@ -112,7 +112,7 @@ namespace Pribeza.CD.Inbound.FITR202102
 			if (ChildDocument.RPPayerPSSeqNumContextCollection != null)
 				response.AddRange(ChildDocument.RPPayerPSSeqNumContextCollection
 					.Where(p => p.IdentifierTFN != ParentDocument.RPIdentifierTFN)
-                    .Select((p, i) => new { p, i })
+                    .Select(p => new { p, i = p.OccurrenceIndex - 1 })
 					.Select(p =>
 					{
 						var message = new ProcessMessageDocument()
@@ -121,9 +121,9 @@ namespace Pribeza.CD.Inbound.FITR202102
 							Severity = ProcessMessageSeverity.Error,
 							Description = "Your supplied TFN does not match the TFN supplied on the form it was submitted with"
 						};
-                        // The index is taken after the filter, so it counts mismatched payers
-                        // only. The first gets the unindexed path and the second gets context[2],
-                        // as XPath positions start at 1.
+                        // The index is the payer's own context's zero-based position in the
+                        // schedule (OccurrenceIndex is one-based). The first context gets the
+                        // unindexed path and the others context[i + 1], as XPath positions start at 1.
                         message.Location = p.i == 0 ? "xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier" : $"xbrli:xbrl/xbrli:context[{p.i + 1}]/xbrli:entity/xbrli:identifier";
 						message.Parameters = new ProcessMessageParameters {new ProcessMessageParameter
 						{ Name = "RuleIdentifier", Value = "VR.PRIBEZA.PSS.000036" }};
@@ -158,8 +158,9 @@ namespace Pribeza.CD.Inbound.FITR202102
 
 		void VRATOFITR434046(List<ProcessMessageDocument> response)
         {
-            // This needs exact equality with no tolerance. An absent FITR32 counts as zero.
-            var flag = ChildDocument.RPPayerPSSeqNumContextCollection?.Sum(x => x.PSS19).GetValueOrDefault() != ParentDocument.FITR32.GetValueOrDefault();
+            // This needs exact equality with no tolerance. An absent FITR32 counts as zero, and a
+            // schedule with no payer collection is not checked.
+            var flag = ChildDocument.RPPayerPSSeqNumContextCollection != null && ChildDocument.RPPayerPSSeqNumContextCollection.Sum(x => x.PSS19).GetValueOrDefault() != ParentDocument.FITR32.GetValueOrDefault();
             if (flag)
             {
                 response.Add(new ProcessMessageDocument()

@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Au.Gov.Sbr.Xbrl.Document;
+using DataContracts;
+using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
+using Pribeza.EN.IntegrationServices.CodeGenerationFITR;
+using Pribeza.EN.IntegrationServices.CodeGenerationLS;
+using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
+using VaTS;
+using Xunit;
+
+namespace Pribeza.Tests
+{
+    public class FITR2018Tests
+    {
+        const string Ns = "http://www.sbr.gov.au/pribeza/fitr";
+
+        /// <summary>
+        /// A fund return (the element names FITR 2018 and 2021 share): name, ABN, the reporting
+        /// party's amounts the cross-form rules read, two CGT exemption codes, one transferee, and
+        /// the losses carried forward in the closing contexts.
+        /// </summary>
+        internal static Instance Fitr(string transfereeCurrency = "C")
+        {
+            return new Instance(Ns)
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Context("RPC", "ReportPartyTypeDimension=ReportingParty", "OpeningAndClosingBalanceDimension=Closing")
+                .PeriodContext("RPCI", "2018-06-30", null, "ReportPartyTypeDimension=ReportingParty", "OpeningAndClosingBalanceDimension=Closing")
+                .Fact("RP", "Report.TargetFinancial.Year", "2018")
+                .Tuple("OrganisationNameDetails", t => t
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                    .Fact("RP", "OrganisationNameDetails.Currency.Code", "C")
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Super Fund"))
+                .Fact("RP", "Identifiers.AustralianBusinessNumber.Identifier", "51824753556")
+                .Fact("RP", "Income.CapitalGainsNet.Amount", "12000")
+                .Fact("RP", "CapitalGainsTax.ExemptionOrRolloverApplied.Code", "A")
+                .Fact("RP", "CapitalGainsTax.ExemptionOrRolloverApplied.Code", "B")
+                .Fact("RP", "Remuneration.ABNNotQuotedPaymentGross.Amount", "700")
+                .Fact("RP", "Income.Other.Amount", "1000")
+                .Fact("RP", "IncomeTax.PayAsYouGoWithholding.CreditForAmountsWithheldFromForeignResidents.Amount", "400")
+                .Fact("RP", "IncomeTax.PayAsYouGoWithholding.CreditForAmountsWithheldTFNNotQuotedAndABNNotQuoted.Amount", "300")
+                .Tuple("Transferee", t => t
+                    .Tuple("OrganisationNameDetails", o => o
+                        .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                        .Fact("RP", "OrganisationNameDetails.Currency.Code", transfereeCurrency)
+                        .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Other Fund"))
+                    .Fact("RP", "Identifiers.AustralianBusinessNumber.Identifier", "11223491505")
+                    .Fact("RP", "IncomeTax.Superannuation.TransferredAssessable.Amount", "500"))
+                .Fact("RPC", "Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount", "80000")
+                .Fact("RPCI", "Capital.Losses.CarriedForward.Net.Amount", "30000");
+        }
+
+        /// <summary>
+        /// A losses schedule with the fund's name and ABN, and the two amounts carried forward.
+        /// </summary>
+        internal static LS2017 Losses(string abn, string name, string taxLosses, string capitalLosses)
+        {
+            List<ProcessMessageDocument> errors;
+            return new LS2017Consumer().Consume(new Instance("http://www.sbr.gov.au/pribeza/ls")
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Context("ALL", "ReportPartyTypeDimension=ReportingParty", "RelativePeriodDurationDimension=All")
+                .PeriodContext("ALLI", "2018-06-30", null, "ReportPartyTypeDimension=ReportingParty", "RelativePeriodDurationDimension=All")
+                .Fact("RP", "Identifiers.AustralianBusinessNumber.Identifier", abn)
+                .Tuple("OrganisationNameDetails", t => t
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", name))
+                .Fact("ALL", "Tax.Losses.CarriedForward.Total.Amount", taxLosses)
+                .Fact("ALLI", "Capital.Losses.CarriedForward.Net.Amount", capitalLosses).Document(), false, out errors);
+        }
+
+        /// <summary>
+        /// A payment summary schedule: the reporting party, then two payers, the second of which
+        /// quotes the TFN given.
+        /// </summary>
+        internal static PSS2018 Payers(string secondPayerTfn)
+        {
+            var instance = new Instance("http://www.sbr.gov.au/pribeza/pss")
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Context("P1", "ReportPartyTypeDimension=ReportingParty", "SecondaryPartyTypeDimension=Payer", "SequenceNumberDimension:=1")
+                .Context("P2", "ReportPartyTypeDimension=ReportingParty", "SecondaryPartyTypeDimension=Payer", "SequenceNumberDimension:=2")
+                .Fact("P1", "Remuneration.ABNNotQuotedPaymentGross.Amount", "700")
+                .Fact("P1", "IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldBusinessABNNotQuoted.Amount", "300")
+                .Fact("P2", "OrganisationNameDetails.OrganisationalName.Text", "Payer Two");
+            instance.Xml.Elements(Instance.Xbrli + "context").Single(c => (string)c.Attribute("id") == "P2")
+                .Descendants(Instance.Xbrli + "identifier").Single().Value = secondPayerTfn;
+            List<ProcessMessageDocument> errors;
+            return new PSS2018Consumer().Consume(instance.Document(), false, out errors);
+        }
+
+        /// <summary>
+        /// Consumes as the service does (by name, validation mode off), then runs the validator it
+        /// asks for, built with (20, 4096, "EMPTY"); returns the report and the validator's messages.
+        /// </summary>
+        internal static object ConsumeAsTheService(string year, SBRDocument document, out List<ProcessMessageDocument> messages)
+        {
+            string assembly = ", Pribeza.CD.Inbound.FITR" + year + "02";
+            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFITR.FITR" + year + "Consumer" + assembly, true);
+            var parameters = new object[] { document, false, null };
+            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
+                .Invoke(Activator.CreateInstance(consumerType), parameters);
+            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+
+            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFITR.FITR" + year + "Validator" + assembly, true);
+            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
+            messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
+            return report;
+        }
+
+        /// <summary>
+        /// The service's first cross-form pass: the year's CrossFormValidator built through its
+        /// public (report, schedules) constructor, and its ValidateCrossFormRules().
+        /// </summary>
+        internal static List<ProcessMessageDocument> ParentRules(string year, object report, params string[] schedules)
+        {
+            Type validatorType = Type.GetType("Pribeza.CD.Inbound.FITR" + year + "02.CrossFormValidator, Pribeza.CD.Inbound.FITR" + year + "02", true);
+            var children = new BusinessDocumentCollection();
+            children.AddRange(schedules.Select(s => new BusinessDocument { DocumentName = s }));
+            object validator = Activator.CreateInstance(validatorType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance | BindingFlags.OptionalParamBinding, null,
+                new object[] { report, children }, null);
+            return (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
+        }
+
+        /// <summary>
+        /// The service's second cross-form pass: the year's CrossFormLocator (static, non-public)
+        /// picks the validator for the schedule, run through the ICrossFormValidator of the FITR
+        /// assembly, its result cast to a List.
+        /// </summary>
+        internal static List<ProcessMessageDocument> CrossForm(string year, string schedule, object child, object report)
+        {
+            string assembly = ", Pribeza.CD.Inbound.FITR" + year + "02";
+            Type locator = Type.GetType("Pribeza.CD.Inbound.FITR" + year + "02.CrossFormLocator" + assembly, true);
+            Type validatorInterface = Type.GetType("Pribeza.CD.Inbound.Shared.ICrossFormValidator" + assembly, true);
+            object validator = locator.GetMethod("LocateCrossFormValidatorFor", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new[] { new BusinessDocument { DocumentName = schedule, ConsumedReport = child }, report });
+            return (List<ProcessMessageDocument>)validatorInterface.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
+        }
+
+        [Fact]
+        public void TheServiceConsumesTheFundReturnAndValidatesIt()
+        {
+            List<ProcessMessageDocument> messages;
+            var report = (FITR2018)ConsumeAsTheService("2018", Fitr().Document(), out messages);
+
+            Assert.Empty(messages);
+            Assert.Equal("123456782", report.RPIdentifierTFN);
+            Assert.Equal(2018, report.FITR1);
+            Assert.Equal("Smith Super Fund", report.FITR6);
+            Assert.Equal("51824753556", report.FITR7);
+            Assert.Equal(12000m, report.FITR23);
+            Assert.Equal(new[] { "A", "B" }, report.FITR204Collection);
+            Assert.Equal(700m, report.FITR32);
+            Assert.Equal(1000m, report.FITR47);
+            Assert.Equal(400m, report.FITR71);
+            Assert.Equal(300m, report.FITR72);
+            Assert.Equal(80000m, report.FITR76);
+            Assert.Equal(30000m, report.FITR207);
+            FITR2018.Transferee transferee = Assert.Single(report.TransfereeCollection);
+            Assert.Equal("Other Fund", transferee.FITR85);
+            Assert.Equal("11223491505", transferee.FITR86);
+            Assert.Equal(500m, transferee.FITR87);
+        }
+
+        [Fact]
+        public void ValidationModeRunsTheTupleChecks()
+        {
+            List<ProcessMessageDocument> errors;
+            new FITR2018Consumer().Consume(Fitr("P").Document(), true, out errors);
+
+            ProcessMessageDocument error = Assert.Single(errors);
+            Assert.Equal("CMN.PRIBEZA.GEN.438006", error.Code);
+            Assert.Equal("/xbrli:xbrl/tns:Transferee[1]/tns:OrganisationNameDetails[1]/tns:OrganisationNameDetails.OrganisationalName.Text", error.Location);
+        }
+
+        [Fact]
+        public void TheReturnsAmountsAskForTheSchedules()
+        {
+            var report = new FITR2018 { FITR23 = 10001, FITR76 = 60000, FITR207 = 40001, FITR32 = 1 };
+
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.434085", "CMN.PRIBEZA.GEN.434044" }, ParentRules("2018", report).Select(e => e.Code));
+            Assert.Empty(ParentRules("2018", report, "CGTS", "LS", "PSS"));
+            Assert.Empty(CrossForm("2018", "CGTS", new CGTS2018(), report));
+        }
+
+        [Fact]
+        public void TheLossesScheduleIsCheckedAgainstTheReturn()
+        {
+            var report = new FITR2018Consumer().Consume(Fitr().Document());
+            LS2017 other = Losses("11223491505", "Other Fund", "80001", "30000");
+            other.RPIdentifierTFN = "111111111";
+
+            Assert.Empty(CrossForm("2018", "LS", Losses("51824753556", "Smith Super Fund", "80000", "30000"), report));
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.434086" },
+                CrossForm("2018", "LS", other, report).Select(e => e.Code));
+            Assert.Equal("CMN.PRIBEZA.GEN.434087", Assert.Single(CrossForm("2018", "LS", Losses("51824753556", "Smith Super Fund", "80000", "1"), report)).Code);
+        }
+
+        [Fact]
+        public void EachPayerIsCheckedAgainstTheReturnAndAMismatchNamesItsOwnContext()
+        {
+            var report = new FITR2018Consumer().Consume(Fitr().Document());
+
+            Assert.Empty(CrossForm("2018", "PSS", Payers("123456782"), report));
+            ProcessMessageDocument mismatch = Assert.Single(CrossForm("2018", "PSS", Payers("111111111"), report));
+            Assert.Equal("CMN.PRIBEZA.PSS.000036", mismatch.Code);
+            // P2 is the instance's third context.
+            Assert.Equal("xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", mismatch.Location);
+        }
+    }
+}
