@@ -9,6 +9,8 @@ using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
 using Pribeza.EN.IntegrationServices.CodeGenerationFITR;
 using Pribeza.EN.IntegrationServices.CodeGenerationLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
+using SBRLibrary;
+using SBRLodge_Service;
 using VaTS;
 using Xunit;
 
@@ -53,13 +55,19 @@ namespace Pribeza.Tests
                 .Fact("RPCI", "Capital.Losses.CarriedForward.Net.Amount", "30000");
         }
 
+        internal static Instance CapitalGains()
+        {
+            return new Instance("http://www.sbr.gov.au/pribeza/cgts")
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Fact("RP", "Capital.Gains.Total.Amount", "12000");
+        }
+
         /// <summary>
         /// A losses schedule with the fund's name and ABN, and the two amounts carried forward.
         /// </summary>
-        internal static LS2017 Losses(string abn, string name, string taxLosses, string capitalLosses)
+        internal static Instance LossesInstance(string abn, string name, string taxLosses, string capitalLosses)
         {
-            List<ProcessMessageDocument> errors;
-            return new LS2017Consumer().Consume(new Instance("http://www.sbr.gov.au/pribeza/ls")
+            return new Instance("http://www.sbr.gov.au/pribeza/ls")
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
                 .Context("ALL", "ReportPartyTypeDimension=ReportingParty", "RelativePeriodDurationDimension=All")
                 .PeriodContext("ALLI", "2018-06-30", null, "ReportPartyTypeDimension=ReportingParty", "RelativePeriodDurationDimension=All")
@@ -68,14 +76,20 @@ namespace Pribeza.Tests
                     .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
                     .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", name))
                 .Fact("ALL", "Tax.Losses.CarriedForward.Total.Amount", taxLosses)
-                .Fact("ALLI", "Capital.Losses.CarriedForward.Net.Amount", capitalLosses).Document(), false, out errors);
+                .Fact("ALLI", "Capital.Losses.CarriedForward.Net.Amount", capitalLosses);
+        }
+
+        internal static LS2017 Losses(string abn, string name, string taxLosses, string capitalLosses)
+        {
+            List<ProcessMessageDocument> errors;
+            return new LS2017Consumer().Consume(LossesInstance(abn, name, taxLosses, capitalLosses).Document(), false, out errors);
         }
 
         /// <summary>
         /// A payment summary schedule: the reporting party, then two payers, the second of which
         /// quotes the TFN given.
         /// </summary>
-        internal static PSS2018 Payers(string secondPayerTfn)
+        internal static Instance PayersInstance(string secondPayerTfn)
         {
             var instance = new Instance("http://www.sbr.gov.au/pribeza/pss")
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
@@ -86,8 +100,13 @@ namespace Pribeza.Tests
                 .Fact("P2", "OrganisationNameDetails.OrganisationalName.Text", "Payer Two");
             instance.Xml.Elements(Instance.Xbrli + "context").Single(c => (string)c.Attribute("id") == "P2")
                 .Descendants(Instance.Xbrli + "identifier").Single().Value = secondPayerTfn;
+            return instance;
+        }
+
+        internal static PSS2018 Payers(string secondPayerTfn)
+        {
             List<ProcessMessageDocument> errors;
-            return new PSS2018Consumer().Consume(instance.Document(), false, out errors);
+            return new PSS2018Consumer().Consume(PayersInstance(secondPayerTfn).Document(), false, out errors);
         }
 
         /// <summary>
@@ -136,6 +155,33 @@ namespace Pribeza.Tests
             object validator = locator.GetMethod("LocateCrossFormValidatorFor", BindingFlags.Static | BindingFlags.NonPublic)
                 .Invoke(null, new[] { new BusinessDocument { DocumentName = schedule, ConsumedReport = child }, report });
             return (List<ProcessMessageDocument>)validatorInterface.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
+        }
+
+        /// <summary>
+        /// The lodgement as the service validates it: the fund return first, then its schedules;
+        /// gives the cross-form findings.
+        /// </summary>
+        internal static List<ValidationError> CrossFormFindings(int year, params (string form, Instance instance)[] documents)
+        {
+            var errors = new List<ValidationError>();
+            CSharpValidation.Validate(documents.Select(d => new ExtendedSBRDocument { SbrDocument = d.instance.Document(), InstanceMapping = new FormObject { FormType = d.form }, payload = d.instance.Xml }).ToList(),
+                year, errors, "Lodge");
+            return errors.Where(e => e.FormType == "crossform").ToList();
+        }
+
+        [Fact]
+        public void TheServiceRunsTheCrossFormChecksOfTheReturnAndItsSchedules()
+        {
+            List<ValidationError> broken = CrossFormFindings(2018, ("FITR", Fitr()),
+                ("LS", LossesInstance("11223491505", "Smith Super Fund", "80000", "30000")), ("PSS", PayersInstance("111111111")));
+            List<ValidationError> kept = CrossFormFindings(2018, ("FITR", Fitr()), ("CGTS", CapitalGains()),
+                ("LS", LossesInstance("51824753556", "Smith Super Fund", "80000", "30000")), ("PSS", PayersInstance("123456782")));
+
+            // No CGT schedule goes with the net capital gain of 12000.
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.PSS.000036" }, broken.Select(e => e.ErrorCode));
+            // The mismatching payer P2 is the schedule's third context.
+            Assert.Equal("xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", Assert.Single(broken[2].LocationPaths));
+            Assert.Empty(kept);
         }
 
         [Fact]
@@ -195,18 +241,6 @@ namespace Pribeza.Tests
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.434086" },
                 CrossForm("2018", "LS", other, report).Select(e => e.Code));
             Assert.Equal("CMN.PRIBEZA.GEN.434087", Assert.Single(CrossForm("2018", "LS", Losses("51824753556", "Smith Super Fund", "80000", "1"), report)).Code);
-        }
-
-        [Fact]
-        public void EachPayerIsCheckedAgainstTheReturnAndAMismatchNamesItsOwnContext()
-        {
-            var report = new FITR2018Consumer().Consume(Fitr().Document());
-
-            Assert.Empty(CrossForm("2018", "PSS", Payers("123456782"), report));
-            ProcessMessageDocument mismatch = Assert.Single(CrossForm("2018", "PSS", Payers("111111111"), report));
-            Assert.Equal("CMN.PRIBEZA.PSS.000036", mismatch.Code);
-            // P2 is the instance's third context.
-            Assert.Equal("xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", mismatch.Location);
         }
     }
 }

@@ -1,10 +1,13 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
 using Pribeza.EN.IntegrationServices.CodeGenerationFITR;
 using Pribeza.EN.IntegrationServices.CodeGenerationLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -15,6 +18,34 @@ namespace Pribeza.Tests
         {
             List<ProcessMessageDocument> errors;
             return new FITR2021Consumer().Consume(FITR2018Tests.Fitr().Document(), false, out errors);
+        }
+
+        static string Save(Instance instance, string name)
+        {
+            string file = Path.Combine(Path.GetTempPath(), name);
+            instance.Xml.Save(file);
+            return file;
+        }
+
+        [Fact]
+        public void TheStartShowsTheCrossFormFindingsOfTheReturnAndItsSchedules()
+        {
+            string fitr = Save(FITR2018Tests.Fitr(), "fund.fitr.xml");
+            string cgts = Save(FITR2018Tests.CapitalGains(), "fund.cgts.xml");
+
+            RequestFile broken = Program.ValidateLodgement(new[] { "2021", "FITR=" + fitr, "CGTS=" + cgts,
+                "LS=" + Save(FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80001", "30000"), "fund.ls.xml"),
+                "PSS=" + Save(FITR2018Tests.PayersInstance("111111111"), "fund.pss.xml") });
+            RequestFile kept = Program.ValidateLodgement(new[] { "2021", "FITR=" + fitr, "CGTS=" + cgts,
+                "LS=" + Save(FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80000", "30000"), "fund.ls.xml"),
+                "PSS=" + Save(FITR2018Tests.PayersInstance("123456782"), "fund.pss.xml") });
+
+            Assert.Equal("FITR", broken.FormType);
+            Assert.Equal("Error", broken.Response.MaximumSeverityCode);
+            // The payment summary's own rule on the second payer's TFN, then the cross-form checks.
+            Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000034", "CMN.PRIBEZA.GEN.434086", "CMN.PRIBEZA.PSS.000036" }, broken.Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
+            Assert.EndsWith("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[2].MessageEventItemDetailedDescription);
+            Assert.Empty(kept.Response.MessageList);
         }
 
         [Fact]
@@ -73,18 +104,6 @@ namespace Pribeza.Tests
             Assert.Empty(FITR2018Tests.CrossForm("2021", "LS", FITR2018Tests.Losses("51824753556", "Smith Super Fund", "80000", "30000"), report));
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.434086", "CMN.PRIBEZA.GEN.434087" },
                 FITR2018Tests.CrossForm("2021", "LS", other, report).Select(e => e.Code));
-        }
-
-        [Fact]
-        public void EachPayerIsCheckedAgainstTheReturnAndAMismatchNamesItsOwnContext()
-        {
-            var report = Consumed();
-
-            Assert.Empty(FITR2018Tests.CrossForm("2021", "PSS", FITR2018Tests.Payers("123456782"), report));
-            ProcessMessageDocument mismatch = Assert.Single(FITR2018Tests.CrossForm("2021", "PSS", FITR2018Tests.Payers("111111111"), report));
-            Assert.Equal("CMN.PRIBEZA.PSS.000036", mismatch.Code);
-            // P2 is the instance's third context.
-            Assert.Equal("xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", mismatch.Location);
         }
 
         [Fact]
