@@ -8,12 +8,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 	using System.Text.RegularExpressions;
 	using DocumentInterfaces;
 	using DataContracts;
-	using BusinessContracts;
-	using ServiceContracts;
-	using SchemaUtils;
-	using Au.Gov.Pribeza.IntegrationService.EventLog;
-	using Au.Gov.Pribeza.Framework.SchemaValidator;
-	using Au.Gov.Pribeza.TRT.V2018.Report;
 	using Au.Gov.Sbr.Xbrl.Metadata;
 
 
@@ -24,7 +18,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 		/// CMN.PRIBEZA.GEN.430310 when the name type, currency or usage code is not 'LGL', 'C' and
 		/// 'MailRecipient'.
 		/// </summary>
-		protected virtual void ValidateRPMailRecipient_PersonNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Au.Gov.Pribeza.TRT.V2018.Report.TRT2018 report)
+		protected virtual void ValidateRPMailRecipient_PersonNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2018 report)
 		{
 			var historicCheckResult = new HashSet<string>(); 
 			// A null tuple collection means the section was not lodged, so nothing is checked and
@@ -80,7 +74,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 		/// Checks each mail-recipient organisation name tuple in the given contexts. It adds error
 		/// CMN.PRIBEZA.GEN.430304 when the name type is not 'MN' or the currency is not 'C'.
 		/// </summary>
-		protected virtual void ValidateRPMailRecipient_OrganisationNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Au.Gov.Pribeza.TRT.V2018.Report.TRT2018 report)
+		protected virtual void ValidateRPMailRecipient_OrganisationNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2018 report)
 		{
 			var historicCheckResult = new HashSet<string>(); 
 			if(tupleCollection != null)
@@ -124,7 +118,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 		/// Checks each mail-recipient telephone tuple. It adds error CMN.PRIBEZA.GEN.500131 unless the
 		/// usage code is '03' and the service line code is '01' or '02'.
 		/// </summary>
-		protected virtual void ValidateRPMailRecipient_ElectronicContactTelephoneCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Au.Gov.Pribeza.TRT.V2018.Report.TRT2018 report)
+		protected virtual void ValidateRPMailRecipient_ElectronicContactTelephoneCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2018 report)
 		{
 			var historicCheckResult = new HashSet<string>(); 
 			if(tupleCollection != null)
@@ -163,7 +157,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 			}
 		}
 
-		protected virtual void ValidateRPOrganisationNameDetailsCollection2(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Au.Gov.Pribeza.TRT.V2018.Report.TRT2018 report)
+		protected virtual void ValidateRPOrganisationNameDetailsCollection2(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2018 report)
 		{
 			var historicCheckResult = new HashSet<string>(); 
 			if(tupleCollection != null)
@@ -183,7 +177,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 		/// Checks each address tuple in the given contexts. A business address ('BUS') must not
 		/// carry currency code 'P'.
 		/// </summary>
-		protected virtual void ValidateRPAddressDetailsCollection2(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Au.Gov.Pribeza.TRT.V2018.Report.TRT2018 report)
+		protected virtual void ValidateRPAddressDetailsCollection2(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2018 report)
 		{
 			var historicCheckResult = new HashSet<string>(); 
 			if(tupleCollection != null)
@@ -233,7 +227,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 		/// Checks each organisation name in the statement of distribution. It adds error
 		/// CMN.PRIBEZA.GEN.430303 when the name type is not 'MN' or the currency is not 'C'.
 		/// </summary>
-		protected virtual void ValidateRPStatementOfDistributionToBeneficiary_OrganisationNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Au.Gov.Pribeza.TRT.V2018.Report.TRT2018 report)
+		protected virtual void ValidateRPStatementOfDistributionToBeneficiary_OrganisationNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2018 report)
 		{
 			var historicCheckResult = new HashSet<string>(); 
 			if(tupleCollection != null)
@@ -275,7 +269,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 		/// Checks each person name in the statement of distribution. It adds error
 		/// CMN.PRIBEZA.GEN.430311 unless the codes are 'LGL', 'C' and 'Contact'.
 		/// </summary>
-		protected virtual void ValidateRPStatementOfDistributionToBeneficiary_PersonNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Au.Gov.Pribeza.TRT.V2018.Report.TRT2018 report)
+		protected virtual void ValidateRPStatementOfDistributionToBeneficiary_PersonNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2018 report)
 		{
 			var historicCheckResult = new HashSet<string>(); 
 			if(tupleCollection != null)

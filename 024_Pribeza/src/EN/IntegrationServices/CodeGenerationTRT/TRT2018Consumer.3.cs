@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Windows;
 using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Text.RegularExpressions;
@@ -11,19 +10,8 @@ using System.Text.RegularExpressions;
 
 
 using DataContracts;
-using BusinessRuleDataContracts;
 using DocumentInterfaces;
-using DocumentServices.Modules.Context;
-using DocumentServices.Modules.Metadata.Post;
-using RuleServices.Modules.Rules;
-using StandardBusinessDocumentLibrary;
-using Utils = DocumentServices.Modules.Context.TransformContextModuleModuleHelpers;
 
-using Au.Gov.Pribeza.Sbr.Metadata;
-using Au.Gov.Pribeza.Xbrl.Sbr.Metadata;
-using Au.Gov.Sbr.Xbrl.Hypercubes;
-using Au.Gov.Sbr.Xbrl.Hypercubes.Instances;
-using Au.Gov.Sbr.Xbrl.Messages;
 using Au.Gov.Sbr.Xbrl.Metadata;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
@@ -153,7 +141,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.TRT.432599",
-                                Severity = DataContracts.ProcessMessageSeverity.error,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Address usage code must be 'RES' or 'BUS' .",
                                 LongDescription = @"An address must have a Usage code 'RES' (residential) or 'BUS' (business) for beneficiary. Please contact your software vendor in order to rectify this error.",
                                 Location = elementAddressUsageCode == null? (DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Usage.Code") : DeriveSbrElementLocation(elementAddressUsageCode, false),
@@ -177,7 +165,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.428202",
-                                Severity = DataContracts.ProcessMessageSeverity.error,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Address currency code must be \"C\" or \"P\"",
                                 Location = elementAddressDetailsCurrencyCode == null? (DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Currency.Code") : DeriveSbrElementLocation(elementAddressDetailsCurrencyCode, false),
                                 Parameters = new global::DataContracts.ProcessMessageParameters
@@ -276,7 +264,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             error = new global::DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.436279",
-                                Severity = global::DataContracts.ProcessMessageSeverity.error,
+                                Severity = global::DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Declaration name must have a usage code of 'DeclarationSignatory'",
                                 Location = elementDeclarationSignatoryUsageCode == null? (DeriveSbrElementLocation(tuple, true) + "/tns:PersonUnstructuredName.Usage.Code") : DeriveSbrElementLocation(elementDeclarationSignatoryUsageCode, false),
                                 Parameters = new global::DataContracts.ProcessMessageParameters
@@ -378,7 +366,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             error = new global::DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.438062",
-                                Severity = global::DataContracts.ProcessMessageSeverity.error,
+                                Severity = global::DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Declaration statement type code is required.",
                                 LongDescription = @"If an Intermediary is not present, Reporting Party Declaration Statement Type Code must be supplied and must be ""TrueAndCorrect"".",
                                 Location = elementStatementTypeCode == null? (DeriveSbrElementLocation(tuple, true) + "/tns:Declaration.StatementType.Code") : DeriveSbrElementLocation(elementStatementTypeCode, false),
@@ -477,7 +465,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.TRT.432384",
-                                Severity = DataContracts.ProcessMessageSeverity.error,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Death benefit superannuation lump sum must be complete",
                                 LongDescription = @"The 'Death benefit superannuation lump sum where the beneficiary is a non-dependant' must include a 'Taxed element' amount or 'Untaxed element' amount (or both), plus Beneficiary type code 'O', plus Death benefit indicator set to 'TRUE'",
                                 Location = elementDeathBenefits_DeathBenefitLumpSumPaymentUntaxed_SuperannuationBenefitAmount == null? (DeriveSbrElementLocation(tuple, true) + "/tns:SuperannuationBenefit.DeathBenefitLumpSumPaymentUntaxedElement.Amount") : DeriveSbrElementLocation(elementDeathBenefits_DeathBenefitLumpSumPaymentUntaxed_SuperannuationBenefitAmount, false),
@@ -584,7 +572,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             error = new global::DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.TRT.432420",
-                                Severity = global::DataContracts.ProcessMessageSeverity.error,
+                                Severity = global::DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Amount, type code and indicator must be present for a death benefit ETP",
                                 LongDescription = "For each Death benefit employment termination payment, an amount, a type code - indicating 'd' - dependant or 'o' -non-dependant, and a death benefit indicator set to 'yes' (true), must all be present.",
                                 Location = elementAmount == null? (DeriveSbrElementLocation(tuple, true) + "/tns:SuperannuationBenefit.DeathBenefitEmploymentTerminationPaymentTaxableComponent.Amount") : DeriveSbrElementLocation(elementAmount, false),
@@ -609,7 +597,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.TRT.432597",
-                                Severity = DataContracts.ProcessMessageSeverity.error,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = @"ETP payments can only be made to beneficiary type code ""D"" or ""O""",
                                 Location = elementAmount == null? (DeriveSbrElementLocation(tuple, true) + "/tns:SuperannuationBenefit.DeathBenefitEmploymentTerminationPaymentTaxableComponent.Amount") : DeriveSbrElementLocation(elementAmount, false),
                                 Parameters = new global::DataContracts.ProcessMessageParameters

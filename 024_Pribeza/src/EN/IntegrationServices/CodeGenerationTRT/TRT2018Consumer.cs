@@ -6,7 +6,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 	using System.Text.RegularExpressions;
 	using Au.Gov.Sbr.Xbrl.Metadata;
 	using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
-	using PRIBEZACommonCSharp.Validation;
 
 	//Generated Consumer Class
 	public partial class TRT2018Consumer
@@ -56,7 +55,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.436279",
-								Severity = DataContracts.ProcessMessageSeverity.error,
+								Severity = DataContracts.ProcessMessageSeverity.Error,
 								Description = @"Declaration name must have a usage code of 'DeclarationSignatory'",
 								Location = el_PersonUnstructuredName_Usage_Code == null ? DeriveSbrElementLocation(tuple, true) + "/tns:" + "PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(el_PersonUnstructuredName_Usage_Code),
 								Parameters = new DataContracts.ProcessMessageParameters { 
@@ -129,7 +128,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.438061",
-								Severity = DataContracts.ProcessMessageSeverity.error,
+								Severity = DataContracts.ProcessMessageSeverity.Error,
 								Description = @"Declaration statement type code is required.",
 								LongDescription = @"If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be ""TrueAndCorrect"".",
 								Location = el_Declaration_StatementType_Code == null ? DeriveSbrElementLocation(tuple, true) + "/tns:" + "Declaration.StatementType.Code" : DeriveSbrElementLocation(el_Declaration_StatementType_Code),
@@ -183,7 +182,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.438080",
-								Severity = DataContracts.ProcessMessageSeverity.error,
+								Severity = DataContracts.ProcessMessageSeverity.Error,
 								Description = @"Intermediary contact name must have a Usage code of 'Contact'",
 								LongDescription = @"The unstructured person name for the Intermediary contact must include a Usage Code of 'Contact'. Please contact your software vendor in order to rectify this error.",
 								Location = el_PersonUnstructuredName_Usage_Code == null ? DeriveSbrElementLocation(tuple, true) + "/tns:" + "PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(el_PersonUnstructuredName_Usage_Code),
@@ -256,7 +255,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.500131",
-								Severity = DataContracts.ProcessMessageSeverity.error,
+								Severity = DataContracts.ProcessMessageSeverity.Error,
 								Description = @"Telephone must include usage code '03' and service line code '01' or '02'.",
 								Location = el_ElectronicContact_Telephone_Minimal_Number == null ? DeriveSbrElementLocation(tuple, true) + "/tns:" + "ElectronicContact.Telephone.Minimal.Number" : DeriveSbrElementLocation(el_ElectronicContact_Telephone_Minimal_Number),
 								Parameters = new DataContracts.ProcessMessageParameters { 
@@ -341,7 +340,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.TRT.432595",
-								Severity = DataContracts.ProcessMessageSeverity.error,
+								Severity = DataContracts.ProcessMessageSeverity.Error,
 								Description = @"Organisation Name Type code must be 'MN' or 'MTR'",
 								LongDescription = @"A non-individual name must have the Name Type code 'MN' (main) or 'MTR' (main trading name). Please contact your software vendor in order to rectify this error.",
 								Location = el_OrganisationNameDetails_OrganisationalName_Text == null ? DeriveSbrElementLocation(tuple, true) + "/tns:" + "OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(el_OrganisationNameDetails_OrganisationalName_Text),
@@ -448,7 +447,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.428202",
-								Severity = DataContracts.ProcessMessageSeverity.error,
+								Severity = DataContracts.ProcessMessageSeverity.Error,
 								Description = @"Address currency code must be ""C"" or ""P""",
 								Location = el_AddressDetails_Currency_Code == null ? DeriveSbrElementLocation(tuple, true) + "/tns:" + "AddressDetails.Currency.Code" : DeriveSbrElementLocation(el_AddressDetails_Currency_Code),
 								Parameters = new DataContracts.ProcessMessageParameters { 
@@ -554,7 +553,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.TRT.432596",
-								Severity = DataContracts.ProcessMessageSeverity.error,
+								Severity = DataContracts.ProcessMessageSeverity.Error,
 								Description = @"Address usage code must be 'POS' or 'BUS'",
 								LongDescription = @"An address must have a Usage code 'POS' (postal) or 'BUS' (business). Please contact your software vendor in order to rectify this error.",
 								Location = el_AddressDetails_Line1_Text == null ? DeriveSbrElementLocation(tuple, true) + "/tns:" + "AddressDetails.Line1.Text" : DeriveSbrElementLocation(el_AddressDetails_Line1_Text),
