@@ -9,13 +9,6 @@ namespace Pribeza.CD.Inbound.TRT202002
     using DataContracts;
     using DocumentInterfaces;
 
-    using Pribeza.CD.Inbound.TRTAMIS202002;
-    using Pribeza.CD.Inbound.IDS202002;
-    using Pribeza.CD.Inbound.LS201702;
-    using Pribeza.CD.Inbound.CGTS201802;
-    using Pribeza.CD.Inbound.PSS201802;
-    using Pribeza.CD.Inbound.RS201802;
-    using Pribeza.CD.Inbound.FTER201802;
     using Pribeza.CD.Inbound.IEE201802;
     using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
 
@@ -27,8 +20,6 @@ namespace Pribeza.CD.Inbound.TRT202002
     using CodeGenerationFTER = Pribeza.EN.IntegrationServices.CodeGenerationFTER;
     using CodeGenerationIEE = Pribeza.EN.IntegrationServices.CodeGenerationIEE;
 
-    using Ct.Inbound.IntegrationServices.Lodgment;
-    using Ct.Inbound.IntegrationServices.ValidationServices;
     
     using VaTS;
 

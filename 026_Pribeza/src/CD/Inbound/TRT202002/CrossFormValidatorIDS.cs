@@ -96,7 +96,7 @@
                         LongDescription = "Period end date within context on the schedule must match period end date within the parent return reporting party context",
                         Location = $"/xbrli:xbrl/xbrli:context[{context.Index}]/xbrli:period/xbrli:endDate",
                         Parameters = new ProcessMessageParameters {
-                            new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.CGTS.438001"}
+                            new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438001"}
                         }
                     }));
             }

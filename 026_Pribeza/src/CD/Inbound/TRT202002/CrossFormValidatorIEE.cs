@@ -1,12 +1,9 @@
-using Pribeza.CD.Inbound.TRT202002.Utilities;
 using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
 using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
 using System;
 using System.Collections.Generic;
 
-using VaTS = Pribeza.Common.VersioningService;
 
-using Pribeza.Common.IntegrationService;
 using DataContracts;
 using DocumentInterfaces;
 using Pribeza.CD.Inbound.Shared;

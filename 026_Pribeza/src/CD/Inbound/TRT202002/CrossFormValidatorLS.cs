@@ -4,9 +4,7 @@ using System.Linq;
 using Pribeza.CD.Inbound.Shared;
 using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
 using Pribeza.EN.IntegrationServices.CodeGenerationLS;
-using TypesDefinition;
 using VaTS;
-using DataContracts = TypesDefinition.DataContracts;
 
 namespace Pribeza.CD.Inbound.TRT202002
 {
@@ -62,7 +60,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.434087",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description =
                         "Net capital losses carried forward to later income years must equal amount in Losses schedule",
                     LongDescription =
@@ -103,7 +101,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432208",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description =
                         "Widely held trusts must indicate whether continuity of majority ownership test passed for each year of loss",
                     LongDescription =
@@ -140,7 +138,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.434086",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description =
                         "Tax losses carried forward to later income years in schedule must equal amount in main form",
                     LongDescription =
@@ -173,7 +171,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.LS.414022",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Unrealised losses are not required",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.ChangeOfOwnershipOrControlAfterReferenceTime.Indicator",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -217,7 +215,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.402009",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
                     LongDescription =
                         "Your supplied TFN does not match the TFN supplied on the parent form it was submitted with",
@@ -246,7 +244,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.402010",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Your supplied ABN does not match the ABN supplied on the form it was submitted with",
                     LongDescription =
                         "Your supplied ABN does not match the ABN supplied on the parent form it was submitted with",
@@ -277,7 +275,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 .Select(context => new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.438000",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "The context period start date is incorrect.",
                     LongDescription =
                         "Period start date within context on the schedule must match period start date within the parent return reporting party context",
@@ -303,7 +301,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 .Select(context => new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.438001",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "The context period end date is incorrect.",
                     LongDescription =
                         "Period end date within context on the schedule must match period end date within the parent return reporting party context",
@@ -334,7 +332,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.428045",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Organisation Name in schedule should match Organisation Name in parent return",
                     Location =
                         "/xbrli:xbrl/tns:OrganisationNameDetails/tns:OrganisationNameDetails.OrganisationalName.Text",

@@ -4,7 +4,6 @@ using System.Linq;
 using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 using VaTS;
-using DataContracts = TypesDefinition.DataContracts;
 
 namespace Pribeza.CD.Inbound.TRT202002
 {
@@ -44,7 +43,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.PSS.000036",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description =
                         "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
                     Location = "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier",
@@ -70,7 +69,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.PSS.000035",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Payment Type not applicable to Non-individual income tax return",
                     Location =
                         "/xbrli:xbrl/tns:Remuneration.PaymentToForeignResidentGross.Amount",

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
 using Pribeza.EN.IntegrationServices.CodeGenerationRS;
 using VaTS;
-using DataContracts = TypesDefinition.DataContracts;
 
 namespace Pribeza.CD.Inbound.TRT202002
 {
@@ -43,7 +42,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.402009",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
                     LongDescription =
                         "Your supplied TFN does not match the TFN supplied on the parent form it was submitted with",
@@ -69,7 +68,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.RS.000150",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "The Entity name must be the same as the name on the main form",
                     Location = "/xbrli:xbrl/tns:OrganisationNameDetails.OrganisationalName.Text",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -93,7 +92,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.RS.000137",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Number of weeks property rented must not exceed 52",
                     Location = "/xbrli:xbrl/tns:RealEstateProperty.RentalWeeks.Count",
                     Parameters = new DataContracts.ProcessMessageParameters
@@ -117,7 +116,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.RS.000138",
-                    Severity = DataContracts.ProcessMessageSeverity.error,
+                    Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Number of weeks property was available for rent this year cannot exceed 52 weeks",
                     Location = "/xbrli:xbrl/tns:RealEstateProperty.RentalWeeksAvailable.Count",
                     Parameters = new DataContracts.ProcessMessageParameters

@@ -5,8 +5,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
     using System.Linq;
     using System.Text.RegularExpressions;
     using Au.Gov.Sbr.Xbrl.Metadata;
-    using Au.Gov.Sbr.Xbrl.Taxonomy;
-    using Au.Gov.Sbr.Xbrl.Instance;
     using DataContracts;
     using DocumentInterfaces;
     public partial class TRT2020Consumer
