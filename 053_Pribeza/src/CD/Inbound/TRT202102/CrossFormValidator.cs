@@ -187,7 +187,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 {
                     Code = "CMN.PRIBEZA.TRT.432429",
 
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Losses schedule must be attached",
                     LongDescription = "Public unit trust (listed other than cash management unit trust) that have Tax " +
                                       "losses deducted of greater than $100,000 must complete Part B1 of the " +
@@ -226,7 +226,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432042",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Capital Gains Tax schedule must be present",
                     LongDescription = "If Net capital gain is greater than $10,000, a Capital Gains Tax schedule " +
                                       "must be present",
@@ -263,7 +263,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432210",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Losses schedule must be attached where total of tax losses and net capital losses exceeds $100000",
                     Location = "/xbrli:xbrl/tns:Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount",
                     Parameters = new ProcessMessageParameters
@@ -297,7 +297,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430019",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Payment Summary schedule must be present if Gross payments where ABN not quoted is present",
                     Location = $"/xbrli:xbrl/tns:Remuneration.ABNNotQuotedPaymentGross.Amount[@contextRef='{ParentDocument.RPJAUSPrimId}']",
                     Parameters = new ProcessMessageParameters
@@ -336,7 +336,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430020",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Gross payment where ABN not quoted must equal sum of payments on schedule",
                     LongDescription = "The sum of gross payment with indicator 'N' in the Payment Summary schedule must " +
                                       "equal the sum of Primary production and Non-primary production Gross payments " +
@@ -376,7 +376,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432749", //Error 432051 cannot be repeated
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Gross payment - Foreign Resident Withholding (excluding capital gains) is incorrect",
                     LongDescription = "The sum of gross payments with indicator 'F' in the Payment Summary schedule " +
                                       "must be equal to total gross payment subject to foreign resident withholding " +
@@ -421,7 +421,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430183",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Payment Summary schedule must include Tax withheld where ABN not quoted amount",
                     LongDescription = "If an amount greater than zero has been entered at Tax withheld from " +
                                       "payments where ABN no quoted, then a Payment Summary schedule must be " +
@@ -461,7 +461,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430082",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Gross rent and Rental deduction amounts must be present",
                     LongDescription = "If a Rental property schedule is present, Gross rent or rental " +
                                       "deductions must be present",
@@ -503,7 +503,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430083",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Gross rent must equal the total Gross rent in the Rental Schedules",
                     LongDescription = "The Gross rent amount in the main form must equal the total " +
                                       "Gross rent present in all Rental property schedules",
@@ -546,7 +546,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430084",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Net rent must equal the total net rent in the Rental Schedules",
                     LongDescription = "The net rent amount in the main form (Gross rent minus rental deduction " +
                                       "amounts) must equal the total Net rent present in all Rental property schedules",
@@ -585,7 +585,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430081",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Rental schedule must be present",
                     LongDescription = "If there is a positive amount at Gross rent or at any Rental " +
                                       "deductions item, then a Rental property schedule must be submitted " +
@@ -626,7 +626,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430086",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Rental Interest deductions must equal the total Interest deductions in the Rental Schedules",
                     LongDescription = "The Interest deductions amount in the main form must equal " +
                                       "the total of all Interest deductions in the Rental property schedules",
@@ -662,7 +662,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430088",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Capital works deductions must equal the total Capital works deductions " +
                                       "in the Rental Schedules",
                     LongDescription = "The Capital works deductions amount in the main form must equal the total of " +
@@ -718,7 +718,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430090",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Other rental deductions must equal the total other deductions in the Rental Schedules",
                     LongDescription = "The Other rental deductions amount in the main form must equal the total " +
                                       "of all rental expenses in the Rental property, excluding Interest deductions " +
@@ -751,7 +751,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.438002",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule is not attached",
                     LongDescription = "The answer to the question 'Did the entity have either a direct or indirect interest " +
                                       "in a foreign trust, controlled foreign company or transferor trust?' is 'Yes', and " +
@@ -791,7 +791,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432714",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Attributed foreign income incorrect",
                     LongDescription = "The sum of amounts at attributable income of controlled foreign companies and controlled " +
                                       "foreign trusts on the IDS should be equal to or less than the sum of amounts at Listed country and " +
@@ -825,7 +825,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.432017",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Family trust election or revocation schedule must be present",
                     Location = "/xbrli:xbrl/tns:Elections.FamilyTrustElectionRevocation.Code",
                     Parameters = new ProcessMessageParameters
@@ -856,7 +856,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430180",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "If the Interposed Entity Election revocation code is present, an IEE schedule must be present",
                     Location = "/xbrli:xbrl/tns:Elections.InterposedEntityElectionRevocation.Code",
                     Parameters = new ProcessMessageParameters
@@ -904,7 +904,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430176",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Year of revocation must be the same as the year of the return",
                     LongDescription = "The income year for which the details of the Interposed Entity Election are being revoked must " +
                                       "equal the income year of the main return being lodged.",
@@ -938,7 +938,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430178",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "IEE specified income year must be present",
                     LongDescription = "If an IEE schedule is present, the Interposed entity election status - Specified income year must be present",
                     Location = "/xbrli:xbrl/tns:Elections.InterposedEntityElectionStatus.Year",
@@ -977,7 +977,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.430008",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "The Family Trust TFN on the IEE must not be the same as the main entity TFN",
                     LongDescription = "An Entity cannot interpose itself; therefore the family trust tax file number quoted " +
                                       "in Interposed Entity Election cannot be the same as the tax file number of the entity " +
@@ -1024,7 +1024,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432647",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Attributed foreign income incorrect",
                     LongDescription = "Assessable income of controlled foreign companies and controlled foreign trusts under section 456 for " +
                                       "Listed countries (Question 22 Label A) on the IDS should be equal to or less than Attributed foreign income - " +
@@ -1072,7 +1072,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432650",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Interest expenses required",
                     LongDescription = "If Debt deductions in earning non-assessable foreign income claimed under s25-90 has been completed " +
                                       "on the IDS then Total interest expenses or Other deductions or Interest expenses overseas must be greater " +
@@ -1121,7 +1121,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432651",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Gross other assessable foreign source income required",
                     LongDescription = "If Total amount of your share of net income/distribution of profit (Question 29 Label C) has been completed on the IDS " +
                                       "then the Gross Other assessable foreign source income (Item 23 Label B) must be completed on the trust return form.",
@@ -1160,7 +1160,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432652",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Check response to CGT event question",
                     LongDescription = "If there is a 'True' response to 'Did you have any capital gains tax (CGT) events " +
                                       "in relation to your interest in a foreign company?' On the IDS then a 'True' response is " +
@@ -1198,7 +1198,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432653",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Net capital gain required",
                     LongDescription = "If Capital gain amounts has been completed on the IDS then Net " +
                                       "capital gain must be completed on the trust return.",
@@ -1241,7 +1241,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432655",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Royalty expenses overseas required",
                     LongDescription = "If a Royalties deduction amount (Question 6a Label C) has been completed on the IDS then " +
                                       "Royalty expenses overseas (BPI Label R) must be greater than zero on the partnership " +
@@ -1282,7 +1282,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432756",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Number of controlled foreign companies or trusts required",
                     LongDescription = "Listed country, Unlisted country or Transferor trust (Item 8 Labels B, U or V) has been completed " +
                                       "on the trust return form and the number of controlled foreign companies or trusts (Question 21) on " +
@@ -1326,7 +1326,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432656",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Royalties deductions incorrect",
                     LongDescription = "If Royalties deductions has been completed on the IDS then it must be less than or equal to " +
                                       "Royalty expenses overseas on the trust return form",
@@ -1367,7 +1367,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432762",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Response to TOFA gains or losses is required",
                     LongDescription = "If there is an amount at either 'Total TOFA gains' or 'Total TOFA Losses' that indicates you " +
                                       "made a gain or loss from a financial arrangement subject to the TOFA rules, then there must be " +
@@ -1401,7 +1401,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.438017",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule not attached",
                     LongDescription = "If the thin capitalisation rules apply  then International Dealings Schedule must be attached",
                     Location = "/xbrli:xbrl/tns:Liabilities.ThinCapitalisation.ProvisionsApplied.Indicator",
@@ -1434,7 +1434,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432675",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule not attached",
                     LongDescription = "An 'International dealings schedule' (IDS) is not attached when a value greater than " +
                                       "zero is present at label Interest expenses overseas",
@@ -1468,7 +1468,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432676",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule not attached",
                     LongDescription = "An 'International dealings schedule' (IDS) is not attached when a value greater than " +
                                       "zero is present at label Royalty expenses overseas",
@@ -1508,7 +1508,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.438031",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule is not required",
                     LongDescription = "If there is a 'NO' response to the questions concerning whether the entity had either a direct or indirect " +
                                       "interest in a foreign trust, controlled foreign company or transferor trust and whether the value of dealings " +
@@ -1565,7 +1565,7 @@ namespace Pribeza.CD.Inbound.TRT202102
                 var rule = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432797",
-                    Severity = ProcessMessageSeverity.Fatal,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Significant Global Entity question on the International Dealings Schedule (IDS) form must not be 'TRUE'.",
                     LongDescription = "If the entity has self-assessed as a Significant Global Entity (SGE), then 'Are you a small business entity, not a significant global entity and your international related party dealings do not exceed 50% of your current year aggregated turnover?' must not be 'TRUE' on the International Dealings Schedule (IDS) form.",
                     Location = "/xbrli:xbrl/tns:OrganisationDetails.SignificantGlobalEntityStatus.Indicator",

@@ -1,15 +1,8 @@
-using Au.Gov.Sbr.Controls;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using DataContracts;
-using PrepareReportBLL;
-using ProcessReportApiClient;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.ServiceModel;
-using System.ServiceModel.Description;
-using System.ServiceModel.Dispatcher;
-using System.ServiceModel.Syndication;
 using System.Text.RegularExpressions;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
@@ -127,7 +120,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         DataContracts.ProcessMessageDocument result = new DataContracts.ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.430310",
-                            Severity = DataContracts.ProcessMessageSeverity.error,
+                            Severity = DataContracts.ProcessMessageSeverity.Error,
                             Description = "Individual name Type code, Currency code and Usage code must be present and correct",
                             LongDescription = "The name of the person to whom notices should be sent must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'MailRecipient'. Please contact your software vendor in order to rectify this error.",
                             Location = familyname == null? DeriveSbrElementLocation(item, true) + "/tns:PersonNameDetails.FamilyName.Text": DeriveSbrElementLocation(familyname, false),
@@ -210,7 +203,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         DataContracts.ProcessMessageDocument result = new DataContracts.ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.430304",
-                            Severity = DataContracts.ProcessMessageSeverity.error,
+                            Severity = DataContracts.ProcessMessageSeverity.Error,
                             Description = "Organisation Name Type code must be 'MN' and Currency Code must be 'C'",
                             LongDescription = "The name of the non-individual partner to whom notices should be sent must have the Name Type code 'MN' (main) and Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",
                             Location = organisationalname == null? DeriveSbrElementLocation(item, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text": DeriveSbrElementLocation(organisationalname, false),
@@ -298,7 +291,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         DataContracts.ProcessMessageDocument result = new DataContracts.ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.500131",
-                            Severity = DataContracts.ProcessMessageSeverity.error,
+                            Severity = DataContracts.ProcessMessageSeverity.Error,
                             Description = "Telephone must include usage code '03' and service line code '01' or '02'.",
                             Location = minimalnumber == null? DeriveSbrElementLocation(item, true) + "/tns:ElectronicContact.Telephone.Minimal.Number": DeriveSbrElementLocation(minimalnumber, false),
                             Parameters = 
@@ -474,7 +467,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         DataContracts.ProcessMessageDocument result = new DataContracts.ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.430306",
-                            Severity = DataContracts.ProcessMessageSeverity.error,
+                            Severity = DataContracts.ProcessMessageSeverity.Error,
                             Description = "Business address Currency code must be 'C'",
                             LongDescription = "The Business address of main business must have Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",
                             Location = line1_text == null? DeriveSbrElementLocation(item, true) + "/tns:AddressDetails.Line1.Text": DeriveSbrElementLocation(line1_text, false),
@@ -552,7 +545,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         DataContracts.ProcessMessageDocument result = new DataContracts.ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.430303",
-                            Severity = DataContracts.ProcessMessageSeverity.error,
+                            Severity = DataContracts.ProcessMessageSeverity.Error,
                             Description = "Organisation Name Type code must be 'MN' and Currency Code must be 'C'",
                             LongDescription = "Each non-individual name within the Statement of Distribution must have the Name Type code 'MN' (main) and Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",
                             Location = organisationalname == null? DeriveSbrElementLocation(item, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text": DeriveSbrElementLocation(organisationalname, false),
@@ -669,7 +662,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         DataContracts.ProcessMessageDocument result = new DataContracts.ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.430311",
-                            Severity = DataContracts.ProcessMessageSeverity.error,
+                            Severity = DataContracts.ProcessMessageSeverity.Error,
                             Description = "Individual name Type code, Currency code and Usage code must be present and correct",
                             LongDescription = "The Individual name of each person in each Statement of Distribution must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'Contact'. Please contact your software vendor in order to rectify this error.",
                             Location = familyname == null? DeriveSbrElementLocation(item, true) + "/tns:PersonNameDetails.FamilyName.Text": DeriveSbrElementLocation(familyname, false),

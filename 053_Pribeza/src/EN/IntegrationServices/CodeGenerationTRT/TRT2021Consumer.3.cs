@@ -1,15 +1,12 @@
-using Pribeza.Sbr.Csharp.Consumer;
 using Au.Gov.Sbr.Xbrl.Metadata;
 
 using DataContracts;
 using DocumentInterfaces;
-using ReportDataConsumerExtensions;
 using System.Security.Cryptography;
 using System.Collections.Generic;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using XbrlReportDataConsumer;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 {
@@ -151,7 +148,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             new DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.TRT.432599",
-                                Severity = DataContracts.ProcessMessageSeverity.ERROR,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Address usage code must be 'RES' or 'BUS' .",
                                 Location = addressDetailsUsageCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Usage.Code" : DeriveSbrElementLocation(addressDetailsUsageCodeElement),
                                 LongDescription = "An address must have a Usage code 'RES' (residential) or 'BUS' (business) for beneficiary. Please contact your software vendor in order to rectify this error.",
@@ -178,7 +175,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             new DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.428202",
-                                Severity = DataContracts.ProcessMessageSeverity.ERROR,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Address currency code must be \"C\" or \"P\"",
                                 Location = addressDetailsCurrencyCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Currency.Code" : DeriveSbrElementLocation(addressDetailsCurrencyCodeElement),
                                 Parameters = new ProcessMessageParameters
@@ -268,7 +265,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             new DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.436279",
-                                Severity = DataContracts.ProcessMessageSeverity.ERROR,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Declaration name must have a usage code of 'DeclarationSignatory'",
                                 Location = personUnstructuredNameUsageCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(personUnstructuredNameUsageCodeElement),
                                 Parameters = new ProcessMessageParameters
@@ -367,7 +364,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             new DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.438062",
-                                Severity = DataContracts.ProcessMessageSeverity.ERROR,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Declaration statement type code is required.",
                                 Location = declarationStatementTypeCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:Declaration.StatementType.Code" : DeriveSbrElementLocation(declarationStatementTypeCodeElement),
                                 LongDescription = "If an Intermediary is not present, Reporting Party Declaration Statement Type Code must be supplied and must be \"TrueAndCorrect\".",
@@ -467,7 +464,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             new DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.TRT.432384",
-                                Severity = DataContracts.ProcessMessageSeverity.ERROR,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Death benefit superannuation lump sum must be complete",
                                 Location = superannuationBenefitDeathBenefitLumpSumPaymentUntaxedElementAmountElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:SuperannuationBenefit.DeathBenefitLumpSumPaymentUntaxedElement.Amount" : DeriveSbrElementLocation(superannuationBenefitDeathBenefitLumpSumPaymentUntaxedElementAmountElement),
                                 LongDescription = "The 'Death benefit superannuation lump sum where the beneficiary is a non-dependant' must include a 'Taxed element' amount or 'Untaxed element' amount (or both), plus Beneficiary type code 'O', plus Death benefit indicator set to 'TRUE'",
@@ -565,7 +562,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             new DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.TRT.432420",
-                                Severity = DataContracts.ProcessMessageSeverity.ERROR,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "Amount, type code and indicator must be present for a death benefit ETP",
                                 Location = superannuationBenefitDeathBenefitEmploymentTerminationPaymentTaxableComponentAmountElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:SuperannuationBenefit.DeathBenefitEmploymentTerminationPaymentTaxableComponent.Amount" : DeriveSbrElementLocation(superannuationBenefitDeathBenefitEmploymentTerminationPaymentTaxableComponentAmountElement),
                                 LongDescription = "For each Death benefit employment termination payment, an amount, a type code - indicating 'd' - dependant or 'o' -non-dependant, and a death benefit indicator set to 'yes' (true), must all be present.",
@@ -592,7 +589,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             new DataContracts.ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.TRT.432597",
-                                Severity = DataContracts.ProcessMessageSeverity.ERROR,
+                                Severity = DataContracts.ProcessMessageSeverity.Error,
                                 Description = "ETP payments can only be made to beneficiary type code \"D\" or \"O\"",
                                 Location = superannuationBenefitDeathBenefitEmploymentTerminationPaymentTaxableComponentAmountElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:SuperannuationBenefit.DeathBenefitEmploymentTerminationPaymentTaxableComponent.Amount" : DeriveSbrElementLocation(superannuationBenefitDeathBenefitEmploymentTerminationPaymentTaxableComponentAmountElement),
                                 Parameters = new ProcessMessageParameters

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Pribeza.EN.IntegrationServices.DataContracts;
+using DataContracts;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 {

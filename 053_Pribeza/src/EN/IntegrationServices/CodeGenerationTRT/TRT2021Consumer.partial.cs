@@ -3,17 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using DataContracts;
-using Pribeza.EN.IntegrationServices.DynamicCompiler;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Pribeza.EN.IntegrationServices.AdlLib;
-using Pribeza.EN.IntegrationServices.CommonLib;
-using Pribeza.EN.IntegrationServices.AdaptorUtilities;
 
 using Pribeza.CD.Inbound.TRT202102;
-using Pribeza.EN.IntegrationServices.Interfaces;
-using Pribeza.EN.IntegrationServices.Exceptions;
 using System.Collections;
-using ClassExtensions;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 {
@@ -23,7 +16,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
         /// Checks each intermediary declaration name tuple in scope and requires its usage code to
         /// be DeclarationSignatory. Errors are appended to errors and never thrown.
         /// </summary>
-        protected virtual void ValidateINTDeclaration_PersonUnstructuredNameCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateINTDeclaration_PersonUnstructuredNameCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();
@@ -89,7 +82,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
         /// whenever the report has an intermediary. The other declaration fields are read but not
         /// tested here.
         /// </summary>
-        protected virtual void ValidateINTDeclarationCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateINTDeclarationCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();
@@ -174,7 +167,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
         /// Checks intermediary contact name tuples. Each one in scope must carry the usage code
         /// Contact.
         /// </summary>
-        protected virtual void ValidateINTPersonUnstructuredNameCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateINTPersonUnstructuredNameCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();
@@ -226,7 +219,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
         /// Checks intermediary telephone tuples for a usage code and service line combination
         /// allowed by rule 500131.
         /// </summary>
-        protected virtual void ValidateINTElectronicContactTelephoneCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateINTElectronicContactTelephoneCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();
@@ -300,7 +293,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 
 	
 		// << 000001
-        protected virtual void ValidateRPOrganisationNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateRPOrganisationNameDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();
@@ -320,7 +313,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
         // >>
 
         // << 000002
-        protected virtual void ValidateRPOrganisationNameDetailsCollection1(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateRPOrganisationNameDetailsCollection1(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();
@@ -385,7 +378,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 
 	
 		// << 000012
-        protected virtual void ValidateRPAddressDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateRPAddressDetailsCollection(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();
@@ -531,7 +524,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
         // >>
 
         // << 000013
-        protected virtual void ValidateRPAddressDetailsCollection1(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, Pribeza.CD.Inbound.TRT202102.TRT2021 report)
+        protected virtual void ValidateRPAddressDetailsCollection1(List<ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, TRT2021 report)
         {
             IDictionary<string, SBRElement> populatedChildElement = null;
             HashSet<string> uniqueCodes = new HashSet<string>();

@@ -2,19 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Json;
 using System.Text.RegularExpressions;
-using System.Global.Gov.Au.Sbr.Xbrl;
-using PRIBEZA.Foundation.ClassExtensions;
 using System.Xml.Serialization;
  
  
-using Pribeza.EN.IntegrationServices.CodeGenerationIEE202102;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
-using Pribeza.EN.IntegrationServices.CodeGenerationRS201802;
-using Pribeza.EN.IntegrationServices.CodeGenerationPSS201802;
-using Pribeza.EN.IntegrationServices.CodeGenerationFTER202101;
-using Pribeza.EN.IntegrationServices.CodeGenerationLS201702;
-using Pribeza.EN.IntegrationServices.CodeGenerationIDS202102;
-using Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS202002;
 using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
  
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
