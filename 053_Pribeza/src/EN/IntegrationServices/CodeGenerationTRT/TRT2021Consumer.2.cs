@@ -124,7 +124,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             Description = "Individual name Type code, Currency code and Usage code must be present and correct",
                             LongDescription = "The name of the person to whom notices should be sent must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'MailRecipient'. Please contact your software vendor in order to rectify this error.",
                             Location = familyname == null? DeriveSbrElementLocation(item, true) + "/tns:PersonNameDetails.FamilyName.Text": DeriveSbrElementLocation(familyname, false),
-                            Parameters = 
+                            Parameters = new DataContracts.ProcessMessageParameters
                             {
                                 new DataContracts.ProcessMessageParameter
                                 {
@@ -207,7 +207,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             Description = "Organisation Name Type code must be 'MN' and Currency Code must be 'C'",
                             LongDescription = "The name of the non-individual partner to whom notices should be sent must have the Name Type code 'MN' (main) and Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",
                             Location = organisationalname == null? DeriveSbrElementLocation(item, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text": DeriveSbrElementLocation(organisationalname, false),
-                            Parameters = 
+                            Parameters = new DataContracts.ProcessMessageParameters
                             {
                                 new DataContracts.ProcessMessageParameter
                                 {
@@ -294,7 +294,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             Severity = DataContracts.ProcessMessageSeverity.Error,
                             Description = "Telephone must include usage code '03' and service line code '01' or '02'.",
                             Location = minimalnumber == null? DeriveSbrElementLocation(item, true) + "/tns:ElectronicContact.Telephone.Minimal.Number": DeriveSbrElementLocation(minimalnumber, false),
-                            Parameters = 
+                            Parameters = new DataContracts.ProcessMessageParameters
                             {
                                 new DataContracts.ProcessMessageParameter
                                 {
@@ -471,7 +471,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             Description = "Business address Currency code must be 'C'",
                             LongDescription = "The Business address of main business must have Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",
                             Location = line1_text == null? DeriveSbrElementLocation(item, true) + "/tns:AddressDetails.Line1.Text": DeriveSbrElementLocation(line1_text, false),
-                            Parameters = 
+                            Parameters = new DataContracts.ProcessMessageParameters
                             {
                                 new DataContracts.ProcessMessageParameter
                                 {
@@ -549,7 +549,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             Description = "Organisation Name Type code must be 'MN' and Currency Code must be 'C'",
                             LongDescription = "Each non-individual name within the Statement of Distribution must have the Name Type code 'MN' (main) and Currency Code 'C' (current). Please contact your software vendor in order to rectify this error.",
                             Location = organisationalname == null? DeriveSbrElementLocation(item, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text": DeriveSbrElementLocation(organisationalname, false),
-                            Parameters = 
+                            Parameters = new DataContracts.ProcessMessageParameters
                             {
                                 new DataContracts.ProcessMessageParameter
                                 {
@@ -666,7 +666,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             Description = "Individual name Type code, Currency code and Usage code must be present and correct",
                             LongDescription = "The Individual name of each person in each Statement of Distribution must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'Contact'. Please contact your software vendor in order to rectify this error.",
                             Location = familyname == null? DeriveSbrElementLocation(item, true) + "/tns:PersonNameDetails.FamilyName.Text": DeriveSbrElementLocation(familyname, false),
-                            Parameters = 
+                            Parameters = new DataContracts.ProcessMessageParameters
                             {
                                 new DataContracts.ProcessMessageParameter
                                 {
