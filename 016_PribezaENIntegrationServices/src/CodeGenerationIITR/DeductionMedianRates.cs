@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using sdkxbrlapi;
-using Pribeza.EN.IntegrationServices.Schemas.IITR2019Validator;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 {

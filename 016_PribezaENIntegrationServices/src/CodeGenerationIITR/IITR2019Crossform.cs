@@ -1,13 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using sdkxbrlapi;
-using Pribeza.EN.IntegrationServices.Schemas.CGTS2018Validator;
-using Pribeza.EN.IntegrationServices.Schemas.DDCTNS2019Validator;
-using Pribeza.EN.IntegrationServices.Schemas.NRFI2018Validator;
-using Pribeza.EN.IntegrationServices.Schemas.PSS2018Validator;
-using Pribeza.EN.IntegrationServices.Schemas.RNTLPRPTY2019Validator;
-using Pribeza.EN.IntegrationServices.Schemas.RS2018Validator;
-using Pribeza.EN.IntegrationServices.Schemas.WRE2017Validator;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 {

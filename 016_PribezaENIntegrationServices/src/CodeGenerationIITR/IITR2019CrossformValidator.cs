@@ -1,15 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Schema;
 
-using TaldeLio.CaseModelExtension.Util;
-
-using Pribeza.CD.Inbound.CGTS201802;
-using Pribeza.CD.Inbound.DDCTNS2019Validator;
-using Pribeza.CD.Inbound.NRFI2018Validator;
-using Pribeza.CD.Inbound.PSS201802;
-using Pribeza.CD.Inbound.RNTLPRPTY2019Validator;
-using Pribeza.CD.Inbound.RS201802;
-using Pribeza.CD.Inbound.WRE2017Validator;
 using Pribeza.EN.IntegrationServices.CodeGenerationIITR;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
@@ -22,5 +13,18 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
         /// entry.
         /// </summary>
         private static Dictionary<string, DataContracts.ProcessMessageDocument> _processMessageDocuments = new Dictionary<string, DataContracts.ProcessMessageDocument>();
+
+        /// <summary>
+        /// The service builds it with one argument, Type.Missing, so every parameter takes its
+        /// default. The project holds no cross-form rules for IITR 2019.
+        /// </summary>
+        public IITR2019CrossformValidator(int maxParameterNameLength = 20, int maxParameterValueLength = 4096, string emptyParameterValue = "EMPTY")
+        {
+        }
+
+        public List<DataContracts.ProcessMessageDocument> ValidateReport(IITR2019Crossform report)
+        {
+            return new List<DataContracts.ProcessMessageDocument>();
+        }
     }
 }

@@ -42,7 +42,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 		// declared salary and suppresses the message.
 		if (report.IITR65==null && ((report.RPSaWSeqNumContextCollection==null || !report.RPSaWSeqNumContextCollection.Exists(context => context.IITR62!=null)) && (report.IITR134>(decimal)0 || report.IITR136>(decimal)0 || report.IITR137>(decimal)0 || report.IITR139>(decimal)0 || report.IITR141>(decimal)0)))
 			{
-				newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.300016", Severity = ProcessMessageSeverity.Info, Description = "Work related expense deductions can only be claimed if salary or allowance income is declared", Location = "/xbrli:xbrl/tns:Income.AllowancesEarningsTipsDirectorsFees.Amount", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.300016"} } };
+				newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.300016", Severity = ProcessMessageSeverity.Information, Description = "Work related expense deductions can only be claimed if salary or allowance income is declared", Location = "/xbrli:xbrl/tns:Income.AllowancesEarningsTipsDirectorsFees.Amount", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.300016"} } };
 				newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR65", Value = report.IITR65.GetValueOrDefault().ToString() });
 				newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR62", Value = "null" });
 				newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR134", Value = report.IITR134.GetValueOrDefault().ToString() });
@@ -107,9 +107,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 			}
 		// Looked up once for the sequence check. Each stays null when the collection or that
 		// occurrence is absent.
-		RPLOSSSeqNumContext LossC1Occurrence = null;
-			RPLOSSSeqNumContext LossC2Occurrence = null;
-			RPLOSSSeqNumContext LossC3Occurrence = null;
+		IITR2019.RPLOSSSeqNumContext LossC1Occurrence = null;
+			IITR2019.RPLOSSSeqNumContext LossC2Occurrence = null;
+			IITR2019.RPLOSSSeqNumContext LossC3Occurrence = null;
 			
 			if (report.RPLOSSSeqNumContextCollection != null) 
 			{
@@ -230,7 +230,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 					// raises the message.
 					if (rpETPSeqNumContext.IITR76 == "N" && ((rpETPSeqNumContext.IITR546 != null && taxablePotionTotalTaxableAmount > new decimal(205000) && taxablePotionTotalTaxWithheldAmount < taxablePotionTotalTaxableAmount * new decimal(0.32)) || (rpETPSeqNumContext.IITR77 != null && otherETPItemsTotalTaxableAmount > new decimal(205000) && otherETPItemsTotalTaxWithheidlAmount < otherETPItemsTotalTaxableAmount * new decimal(0.32))))
 					{
-						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630009", Severity = ProcessMessageSeverity.Info, Description = "Check the Tax Withheld amount and the ETP code provided on the PAYG ETP Summary", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldEmploymentTerminationPayment.Amount[@contextRef='" + rpETPSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630009"} } };
+						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630009", Severity = ProcessMessageSeverity.Information, Description = "Check the Tax Withheld amount and the ETP code provided on the PAYG ETP Summary", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldEmploymentTerminationPayment.Amount[@contextRef='" + rpETPSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630009"} } };
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR74", Value = rpETPSeqNumContext.IITR74.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR75", Value = rpETPSeqNumContext.IITR75.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR76", Value = rpETPSeqNumContext.IITR76 });
@@ -303,7 +303,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 					}
 					// Groups SLS items that have no IITR99 amount, or a zero one, and share this
 					// item's IITR101. Their IITR98 and IITR100 totals feed the next check.
-					List<RPSLSPSeqNumContext> superContextList = report.RPSLSPSeqNumContextCollection.FindAll(iterationContext => (iterationContext.IITR99 == null || iterationContext.IITR99 == default(decimal)) && iterationContext.IITR101 == rpslspSeqNumContext.IITR101);
+					List<IITR2019.RPSLSPSeqNumContext> superContextList = report.RPSLSPSeqNumContextCollection.FindAll(iterationContext => (iterationContext.IITR99 == null || iterationContext.IITR99 == default(decimal)) && iterationContext.IITR101 == rpslspSeqNumContext.IITR101);
 					decimal additionRestrictedNonPreservedTotal = superContextList.Count > 0 ? superContextList.Sum(iterationContext => iterationContext.IITR98 ?? 0) : 0;
 					decimal additionRestrictedPreservedTotal = superContextList.Count > 0 ? superContextList.Sum(iterationContext => iterationContext.IITR100 ?? 0) : 0;
 					
@@ -315,7 +315,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 					// nothing is truncated.
 					if (report.IITR29 != null && report.IITR10 != null && report.IITR29 > ConvertToDate(30,6,report.IITR10.Value - 55) && rpslspSeqNumContext.IITR101 != null && (rpslspSeqNumContext.IITR99 == null || rpslspSeqNumContext.IITR99 == default(decimal)) && ((additionRestrictedPreservedTotal <= 1480000 && additionRestrictedNonPreservedTotal > additionRestrictedPreservedTotal * new decimal(0.32)) || (additionRestrictedPreservedTotal > 1480000 && additionRestrictedNonPreservedTotal > 47360000 / 100 + (additionRestrictedPreservedTotal - 1480000) * 47 / 100)))
 					{
-						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630011", Severity = ProcessMessageSeverity.Info, Description = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary.", LongDescription = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary; if payment is from a taxed or untaxed element and taxpayer's age when payment was received.", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldSuperannuationLumpSumPayment.Amount[@contextRef='" + rpslspSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630011"} } };
+						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630011", Severity = ProcessMessageSeverity.Information, Description = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary.", LongDescription = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary; if payment is from a taxed or untaxed element and taxpayer's age when payment was received.", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldSuperannuationLumpSumPayment.Amount[@contextRef='" + rpslspSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630011"} } };
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR10", Value = report.IITR10.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR29", Value = report.IITR29.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR98", Value = rpslspSeqNumContext.IITR98.GetValueOrDefault().ToString() });
@@ -326,7 +326,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 					}
 					// Rebuilds the same grouping for the second age band, leaving the previous
 					// totals untouched.
-					List<RPSLSPSeqNumContext> superContextList1 = report.RPSLSPSeqNumContextCollection.FindAll(iterationContext => (iterationContext.IITR99 == null || iterationContext.IITR99 == default(decimal)) && iterationContext.IITR101 == rpslspSeqNumContext.IITR101);
+					List<IITR2019.RPSLSPSeqNumContext> superContextList1 = report.RPSLSPSeqNumContextCollection.FindAll(iterationContext => (iterationContext.IITR99 == null || iterationContext.IITR99 == default(decimal)) && iterationContext.IITR101 == rpslspSeqNumContext.IITR101);
 					decimal additionRestrictedNonPreservedTotal1 = superContextList1.Count > 0 ? superContextList1.Sum(iterationContext => iterationContext.IITR98 ?? 0) : 0;
 					decimal additionRestrictedPreservedTotal1 = superContextList1.Count > 0 ? superContextList1.Sum(iterationContext => iterationContext.IITR100 ?? 0) : 0;
 					
@@ -336,7 +336,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 					// 1,580,000 gives 251,600 + 47,000 = 298,600.
 					if (report.IITR29 != null && report.IITR10 != null && report.IITR29 <= ConvertToDate(30,6,report.IITR10.Value - 60) && rpslspSeqNumContext.IITR101 != null && (rpslspSeqNumContext.IITR99 == null || rpslspSeqNumContext.IITR99 == default(decimal)) && ((additionRestrictedPreservedTotal1 <= 1480000 && additionRestrictedNonPreservedTotal1 > additionRestrictedPreservedTotal1 * new decimal(0.17)) || (additionRestrictedPreservedTotal1 > 1480000 && additionRestrictedNonPreservedTotal1 > 25160000 / 100 + (additionRestrictedPreservedTotal1 - 1480000) * 47 / 100)))
 					{
-						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630012", Severity = ProcessMessageSeverity.Info, Description = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary.", LongDescription = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary; if payment is from a taxed or untaxed element and taxpayer's age when payment was received.", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldSuperannuationLumpSumPayment.Amount[@contextRef='" + rpslspSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630012"} } };
+						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630012", Severity = ProcessMessageSeverity.Information, Description = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary.", LongDescription = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary; if payment is from a taxed or untaxed element and taxpayer's age when payment was received.", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldSuperannuationLumpSumPayment.Amount[@contextRef='" + rpslspSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630012"} } };
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR10", Value = report.IITR10.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR29", Value = report.IITR29.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR98", Value = rpslspSeqNumContext.IITR98.GetValueOrDefault().ToString() });
@@ -347,7 +347,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 					}
 					// Repeats the grouping for the third age band. Here the totals are taken from
 					// IITR100 and IITR98 under the variable names shown.
-					List<RPSLSPSeqNumContext> superContextList2 = report.RPSLSPSeqNumContextCollection.FindAll(iterationContext => (iterationContext.IITR99 == null || iterationContext.IITR99 == default(decimal)) && iterationContext.IITR101 == rpslspSeqNumContext.IITR101);
+					List<IITR2019.RPSLSPSeqNumContext> superContextList2 = report.RPSLSPSeqNumContextCollection.FindAll(iterationContext => (iterationContext.IITR99 == null || iterationContext.IITR99 == default(decimal)) && iterationContext.IITR101 == rpslspSeqNumContext.IITR101);
 					decimal additionRestrictedNonPreservedTotal2 = superContextList2.Count > 0 ? superContextList2.Sum(iterationContext => iterationContext.IITR100 ?? 0) : 0;
 					decimal additionRestrictedPreservedTotal2 = superContextList2.Count > 0 ? superContextList2.Sum(iterationContext => iterationContext.IITR98 ?? 0) : 0;
 					
@@ -358,7 +358,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 					// the excess. The tiers join up: 34,850 + 1,275,000 × 0.32 = 442,850.
 					if (report.IITR10 != null && report.IITR29 > ConvertToDate(30,6,report.IITR10.Value - 60) && report.IITR29 <= ConvertToDate(30,6,report.IITR10.Value - 55) && rpslspSeqNumContext.IITR101 != null && (rpslspSeqNumContext.IITR99 == null || rpslspSeqNumContext.IITR99 == default(decimal)) && ((additionRestrictedNonPreservedTotal2 <= 205000 && additionRestrictedPreservedTotal2 > additionRestrictedNonPreservedTotal2 * new decimal(0.17)) || (additionRestrictedNonPreservedTotal2 > 205000 && additionRestrictedNonPreservedTotal2 <= 1480000 && additionRestrictedPreservedTotal2 > 3485000 / 100 + (additionRestrictedNonPreservedTotal2 - 205000) * new decimal(0.32)) || (additionRestrictedNonPreservedTotal2 > 1480000 && additionRestrictedPreservedTotal2 > 44285000 / 100 + (additionRestrictedNonPreservedTotal2 - 1480000) * 47 / 100)))
 					{
-						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630013", Severity = ProcessMessageSeverity.Info, Description = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary.", LongDescription = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary; if payment is from a taxed or untaxed element and taxpayer's age when payment was received.", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldSuperannuationLumpSumPayment.Amount[@contextRef='" + rpslspSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630013"} } };
+						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.630013", Severity = ProcessMessageSeverity.Information, Description = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary.", LongDescription = "Check the Tax Withheld amount matches Total tax Withheld from the PAYG SLS summary; if payment is from a taxed or untaxed element and taxpayer's age when payment was received.", Location = "/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldSuperannuationLumpSumPayment.Amount[@contextRef='" + rpslspSeqNumContext.Id + "']", Parameters = new ProcessMessageParameters{ new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IITR.630013"} } };
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR10", Value = report.IITR10.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR29", Value = report.IITR29.GetValueOrDefault().ToString() });
 						newMsg.Parameters.Add(new ProcessMessageParameter { Name = "IITR98", Value = rpslspSeqNumContext.IITR98.GetValueOrDefault().ToString() });

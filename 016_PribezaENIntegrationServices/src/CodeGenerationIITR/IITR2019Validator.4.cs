@@ -1,15 +1,6 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 {
     using System.Collections.Generic;
-    using Utility;
-    using DDCTNSHelper;
-    using Pribeza.CD.DataLib.Validation;
-    using CGTS201902Helper;
-    using WRE2017Helper;
-    using NRFI2018Helper;
-    using PSSHelper;
-    using RNTPLPRPTY2019Helper;
-    using RSHelper;
 
     public partial class IITR2019Validator
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using PRIBEZA.Common.XBRLs;
 using System.Text.RegularExpressions;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR

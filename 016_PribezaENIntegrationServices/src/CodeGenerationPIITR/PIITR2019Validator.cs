@@ -3,14 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
-using Xbrl = Pribeza.EN.IntegrationServices.XbrlProcessor;
-using Dt = Pribeza.EN.IntegrationServices.DataTransform;
 using System.Linq;
 
 using System.Collections.Generic;
 using System.IO;
-using Pribeza.EN.IntegrationServices.DocumentInterfaces;
-using Pribeza.EN.IntegrationServices.DataContracts;
+using DataContracts;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 {
@@ -853,7 +850,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.430296",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "Invalid context. The number of Reporting party contexts must equal 1",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPLastOccurrenceIndex),
 					Parameters = new ProcessMessageParameters
@@ -874,7 +871,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.430318",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "ABN in context must be a valid ABN",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.INTOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
 					Parameters = new ProcessMessageParameters
@@ -895,7 +892,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.438039",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "Entity identifier scheme for Intermediary must be \"http://www.abr.gov.au/abn\"",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.INTOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
 					Parameters = new ProcessMessageParameters
@@ -916,7 +913,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.500009",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "Reporting Party Tax File Number has failed the algorithm check",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier",
 					Parameters = new ProcessMessageParameters
@@ -937,7 +934,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.500030",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "Invalid context. Period start date must be the same across all duration contexts.",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:period/xbrli:startDate",
 					Parameters = new ProcessMessageParameters
@@ -958,7 +955,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.500033",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "Invalid context. Period end date must be the same across all duration contexts.",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:period/xbrli:endDate",
 					Parameters = new ProcessMessageParameters
@@ -979,7 +976,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.500036",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "Invalid context. The number of Intermediary contexts must equal 1.",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.INTLastOccurrenceIndex),
 					Parameters = new ProcessMessageParameters
@@ -1000,7 +997,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
 			    var processMessage = new ProcessMessageDocument
 			    {
 			        Code = "CMN.PRIBEZA.GEN.438029",
-			        Severity = ProcessMessageSeverity.Critical,
+			        Severity = ProcessMessageSeverity.Error,
 			        Description = "Entity identifier scheme for ReportingParty must be \"http://www.pribeza.gov.au/tfn\"",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme",
 					Parameters = new ProcessMessageParameters
@@ -1021,7 +1018,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
                 var processMessage = new ProcessMessageDocument
                 {
 				    Code = "CMN.PRIBEZA.GEN.500038",
-				    Severity = ProcessMessageSeverity.Critical,
+				    Severity = ProcessMessageSeverity.Error,
 				    Description = "Intermediary Tax Agent number must be present",
 				    Location = "/xbrli:xbrl/tns:Identifiers.TaxAgentNumber.Identifier",
 				    Parameters = new ProcessMessageParameters
@@ -1049,7 +1046,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
                 var processMessage = new ProcessMessageDocument
                 {
 				    Code = "CMN.PRIBEZA.IITR.620000",
-				    Severity = ProcessMessageSeverity.Critical,
+				    Severity = ProcessMessageSeverity.Error,
 				    Description = "Tax year must be present",
 				    Location = "/xbrli:xbrl/tns:Report.TargetFinancial.Year",
 				    Parameters = new ProcessMessageParameters
@@ -1075,7 +1072,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
                 var processMessage = new ProcessMessageDocument
                 {
 				    Code = "CMN.PRIBEZA.IITR.626001",
-				    Severity = ProcessMessageSeverity.Critical,
+				    Severity = ProcessMessageSeverity.Error,
 				    Description = "Tax year must be 2019",
 				    Location = "/xbrli:xbrl/tns:Report.TargetFinancial.Year",
 				    Parameters = new ProcessMessageParameters
@@ -1101,7 +1098,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
                 var processMessage = new ProcessMessageDocument
                 {
 				    Code = "CMN.PRIBEZA.IITR.620002",
-				    Severity = ProcessMessageSeverity.Critical,
+				    Severity = ProcessMessageSeverity.Error,
 				    Description = "The period dates provided must be for the annual period",
 				    LongDescription = "The period start and end dates provided must correspond to the 12 month accounting period 1 July - 30 June, associated with the requested Tax year",
 				    Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:period/xbrli:startDate",
@@ -1128,7 +1125,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
                 var processMessage = new ProcessMessageDocument
                 {
 				    Code = "CMN.PRIBEZA.GEN.410009",
-				    Severity = ProcessMessageSeverity.Critical,
+				    Severity = ProcessMessageSeverity.Error,
 				    Description = "The Tax Agent number has failed the Tax Agent number algorithm check",
 				    Location = "/xbrli:xbrl/tns:Identifiers.TaxAgentNumber.Identifier",
 				    Parameters = new ProcessMessageParameters
