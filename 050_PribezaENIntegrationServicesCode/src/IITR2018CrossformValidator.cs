@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.XPath;
-using Sdkxbrlapi;
-using PRIBEZACommon;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR {
     public partial class IITR2018CrossformValidator {
         /// <summary>
@@ -9,5 +7,18 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR {
         /// thread-safe for concurrent writes.
         /// </summary>
         private static Dictionary<string, DataContracts.ProcessMessageDocument> _processMessageDocuments = new Dictionary<string, DataContracts.ProcessMessageDocument>();
+
+        /// <summary>
+        /// The service builds it with one argument, Type.Missing, so every parameter takes its
+        /// default. The project holds no cross-form rules for IITR 2018.
+        /// </summary>
+        public IITR2018CrossformValidator(int maxParameterNameLength = 20, int maxParameterValueLength = 4096, string emptyParameterValue = "EMPTY")
+        {
+        }
+
+        public List<DataContracts.ProcessMessageDocument> ValidateReport(IITR2018Crossform report)
+        {
+            return new List<DataContracts.ProcessMessageDocument>();
+        }
     }
 }

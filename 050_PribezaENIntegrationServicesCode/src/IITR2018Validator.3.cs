@@ -1,6 +1,4 @@
 using System.Text.RegularExpressions;
-using sbr = Pribeza.EN.IntegrationServices.SharedBusinessRule;
-using Pribeza.EN.IntegrationServices.SharedBusinessRule;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 {
 	// This is the class which implements reporting logic.

@@ -1,19 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Schema;
-using Pribeza.CD.RuleSet201702;
-using Pribeza.CD.Inbound.CGTS201802;
 using System.Xml.Serialization;
-using Pribeza.CD.Inbound.DIDS2018Validator;
-using Pribeza.CD.dateFunctionality2018;
-using Pribeza.CD.CurrentPeriod2018;
-using Pribeza.CD.ABNStatus2018.Services;
-using Pribeza.CD.DpcMessage2018;
-using Pribeza.CD.Inbound.NRFI2018Validator;
-using Pribeza.CD.Inbound.PSS201802;
-using Pribeza.CD.Inbound.RS201802;
-using Pribeza.CD.Inbound.WRE2017Validator;
 using Pribeza.EN.IntegrationServices.CodeGenerationIITR;
-using com.cd.pribeza.datacontract;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 {
