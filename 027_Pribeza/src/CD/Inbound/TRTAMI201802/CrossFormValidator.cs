@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pribeza.CD;
-using Pribeza.CD.Common;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
 using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
 using Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI;
@@ -64,7 +63,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000244",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "'Have you chosen to treat separate classes in the trust as a separate AMIT?' response is incorrect",
                     LongDescription = "When the Name of AMIT Class has been provided for any Trust Attribution Managed Investments Schedule (TRTAMIS), the response to 'Have you chosen to treat separate classes in the trust as a separate AMIT?' must be 'True' (yes)",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000244" }, new ProcessMessageParameter { Name = "TRTAMI102", Value = ParentDocument.TRTAMI102.ToString() } },
@@ -87,7 +86,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 .Select(duplicate => new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000234",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Name of AMIT Class for TRTAMIS schedule is invalid",
                     LongDescription = "When multiple Trust Attribution Managed Investments Schedules (TRTAMIS) are provided, a unique Name of AMIT Class must be provided for each",
                     Parameters =
@@ -105,7 +104,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000236",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "'Have you chosen to treat separate classes in the trust as a separate AMIT?' response is incorrect",
                     LongDescription = "When multiple Trust Attribution Managed Investments Schedules (TRTAMIS) are provided, the response to 'Have you chosen to treat separate classes in the trust as a separate AMIT?' must be 'True' (yes)",
                     Parameters =
@@ -128,7 +127,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000314",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "At least one occurrence of Total Liabilities should be present if the corresponding label in AMIT tax return has a value",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000314" } },
                     Location = "/xbrli:xbrl/tns:Liabilities.Total.Amount"
@@ -149,7 +148,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000315",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "At least one occurrence of Total Assets should be present if the corresponding label in AMIT tax return has a value",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000315" } },
                     Location = "/xbrli:xbrl/tns:Assets.Total.Amount"
@@ -169,7 +168,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
             response.AddRange(duplicates.Select(duplicate => new ProcessMessageDocument()
             {
                 Code = "CMN.PRIBEZA.TRTAMI.000235",
-                Severity = ProcessMessageSeverity.Fail,
+                Severity = ProcessMessageSeverity.Error,
                 Description = "Name of AMIT Class for CGT schedule is invalid",
                 LongDescription = "When multiple Capital Gains Tax (CGT) schedules are provided, a unique Name of AMIT Class must be provided for each",
                 Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000235" } },
@@ -186,9 +185,9 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000203",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "The number of PAYG Payment Summary Schedules must not exceed 1",
-                    Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "CMN.PRIBEZA.TRTAMI.000203" } },
+                    Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000203" } },
                     Location = "/xbrli:xbrl/xbrli:context"
                 });
             }
@@ -201,9 +200,9 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000174",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "At least one Trust Attribution Managed Investments Schedule must be present",
-                    Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI000174" } },
+                    Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000174" } },
                     Location = "/xbrli:xbrl/xbrli:context"
 
                 });
@@ -231,7 +230,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                     .Select(c => new ProcessMessageDocument()
                     {
                         Code = "CMN.PRIBEZA.TRTAMI.000240",
-                        Severity = ProcessMessageSeverity.Fail,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Name of AMIT Class for CGT schedule is invalid",
                         LongDescription = "Name of AMIT Class provided on each Capital Gains Tax (CGT) schedule, must have a matching Trust Attribution Managed Investments Schedule (TRTAMIS)",
                         Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000240" },new ProcessMessageParameter { Name = "CGTS153", Value = c } },
@@ -249,7 +248,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000151",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule must be attached",
                     LongDescription = "An International Dealings Schedule (IDS) must be attached when an Interest Expenses Overseas amount above zero is provided",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000151" } },
@@ -272,7 +271,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000152",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Royalty expenses overseas required",
                     LongDescription = "When a Royalties deduction amount above zero is present on the International Dealings Schedule (IDS), a Royalty Expenses Overseas amount above zero must also be provided",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000152" } },
@@ -296,7 +295,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000153",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Royalties deductions incorrect",
                     LongDescription =
                         "When a Royalties deduction amount is present on the International Dealings Schedule (IDS), it must not exceed the Royalty Expenses Overseas amount",
@@ -316,7 +315,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000154",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule must be attached",
                     LongDescription = "An International Dealings Schedule (IDS) must be attached when a Royalty Expenses Overseas amount above zero is provided",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000154" } },
@@ -338,7 +337,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000199",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule is not required",
                     LongDescription = "When the value of dealings with international related parties was not above $2 million, thin capitalisation provisions did not affect you, and no amounts have been provided at Interest expenses overseas and Royalty expenses overseas, an International Dealings schedule must not be attached",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000199" } },
@@ -354,7 +353,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000201",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "The number of International Dealings Schedules must not exceed 1",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000201" } },
                     Location = "/xbrli:xbrl/xbrli:context"
@@ -380,7 +379,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000205",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Transactions with specified countries question incorrect",
                     LongDescription =
                         "When the response to 'Did you have dealings with international related parties located in specified countries?' on the International Dealings Schedule (IDS) is 'True' (yes), the response at either 'Funds or property, whether directly or indirectly, have been sent to, or received from, any of the specified countries', or 'Trustee has the ability or expectation to control, whether directly or indirectly, the disposition of any funds, property, assets or investments located in, or located elsewhere but controlled or managed from any of the specified countries', must also be 'True' (yes)",
@@ -399,7 +398,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRTAMI.000246",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule (IDS) must be attached",
                     LongDescription = "When the value of dealings with international related parties was above $2 million, the International Dealings Schedule (IDS) must be attached",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRTAMI.000246" } },
@@ -418,7 +417,7 @@ namespace Pribeza.CD.Inbound.TRTAMI201802
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.438017",
-                    Severity = ProcessMessageSeverity.Fail,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings Schedule not attached",
                     LongDescription = "If the thin capitalisation rules apply  then International Dealings Schedule must be attached",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438017" } },

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pribeza.TQ.Inbound.NonVersioned;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
 using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;

@@ -5,11 +5,7 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Text.RegularExpressions;
 using Au.Gov.Sbr.Xbrl.Document;
-using Au.Gov.Sbr.Xbrl.Element;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Operation;
-using XbrlConsumer;
-using Utility;
 
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
@@ -214,10 +210,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPContextCollection = (from c in contextArray
                                        where c.Period != null
-                                           && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                           && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                            && c.Segment != null
                                            && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
-                                           && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                           && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty"))
                                        select c);
@@ -559,10 +555,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPInstantContextCollection = (from c in contextArray
                                               where c.Period != null
-                                                  && c.Period.PeriodType == SBRPeriod_PeriodType.instant
+                                                  && c.Period.PeriodType == SBRPeriod_PeriodType.Instant
                                                   && c.Segment != null
                                                   && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
-                                                  && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                  && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                       && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                       && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty"))
                                               select c);
@@ -652,13 +648,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPPOSContextCollection = (from c in contextArray
                                           where c.Period != null
-                                              && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                              && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                               && c.Segment != null
                                               && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                                              && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                              && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                   && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                              && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                              && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                   && dd.Dimension.EndsWith("}AddressUsageDimension")
                                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}POS")))
                                           select c);
@@ -758,16 +754,16 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPPOSPrevContextCollection = (from c in contextArray
                                               where c.Period != null
-                                                  && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                  && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                   && c.Segment != null
                                                   && c.Segment.ExplicitOrTypedDimensionDomains.Count == 3
-                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                       && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                       && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                       && dd.Dimension.EndsWith("}AddressUsageDimension")
                                                       && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}POS")))
-                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                       && dd.Dimension.EndsWith("}DataCurrencyDimension")
                                                       && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Previous")))
                                               select c);
@@ -862,13 +858,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPPrevContextCollection = (from c in contextArray
                                            where c.Period != null
-                                               && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                               && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                && c.Segment != null
                                                && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                                               && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                               && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                    && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                    && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                               && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                               && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                    && dd.Dimension.EndsWith("}DataCurrencyDimension")
                                                    && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Previous")))
                                            select c);
@@ -939,13 +935,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPTrusteeContextCollection = (from c in contextArray
                                               where c.Period != null
-                                                  && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                  && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                   && c.Segment != null
                                                   && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                       && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                       && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                  && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                       && dd.Dimension.EndsWith("}SecondaryPartyTypeDimension")
                                                       && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Trustee")))
                                               select c);
@@ -1052,13 +1048,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPStapledEntityContextCollection = (from c in contextArray
                                                     where c.Period != null
-                                                        && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                        && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                         && c.Segment != null
                                                         && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                                                        && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                        && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                             && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                             && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                                        && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                        && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                             && dd.Dimension.EndsWith("}SecondaryPartyTypeDimension")
                                                             && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}StapledEntity")))
                                                     select c);
@@ -1148,13 +1144,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPSoASeqNumContextCollection = (from c in contextArray
                                                 where c.Period != null
-                                                    && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                    && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                     && c.Segment != null
                                                     && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                                                    && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                    && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                         && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                         && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                                    && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.typedMember
+                                                    && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Typed
                                                         && dd.Dimension.EndsWith("}SequenceNumberDimension")))
                                                 select c);
             // Each sequence-numbered context is one member statement, so items are built per
@@ -1292,15 +1288,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPSoASeqNumBUSContextCollection = (from c in contextArray
                                                    where c.Period != null
-                                                       && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                       && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                        && c.Segment != null
                                                        && c.Segment.ExplicitOrTypedDimensionDomains.Count == 3
-                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                            && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                            && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.typedMember
+                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Typed
                                                            && dd.Dimension.EndsWith("}SequenceNumberDimension")))
-                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                            && dd.Dimension.EndsWith("}AddressUsageDimension")
                                                            && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}BUS")))
                                                    select c);
@@ -1408,15 +1404,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPSoASeqNumRESContextCollection = (from c in contextArray
                                                    where c.Period != null
-                                                       && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                       && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                        && c.Segment != null
                                                        && c.Segment.ExplicitOrTypedDimensionDomains.Count == 3
-                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                            && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                            && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.typedMember
+                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Typed
                                                            && dd.Dimension.EndsWith("}SequenceNumberDimension")))
-                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                       && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                            && dd.Dimension.EndsWith("}AddressUsageDimension")
                                                            && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}RES")))
                                                    select c);
@@ -1518,13 +1514,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var RPTrueAndCorrectContextCollection = (from c in contextArray
                                                      where c.Period != null
-                                                         && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                         && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                          && c.Segment != null
                                                          && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                                                         && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                         && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                              && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                              && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty")))
-                                                         && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                         && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                              && dd.Dimension.EndsWith("}DeclarationTypeDimension")
                                                              && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TrueAndCorrect")))
                                                      select c);
@@ -1629,13 +1625,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
 
             var INTTrueAndCorrectContextCollection = (from c in contextArray
                                                       where c.Period != null
-                                                          && c.Period.PeriodType == SBRPeriod_PeriodType.duration
+                                                          && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                                                           && c.Segment != null
                                                           && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                                                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                               && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                                               && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Intermediary")))
-                                                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.explicitMember
+                                                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                                               && dd.Dimension.EndsWith("}DeclarationTypeDimension")
                                                               && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TrueAndCorrect")))
                                                       select c);

@@ -5,15 +5,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
     using System.Collections.Generic;
 
     using Pribeza.CD.Inbound.Shared;
-    using Pribeza.CD.Inbound.TRTAMIS201802;
-    using Pribeza.CD.Inbound.CGTS201802;
-    using Pribeza.CD.Inbound.IDS201802;
-    using Pribeza.CD.Inbound.PSS201802;
-    using Pribeza.CD.Inbound.RS201802;
-    using BFF.Core.Contracts;
-    using BFF.Core.Contracts.Message;
 
-    using Validator;
     using VaTS;
     
     public partial class TRTAMI2018Validator
@@ -25,6 +17,27 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
         /// </summary>
         private static Dictionary<string,ProcessMessageDocument> _processMessageDocuments = new Dictionary
                                                                                      <string, ProcessMessageDocument>();
+
+        private int _maxParameterNameLength;
+        private int _maxParameterValueLength;
+        private string _emptyParameterValue;
+
+        public TRTAMI2018Validator(int maxParameterNameLength = 20, int maxParameterValueLength = 4096, string emptyParameterValue = "EMPTY")
+        {
+            _maxParameterNameLength = maxParameterNameLength;
+            _maxParameterValueLength = maxParameterValueLength;
+            _emptyParameterValue = emptyParameterValue;
+        }
+
+        /// <summary>
+        /// The validator the lodgement service loads for TRTAMI 2018. The project holds no rules
+        /// for this form, so a consumed report gives no messages.
+        /// </summary>
+        public List<ProcessMessageDocument> ValidateReport(TRTAMI2018 report)
+        {
+            List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
+            return response;
+        }
     }
 
 }
