@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pribeza.CD.Inbound.CGTS201802;
-using Pribeza.CD.Inbound.PSS201802;
-using Pribeza.CD.Inbound.RS201802;
-using Pribeza.CD.Inbound.IDS201902;
-using Pribeza.CD.Inbound.TRTAMIS201802;
 using VaTS;
 using Pribeza.CD.Inbound.Shared;
 using Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI;
