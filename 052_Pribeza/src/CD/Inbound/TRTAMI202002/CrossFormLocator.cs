@@ -4,7 +4,6 @@ using Pribeza.CD.Inbound.Shared;
 using System.Collections.Immutable;
 using VaTS;
 
-using static Pribeza.CD.Inbound.Shared.CommonData;
 
 namespace Pribeza.CD.Inbound.TRTAMI202002
 {
