@@ -300,7 +300,7 @@ namespace SBRLodge_Service
         {
             // For these main forms the cross-form container is always type 2, so type 1 is
             // skipped.
-            if (",ctr,ptr,trt,smsfar,fitr,".Contains("," + mainFormType.ToLower() + ","))
+            if (",ctr,ptr,trt,trtami,smsfar,fitr,".Contains("," + mainFormType.ToLower() + ","))
             {
                 return null;
             }
@@ -317,7 +317,7 @@ namespace SBRLodge_Service
         {
             // CHTWTHHLD is on this list but not on the type 1 skip list. It falls through there to
             // null and still ends up here.
-            if (",ctr,ptr,trt,smsfar,fitr,chtwthhld,".Contains("," + mainFormType.ToLower() + ","))
+            if (",ctr,ptr,trt,trtami,smsfar,fitr,chtwthhld,".Contains("," + mainFormType.ToLower() + ","))
             {
                 return Type.GetType("VaTS.BusinessDocumentCollection, PRIBEZACommonCSharp");
             }
@@ -478,7 +478,7 @@ namespace SBRLodge_Service
 
             // This test has no commas around the form type, so a form type that is a substring of
             // the list also matches.
-            if (",ctr,ptr,trt,smsfar,fitr,".Contains(formType.ToLower()))
+            if (",ctr,ptr,trt,trtami,smsfar,fitr,".Contains(formType.ToLower()))
             {
                 namespaceName = "Pribeza.CD.Inbound." + formType + year;
                 if (year >= 2018)
@@ -917,7 +917,7 @@ namespace SBRLodge_Service
 
         private static string GetCrossValidateMethodName(string mainFormType)
         {
-            if (",ctr,ptr,trt,smsfar,fitr,chtwthhld,".Contains("," + mainFormType.ToLower() + ","))
+            if (",ctr,ptr,trt,trtami,smsfar,fitr,chtwthhld,".Contains("," + mainFormType.ToLower() + ","))
             {
                 return "ValidateCrossFormRules";
             }
@@ -927,7 +927,7 @@ namespace SBRLodge_Service
 
         private static string GetCrossFormValidatorClassName(string mainFormType, int year, string namespaceName)
         {
-            if (",ctr,ptr,trt,smsfar,fitr,chtwthhld,".Contains("," + mainFormType.ToLower() + ","))
+            if (",ctr,ptr,trt,trtami,smsfar,fitr,chtwthhld,".Contains("," + mainFormType.ToLower() + ","))
             {
                 return namespaceName + "CrossFormValidator";
             }
