@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Au.Gov.Sbr.Xbrl.Document;
+using SBRLibrary;
 
 namespace Pribeza.Tests
 {
@@ -80,6 +82,24 @@ namespace Pribeza.Tests
         public SBRDocument Document()
         {
             return SBRDocument.Load(Xml);
+        }
+
+        /// <summary>
+        /// The instance as the program hands it to CSharpValidation.Validate.
+        /// </summary>
+        public ExtendedSBRDocument Lodged(string formType, string subFormType = null)
+        {
+            return new ExtendedSBRDocument { SbrDocument = Document(), InstanceMapping = new FormObject { FormType = formType, SubFormType = subFormType }, payload = Xml };
+        }
+
+        /// <summary>
+        /// Saves the instance to a new temporary file, for the program's start, and gives its path.
+        /// </summary>
+        public string Save()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            Xml.Save(file);
+            return file;
         }
     }
 }
