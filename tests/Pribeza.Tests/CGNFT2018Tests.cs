@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGNFT;
 using Xunit;
 
@@ -25,11 +23,9 @@ namespace Pribeza.Tests
 
         static List<string> Codes(CGNFT2018 report, bool isStandalone)
         {
-            // No consumer of CGNFT exists: the validator is reached as the service builds and calls it.
-            Type validator = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationCGNFT.CGNFT2018Validator, Pribeza.CD.Inbound.CGNFT201802", true);
-            MethodInfo validate = validator.GetMethod("ValidateReport", new[] { typeof(CGNFT2018), typeof(bool) });
-            var messages = (List<ProcessMessageDocument>)validate.Invoke(Activator.CreateInstance(validator, new object[] { 20, 4096, "EMPTY" }, new object[] { }), new object[] { report, isStandalone });
-            return messages.Select(m => m.Code).ToList();
+            // No consumer of CGNFT exists: the validator is reached by the name the service builds.
+            var validator = (CGNFT2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationCGNFT.CGNFT2018Validator, Pribeza.CD.Inbound.CGNFT201802", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report, isStandalone).Select(m => m.Code).ToList();
         }
 
         [Fact]

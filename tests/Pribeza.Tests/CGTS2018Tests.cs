@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -48,13 +50,13 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void TheServiceFindsTheConsumerAndItsValidatorByName()
+        public void TheLodgementRunsTheValidatorThatHasNoRules()
         {
             // No part holds CGTS rules: the validator the service asks for has none.
-            Assert.Empty(DDCTNS2019Tests.RunAsTheService("Pribeza.CD.Inbound.CGTS201802",
-                "Pribeza.EN.IntegrationServices.CodeGenerationCGTS.CGTS2018Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationCGTS.CGTS2018Validator",
-                CapitalGains().Document()));
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2018", "CGTS=" + CapitalGains().Save() });
+
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
     }
 }

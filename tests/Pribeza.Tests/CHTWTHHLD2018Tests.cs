@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 using Annual = Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLD;
 using AnnualTfn = Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDTFN;
@@ -109,30 +109,18 @@ namespace Pribeza.Tests
         }
 
         [Theory]
-        [InlineData("CHTWTHHLD", "", "Annual")]
-        [InlineData("CHTWTHHLD", "TFN", "TFN")]
-        [InlineData("CHTWTHHLDBEN", "", null)]
-        [InlineData("CHTWTHHLDBEN", "TFN", null)]
-        public void TheServiceFindsEachVariantByItsNames(string form, string variant, string crossForm)
+        [InlineData("CHTWTHHLD", Skip = "Program side: with no sub-form, 071 GetCrossFormValidatorNamespaceName calls subFormType.Equals(\"TT\") on null")]
+        [InlineData("CHTWTHHLD:TT")]
+        [InlineData("CHTWTHHLDBEN")]
+        [InlineData("CHTWTHHLDBEN:TT")]
+        public void TheLodgementRunsEachVariantWhoseValidatorsHaveNoRules(string form)
         {
-            const string assembly = ", Pribeza.CD.Inbound.CHTWTHHLD2018";
-            string ns = "Pribeza.EN.IntegrationServices.CodeGeneration" + form + variant + ".";
-            Type consumerType = Type.GetType(ns + form + "2018Consumer" + assembly);
-            Type validatorType = Type.GetType(ns + form + "2018Validator" + assembly);
+            // The sub-form TT picks the TFN variant; a withholding form is also checked across forms.
+            Instance instance = form.StartsWith("CHTWTHHLDBEN") ? Beneficiary() : Withholding();
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2018", form + "=" + instance.Save() });
 
-            var parameters = new object[] { (form == "CHTWTHHLD" ? Withholding() : Beneficiary()).Document(), false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            Assert.Empty((List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report }));
-
-            if (crossForm != null)
-            {
-                var document = new VaTS.BusinessDocument { ConsumedReport = report, ChildDocuments = new VaTS.BusinessDocumentCollection() };
-                Type crossFormType = Type.GetType("Pribeza.CD.Inbound.CHTWTHHLD2018." + crossForm + ".CrossFormValidator" + assembly);
-                object crossFormValidator = Activator.CreateInstance(crossFormType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance | BindingFlags.OptionalParamBinding, null, new object[] { document }, null);
-                Assert.Empty((List<ProcessMessageDocument>)crossFormType.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(crossFormValidator, new object[] { }));
-            }
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
     }
 }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS;
+using SBRClient;
+using SBRLibrary;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -12,31 +13,6 @@ namespace Pribeza.Tests
     public class DDCTNS2019Tests
     {
         const string Ns = "http://www.sbr.gov.au/pribeza/ddctns";
-
-        /// <summary>
-        /// One document as the lodgement service runs it: the consumer and the validator found by
-        /// type and assembly name, the consumer in non-validation mode, its messages returned when
-        /// it has any, else the validator built with (20, 4096, "EMPTY") and its ValidateReport(report)
-        /// or, lacking that, ValidateReport(report, false).
-        /// </summary>
-        internal static List<ProcessMessageDocument> RunAsTheService(string assembly, string consumer, string validator, SBRDocument document)
-        {
-            Type consumerType = Type.GetType(consumer + ", " + assembly, true);
-            var parameters = new object[] { document, false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            if (((List<ProcessMessageDocument>)parameters[2]).Count > 0)
-            {
-                return (List<ProcessMessageDocument>)parameters[2];
-            }
-
-            Type validatorType = Type.GetType(validator + ", " + assembly, true);
-            object instance = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            MethodInfo validate = validatorType.GetMethod("ValidateReport", new[] { report.GetType() });
-            return validate != null
-                ? (List<ProcessMessageDocument>)validate.Invoke(instance, new[] { report })
-                : (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType(), typeof(bool) }).Invoke(instance, new[] { report, false });
-        }
 
         static Instance Deductions(string firstCar, string secondCar, string firstKm, string secondKm)
         {
@@ -74,18 +50,17 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void ValidatorWarnsOnMoreThan10000CarKilometresInAll()
+        public void TheLodgementWarnsOnMoreThan10000CarKilometresInAll()
         {
-            List<ProcessMessageDocument> errors;
-            var consumer = new DDCTNS2019Consumer();
-            var over = new DDCTNS2019Validator(20, 4096, "EMPTY").ValidateReport(consumer.Consume(Deductions("1", "2", "6000", "4001").Document(), false, out errors));
-            var under = new DDCTNS2019Validator(20, 4096, "EMPTY").ValidateReport(consumer.Consume(Deductions("1", "2", "6000", "4000").Document(), false, out errors));
+            RequestFile over = Program.ValidateLodgement(new[] { "2019", "DDCTNS=" + Deductions("1", "2", "6000", "4001").Save() });
+            RequestFile under = Program.ValidateLodgement(new[] { "2019", "DDCTNS=" + Deductions("1", "2", "6000", "4000").Save() });
 
-            ProcessMessageDocument warning = Assert.Single(over);
-            Assert.Equal("CMN.PRIBEZA.DDCTNS.W00007", warning.Code);
-            Assert.Equal(ProcessMessageSeverity.Warning, warning.Severity);
-            Assert.Equal("/xbrli:xbrl/tns:IncomeTax.Deduction.CarBusinessKilometres.Number[@contextRef='CAR1']", warning.Location);
-            Assert.Empty(under);
+            ResponseModel.MessageItem warning = Assert.Single(over.Response.MessageList);
+            Assert.StartsWith("CMN.PRIBEZA.DDCTNS.W00007 ", warning.MessageEventItemShortDescription);
+            Assert.Equal("Warning", warning.MessageEventItemSeverityCode);
+            Assert.EndsWith("Location: /xbrli:xbrl/tns:IncomeTax.Deduction.CarBusinessKilometres.Number[@contextRef='CAR1']", warning.MessageEventItemDetailedDescription);
+            Assert.Null(under.Response.ExceptionMessage);
+            Assert.Empty(under.Response.MessageList);
         }
 
         [Fact]
@@ -97,10 +72,7 @@ namespace Pribeza.Tests
             Assert.Equal("CMN.PRIBEZA.DDCTNS.000155", Assert.Single(none).Code);
 
             // The repeat is reported at the context that repeats an earlier sequence number.
-            var twice = RunAsTheService("Pribeza.CD.Inbound.DDCTNS2019Validator",
-                "Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS.DDCTNS2019Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS.DDCTNS2019Validator",
-                Deductions("1", "1", "100", "100").Document());
+            var twice = new DDCTNS2019Validator().ValidateReport(new DDCTNS2019Consumer().Consume(Deductions("1", "1", "100", "100").Document(), false, out errors));
             ProcessMessageDocument repeat = Assert.Single(twice);
             Assert.Equal("CMN.PRIBEZA.DDCTNS.000001", repeat.Code);
             Assert.Equal("/xbrli:xbrl/xbrli:context[@id='CAR2']", repeat.Location);

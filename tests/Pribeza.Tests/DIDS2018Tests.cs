@@ -26,7 +26,9 @@ namespace Pribeza.Tests
 
         static List<ProcessMessageDocument> Validate(DIDS2018 report)
         {
-            return new DIDS2018Validator(20, 4096, "EMPTY").ValidateReport(report);
+            // No consumer of DIDS exists: the validator is reached by the name the service builds.
+            var validator = (DIDS2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationDIDS.DIDS2018Validator, Pribeza.CD.Inbound.DIDS2018Validator", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         [Fact]
@@ -53,15 +55,6 @@ namespace Pribeza.Tests
             report.RPPayeeEndDate = new DateTime(2018, 5, 31);
 
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.001023", "CMN.PRIBEZA.GEN.500033" }, Validate(report).Select(f => f.Code));
-        }
-
-        [Fact]
-        public void TheServiceFindsTheValidatorByItsName()
-        {
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationDIDS.DIDS2018Validator, Pribeza.CD.Inbound.DIDS2018Validator");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-
-            Assert.NotNull(validatorType.GetMethod("ValidateReport", new[] { typeof(DIDS2018) }).Invoke(validator, new object[] { Report() }));
         }
     }
 }

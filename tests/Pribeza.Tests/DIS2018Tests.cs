@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationDIS;
 using Xunit;
@@ -25,10 +24,9 @@ namespace Pribeza.Tests
 
         static List<ProcessMessageDocument> Validate(DIS2018 report, bool isStandalone)
         {
-            // No consumer of DIS exists: the validator is reached as the service builds and calls it.
-            Type validator = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationDIS.DIS2018Validator, Pribeza.CD.Inbound.DIS201802", true);
-            MethodInfo validate = validator.GetMethod("ValidateReport", new[] { typeof(DIS2018), typeof(bool) });
-            return (List<ProcessMessageDocument>)validate.Invoke(Activator.CreateInstance(validator, new object[] { 20, 4096, "EMPTY" }, new object[] { }), new object[] { report, isStandalone });
+            // No consumer of DIS exists: the validator is reached by the name the service builds.
+            var validator = (DIS2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationDIS.DIS2018Validator, Pribeza.CD.Inbound.DIS201802", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report, isStandalone);
         }
 
         [Fact]

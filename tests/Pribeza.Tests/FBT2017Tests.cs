@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationFBT;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -41,19 +40,13 @@ namespace Pribeza.Tests
             return instance;
         }
 
-        /// <summary>
-        /// The service's lookup: FBT up to 2017 reads from FBT2017Consumer in the FBT201702Validator
-        /// assembly, in validation mode off, then runs FBT2017Validator(20, 4096, "EMPTY") on the report.
-        /// </summary>
         [Fact]
-        public void ServiceFindsTheConsumerAndValidatorByNameAndConsumes()
+        public void ConsumeMapsTheFactsTuplesAndTheIntermediary()
         {
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFBT.FBT2017Consumer, Pribeza.CD.Inbound.FBT201702Validator");
-            MethodInfo consume = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() });
-            var parameters = new object[] { Fbt("TrueAndCorrect", intermediary: true).Document(), false, null };
-            var report = (FBT2011)consume.Invoke(Activator.CreateInstance(consumerType), parameters);
+            List<ProcessMessageDocument> errors;
+            FBT2011 report = new FBT2017Consumer().Consume(Fbt("TrueAndCorrect", intermediary: true).Document(), false, out errors);
 
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+            Assert.Empty(errors);
             Assert.Equal("123456782", report.FBT3);
             Assert.Equal(1500m, report.FBT66);
             Assert.Equal("Employer Co", report.FBT16);
@@ -65,11 +58,19 @@ namespace Pribeza.Tests
             Assert.True(report.INTExists);
             Assert.Equal("71234567", report.FBT2);
             Assert.Equal("TrueAndCorrect", report.FBT187);
+        }
 
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFBT.FBT2017Validator, Pribeza.CD.Inbound.FBT201702Validator");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new object[] { report });
-            Assert.Empty(messages);
+        /// <summary>
+        /// FBT up to 2017 is read with FBT2017Consumer, in validation mode off, and its
+        /// FBT2017Validator has no rules.
+        /// </summary>
+        [Fact]
+        public void TheLodgementRunsTheValidatorThatHasNoRules()
+        {
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2017", "FBT=" + Fbt("TrueAndCorrect", intermediary: true).Save() });
+
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
 
         [Fact]

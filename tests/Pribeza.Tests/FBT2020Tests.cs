@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationFBT;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -39,19 +38,13 @@ namespace Pribeza.Tests
             return instance;
         }
 
-        /// <summary>
-        /// The service's lookup for FBT 2020: FBT2020Consumer and FBT2020Validator in the FBT202002
-        /// assembly, consuming with validation mode off.
-        /// </summary>
         [Fact]
-        public void ServiceFindsTheConsumerAndValidatorByNameAndConsumes()
+        public void ConsumeMapsTheContactsDeclarationsAndTheIntermediary()
         {
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFBT.FBT2020Consumer, Pribeza.CD.Inbound.FBT202002");
-            MethodInfo consume = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() });
-            var parameters = new object[] { Fbt("TrueAndCorrect", intStatement: "TrueAndCorrect").Document(), false, null };
-            var report = (FBT2018)consume.Invoke(Activator.CreateInstance(consumerType), parameters);
+            List<ProcessMessageDocument> errors;
+            FBT2018 report = new FBT2020Consumer().Consume(Fbt("TrueAndCorrect", intStatement: "TrueAndCorrect").Document(), false, out errors);
 
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+            Assert.Empty(errors);
             Assert.True(report.INTExists);
             Assert.Equal("TrueAndCorrect", report.FBT187);
             Assert.Equal("Tax Agent", report.FBT129);
@@ -60,11 +53,19 @@ namespace Pribeza.Tests
             Assert.Equal("pay@example.com", report.FBT62);
             Assert.Equal("TrueAndCorrect", report.FBT185);
             Assert.Null(report.FBT128);
+        }
 
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFBT.FBT2020Validator, Pribeza.CD.Inbound.FBT202002");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new object[] { report });
-            Assert.Empty(messages);
+        /// <summary>
+        /// FBT 2020 is read with FBT2020Consumer, in validation mode off, and its FBT2020Validator
+        /// has no rules.
+        /// </summary>
+        [Fact]
+        public void TheLodgementRunsTheValidatorThatHasNoRules()
+        {
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2020", "FBT=" + Fbt("TrueAndCorrect", intStatement: "TrueAndCorrect").Save() });
+
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
 
         [Fact]

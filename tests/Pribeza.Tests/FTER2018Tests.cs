@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationFTER;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -88,21 +88,14 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void TheServiceFindsConsumerAndValidatorByTheNamesItBuilds()
+        public void TheLodgementRequiresTheFullPeriodOrDates()
         {
-            // CSharpValidation: FTER up to 2020 maps to 2018, assembly Pribeza.CD.Inbound.FTER201802,
-            // constructor (20, 4096, "EMPTY") and the (report, bool) ValidateReport.
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFTER.FTER2018Consumer, Pribeza.CD.Inbound.FTER201802");
-            MethodInfo consume = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() });
-            object[] parameters = { Fter(null).Document(), false, null };
-            object report = consume.Invoke(Activator.CreateInstance(consumerType), parameters);
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+            RequestFile missing = Program.ValidateLodgement(new[] { "2018", "FTER=" + Fter(null).Save() });
+            RequestFile fullPeriod = Program.ValidateLodgement(new[] { "2018", "FTER=" + Fter("true").Save() });
 
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFTER.FTER2018Validator, Pribeza.CD.Inbound.FTER201802");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            Assert.Null(validatorType.GetMethod("ValidateReport", new[] { report.GetType() }));
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType(), typeof(bool) }).Invoke(validator, new[] { report, false });
-            Assert.Contains(messages, e => e.Code == "CMN.PRIBEZA.FTER.408051");
+            Assert.Contains(missing.Response.MessageList, m => m.MessageEventItemShortDescription.StartsWith("CMN.PRIBEZA.FTER.408051 "));
+            Assert.Null(fullPeriod.Response.ExceptionMessage);
+            Assert.DoesNotContain(fullPeriod.Response.MessageList, m => m.MessageEventItemShortDescription.StartsWith("CMN.PRIBEZA.FTER.408051 "));
         }
     }
 }

@@ -12,9 +12,8 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2017: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2017 report)
         {
-            Type type = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2017Validator, Pribeza.CD.Inbound.IDS201702");
-            object validator = Activator.CreateInstance(type, new object[] { 20, 4096, "EMPTY" });
-            return (List<ProcessMessageDocument>)type.GetMethod("ValidateReport", new[] { typeof(IDS2017) }).Invoke(validator, new object[] { report });
+            var validator = (IDS2017Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2017Validator, Pribeza.CD.Inbound.IDS201702", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         static IDS2017 ActivityCodes(int count)

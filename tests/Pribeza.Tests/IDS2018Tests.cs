@@ -13,9 +13,8 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2018: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2018 report)
         {
-            Type type = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2018Validator, Pribeza.CD.Inbound.IDS201802");
-            object validator = Activator.CreateInstance(type, new object[] { 20, 4096, "EMPTY" });
-            return (List<ProcessMessageDocument>)type.GetMethod("ValidateReport", new[] { typeof(IDS2018) }).Invoke(validator, new object[] { report });
+            var validator = (IDS2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2018Validator, Pribeza.CD.Inbound.IDS201802", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         static IDS2018 Dealings(decimal? royalties)

@@ -13,9 +13,8 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2019: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2019 report)
         {
-            Type type = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2019Validator, Pribeza.CD.Inbound.IDS201902");
-            object validator = Activator.CreateInstance(type, new object[] { 20, 4096, "EMPTY" });
-            return (List<ProcessMessageDocument>)type.GetMethod("ValidateReport", new[] { typeof(IDS2019) }).Invoke(validator, new object[] { report });
+            var validator = (IDS2019Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2019Validator, Pribeza.CD.Inbound.IDS201902", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         [Fact]

@@ -12,9 +12,8 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2020: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2020 report)
         {
-            Type type = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2020Validator, Pribeza.CD.Inbound.IDS202002");
-            object validator = Activator.CreateInstance(type, new object[] { 20, 4096, "EMPTY" });
-            return (List<ProcessMessageDocument>)type.GetMethod("ValidateReport", new[] { typeof(IDS2020) }).Invoke(validator, new object[] { report });
+            var validator = (IDS2020Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2020Validator, Pribeza.CD.Inbound.IDS202002", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         [Fact]

@@ -12,9 +12,8 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2021: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2021 report)
         {
-            Type type = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2021Validator, Pribeza.CD.Inbound.IDS202102");
-            object validator = Activator.CreateInstance(type, new object[] { 20, 4096, "EMPTY" });
-            return (List<ProcessMessageDocument>)type.GetMethod("ValidateReport", new[] { typeof(IDS2021) }).Invoke(validator, new object[] { report });
+            var validator = (IDS2021Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2021Validator, Pribeza.CD.Inbound.IDS202102", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         [Fact]

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -124,22 +124,14 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void TheServiceFindsConsumerAndValidatorByTheNamesItBuilds()
+        public void TheLodgementChecksTheTrusteesResidency()
         {
-            // CSharpValidation: namespace CodeGenerationIEE, IEE 2019 and 2020 mapped to 2018,
-            // assembly Pribeza.CD.Inbound.IEE201802, constructor (20, 4096, "EMPTY"), and the
-            // (report, bool) ValidateReport when there is no one-argument one.
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIEE.IEE2018Consumer, Pribeza.CD.Inbound.IEE201802");
-            MethodInfo consume = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() });
-            object[] parameters = { Iee(trusteePeriod: false).Document(), false, null };
-            object report = consume.Invoke(Activator.CreateInstance(consumerType), parameters);
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+            RequestFile withoutPeriod = Program.ValidateLodgement(new[] { "2018", "IEE=" + Iee(trusteePeriod: false).Save() });
+            RequestFile withPeriod = Program.ValidateLodgement(new[] { "2018", "IEE=" + Iee().Save() });
 
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIEE.IEE2018Validator, Pribeza.CD.Inbound.IEE201802");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            Assert.Null(validatorType.GetMethod("ValidateReport", new[] { report.GetType() }));
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType(), typeof(bool) }).Invoke(validator, new[] { report, false });
-            Assert.Contains(messages, e => e.Code == "CMN.PRIBEZA.IEE.410092");
+            Assert.Contains(withoutPeriod.Response.MessageList, m => m.MessageEventItemShortDescription.StartsWith("CMN.PRIBEZA.IEE.410092 "));
+            Assert.Null(withPeriod.Response.ExceptionMessage);
+            Assert.DoesNotContain(withPeriod.Response.MessageList, m => m.MessageEventItemShortDescription.StartsWith("CMN.PRIBEZA.IEE.410092 "));
         }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
 using Xunit;
 
@@ -16,13 +14,9 @@ namespace Pribeza.Tests
         {
             // CSharpValidation: IEE from 2021 keeps its year, assembly Pribeza.CD.Inbound.IEE202102,
             // and, with an intermediary, the (report, bool) ValidateReport for a standalone IEE.
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIEE.IEE2021Validator, Pribeza.CD.Inbound.IEE202102");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var report = new IEE2021 { IntCollectionExists = true };
+            var validator = (IEE2021Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIEE.IEE2021Validator, Pribeza.CD.Inbound.IEE202102", true), 20, 4096, "EMPTY");
 
-            Assert.Null(validatorType.GetMethod("ValidateReport", new[] { typeof(IEE2021) }));
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { typeof(IEE2021), typeof(bool) }).Invoke(validator, new object[] { report, report.IntCollectionExists });
-            Assert.Empty(messages);
+            Assert.Empty(validator.ValidateReport(new IEE2021 { IntCollectionExists = true }, true));
         }
     }
 }

@@ -15,9 +15,8 @@ namespace Pribeza.Tests
         static List<ProcessMessageDocument> Validate(INCDTLS2020 report)
         {
             // The names CSharpValidation builds for INCDTLS 2020.
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS.INCDTLS2020Validator, Pribeza.CD.Inbound.INCDTLS2020Validator");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            return (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { typeof(INCDTLS2020) }).Invoke(validator, new object[] { report });
+            var validator = (INCDTLS2020Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS.INCDTLS2020Validator, Pribeza.CD.Inbound.INCDTLS2020Validator", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         static INCDTLS2020.Rp_Income Etp(decimal? taxable)

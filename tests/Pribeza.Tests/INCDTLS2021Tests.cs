@@ -15,9 +15,8 @@ namespace Pribeza.Tests
         static List<ProcessMessageDocument> Validate(INCDTLS2021 report)
         {
             // The names CSharpValidation builds for INCDTLS 2021.
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS.INCDTLS2021Validator, Pribeza.CD.Inbound.INCDTLS2021Validator");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            return (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { typeof(INCDTLS2021) }).Invoke(validator, new object[] { report });
+            var validator = (INCDTLS2021Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS.INCDTLS2021Validator, Pribeza.CD.Inbound.INCDTLS2021Validator", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         static INCDTLS2021 Etps(int count, string country)

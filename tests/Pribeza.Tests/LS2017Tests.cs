@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationLS;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -53,13 +55,12 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void TheServiceFindsTheConsumerAndTheValidatorWhoseRulesHaveNoBodies()
+        public void TheLodgementRunsTheValidatorWhoseRulesHaveNoBodies()
         {
-            // LS from 2018 on is read with the 2017 library, whose validator rules are all empty.
-            Assert.Empty(DDCTNS2019Tests.RunAsTheService("Pribeza.CD.Inbound.LS201702",
-                "Pribeza.EN.IntegrationServices.CodeGenerationLS.LS2017Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationLS.LS2017Validator",
-                Losses().Document()));
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2017", "LS=" + Losses().Save() });
+
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
     }
 }

@@ -1,9 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationNRFI;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -49,13 +49,14 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void ValidatorChecksTheSourceCountryCodes()
+        public void TheLodgementChecksTheSourceCountryCodes()
         {
-            var wrong = new NRFI2018Validator(20, 4096, "EMPTY").ValidateReport(Consume("52000", "nz", "au"));
-            var right = new NRFI2018Validator(20, 4096, "EMPTY").ValidateReport(Consume("52000", "nz", "gb"));
+            RequestFile wrong = Program.ValidateLodgement(new[] { "2018", "NRFI=" + Nrfi("52000", "nz", "au").Save() });
+            RequestFile right = Program.ValidateLodgement(new[] { "2018", "NRFI=" + Nrfi("52000", "nz", "gb").Save() });
 
-            Assert.Equal("CMN.PRIBEZA.NRFI.100003", Assert.Single(wrong).Code);
-            Assert.Empty(right);
+            Assert.StartsWith("CMN.PRIBEZA.NRFI.100003 ", Assert.Single(wrong.Response.MessageList).MessageEventItemShortDescription);
+            Assert.Null(right.Response.ExceptionMessage);
+            Assert.Empty(right.Response.MessageList);
         }
 
         [Fact]
@@ -65,23 +66,6 @@ namespace Pribeza.Tests
 
             Assert.Equal("CMN.PRIBEZA.NRFI.100007", finding.Code);
             Assert.Equal(new[] { "VR.PRIBEZA.NRFI.100007", "Simple", "0" }, finding.Parameters.Select(p => p.Value));
-        }
-
-        [Fact]
-        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
-        {
-            const string assembly = ", Pribeza.CD.Inbound.NRFI2018Validator";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationNRFI.NRFI2018Consumer" + assembly);
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationNRFI.NRFI2018Validator" + assembly);
-
-            var parameters = new object[] { Nrfi("52000", "nz", "au").Document(), false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-            Assert.Equal("CMN.PRIBEZA.NRFI.100003", Assert.Single(messages).Code);
         }
     }
 }

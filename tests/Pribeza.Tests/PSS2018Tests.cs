@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
+using SBRLibrary;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -40,21 +42,17 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void ValidatorLimitsTaxWithheldToHalfTheGrossPlusOne()
+        public void TheLodgementLimitsTaxWithheldToHalfTheGrossPlusOne()
         {
-            var over = DDCTNS2019Tests.RunAsTheService("Pribeza.CD.Inbound.PSS201802",
-                "Pribeza.EN.IntegrationServices.CodeGenerationPSS.PSS2018Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationPSS.PSS2018Validator",
-                Payers("1", "2", "502").Document());
-            var limit = DDCTNS2019Tests.RunAsTheService("Pribeza.CD.Inbound.PSS201802",
-                "Pribeza.EN.IntegrationServices.CodeGenerationPSS.PSS2018Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationPSS.PSS2018Validator",
-                Payers("1", "2", "501").Document());
+            var over = new List<ValidationError>();
+            var limit = new List<ValidationError>();
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Payers("1", "2", "502").Lodged("PSS") }, 2018, over, "Lodge");
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Payers("1", "2", "501").Lodged("PSS") }, 2018, limit, "Lodge");
 
-            ProcessMessageDocument finding = Assert.Single(over);
-            Assert.Equal("CMN.PRIBEZA.PSS.000013", finding.Code);
-            Assert.Equal("/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldBusinessForeignResident.Amount[@contextRef='P1']", finding.Location);
-            Assert.Equal("502", finding.Parameters.Single(p => p.Name == "PSS22").Value);
+            ValidationError finding = Assert.Single(over);
+            Assert.Equal("CMN.PRIBEZA.PSS.000013", finding.ErrorCode);
+            Assert.Equal("/xbrli:xbrl/tns:IncomeTax.PayAsYouGoWithholding.CreditTaxWithheldBusinessForeignResident.Amount[@contextRef='P1']", Assert.Single(finding.LocationPaths));
+            Assert.Equal("502", finding.Parameters["PSS22"]);
             Assert.Empty(limit);
         }
 

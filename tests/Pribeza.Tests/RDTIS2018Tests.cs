@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
+using SBRLibrary;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -23,13 +25,10 @@ namespace Pribeza.Tests
                 .Fact("FOR", Total, "6000");
         }
 
-        static List<ProcessMessageDocument> Lodge(Instance schedule)
+        static List<ProcessMessageDocument> Validate(Instance schedule)
         {
-            // The service asks the RDTIS201802 assembly for RDTIS2018Validator for every year up to 2019.
-            return DDCTNS2019Tests.RunAsTheService("Pribeza.CD.Inbound.RDTIS201802",
-                "Pribeza.EN.IntegrationServices.CodeGenerationRDTIS.RDTIS2018Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationRDTIS.RDTIS2018Validator",
-                schedule.Document());
+            List<ProcessMessageDocument> errors;
+            return new RDTIS2018Validator().ValidateReport(new RDTIS2018Consumer().Consume(schedule.Document(), false, out errors));
         }
 
         [Fact]
@@ -55,25 +54,30 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void ValidatorChecksTheTotalAgainstBothConcessionTypes()
+        public void TheLodgementChecksTheTotalAgainstBothConcessionTypes()
         {
-            ProcessMessageDocument wrong = Lodge(Schedule("20000")).Single(e => e.Code == "CMN.PRIBEZA.RDTIS.438025");
+            // The service asks the RDTIS201802 assembly for RDTIS2018Validator for every year up to 2019.
+            var wrong = new List<ValidationError>();
+            var right = new List<ValidationError>();
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Schedule("20000").Lodged("RDTIS") }, 2018, wrong, "Lodge");
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Schedule("21000").Lodged("RDTIS") }, 2018, right, "Lodge");
 
-            Assert.Equal(ProcessMessageSeverity.Error, wrong.Severity);
-            Assert.Equal("/xbrli:xbrl/bafpr3.02.08:" + Total + "[@contextRef='RP']", wrong.Location);
-            Assert.Equal("20000", wrong.Parameters.Single(p => p.Name == "RDTIS24").Value);
-            Assert.DoesNotContain(Lodge(Schedule("21000")), e => e.Code == "CMN.PRIBEZA.RDTIS.438025");
+            ValidationError finding = wrong.Single(e => e.ErrorCode == "CMN.PRIBEZA.RDTIS.438025");
+            Assert.Equal("Error", finding.SeverityCode);
+            Assert.Equal("/xbrli:xbrl/bafpr3.02.08:" + Total + "[@contextRef='RP']", Assert.Single(finding.LocationPaths));
+            Assert.Equal("20000", finding.Parameters["RDTIS24"]);
+            Assert.DoesNotContain(right, e => e.ErrorCode == "CMN.PRIBEZA.RDTIS.438025");
         }
 
         [Fact]
         public void ValidatorWantsExactlyOneReportingPartyContextAndTheAmendmentIndicator()
         {
-            var twice = Lodge(Schedule("21000").Context("RP2", "ReportPartyTypeDimension=ReportingParty"));
+            var twice = Validate(Schedule("21000").Context("RP2", "ReportPartyTypeDimension=ReportingParty"));
             Assert.Equal("/xbrli:xbrl/xbrli:context[4]", twice.Single(e => e.Code == "CMN.PRIBEZA.GEN.430296").Location);
 
             var noIndicator = new Instance(Ns).Context("RP", "ReportPartyTypeDimension=ReportingParty").Fact("RP", Total, "100");
-            Assert.Contains(Lodge(noIndicator), e => e.Code == "CMN.PRIBEZA.GEN.001001" && e.Parameters.Any(p => p.Value == "VR.PRIBEZA.RDTIS.438009"));
-            Assert.DoesNotContain(Lodge(Schedule("21000")), e => e.Code == "CMN.PRIBEZA.GEN.430296" || e.Parameters.Any(p => p.Value == "VR.PRIBEZA.RDTIS.438009"));
+            Assert.Contains(Validate(noIndicator), e => e.Code == "CMN.PRIBEZA.GEN.001001" && e.Parameters.Any(p => p.Value == "VR.PRIBEZA.RDTIS.438009"));
+            Assert.DoesNotContain(Validate(Schedule("21000")), e => e.Code == "CMN.PRIBEZA.GEN.430296" || e.Parameters.Any(p => p.Value == "VR.PRIBEZA.RDTIS.438009"));
         }
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
+using SBRLibrary;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -67,15 +68,17 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void ValidatorReconcilesTheAssociatesAmountCarriedForward()
+        public void TheLodgementReconcilesTheAssociatesAmountCarriedForward()
         {
-            var wrong = new RDTIS2020Validator(20, 4096, "EMPTY").ValidateReport(Consume("1100"));
-            var right = new RDTIS2020Validator(20, 4096, "EMPTY").ValidateReport(Consume("1000"));
+            var wrong = new List<ValidationError>();
+            var right = new List<ValidationError>();
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Rdtis("1100").Lodged("RDTIS") }, 2020, wrong, "Lodge");
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Rdtis("1000").Lodged("RDTIS") }, 2020, right, "Lodge");
 
-            ProcessMessageDocument finding = wrong.Single(f => f.Code == "CMN.PRIBEZA.RDTIS.438061");
-            Assert.Equal(ProcessMessageSeverity.Warning, finding.Severity);
-            Assert.Equal("1100", finding.Parameters.Single(p => p.Name == "RDTIS35").Value);
-            Assert.DoesNotContain(right, f => f.Code == "CMN.PRIBEZA.RDTIS.438061");
+            ValidationError finding = wrong.Single(f => f.ErrorCode == "CMN.PRIBEZA.RDTIS.438061");
+            Assert.Equal("Warning", finding.SeverityCode);
+            Assert.Equal("1100", finding.Parameters["RDTIS35"]);
+            Assert.DoesNotContain(right, f => f.ErrorCode == "CMN.PRIBEZA.RDTIS.438061");
         }
 
         [Fact]
@@ -87,23 +90,6 @@ namespace Pribeza.Tests
             report.GMContextCollection[0].RDTIS60 = report.RPIdentifierTFN;
 
             Assert.Contains(new RDTIS2020Validator(20, 4096, "EMPTY").ValidateReport(report), f => f.Code == "CMN.PRIBEZA.RDTIS.438101");
-        }
-
-        [Fact]
-        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
-        {
-            const string assembly = ", Pribeza.CD.Inbound.RDTIS202002";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRDTIS.RDTIS2020Consumer" + assembly);
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRDTIS.RDTIS2020Validator" + assembly);
-
-            var parameters = new object[] { Rdtis("1100").Document(), false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-            Assert.Contains(messages, f => f.Code == "CMN.PRIBEZA.RDTIS.438061");
         }
     }
 }

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -55,20 +56,12 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
+        public void TheLodgementRunsTheValidatorThatHasNoRules()
         {
-            const string assembly = ", Pribeza.CD.Inbound.RNTLPRPTY2019Validator";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY.RNTLPRPTY2019Consumer" + assembly);
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY.RNTLPRPTY2019Validator" + assembly);
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2019", "RNTLPRPTY=" + Properties().Save() });
 
-            var parameters = new object[] { Properties().Document(), false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-            Assert.Empty(messages);
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
     }
 }

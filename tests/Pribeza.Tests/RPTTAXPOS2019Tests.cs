@@ -1,9 +1,10 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS;
+using SBRClient;
+using SBRLibrary;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -53,14 +54,16 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void ValidatorChecksTheSequenceOfReferenceNumbers()
+        public void TheLodgementChecksTheSequenceOfReferenceNumbers()
         {
-            var gap = new RPTTAXPOS2019Validator(20, 4096, "EMPTY").ValidateReport(Consume("2", "2019-001", "2019-003"));
-            var right = new RPTTAXPOS2019Validator(20, 4096, "EMPTY").ValidateReport(Consume("2", "2019-001", "2019-002"));
+            RequestFile gap = Program.ValidateLodgement(new[] { "2019", "RPTTAXPOS=" + Rtp("2", "2019-001", "2019-003").Save() });
+            RequestFile right = Program.ValidateLodgement(new[] { "2019", "RPTTAXPOS=" + Rtp("2", "2019-001", "2019-002").Save() });
 
-            Assert.Equal("CMN.PRIBEZA.RPTTAXPOS.000006", Assert.Single(gap).Code);
-            Assert.Equal(ProcessMessageSeverity.Error, gap[0].Severity);
-            Assert.Empty(right);
+            ResponseModel.MessageItem finding = Assert.Single(gap.Response.MessageList);
+            Assert.StartsWith("CMN.PRIBEZA.RPTTAXPOS.000006 ", finding.MessageEventItemShortDescription);
+            Assert.Equal("Error", finding.MessageEventItemSeverityCode);
+            Assert.Null(right.Response.ExceptionMessage);
+            Assert.Empty(right.Response.MessageList);
         }
 
         [Fact]
@@ -70,23 +73,6 @@ namespace Pribeza.Tests
 
             Assert.Equal(new[] { "CMN.PRIBEZA.RPTTAXPOS.000005", "CMN.PRIBEZA.RPTTAXPOS.000004" }, findings.Select(f => f.Code));
             Assert.Equal("/xbrli:xbrl/tns:ReportableTaxPositionCategoryAAndB[2]/tns:RegulatoryDisclosures.ReportableTaxPositionCategoryReferenceNumber.Identifier", findings[1].Location);
-        }
-
-        [Fact]
-        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
-        {
-            const string assembly = ", Pribeza.CD.Inbound.RPTTAXPOS2019";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS.RPTTAXPOS2019Consumer" + assembly);
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS.RPTTAXPOS2019Validator" + assembly);
-
-            var parameters = new object[] { Rtp("2", "2019-001", "2019-003").Document(), false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-            Assert.Equal("CMN.PRIBEZA.RPTTAXPOS.000006", Assert.Single(messages).Code);
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationRS;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -42,13 +44,13 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void TheServiceFindsTheConsumerAndItsValidatorByName()
+        public void TheLodgementRunsTheValidatorThatHasNoRules()
         {
             // No part holds RS rules: the validator the service asks for has none.
-            Assert.Empty(DDCTNS2019Tests.RunAsTheService("Pribeza.CD.Inbound.RS201802",
-                "Pribeza.EN.IntegrationServices.CodeGenerationRS.RS2018Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationRS.RS2018Validator",
-                Rental().Document()));
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2018", "RS=" + Rental().Save() });
+
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
     }
 }

@@ -23,7 +23,9 @@ namespace Pribeza.Tests
 
         static List<ProcessMessageDocument> Validate(TRTAMIS2020 report)
         {
-            return new TRTAMIS2020Validator(20, 4096, "EMPTY").ValidateReport(report);
+            // No consumer of TRTAMIS exists: the validator is reached by the name the service builds.
+            var validator = (TRTAMIS2020Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS.TRTAMIS2020Validator, Pribeza.CD.Inbound.TRTAMIS2020", true), 20, 4096, "EMPTY");
+            return validator.ValidateReport(report);
         }
 
         [Fact]
@@ -53,15 +55,6 @@ namespace Pribeza.Tests
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.430296", "CMN.PRIBEZA.GEN.001023" }, findings.Select(f => f.Code));
             Assert.Equal("/xbrli:xbrl/xbrli:context[3]", findings[0].Location);
             Assert.Equal("/xbrli:xbrl/xbrli:context[2]/xbrli:entity/xbrli:identifier", findings[1].Location);
-        }
-
-        [Fact]
-        public void TheServiceFindsTheValidatorByItsName()
-        {
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS.TRTAMIS2020Validator, Pribeza.CD.Inbound.TRTAMIS2020");
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-
-            Assert.Empty((List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { typeof(TRTAMIS2020) }).Invoke(validator, new object[] { Report(1100m) }));
         }
     }
 }

@@ -1,9 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationWRE;
+using SBRLibrary;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -57,13 +57,16 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void ValidatorChecksTheNetEducationDeduction()
+        public void TheLodgementChecksTheNetEducationDeduction()
         {
-            var wrong = new WRE2017Validator(20, 4096, "EMPTY").ValidateReport(Consume(Education("300", "200", "250", "300")));
-            var right = new WRE2017Validator(20, 4096, "EMPTY").ValidateReport(Consume(Education("300", "200", "250", "250")));
+            var wrong = new List<ValidationError>();
+            var right = new List<ValidationError>();
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Education("300", "200", "250", "300").Lodged("WRE") }, 2017, wrong, "Lodge");
+            CSharpValidation.Validate(new List<ExtendedSBRDocument> { Education("300", "200", "250", "250").Lodged("WRE") }, 2017, right, "Lodge");
 
-            ProcessMessageDocument finding = wrong.Single(e => e.Code == "CMN.PRIBEZA.WRE.000067");
-            Assert.Equal("500", finding.Parameters.Single(p => p.Name == "WRE45").Value);
+            ValidationError finding = Assert.Single(wrong);
+            Assert.Equal("CMN.PRIBEZA.WRE.000067", finding.ErrorCode);
+            Assert.Equal("500", finding.Parameters["WRE45"]);
             Assert.Empty(right);
         }
 
@@ -82,23 +85,6 @@ namespace Pribeza.Tests
             report.RPEduSeqNumContextCollection[1].IdentifierTFN = "999999999";
 
             Assert.Equal("CMN.PRIBEZA.GEN.001023", Assert.Single(new WRE2017Validator(20, 4096, "EMPTY").ValidateReport(report)).Code);
-        }
-
-        [Fact]
-        public void TheServiceFindsTheConsumerAndValidatorByTheirNames()
-        {
-            const string assembly = ", Pribeza.CD.Inbound.WRE2017Validator";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationWRE.WRE2017Consumer" + assembly);
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationWRE.WRE2017Validator" + assembly);
-
-            var parameters = new object[] { Education("300", "200", "250", "300").Document(), false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            var messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-            Assert.Equal("CMN.PRIBEZA.WRE.000067", Assert.Single(messages).Code);
         }
     }
 }
