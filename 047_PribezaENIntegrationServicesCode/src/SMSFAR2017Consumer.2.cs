@@ -5,10 +5,7 @@ using System.Text.RegularExpressions;
 using DocumentInterfaces;
 using DataContracts;
 using Au.Gov.Sbr.Xbrl;
-using Au.Gov.Sbr.Xbrl.Helpers;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Forms.ReportPackage;
-using Au.Gov.Sbr.Xbrl.Constants;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
 {
@@ -198,7 +195,7 @@ Message Parameters:
 							SBRElement AddressDetailsCurrencyElement = null;
 							string AddressDetailsCurrency = null;
 							SBRElement AddressDetailsOverseasAddressIndicatorElement = null;
-							bool AddressDetailsOverseasAddressIndicator ;
+							bool? AddressDetailsOverseasAddressIndicator ;
 							SBRElement AddressDetailsUsageCodeElement = null;
 							string AddressDetailsUsageCode = null;
 							SBRElement AddressDetailsLine1Element = null;
@@ -622,7 +619,7 @@ Message Parameters:
 							SBRElement Declaration_StatementTypeCodeElement = null;
 							string Declaration_StatementTypeCode = null;
 							SBRElement Declaration_StatementAcceptedIndicatorElement = null;
-							bool Declaration_StatementAccepted;
+							bool? Declaration_StatementAccepted;
 							SBRElement Declaration_SignatoryIdentifierTextElement = null;
 							string Declaration_SignatoryIdentifier = null;
 							SBRElement Declaration_StatementTextElement = null;

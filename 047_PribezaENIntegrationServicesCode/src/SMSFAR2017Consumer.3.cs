@@ -4,8 +4,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
     using System.Collections.Generic;
     using System.Linq;
     using Au.Gov.Sbr.Xbrl.Metadata;
-    using DataContracts = Pribeza.EN.DataContracts;
-    using DocumentInterfaces = Pribeza.EN.DataContracts.DocumentInterfaces;
+    using DataContracts;
     using System.Collections;
     using System.Text.RegularExpressions;
 

@@ -4,25 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
-using Au.Gov.SBR.OrgType.Common;
-using Pribeza.CD.Integration.ABR;
-using Pribeza.CD.Integration.ABR.TFN;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.DirectConfiguration;
-using Au.Gov.Sbr.ServiceAgents.Communication;
-using Au.Gov.Sbr.DataAccess;
-using Au.Gov.Sbr.OAuthIdentity;
 
 using System.Security.Cryptography;
-using Au.Gov.Sbr.ServiceAgents.Communication.RFCSBR;
-using Au.Gov.Sbr.ServiceAgents.Communication.Tdif;
-using Au.Gov.Sbr.ServiceAgents.Communication.Tdif.BindingFactory;
-using Pribeza.EN.DataContracts.Interface.Persistance;
 
 using DataContracts;
 using DocumentInterfaces;
-using Pribeza.EN.IntegrationServices.BusinessRules;
-using Pribeza.EN.IntegrationServices.BusinessRules.IntegrationUtilities;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
 {
     public partial class SMSFAR2017Consumer

@@ -1,11 +1,5 @@
-using Pribeza.Common.ProcessMessageHelpers;
-using Pribeza.EN.IntegrationServices.BR.SMSFAR2017.Ruleset;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Common.Xbrl.Metadata;
-using DocumentExtractors.Interfaces;
 using DocumentInterfaces;
-using Messaging.Validation;
-using Common.Xbrl.Taxonomy;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,7 +96,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         if (report.INTExists && t1 != "TrueAndCorrect") 
                         {
                             var doc = new ProcessMessageDocument {Code = "CMN.PRIBEZA.GEN.438061",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Declaration statement type code is required.",
                         LongDescription = "If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be \"TrueAndCorrect\".",
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:Declaration.StatementType.Code",
@@ -118,7 +112,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         {
                             ruleDictAML.Add("VR.PRIBEZA.SMSFAR.436288");
                             var doc = new ProcessMessageDocument {Code = "CMN.PRIBEZA.SMSFAR.436288",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "If there is an intermediary, there must be a single declaration by them.",
                         Location = DeriveSbrElementLocation(tuple, false) + "/tns:Declaration.StatementType.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.SMSFAR.436288"}}};
@@ -226,7 +220,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.410183",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Person Name Currency Code must be present",
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.Currency.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.410183"}}
@@ -241,7 +235,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.410216",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Person NameType code must be present",
                         Location = subtmpelm1 != null ? DeriveSbrElementLocation(subtmpelm1, false) : DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.PersonNameType.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.410216"}}
@@ -260,7 +254,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.SMSFAR.436294",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Individual name Type code, Currency code and Usage code must be present and correct",
                         LongDescription = "Each person name must have the Name Type code 'LGL' (legal) , Currency Code 'C' (current) and Usage code 'Contact'. Please contact your software vendor in order to rectify this error",
                         Location = subtmpelm5 != null ? DeriveSbrElementLocation(subtmpelm5, false) : DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.FamilyName.Text",
@@ -328,7 +322,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.410140",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Organisation Name Currency Code must be present",
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.Currency.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.410140"}}
@@ -344,7 +338,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                         {
                             Code = "CMN.PRIBEZA.GEN.410147",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Name Type Code must be present if Name of the Interposed Entity is present.",
                         Location = subtmpelm1 != null ? DeriveSbrElementLocation(subtmpelm1, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.OrganisationalNameType.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.410147"}}
@@ -361,7 +355,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.430850",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Orgnaisation name Currency code must be 'C' or 'P'",
                         LongDescription = "Organisation Name Details Currency Code must be 'C' for current organisation name or 'P' for previous organisation name",
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.Currency.Code",
@@ -380,7 +374,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.438006",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Organisation Name Type Code must be 'MN' and Organisation Name Currency Code must be 'C'.",
                         Location = subtmpelm2 != null ? DeriveSbrElementLocation(subtmpelm2, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438006"}}
@@ -463,7 +457,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             var doc = new ProcessMessageDocument
                             {
                                 Code = "CMN.PRIBEZA.GEN.432016",
-                        Severity = ProcessMessageSeverity.Reject,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "Telephone must include number, usage code '03' and service line code '01' or '02'.",
                         LongDescription = "A telephone must include the number, a usage code of '03' - contact, and a service line code of '01' - Mobile or '02' - Landline or fixed line. An two digit area code should be provided for a landline.",
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:ElectronicContact.Telephone.Minimal.Number",

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR;
-using Pribeza.EN.IntegrationServices.DataContracts;
+using DataContracts;
 using EN = Pribeza.EN.IntegrationServices;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR

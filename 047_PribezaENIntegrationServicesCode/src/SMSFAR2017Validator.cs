@@ -1,11 +1,4 @@
 using System.Collections.Generic;
-using Pribeza.EN.IntegrationServices.CodeGeneration;
-using Pribeza.EN.IntegrationServices.CodeGeneration.Utility;
-using Pribeza.EN.IntegrationServices.CodeGeneration.Utility.ValidationAPIs;
-using MELRILIX.Automation.Utilities.Constant;
-using MELRILIX.Automation.Utilities.TestingFramework.AssertionAPI;
-using MELRILIX.Automation.Utilities.TestingFramework.DataLookupsAPI;
-using MELRILIX.Automation.Utilities.TestingFramework.FluentAPI;
 using DataContracts;
 
 
