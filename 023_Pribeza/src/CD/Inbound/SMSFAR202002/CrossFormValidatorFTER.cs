@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pribeza.EN.Shared.IE;
 using DataContracts;
 using Pribeza.CD.Inbound.Shared;
 
@@ -8,10 +7,8 @@ namespace Pribeza.CD.Inbound.SMSFAR202002
 {
     using System.Collections.Generic;
     using System.Linq;
-    using PRIBEZA.Common.Constants;
     using Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR;
     using Pribeza.EN.IntegrationServices.CodeGenerationFTER;
-    using Pribeza.EN.Shared.IE;
     using DataContracts;
     using DocumentInterfaces;
     using Pribeza.CD.Inbound.Shared;

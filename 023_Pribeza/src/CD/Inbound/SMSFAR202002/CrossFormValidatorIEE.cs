@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
-using Pribeza.EN.Shared.IE;
 using DataContracts;
 using Pribeza.CD.Inbound.Shared;
 
 namespace Pribeza.CD.Inbound.SMSFAR202002
 {
     using System.Collections.Generic;
-    using PRIBEZA.Common.Constants;
     using Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR;
     using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
-    using Pribeza.EN.Shared.IE;
     using DataContracts;
     using DocumentInterfaces;
     using Pribeza.CD.Inbound.Shared;

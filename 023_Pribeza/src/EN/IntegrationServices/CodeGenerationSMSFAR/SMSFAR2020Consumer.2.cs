@@ -1,7 +1,4 @@
-using Au.Gov.Sbr.Xbrl.FRIL.Rules;
-using Au.Gov.Sbr.Xbrl.Tasks;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.FRIL;
 using DataContracts;
 using System;
 using System.Linq;
@@ -136,8 +133,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                             // still points where the value belongs. When present, the element's
                             // own location is used.
                             error.Location = familyName == null
-                        ? DeriveSbrElementLocation(tuple, absolute: true) + "/tns:PersonNameDetails.FamilyName.Text"
-                        : DeriveSbrElementLocation(familyName, absolute: false);
+                        ? DeriveSbrElementLocation(tuple, addOccurrenceIndex: true) + "/tns:PersonNameDetails.FamilyName.Text"
+                        : DeriveSbrElementLocation(familyName, addOccurrenceIndex: false);
                             // The rule identifier is always the first parameter, and the offending
                             // values follow it. Each value is added even when null, so the message
                             // shows which codes were missing.
@@ -196,8 +193,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                             // The location falls back to the expected usage code path under the
                             // tuple, so the error is still placed when the code is missing.
                             error.Location = usageCode == null
-                        ? DeriveSbrElementLocation(tuple, absolute: true) + "/tns:PersonUnstructuredName.Usage.Code"
-                        : DeriveSbrElementLocation(usageCode, absolute: false);
+                        ? DeriveSbrElementLocation(tuple, addOccurrenceIndex: true) + "/tns:PersonUnstructuredName.Usage.Code"
+                        : DeriveSbrElementLocation(usageCode, addOccurrenceIndex: false);
                             error.Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.436279"}};
                             
                             
@@ -263,8 +260,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                         if (!(report.INTExists) && statementType != "TrueAndCorrect") {
                             var error = new ProcessMessageDocument {Code = "CMN.PRIBEZA.GEN.438062", Severity = ProcessMessageSeverity.Error, Description = "Declaration statement type code is required.", LongDescription = "If an Intermediary is not present, Reporting Party Declaration Statement Type Code must be supplied and must be \"TrueAndCorrect\"."};
                             error.Location = statementTypeCode == null
-                        ? DeriveSbrElementLocation(tuple, absolute: true) + "/tns:Declaration.StatementType.Code"
-                        : DeriveSbrElementLocation(statementTypeCode, absolute: false);
+                        ? DeriveSbrElementLocation(tuple, addOccurrenceIndex: true) + "/tns:Declaration.StatementType.Code"
+                        : DeriveSbrElementLocation(statementTypeCode, addOccurrenceIndex: false);
                             error.Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438062"}};
                             
                             
@@ -346,8 +343,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                             // The location falls back to the expected family name path under the
                             // tuple when no family name element exists.
                             error.Location = familyName == null
-                        ? DeriveSbrElementLocation(tuple, absolute: true) + "/tns:PersonNameDetails.FamilyName.Text"
-                        : DeriveSbrElementLocation(familyName, absolute: false);
+                        ? DeriveSbrElementLocation(tuple, addOccurrenceIndex: true) + "/tns:PersonNameDetails.FamilyName.Text"
+                        : DeriveSbrElementLocation(familyName, addOccurrenceIndex: false);
                             error.Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.SMSFAR.436296"}};
                             
                             
@@ -417,8 +414,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                             // what failed. If the number is absent, the path is rebuilt under the
                             // tuple so the location is still filled in.
                             error.Location = minimalNumber == null
-                        ? DeriveSbrElementLocation(tuple, absolute: true) + "/tns:ElectronicContact.Telephone.Minimal.Number"
-                        : DeriveSbrElementLocation(minimalNumber, absolute: false);
+                        ? DeriveSbrElementLocation(tuple, addOccurrenceIndex: true) + "/tns:ElectronicContact.Telephone.Minimal.Number"
+                        : DeriveSbrElementLocation(minimalNumber, addOccurrenceIndex: false);
                             error.Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.500131"}};
                             
                             
@@ -475,8 +472,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                             // the tuple when that code is absent, even when it is the address that
                             // failed.
                             error.Location = usageCode == null
-                        ? DeriveSbrElementLocation(tuple, absolute: true) + "/tns:ElectronicContact.ElectronicMail.Usage.Code"
-                        : DeriveSbrElementLocation(usageCode, absolute: false);
+                        ? DeriveSbrElementLocation(tuple, addOccurrenceIndex: true) + "/tns:ElectronicContact.ElectronicMail.Usage.Code"
+                        : DeriveSbrElementLocation(usageCode, addOccurrenceIndex: false);
                             error.Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.500140"}};
                             
                             
@@ -537,8 +534,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                             // The error sits on the organisation name, or on its expected path
                             // under the tuple when no name element is present.
                             error.Location = organisationalName == null
-                        ? DeriveSbrElementLocation(tuple, absolute: true) + "/tns:OrganisationNameDetails.OrganisationalName.Text"
-                        : DeriveSbrElementLocation(organisationalName, absolute: false);
+                        ? DeriveSbrElementLocation(tuple, addOccurrenceIndex: true) + "/tns:OrganisationNameDetails.OrganisationalName.Text"
+                        : DeriveSbrElementLocation(organisationalName, addOccurrenceIndex: false);
                             error.Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438006"}};
                             
                             

@@ -1,20 +1,11 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
 {
-    using Pribeza.ES.Common.Validation;
     using System;
     using System.Collections.Generic;
     using System.Runtime.Remoting;
-    using Au.Gov.Sbr.Xbrl.Extension;
     using Au.Gov.Sbr.Xbrl.Metadata;
-    using Au.Gov.Sbr.Xbrl.Fact;
     using Au.Gov.Sbr.Xbrl.Document;
     using Pribeza.CD.Inbound.IEE201802;
-    using Pribeza.CD.Inbound.CGTS201802;
-    using Pribeza.CD.Inbound.FTER201802;
-    using Pribeza.CD.Inbound.LS201702;
-    using Pribeza.CD.Inbound.PSS201802;
-    using Pribeza.CD.Common.Entity.Inbound.Contract;
-    using PRIBEZAClassExtensions;
     using System.Text.RegularExpressions;
 
     public partial class SMSFAR2020Consumer

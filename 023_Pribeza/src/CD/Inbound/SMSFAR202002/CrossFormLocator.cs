@@ -1,0 +1,31 @@
+using Pribeza.CD.Inbound.Shared;
+using Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR;
+using System.Collections.Immutable;
+using VaTS;
+
+namespace Pribeza.CD.Inbound.SMSFAR202002
+{
+    /// <summary>
+    /// Resolves which cross-form validator applies to an attached schedule of the return.
+    /// </summary>
+    internal class CrossFormLocator
+    {
+        /// <summary>
+        /// Maps a schedule document name to a factory for its cross-form validator. The keys are
+        /// the Schedule names, so a schedule's DocumentName must match the name's text exactly.
+        /// The 2020 return has validators for the LS, FTER and IEE schedules.
+        /// </summary>
+        static readonly ImmutableDictionary<string, System.Func<SMSFAR2020, BusinessDocument, ICrossFormValidator>> CrossFormValidators = ImmutableDictionary.CreateRange(new[] {
+                    new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2020, BusinessDocument, ICrossFormValidator>>(Schedule.LS.ToString(), (report, schedule) => new CrossFormValidatorLS(report, schedule)),
+                    new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2020, BusinessDocument, ICrossFormValidator>>(Schedule.FTER.ToString(), (report, schedule) => new CrossFormValidatorFTER(report, schedule)),
+                    new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2020, BusinessDocument, ICrossFormValidator>>(Schedule.IEE.ToString(), (report, schedule) => new CrossFormValidatorIEE(report, schedule))
+                });
+
+        /// <summary>
+        /// Picks the schedule-specific validator by the schedule's document name. A name with no
+        /// entry throws KeyNotFoundException from the indexer instead of returning null, so only
+        /// schedules listed in CrossFormValidators may reach this call.
+        /// </summary>
+        internal static ICrossFormValidator LocateCrossFormValidatorFor(BusinessDocument schedule, SMSFAR2020 report) => CrossFormValidators[schedule.DocumentName].Invoke(report, schedule);
+    }
+}
