@@ -15,14 +15,13 @@ namespace Pribeza.CD.Inbound.SMSFAR202102
         /// the Schedule enum names, so a schedule's DocumentName must match the enum member's text
         /// exactly.
         /// </summary>
-        static readonly ImmutableDictionary<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>> CrossFormValidators = ImmutableDictionary.CreateBuilder<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>>()
-                .AddRange(new[] {
+        static readonly ImmutableDictionary<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>> CrossFormValidators = ImmutableDictionary.CreateRange(new[] {
                     new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>>(Schedule.CGTS.ToString(), (report, schedule) => new CrossFormValidatorCGTS(report, schedule)),
                     new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>>(Schedule.LS.ToString(), (report, schedule) => new CrossFormValidatorLS(report, schedule)),
                     new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>>(Schedule.PSS.ToString(), (report, schedule) => new CrossFormValidatorPSS(report, schedule)),
                     new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>>(Schedule.FTER.ToString(), (report, schedule) => new CrossFormValidatorFTER(report, schedule)),
                     new System.Collections.Generic.KeyValuePair<string, System.Func<SMSFAR2021, BusinessDocument, ICrossFormValidator>>(Schedule.IEE.ToString(), (report, schedule) => new CrossFormValidatorIEE(report, schedule))
-                }).ToImmutable();
+                });
 
         /// <summary>
         /// Picks the schedule-specific validator by the schedule's document name. A name with no

@@ -2,17 +2,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
 {
   using System;
   using System.Collections.Generic;
-  using DataServices.DataSources;
-  using DataServices;
-  using PRIBEZA.ED.IS.Common.IECodeGenConvertor;
-  using PRIBEZA.ED.IS.Common.Utilities;
-  using DataSources;
-  using PRIBEZA.ED.IS.Common.Utilities.ContractUtility;
-  using Pribeza.EN.IntegrationServices.Common;
-  using Pribeza.EN.IntegrationServices.CodeGenerationCGTS.Outbound;
-  using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
-  using Pribeza.EN.IntegrationServices.CodeGenerationLS;
-  using Pribeza.EN.IntegrationServices.CodeGenerationFTER;
 
   /// <summary>
   /// Only holds data: every field is public, has no logic, and starts at null, false or zero.

@@ -3,30 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.XPath;
-using Microsoft.Xml.Schema.Linq;
-using Au.Gov.Sbr.Xbrl.Metadata.Xml.Linq;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Metadata.Common;
-using Au.Gov.Sbr.Reports;
-using PRIBEZA.SBR.LanguageService.XLinqx;
-using System.Xml.XPath.Extensions;
-using Au.Gov.Sbr.Sdk.Plugin;
-using Au.Gov.Sbr.Connector.Plugins.Legacy;
 using Au.Gov.Sbr;
 using System.Xml.Schema;
 using DataContracts;
-using Pribeza.SBR.LanguageService;
-using Pribeza.SBR.LanguageService.Processing;
-using Pribeza.SBR.LanguageService.SingleTierEchoExactMatch;
 using System.Xml.Serialization;
 using DocumentInterfaces;
-using SerializerDeserializer;
 using System.Xml.Xsl;
-using PRIBEZA.SBR.LanguageService.VeriCharts;
-using PRIBEZA.SBR.LanguageService.VeriChartsN;
-using PRIBEZA.SBR.LanguageService.Model;
 using Au.Gov.Sbr.Xbrl;
-using PRIBEZA.SBR.LanguageService.AspNetCore;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
 {

@@ -2,11 +2,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using DataContracts = Pribeza.ES.DataContracts.API_20130903;
+    using DataContracts = global::DataContracts;
     using SBR = Au.Gov.Sbr.Xbrl.Metadata;
     using Au.Gov.Sbr.Xbrl;
     using System.Text.RegularExpressions;
-    using DocInt = Au.Gov.Sbr.Xbrl.DocumentInterfaces;
 
     /// <summary>
     /// The Consumer for SBR Document type SMSFAR.2021
@@ -56,9 +55,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
           // code always fails) and the service line code is "01" or "02". When the minimal number
           // fact is absent, the location falls back to the tuple's path plus that element name.
           errors.Add(new DataContracts::ProcessMessageDocument{
-            Code = "CMN.PRIBEZA.GEN.500131", Severity = DataContracts::ProcessMessageSeverity.ERROR, 
+            Code = "CMN.PRIBEZA.GEN.500131", Severity = DataContracts::ProcessMessageSeverity.Error, 
             Description = "Telephone must include usage code '03' and service line code '01' or '02'.",
-            Location = factMember_275 is null ? $"{DeriveSbrElementLocation(tuple, isTuple:true)}/tns:ElectronicContact.Telephone.Minimal.Number" : DeriveSbrElementLocation(factMember_275),
+            Location = factMember_275 is null ? $"{DeriveSbrElementLocation(tuple, addOccurrenceIndex:true)}/tns:ElectronicContact.Telephone.Minimal.Number" : DeriveSbrElementLocation(factMember_275),
             Parameters = new DataContracts::ProcessMessageParameters {
               // Reports the rule identifier and the raw usage and service line codes, which are
               // null when absent or nil.

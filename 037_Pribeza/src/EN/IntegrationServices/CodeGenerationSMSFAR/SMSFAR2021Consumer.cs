@@ -1,7 +1,6 @@
 using Au.Gov.Sbr.Xbrl;
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Pribeza.EN.IntegrationServices.CodingFilesSupport;
 using DataContracts;
 using System;
 using System.Collections.Generic;
