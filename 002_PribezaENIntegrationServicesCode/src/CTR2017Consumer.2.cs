@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Au.Gov.PRIBEZA.EDC.ReportCS;
 using Au.Gov.Sbr.Xbrl;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using DataContracts;

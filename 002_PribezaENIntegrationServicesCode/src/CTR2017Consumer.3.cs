@@ -2,7 +2,6 @@
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
 {
-    using Au.Gov.Sbr.Xbrl.V2;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Au.Gov.Sbr.Xbrl.Document;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Validation;
 using DataContracts;
-using TaxTables.TTInternal;
 
 namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
 {

@@ -3,7 +3,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR {
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
-    using Au.Gov.Sbr.Xbrl.Core;
     using System.Text.RegularExpressions;
     using Au.Gov.Sbr.Xbrl.Metadata;
     
@@ -42,7 +41,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR {
                             // ToBoolean and DateTime.Parse still run on these values even though
                             // the results are not kept, so a value they cannot convert throws here
                             // and stops validation of the whole collection.
-                            bool statementAcceptedIndicator = ToBoolean(statementAcceptedIndicatorElem.Value);
+                            bool? statementAcceptedIndicator = ToBoolean(statementAcceptedIndicatorElem.Value);
                         }
                         Au.Gov.Sbr.Xbrl.Metadata.SBRElement statementTextElem = null;
                         if ((compositeChildElements.TryGetValue(@"{http://www.sbr.gov.au/pribeza/ctr}Declaration.Statement.Text", out statementTextElem)
