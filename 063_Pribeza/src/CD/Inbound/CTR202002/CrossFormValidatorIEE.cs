@@ -1,0 +1,31 @@
+namespace Pribeza.CD.Inbound.CTR202002
+{
+    using System.Collections.Generic;
+    using Pribeza.CD.Inbound.Shared;
+    using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
+    using VaTS;
+
+    /// <summary>
+    /// The cross-form checks between the company return and one IEE schedule, as the locator builds
+    /// them. The project holds no per-schedule IEE rules that read what CTR2020 carries, so none are
+    /// run.
+    /// </summary>
+    class CrossFormValidatorIEE : ICrossFormValidator
+    {
+        private CTR2020 ParentDocument { get; }
+
+        private BusinessDocument ChildDocument { get; }
+
+        internal CrossFormValidatorIEE(CTR2020 report, BusinessDocument childDocument)
+        {
+            ParentDocument = report;
+            ChildDocument = childDocument;
+        }
+
+        public IEnumerable<DataContracts.ProcessMessageDocument> ValidateCrossFormRules()
+        {
+            var response = new List<DataContracts.ProcessMessageDocument>();
+            return response;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
+{
+    using System;
+
+    /// <summary>
+    /// The CTR 2020 return as its cross-form checks read it: the reporting party's TFN and period.
+    /// No CTR 2020 consumer exists in the project to fill it.
+    /// </summary>
+    public class CTR2020
+    {
+        public string RPIdentifierTFN;
+
+        public DateTime? RPStartDate;
+
+        public DateTime? RPEndDate;
+    }
+}
