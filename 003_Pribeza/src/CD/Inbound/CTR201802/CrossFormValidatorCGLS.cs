@@ -3,7 +3,6 @@ namespace Pribeza.CD.Inbound.CTR201802
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Pribeza.CD.Inbound.CGLS201702;
     using Pribeza.CD.Inbound.Shared;
     using Pribeza.EN.IntegrationServices.CodeGenerationCGLS;
     using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
@@ -65,7 +64,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                                 "Total net capital losses C/F must equal Label V Net Capital Losses C/F in the Company Income Tax Form",
                             LongDescription =
                                 "The total amount of Net capital losses carried forward to later income year on the Losses schedule for a consolidated group (Part A 10 Label V) must equal the amount of Net capital losses carried forward to later income year (Item 13 Label V) on the Company tax return",
-                            Severity = ProcessMessageSeverity.error,
+                            Severity = ProcessMessageSeverity.Error,
                             Location = "/xbrli:xbrl/tns:Capital.Losses.CarriedForward.Net.Amount",
                             Parameters = new ProcessMessageParameters
                                 {
@@ -94,7 +93,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                         Description = "The context period start date is incorrect.",
                         LongDescription =
                             "Period start date within context on the schedule must match period start date within the parent return reporting party context",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = string.Format("/xbrli:xbrl/xbrli:context[{0}]/xbrli:period/xbrli:startDate",
                                                  context.Index),
                         Parameters = new ProcessMessageParameters
@@ -118,7 +117,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                         Description = "The context period end date is incorrect.",
                         LongDescription =
                             "Period end date within context on the schedule must match period end date within the parent return reporting party context",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = string.Format("/xbrli:xbrl/xbrli:context[{0}]/xbrli:period/xbrli:endDate",
                                                  context.Index),
                         Parameters = new ProcessMessageParameters
@@ -140,7 +139,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                         Code = "CMN.PRIBEZA.GEN.402010",
                         Description = "Your supplied ABN does not match the ABN supplied on the form it was submitted with",
                         LongDescription = "Your supplied ABN does not match the ABN supplied on the parent form it was submitted with",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = "/xbrli:xbrl/tns:Identifiers.AustralianBusinessNumber.Identifier",
                         Parameters = new ProcessMessageParameters
                         {
@@ -164,7 +163,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                             "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
                         LongDescription =
                             "Your supplied TFN does not match the TFN supplied on the parent form it was submitted with",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier",
                         Parameters = new ProcessMessageParameters
                         {
@@ -186,7 +185,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                     {
                         Code = "CMN.PRIBEZA.GEN.428045",
                         Description = "Organisation Name in schedule should match Organisation Name in parent return",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = "/xbrli:xbrl/tns:OrganisationNameDetails/tns:OrganisationNameDetails.OrganisationalName.Text",
                         Parameters = new ProcessMessageParameters
                         {
@@ -212,7 +211,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                             Code = "CMN.PRIBEZA.CGLS.404212",
                             Description = "Total tax losses deducted must equal tax losses deducted on the Company Return",
                             LongDescription = "(Tax losses deducted - Total) must equal (Tax losses deducted) on the Company Return",
-                            Severity = ProcessMessageSeverity.error,
+                            Severity = ProcessMessageSeverity.Error,
                             Location = "/xbrli:xbrl/tns:Tax.Losses.Deducted.Amount[@contextRef='" + this.ChildDocument.RPTOTId + "']",
                             Parameters = new ProcessMessageParameters
                                 {
@@ -238,7 +237,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                                 "Tax losses carried forward must equal corresponding field on the Company Return",
                             LongDescription =
                                 "(Tax losses carried forward to later income years - Total) must equal (Tax losses carried forward to later income years) on the Company Return",
-                            Severity = ProcessMessageSeverity.error,
+                            Severity = ProcessMessageSeverity.Error,
                             Location = "/xbrli:xbrl/tns:Tax.Losses.CarriedForward.Total.Amount[@contextRef='" + this.ChildDocument.RPTOTId + "']",
                             Parameters = new ProcessMessageParameters
                                 {

@@ -2,7 +2,6 @@ namespace Pribeza.CD.Inbound.CTR201802
 {
     using System;
     using System.Collections.Generic;
-    using Pribeza.CD.Inbound.CGNFT201802;
     using Pribeza.CD.Inbound.Shared;
     using Pribeza.EN.IntegrationServices.CodeGenerationCGNFT;
     using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
@@ -45,7 +44,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                     {
                         Code = "CMN.PRIBEZA.CGNFT.000027",
                         Description = "Invalid context. Period start date must be the same as the Period start date of the parent form.",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = this.ChildDocument.RPOccurrenceIndex > 1 ? "/xbrli:xbrl/xbrli:context[" + this.ChildDocument.RPOccurrenceIndex.ToString() + "]/xbrli:period/xbrli:startDate" : "/xbrli:xbrl/xbrli:context/xbrli:period/xbrli:startDate",
                         Parameters = new ProcessMessageParameters
                         {
@@ -64,7 +63,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                     {
                         Code = "CMN.PRIBEZA.CGNFT.000030",
                         Description = "Invalid context. Period end date must be the same as the Period end date of the parent form.",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = this.ChildDocument.RPOccurrenceIndex > 1 ? "/xbrli:xbrl/xbrli:context[" + this.ChildDocument.RPOccurrenceIndex.ToString() + "]/xbrli:period/xbrli:endDate" : "/xbrli:xbrl/xbrli:context/xbrli:period/xbrli:endDate",
                         Parameters = new ProcessMessageParameters
                         {
@@ -89,7 +88,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                         Code = "CMN.PRIBEZA.CGNFT.000057",
                         Description = "Date of consolidation is invalid",
                         LongDescription = "The Date of consolidation must not be prior to 01/07/2002 and must be within the financial year of income applying to the income tax return of the head company",
-                        Severity = ProcessMessageSeverity.error,
+                        Severity = ProcessMessageSeverity.Error,
                         Location = "/xbrli:xbrl/tns:OrganisationDetails.TaxConsolidation.Date",
                         Parameters = new ProcessMessageParameters
                         {

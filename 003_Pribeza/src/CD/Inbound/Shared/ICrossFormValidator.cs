@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Pribeza.CD.Inbound.DataContracts;
+using DataContracts;
 
 namespace Pribeza.CD.Inbound.Shared
 {

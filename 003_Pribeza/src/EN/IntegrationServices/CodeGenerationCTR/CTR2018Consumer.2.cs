@@ -3,21 +3,7 @@ using System.Linq;
 using System;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using AE.CD.SBR.API.v1;
-using Au.Gov.Sbr.Xbrl.CalculationLinkbase;
-using Au.Gov.Sbr.Xbrl.Exceptions;
-using Au.Gov.Sbr.Xbrl.ManagedFileSystem;
 using Au.Gov.Sbr.Xbrl.Metadata;
-using Au.Gov.Sbr.Xbrl.Validation;
-using Au.Gov.Sbr.Xbrl.Validation.Helpers;
-using Au.Gov.Sbr.Xbrl.Validation.Processors;
-using Au.Gov.Sbr.Xbrl.ValidationMessages;
-using Au.Gov.Sbr.Xbrl.Validation.V1.Processors;
-using Au.Gov.Sbr.Xbrl.DimensionalAwareDataValidation;
-using Au.Gov.Sbr.Xbrl.Resolution;
-using schemaXBRL;
-using Au.Gov.Sbr.Xbrl.Utils;
-using Au.Gov.Sbr.Xbrl.Gateway;
 using System.Text.RegularExpressions;
 using System.Collections;
 using Pribeza.CD.Inbound.CTR201802;
@@ -156,7 +142,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         /// "DeclarationSignatory". Only tuples whose first child lies in one of the given contexts
         /// are checked; a null tuple collection or null contexts means no checks and no errors.
         /// </summary>
-        protected virtual void ValidateINTDeclaration_PersonUnstructuredNameCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.CD.Inbound.CTR201802.CTR2018 report)
+        protected virtual void ValidateINTDeclaration_PersonUnstructuredNameCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR2018 report)
         {
             var knowCombos = new HashSet<string>();
             if (tupleCollection != null)
@@ -227,7 +213,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         /// applies only when the report says an intermediary is present; otherwise no tuple raises
         /// it.
         /// </summary>
-        protected virtual void ValidateINTDeclarationCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.CD.Inbound.CTR201802.CTR2018 report)
+        protected virtual void ValidateINTDeclarationCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR2018 report)
         {
             var knowCombos = new HashSet<string>();
             if (tupleCollection != null)
@@ -261,7 +247,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                         // A nil indicator is treated as absent and leaves the default of false.
                         if (populatedMap.TryGetValue("{http://www.sbr.gov.au/pribeza/ctr}Declaration.StatementAccepted.Indicator", out el_Declaration_StatementAccepted_Indicator) && !el_Declaration_StatementAccepted_Indicator.IsNil)
                         {
-                            v_Declaration_StatementAccepted_Indicator = ToBoolean(el_Declaration_StatementAccepted_Indicator.Value);
+                            v_Declaration_StatementAccepted_Indicator = ToBoolean(el_Declaration_StatementAccepted_Indicator.Value) ?? false;
                         }
                         if (populatedMap.TryGetValue("{http://www.sbr.gov.au/pribeza/ctr}Declaration.Statement.Text", out el_Declaration_Statement_Text)
                          && !el_Declaration_Statement_Text.IsNil)
@@ -313,7 +299,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         /// An intermediary telephone must have usage code "03" and service line code "01" or "02".
         /// One error is raised per failing tuple, whichever of the two parts is wrong.
         /// </summary>
-        protected virtual void ValidateINTElectronicContactTelephoneCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.CD.Inbound.CTR201802.CTR2018 report)
+        protected virtual void ValidateINTElectronicContactTelephoneCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR2018 report)
         {
             var knowCombos = new HashSet<string>();
             if (tupleCollection != null)
@@ -394,7 +380,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         /// An intermediary contact name must have the usage code "Contact". A missing, nil or
         /// differently cased code raises the error.
         /// </summary>
-        protected virtual void ValidateINTPersonUnstructuredNameCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.CD.Inbound.CTR201802.CTR2018 report)
+        protected virtual void ValidateINTPersonUnstructuredNameCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR2018 report)
         {
             var knowCombos = new HashSet<string>();
             if (tupleCollection != null)
@@ -454,7 +440,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         /// For the reporting party's organisation name, a supplied name type code must be "MN". An
         /// absent, nil or blank code is not checked by this rule.
         /// </summary>
-        protected virtual void ValidateRPOrganisationNameDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.CD.Inbound.CTR201802.CTR2018 report)
+        protected virtual void ValidateRPOrganisationNameDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR2018 report)
         {
             var knowCombos = new HashSet<string>();
             if (tupleCollection != null)
@@ -513,7 +499,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         /// When a reporting party address has a first line, its usage code must be "POS" or "BUS".
         /// An address with an empty, blank or missing first line is not checked.
         /// </summary>
-        protected virtual void ValidateRPAddressDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.CD.Inbound.CTR201802.CTR2018 report)
+        protected virtual void ValidateRPAddressDetailsCollection(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR2018 report)
         {
             var knowCombos = new HashSet<string>();
             if (tupleCollection != null)
@@ -561,7 +547,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                         // false; the rule below does not read it.
                         if (populatedMap.TryGetValue("{http://www.sbr.gov.au/pribeza/ctr}AddressDetails.OverseasAddress.Indicator", out el_AddressDetails_OverseasAddress_Indicator) && !el_AddressDetails_OverseasAddress_Indicator.IsNil)
                         {
-                            v_AddressDetails_OverseasAddress_Indicator = ToBoolean(el_AddressDetails_OverseasAddress_Indicator.Value);
+                            v_AddressDetails_OverseasAddress_Indicator = ToBoolean(el_AddressDetails_OverseasAddress_Indicator.Value) ?? false;
                         }
                         if (populatedMap.TryGetValue("{http://www.sbr.gov.au/pribeza/ctr}AddressDetails.Currency.Code", out el_AddressDetails_Currency_Code) && !el_AddressDetails_Currency_Code.IsNil)
                         {
@@ -629,7 +615,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         /// Walks the tuples under the same context filter as the other checks but raises no error
         /// for any tuple.
         /// </summary>
-        protected virtual void ValidateRPOrganisationNameDetailsCollection1(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.CD.Inbound.CTR201802.CTR2018 report)
+        protected virtual void ValidateRPOrganisationNameDetailsCollection1(List<DataContracts.ProcessMessageDocument> errors, IEnumerable<SBRElement> tupleCollection, IEnumerable<SBRContext> contexts, global::Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR2018 report)
         {
             var knowCombos = new HashSet<string>();
             if (tupleCollection != null)

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Au.Gov.Sbr.Xbrl.Document;
+using DataContracts;
+using Pribeza.EN.IntegrationServices.CodeGenerationCGLS;
+using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
+using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
+using SBRLibrary;
+using SBRLodge_Service;
+using VaTS;
+using Xunit;
+
+namespace Pribeza.Tests
+{
+    public class CTR2018Tests
+    {
+        const string Ns = "http://www.sbr.gov.au/pribeza/ctr";
+        const string Rp = "ReportPartyTypeDimension=ReportingParty";
+
+        /// <summary>
+        /// A company return (the element names CTR 2018 and 2021 share): the reporting party's
+        /// year, ABN, consolidation status (head company), losses deducted and ABN-not-quoted
+        /// payments, the net capital losses at the period's end, the company name and the two PAYG
+        /// withholding tuples; the overseas interest when given.
+        /// </summary>
+        internal static Instance Ctr(string overseasInterest = null)
+        {
+            var instance = new Instance(Ns);
+            if (overseasInterest != null)
+            {
+                instance.Context("RPJFOREIGN", Rp, "InternationalJurisdictionDimension=Foreign").Fact("RPJFOREIGN", "Expense.Operating.Interest.Amount", overseasInterest);
+            }
+
+            return instance
+                .Context("RP", Rp)
+                .PeriodContext("RPI", "2017-06-30", null, Rp)
+                .Fact("RP", "Report.TargetFinancial.Year", "2017")
+                .Fact("RP", "Identifiers.AustralianBusinessNumber.Identifier", "12345678901")
+                .Fact("RP", "OrganisationDetails.TaxConsolidationStatus.Code", "1")
+                .Fact("RP", "IncomeTax.Deduction.TaxLossesDeducted.Amount", "150000")
+                .Fact("RP", "Remuneration.ABNNotQuotedPaymentGross.Amount", "700")
+                .Fact("RPI", "Capital.Losses.CarriedForward.Net.Amount", "2500")
+                .Tuple("OrganisationNameDetails", t => t
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                    .Fact("RP", "OrganisationNameDetails.Currency.Code", "C")
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Head Co"))
+                .Tuple("ITPAYGWithholdingDetails", t => t
+                    .Fact("RP", "IncomeTax.PayAsYouGoWithholding.PaymentType.Code", "DFRW")
+                    .Fact("RP", "IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", "100"))
+                .Tuple("ITPAYGWithholdingDetails", t => t
+                    .Fact("RP", "IncomeTax.PayAsYouGoWithholding.PaymentType.Code", "DNOABN")
+                    .Fact("RP", "IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", "300"));
+        }
+
+        /// <summary>
+        /// Consumes as the service does (by name, validation mode off), then runs the validator it
+        /// asks for, built with (20, 4096, "EMPTY"); returns the report and the validator's messages.
+        /// </summary>
+        internal static object ConsumeAsTheService(string year, SBRDocument document, out List<ProcessMessageDocument> messages)
+        {
+            string assembly = ", Pribeza.CD.Inbound.CTR" + year + "02";
+            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR" + year + "Consumer" + assembly, true);
+            var parameters = new object[] { document, false, null };
+            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
+                .Invoke(Activator.CreateInstance(consumerType), parameters);
+            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
+
+            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR" + year + "Validator" + assembly, true);
+            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
+            messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
+            return report;
+        }
+
+        /// <summary>
+        /// The service's first cross-form pass: the year's CrossFormValidator built through its
+        /// public (report, schedules) constructor.
+        /// </summary>
+        internal static List<ProcessMessageDocument> ParentRules(string assembly, object report, params (string name, object report)[] schedules)
+        {
+            Type validatorType = Type.GetType("Pribeza.CD.Inbound." + assembly + ".CrossFormValidator, Pribeza.CD.Inbound." + assembly, true);
+            var children = new BusinessDocumentCollection();
+            children.AddRange(schedules.Select(s => new BusinessDocument { DocumentName = s.name, ConsumedReport = s.report }));
+            object validator = Activator.CreateInstance(validatorType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance | BindingFlags.OptionalParamBinding, null,
+                new object[] { report, children }, null);
+            return (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
+        }
+
+        /// <summary>
+        /// The lodgement as the service validates it: the company return first, then its
+        /// schedules; gives the cross-form findings.
+        /// </summary>
+        internal static List<ValidationError> CrossFormFindings(int year, params (string form, Instance instance)[] documents)
+        {
+            var errors = new List<ValidationError>();
+            CSharpValidation.Validate(documents.Select(d => new ExtendedSBRDocument { SbrDocument = d.instance.Document(), InstanceMapping = new FormObject { FormType = d.form }, payload = d.instance.Xml }).ToList(),
+                year, errors, "Lodge");
+            return errors.Where(e => e.FormType == "crossform").ToList();
+        }
+
+        [Fact]
+        public void TheServiceConsumesTheCompanyReturnAndValidatesIt()
+        {
+            List<ProcessMessageDocument> messages;
+            var report = (CTR2018)ConsumeAsTheService("2018", Ctr("40").Document(), out messages);
+
+            Assert.Empty(messages);
+            Assert.Equal("123456782", report.RPIdentifierTFN);
+            Assert.Equal(new DateTime(2016, 7, 1), report.RPStartDate);
+            Assert.Equal(2017, report.CTR2);
+            Assert.Equal("12345678901", report.CTR11);
+            Assert.Equal("1", report.CTR53);
+            Assert.Equal(150000m, report.CTR117);
+            Assert.Equal(700m, report.CTR58);
+            Assert.Equal(2500m, report.CTR176);
+            Assert.Equal("RPJFOREIGN", report.RPJFOREIGNId);
+            Assert.Equal(40m, report.CTR81);
+            Assert.Equal("MN", report.CTR228);
+            Assert.Equal("C", report.CTR285);
+            Assert.Equal("Head Co", report.CTR9);
+            Assert.Equal(100m, report.CTR207);
+            Assert.Equal(300m, report.CTR208);
+            Assert.Equal(2, report.ItpaygWithholdingDetailsCollection_DNOABN_RPOccurrenceIndex);
+        }
+
+        [Fact]
+        public void InValidationModeTheConsumerRunsItsTupleRules()
+        {
+            Instance instance = Ctr().Tuple("ITPAYGWithholdingDetails", t => t
+                .Fact("RP", "IncomeTax.PayAsYouGoWithholding.PaymentType.Code", "DFRW")
+                .Fact("RP", "IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", "5"));
+            List<ProcessMessageDocument> errors;
+            new CTR2018Consumer().Consume(instance.Document(), true, out errors);
+
+            // No declaration of the reporting party (and no intermediary), and DFRW twice.
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.428211" }, errors.Select(e => e.Code));
+            Assert.Equal("/xbrli:xbrl/tns:ITPAYGWithholdingDetails[3]/tns:IncomeTax.PayAsYouGoWithholding.PaymentType.Code", errors[0].Location);
+        }
+
+        [Fact]
+        public void TheServiceRunsTheCrossFormChecksOfTheReturnAndItsSchedules()
+        {
+            List<ValidationError> broken = CrossFormFindings(2018, ("CTR", Ctr()),
+                ("LS", FITR2018Tests.LossesInstance("12345678901", "Head Co", "80000", "30000")), ("PSS", FITR2018Tests.PayersInstance("111111111")));
+            List<ValidationError> kept = CrossFormFindings(2018, ("CTR", Ctr()),
+                ("CGLS", CGLS2017Tests.Cgls("300", "200", null)), ("PSS", FITR2018Tests.PayersInstance("123456782")));
+
+            // A losses schedule with a head company, no consolidated losses schedule for losses
+            // deducted over 100000, and the payment summary's second payer quoting another TFN.
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428034", "CMN.PRIBEZA.CTR.428135", "CMN.PRIBEZA.PSS.000036" }, broken.Select(e => e.ErrorCode));
+            Assert.Empty(kept);
+        }
+
+        [Fact]
+        public void TheReturnsAmountsNeedTheirSchedules()
+        {
+            var report = (CTR2018)ConsumeAsTheService("2018", Ctr("40").Document(), out _);
+
+            // ABN-not-quoted payments and tax withheld need a payment summary with the same sums,
+            // overseas interest an international dealings schedule.
+            List<ProcessMessageDocument> broken = ParentRules("CTR201802", report, ("CGLS", null));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428040", "CMN.PRIBEZA.CTR.428101", "CMN.PRIBEZA.CTR.430014" }, broken.Select(e => e.Code));
+            Assert.Equal("/xbrli:xbrl/tns:ITPAYGWithholdingDetails[2]/tns:IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", broken[1].Location);
+            Assert.Equal("/xbrli:xbrl/tns:Expense.Operating.Interest.Amount[@contextRef='RPJFOREIGN']", broken[2].Location);
+            Assert.Empty(ParentRules("CTR201802", report, ("CGLS", null), ("IDS", null), ("PSS", FITR2018Tests.Payers("123456782"))));
+        }
+
+        [Fact]
+        public void TheConsolidatedLossesScheduleMustAgreeWithTheReturn()
+        {
+            List<ProcessMessageDocument> errors;
+            var report = (CTR2018)ConsumeAsTheService("2018", Ctr().Document(), out _);
+            CGLS2017 matching = new CGLS2017Consumer().Consume(CGLS2017Tests.Cgls("300", "200", null).Document(), false, out errors);
+            CGLS2017 other = new CGLS2017Consumer().Consume(CGLS2017Tests.Cgls("300", "200", null).Document(), false, out errors);
+            other.CGLS3 = "99999999999";
+            other.CGLS34 = 2400m;
+
+            Assert.Empty(CTR2020Tests.CrossForm("CTR201802", report, "CGLS", matching));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428187", "CMN.PRIBEZA.GEN.402010" }, CTR2020Tests.CrossForm("CTR201802", report, "CGLS", other).Select(e => e.Code));
+        }
+
+        [Fact]
+        public void TheInterposedEntityElectionMustNotNameTheCompanyItself()
+        {
+            var report = (CTR2018)ConsumeAsTheService("2018", Ctr().Document(), out _);
+
+            Assert.Empty(CTR2020Tests.CrossForm("CTR201802", report, "IEE", new IEE2018 { IEE50 = "111111111", IEE116 = "E" }));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428234" }, CTR2020Tests.CrossForm("CTR201802", report, "IEE", new IEE2018 { IEE50 = "123456782", IEE116 = "E" }).Select(e => e.Code));
+        }
+    }
+}
