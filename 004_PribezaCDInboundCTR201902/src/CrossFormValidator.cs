@@ -1,27 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pribeza.EN.Business;
-using Pribeza.EN.Business.CodeGenerationCTR;
-using Pribeza.EN.BusinessLogic.Utilities;
-using Pribeza.EN.DataAccess.BO.ReferenceData;
 using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
-using Pribeza.EN.IntegrationServices.CodeGenerationWRAP;
 using DataContracts;
 using VaTS;
-using VaTS.Constants.Codes;
-using VaTS.ProcessFramework;
-using VaTS.Utilities.Repository.Converters;
 using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
 using Pribeza.EN.IntegrationServices.CodeGenerationDIS;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGNFT;
 using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
 using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
 using Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS;
-using Pribeza.EN.IntegrationServices.CodeGenerationCGLS;
-using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
-using VaTS.ExtendedEnums;
-using Pribeza.EN.IntegrationServices.CodeGenerationLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 
 namespace Pribeza.CD.Inbound.CTR201902
