@@ -25,7 +25,7 @@ namespace Pribeza.Tests
         /// payments, the net capital losses at the period's end, the company name and the two PAYG
         /// withholding tuples; the overseas interest when given.
         /// </summary>
-        internal static Instance Ctr(string overseasInterest = null)
+        internal static Instance Ctr(string overseasInterest = null, string lossesDeducted = "150000")
         {
             var instance = new Instance(Ns);
             if (overseasInterest != null)
@@ -39,7 +39,7 @@ namespace Pribeza.Tests
                 .Fact("RP", "Report.TargetFinancial.Year", "2017")
                 .Fact("RP", "Identifiers.AustralianBusinessNumber.Identifier", "12345678901")
                 .Fact("RP", "OrganisationDetails.TaxConsolidationStatus.Code", "1")
-                .Fact("RP", "IncomeTax.Deduction.TaxLossesDeducted.Amount", "150000")
+                .Fact("RP", "IncomeTax.Deduction.TaxLossesDeducted.Amount", lossesDeducted)
                 .Fact("RP", "Remuneration.ABNNotQuotedPaymentGross.Amount", "700")
                 .Fact("RPI", "Capital.Losses.CarriedForward.Net.Amount", "2500")
                 .Tuple("OrganisationNameDetails", t => t

@@ -1,8 +1,5 @@
-using CTR201802;
-using SBREnricher;
 using System;
 namespace Pribeza.CD.Inbound.CTR202102{
-    using Pribeza.CD.Inbound.DIS201802;
     using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
     using VaTS;
     using System.Collections.Generic;

@@ -7,17 +7,13 @@ using VaTS;
 using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGNFT;
-using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
 using Pribeza.EN.IntegrationServices.CodeGenerationDIS;
 using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
 using Pribeza.EN.IntegrationServices.CodeGenerationIDS;
-using Pribeza.EN.IntegrationServices.CodeGenerationLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
 using Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS;
-using SDKXBRLAPI_4_18;
 using System.Xml.Schema;
-using ATOIEBOX;
 
 namespace Pribeza.CD.Inbound.CTR202102
 {
@@ -164,7 +160,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428355",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "R&D label mismatch",
                     LongDescription =
                         "R&D labels do not equal their matching labels in the Research and Development Tax Incentive schedule.",
@@ -198,7 +194,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428355",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "R&D label mismatch",
                     LongDescription =
                         "R&D labels do not equal their matching labels in the Research and Development Tax Incentive schedule.",
@@ -230,7 +226,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428355",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "R&D label mismatch",
                     LongDescription =
                         "R&D labels do not equal their matching labels in the Research and Development Tax Incentive schedule.",
@@ -262,7 +258,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428355",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "R&D label mismatch",
                     LongDescription =
                         "R&D labels do not equal their matching labels in the Research and Development Tax Incentive schedule.",
@@ -293,7 +289,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428354",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Research and Development Tax Incentive schedule must be attached",
                     LongDescription =
                         "Where R&D labels have been completed a Research and Development Tax Incentive schedule must be attached.",
@@ -330,7 +326,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428404",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "An amended R&D tax incentive schedule may only be attached to an amended main form",
                     Location = "/xbrli:xbrl/tns:Report.Amendment.Indicator",
                     Parameters = new ProcessMessageParameters()
@@ -362,7 +358,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.001001",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Mandatory field not supplied",
                     Location = "/xbrli:xbrl/tns:Identifiers.InnovationRegistrationNumber.Identifier",
                     Parameters = new ProcessMessageParameters()
@@ -391,7 +387,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CGNFT.000100",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "The number of Consolidated Group Notification schedules must not exceed 1",
                     Parameters = new ProcessMessageParameters()
                     {
@@ -419,7 +415,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CGNFT.000019",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Consolidated group status absent or incorrect on Parent form",
                     LongDescription =
                         "The Consolidated group status indicator on the Parent company return form must be present and equal to '1' for the Head company if the Notification of formation of a consolidated group schedule is present",
@@ -448,7 +444,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428379",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Capital Gains Tax schedule required, where net capital gains exceeds $10,000",
                     LongDescription = "When Net capital gains is in excess of $10,000, a Capital Gains Tax schedule must be attached",
@@ -481,7 +477,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428034",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Losses schedule BP cannot be lodged with a consolidated Head company return",
                     LongDescription = "A consolidated head company is not required to lodge a Losses schedule for unconsolidated entities",
@@ -513,7 +509,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428099",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Losses schedule must be attached where total of tax losses and net capital losses exceeds $100000",
                     LongDescription =
@@ -547,7 +543,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428135",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Consolidated losses schedule may be required",
                     LongDescription =
@@ -581,7 +577,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428100",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Consolidated losses schedule must be attached where Tax Losses and Net Capital Losses greater than $100000",
                     LongDescription =
@@ -628,7 +624,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.438075",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Gross payments are required on Payment Summary Schedule, where amount entered at Gross payments subject to foreign resident withholding (excluding capital gains).",
                     LongDescription = "An amount has been entered at gross payment where Gross payments are subject to foreign resident withholding (excluding capital gains) and there is no corresponding amounts on the Payment Summary Schedule.",
@@ -669,7 +665,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428040",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Gross payments are required on Payment Summary Schedule, where amount entered at Gross Payments where ABN not quoted",
                     LongDescription = "An amount has been entered at gross payment where ABN is not quoted and there are no corresponding amounts on the Payment Summary Schedule",
@@ -711,7 +707,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.438074",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Credit for tax withheld-foreign resident withholding (excluding capital gains) must not be less than the amount present in the schedule.",
                     LongDescription = "There is an amount present at Gross payments subject to foreign resident withholding (excluding capital gains) and Credit for tax withheld - foreign resident withholding (excluding capital gains) (Calculation Statement) on the return form does not equal the sum of the amounts on the Payment Summary schedule.",
@@ -751,7 +747,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428101",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Amount withheld required on Payment Summary schedule",
                     LongDescription = "An amount has been entered at tax withheld from payments where ABN no quoted in the calculation statement and on the Payment Summary schedule there are no corresponding amounts and the payment type is \"N\"",
@@ -782,7 +778,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428037",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "IEE specified income year to be completed when IEE schedule is attached",
                     LongDescription =
                         "An IEE schedule is attached: however the IEE specified income year has not been completed on the Company Income Tax Return",
@@ -813,7 +809,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428039",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "Interposed Entity Election or Revocation schedule required where a revocation is being made",
                     LongDescription =
                         "The Interposed Entity Election code indicates a revocation is being made, however no schedule is attached",
@@ -843,7 +839,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.430014",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International dealings schedule required",
                     LongDescription = "International dealings schedule must be attached if interest expenses overseas amount is greater than zero",
                     Location = "/xbrli:xbrl/tns:Expense.Operating.Interest.Amount[@contextRef='" + ParentDocument.RPJFOREIGNId + "']",
@@ -872,7 +868,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.430020",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International dealings schedule required",
                     LongDescription = "International dealings schedule must be attached if section 46FA deduction for flow-on dividends amount is greater than zero",
                     Location = "/xbrli:xbrl/tns:Expense.FlowOnDividendDeduction.Amount",
@@ -902,7 +898,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.428352",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings schedule required",
                     LongDescription = "There is an amount present at Offshore banking unit adjustment or there is a 'yes' response to any of the questions concerning whether the value of dealings with international related parties is greater than $2 million or whether the entity had either a direct or indirect interest in a foreign trust, foreign company, controlled foreign entity or transferor trust or there is a 'yes' response to the question \"Did the thin capitalisation provisions apply\" and an International Dealings schedule is not attached.",
                     Location = "/xbrli:xbrl/tns:TaxConcession.OffshoreBankingUnitAdjustment.Amount",
@@ -940,7 +936,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.430232",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International Dealings schedule not required",
                     LongDescription = "If 'Interest expenses overseas', 'Royalty expenses overseas', 'Section 46fa deduction for flowon dividends' and 'Offshore banking unit adjustment' are not present and there is a \"no\" response to the questions concerning whether the value of dealings with international related parties is greater than $2 million and whether the entity had either a direct or indirect interest in a foreign trust, foreign company, controlled foreign entity or transferor trust and there is a \"no\" response to the question 'Did the thin capitalisation provisions affect you' and an International Dealings schedule is attached.",
                     Location = "/xbrli:xbrl/tns:TaxConcession.OffshoreBankingUnitAdjustment.Amount",
@@ -975,7 +971,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.430015",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description = "International dealings schedule required",
                     LongDescription = "International dealings schedule must be attached if royalty expenses overseas amount is greater than zero",
                     Location = "/xbrli:xbrl/tns:Expense.Royalties.Amount[@contextRef='" + ParentDocument.RPJFOREIGNId + "']",
@@ -1006,7 +1002,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 var processMessage = new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.500003",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Significant Global Entity question on the International Dealings Schedule (IDS) form must not be 'TRUE'.",
                     LongDescription =
@@ -1041,7 +1037,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.CTR.500002",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Reportable Tax Position Schedule must be attached",
                     LongDescription =
@@ -1074,7 +1070,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 response.Add(new ProcessMessageDocument()
                 {
                     Code = "CMN.PRIBEZA.GEN.402009",
-                    Severity = ProcessMessageSeverity.ERROR,
+                    Severity = ProcessMessageSeverity.Error,
                     Description =
                         "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
                     LongDescription = "Your supplied TFN does not match the TFN supplied on the parent form it was submitted with",
@@ -1113,7 +1109,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                     .Select(rptCategoryAAndB => new ProcessMessageDocument()
                     {
                         Code = "CMN.PRIBEZA.CTR.500005",
-                        Severity = ProcessMessageSeverity.ERROR,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "The first four digits of RTP Category Number must refer to your current financial year.",
                         LongDescription = "The first four digits of RTP Category Number must refer to your current financial year.",
                         Location = "/xbrli:xbrl/tns:Report.TargetFinancial.Year",
@@ -1133,7 +1129,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                     .Select(rptCategoryC => new ProcessMessageDocument()
                     {
                         Code = "CMN.PRIBEZA.CTR.500005",
-                        Severity = ProcessMessageSeverity.ERROR,
+                        Severity = ProcessMessageSeverity.Error,
                         Description = "The first four digits of RTP Category Number must refer to your current financial year.",
                         LongDescription = "The first four digits of RTP Category Number must refer to your current financial year.",
                         Location = "/xbrli:xbrl/tns:Report.TargetFinancial.Year",

@@ -3,7 +3,6 @@ namespace Pribeza.CD.Inbound.Shared
     using DataContracts;
     using DocumentInterfaces;
     using System.Collections.Generic;
-    using DataContracts.CodeWritingHelpers;
 
     /// <summary>
     /// This interface is designed for You to write 

@@ -10,7 +10,6 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
     using System;
     using System.Text.RegularExpressions;
     using System.Linq;
-	using Pribeza.CD.Inbound.DIS201802;
 
     public partial class CTR2021Consumer
     {

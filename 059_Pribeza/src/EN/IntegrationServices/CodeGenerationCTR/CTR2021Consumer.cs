@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Au.Gov.Sbr.Services.SDKLib;
-using PribezaSchemaLibCS;
 using Au.Gov.Sbr.Xbrl.Document;
-using Au.Gov.Sbr.Xbrl.Document.Element;
-using Au.Gov.Sbr.Xbrl.Document.Values;
 using Au.Gov.Sbr.Xbrl.Metadata;
 using DataContracts;
-using Au.Gov.Sbr.Sdk.Xbrl.FileGenerator;
-using Au.Gov.Pribeza.Sbr.Jobclarification;
 using System.Text.RegularExpressions;
 using Pribeza.CD.Inbound.CTR202102;
 

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Pribeza.Sdp;
 
 using Au.Gov.Sbr.Xbrl;
-using PRIBEZA.SDP.PRIBEZAExtensions;
 using DocumentInterfaces;
-using Au.Gov.Sbr.Xbrl.Linkbase;
-using Au.Gov.Sbr.XbrlApi;
 using DataContracts;
 using System.Linq;
 using Au.Gov.Sbr.Xbrl.Metadata;

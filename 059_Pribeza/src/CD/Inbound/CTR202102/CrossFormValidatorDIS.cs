@@ -1,0 +1,31 @@
+namespace Pribeza.CD.Inbound.CTR202102
+{
+    using System.Collections.Generic;
+    using Pribeza.CD.Inbound.Shared;
+    using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
+    using DataContracts;
+    using VaTS;
+
+    /// <summary>
+    /// The cross-form checks between the company return and one DIS schedule, as the locator builds
+    /// them. The project holds no per-schedule DIS rules that fit CTR 2021, so none are run.
+    /// </summary>
+    internal class CrossFormValidatorDIS : ICrossFormValidator
+    {
+        private CTR2021 ParentDocument { get; }
+
+        private BusinessDocument ChildDocument { get; }
+
+        internal CrossFormValidatorDIS(CTR2021 report, BusinessDocument childDocument)
+        {
+            ParentDocument = report;
+            ChildDocument = childDocument;
+        }
+
+        public IEnumerable<ProcessMessageDocument> ValidateCrossFormRules()
+        {
+            var response = new List<ProcessMessageDocument>();
+            return response;
+        }
+    }
+}
