@@ -42,6 +42,16 @@ namespace Pribeza.Tests
             Assert.Equal("03", report.CTR275);
         }
 
+        [Fact]
+        public void TheServiceFindsTheConsumerAndTheValidatorByName()
+        {
+            List<ProcessMessageDocument> messages;
+            var report = (CTR2017)CTR2018Tests.ConsumeAsTheService("2017", Ctr(true, "TrueAndCorrect").Document(), out messages);
+
+            Assert.Empty(messages);
+            Assert.True(report.INTExists);
+        }
+
         [Theory]
         [InlineData(true, "CMN.PRIBEZA.GEN.438061")]
         [InlineData(false, "CMN.PRIBEZA.GEN.438062")]
