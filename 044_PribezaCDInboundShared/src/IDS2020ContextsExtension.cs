@@ -5,10 +5,10 @@ namespace Pribeza.CD.Inbound.Shared
 {
     /// <summary>
     /// The reporting-period contexts of an IDS2020 report, for the parent-versus-schedule date
-    /// rules: the same contexts as the IDS2019 edition in Pribeza.CD.Inbound.Shared (IDS 2020
+    /// rules: the same contexts as the IDS2019 edition beside it (IDS 2020
     /// carries the same set), single contexts first, then the repeating collections.
     /// </summary>
-    internal static class IDS2020ContextsExtension
+    public static class IDS2020ContextsExtension
     {
         /// <summary>
         /// Returns a new list on every call. A null ids throws NullReferenceException at the first
