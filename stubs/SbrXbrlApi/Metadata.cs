@@ -1,5 +1,6 @@
 // Stand-in for the SBR XBRL API's metadata types (outside code that can't be had): the facts,
-// contexts, periods and dimensions of an XBRL instance, as the consumers read them. No taxonomy.
+// contexts, periods and dimensions of an XBRL instance, as the consumers read them and InstanceHelper
+// sets them. No taxonomy: element data types are taken from the names (SBRElement.Create).
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -144,9 +145,11 @@ namespace Au.Gov.Sbr.Xbrl.Metadata
         public IList<SBRElement> ChildElements { get; } = new List<SBRElement>();
         public IDictionary<string, SBRElement> PopulatedChildElementsMap { get; } = new Dictionary<string, SBRElement>();
 
-        // Writer side. The data type of an element comes from the taxonomy, which the stand-in does
-        // not have, so these read as a plain text element.
-        public IDictionary<string, SBRElement> ChildElementsMap => PopulatedChildElementsMap;
+        // Writer side (SBRLibrary's InstanceHelper): the elements that can be set under this tuple,
+        // and the data type of the element. Both come from the taxonomy, which the stand-in does not
+        // have: see SBRElementsMap and Create.
+        private SBRElementsMap childElementsMap;
+        public SBRElementsMap ChildElementsMap => childElementsMap ?? (childElementsMap = new SBRElementsMap(this));
         public SBRUnit Unit { get; set; }
         public string Decimals { get; set; }
         public string Type { get; set; }
@@ -159,10 +162,107 @@ namespace Au.Gov.Sbr.Xbrl.Metadata
         {
             while (Occurrences.Count < count)
             {
-                Occurrences.Add(new SBRElement { Name = Name, Namespace = Namespace, NamespacePrefix = NamespacePrefix, ParentTuple = ParentTuple, OccurrenceIndex = Occurrences.Count, Occurrences = Occurrences });
+                Occurrences.Add(new SBRElement { Name = Name, Namespace = Namespace, NamespacePrefix = NamespacePrefix, ParentTuple = ParentTuple, OccurrenceIndex = Occurrences.Count, Occurrences = Occurrences,
+                    Type = Type, IsNillable = IsNillable, IsNumericType = IsNumericType, IsMonetaryType = IsMonetaryType, IsFractionNumericType = IsFractionNumericType });
             }
 
             return Occurrences;
+        }
+
+        // XBRL item types by the last part of an SBR element name (its representation term).
+        private static readonly Dictionary<string, string> TypesByTerm = new Dictionary<string, string>
+        {
+            { "Amount", "monetaryItemType" }, { "Count", "integerItemType" }, { "Percent", "decimalItemType" }, { "Fraction", "fractionItemType" },
+            { "Indicator", "booleanItemType" }, { "Date", "dateItemType" }, { "Year", "gYearItemType" }
+        };
+
+        /// <summary>
+        /// Whether a name has the form "{namespace}name" with a namespace and an XML name.
+        /// </summary>
+        public static bool IsElementName(string name)
+        {
+            int close = name == null ? -1 : name.IndexOf('}');
+            if (close < 2 || name[0] != '{')
+            {
+                return false;
+            }
+
+            try
+            {
+                XmlConvert.VerifyNCName(name.Substring(close + 1));
+                return true;
+            }
+            catch (XmlException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// A new element of the report. Without the taxonomy its data type is taken from the last
+        /// part of its name (Amount is monetary; Count, Percent and Fraction are numeric; Indicator,
+        /// Date and Year are boolean, date and year; any other is text), and every element is nillable.
+        /// Whether it is an item or a tuple shows when it is written: an item gets a context, a tuple
+        /// gets children.
+        /// </summary>
+        internal static SBRElement Create(string name, SBRElement parentTuple)
+        {
+            int close = name.IndexOf('}');
+            string local = name.Substring(close + 1);
+            string type;
+            if (!TypesByTerm.TryGetValue(local.Substring(local.LastIndexOf('.') + 1), out type))
+            {
+                type = "stringItemType";
+            }
+
+            var element = new SBRElement
+            {
+                Name = local, Namespace = name.Substring(1, close - 1), NamespacePrefix = string.Empty, ParentTuple = parentTuple, Occurrences = new List<SBRElement>(),
+                Type = type, IsNillable = true, IsMonetaryType = type == "monetaryItemType", IsFractionNumericType = type == "fractionItemType",
+                IsNumericType = type == "monetaryItemType" || type == "integerItemType" || type == "decimalItemType" || type == "fractionItemType"
+            };
+            element.Occurrences.Add(element);
+            return element;
+        }
+    }
+
+    /// <summary>
+    /// Writer side: the elements that can be set under a document or a tuple, by "{namespace}name".
+    /// The taxonomy would list them; without it any well-formed name is taken as an element of the
+    /// report (ContainsKey checks only the form), made the first time it is asked for.
+    /// </summary>
+    public class SBRElementsMap : Dictionary<string, SBRElement>
+    {
+        private readonly SBRElement parentTuple;
+
+        public SBRElementsMap(SBRElement parentTuple)
+        {
+            this.parentTuple = parentTuple;
+        }
+
+        public new bool ContainsKey(string name)
+        {
+            return base.ContainsKey(name) || SBRElement.IsElementName(name);
+        }
+
+        public new SBRElement this[string name]
+        {
+            get
+            {
+                SBRElement element;
+                if (!TryGetValue(name, out element))
+                {
+                    if (!SBRElement.IsElementName(name))
+                    {
+                        throw new KeyNotFoundException(name + " is not an element name of the form {namespace}name.");
+                    }
+
+                    element = SBRElement.Create(name, parentTuple);
+                    Add(name, element);
+                }
+
+                return element;
+            }
         }
     }
 }

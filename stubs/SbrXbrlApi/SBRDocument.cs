@@ -1,6 +1,7 @@
 // Stand-in for the SBR XBRL API's document (outside code that can't be had): reads an XBRL
 // instance (contexts, segments with explicit and typed members, facts, fractions, nil facts and
-// nested tuples) with System.Xml into the maps the consumers read. No taxonomy.
+// nested tuples) with System.Xml into the maps the consumers read, and builds, checks and writes one
+// for InstanceHelper. No taxonomy: what needs one is said where it is decided.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -67,8 +68,8 @@ namespace Au.Gov.Sbr.Xbrl.Document
         /// </summary>
         public SBRElementsByContextId ElementsByContextId { get; } = new SBRElementsByContextId();
 
-        // Writer side (SBRLibrary's InstanceHelper).
-        public IDictionary<string, SBRElement> ChildElementsMap => PopulatedChildElementsMap;
+        // Writer side (SBRLibrary's InstanceHelper): the elements to set, and the units.
+        public SBRElementsMap ChildElementsMap { get; } = new SBRElementsMap(null);
         public IDictionary<string, SBRUnit> UnitsMap { get; } = new Dictionary<string, SBRUnit>();
 
         public SBRPeriod CreateDurationPeriod(string start, string end)
@@ -117,14 +118,239 @@ namespace Au.Gov.Sbr.Xbrl.Document
         {
         }
 
+        /// <summary>
+        /// Checks what can be checked without the taxonomy: each context has an entity identifier
+        /// with a scheme, a valid period and well-formed dimension names; each fact that was set is a
+        /// well-formed name, a numeric fact has a unit and a number (a fraction a non-zero
+        /// denominator), and a boolean, date or year fact has that form (the data types are the ones
+        /// SBRElement.Create takes from the names). A typed member can't be written without the
+        /// taxonomy's domain element. The schema and the business rules of the report need the
+        /// taxonomy and are not checked. The codes are the stand-in's own.
+        /// </summary>
         public IList<Au.Gov.Sbr.Xbrl.Error.SBRValidationError> Validate()
         {
-            throw new NotSupportedException("Validating a report needs the SBR taxonomy, which the SBR API stand-in does not have.");
+            var errors = new List<Au.Gov.Sbr.Xbrl.Error.SBRValidationError>();
+            Dictionary<string, string> prefixes = Prefixes();
+            foreach (SBRContext context in ContextsMap.Values)
+            {
+                string where = "/xbrli:xbrl/xbrli:context[@id='" + context.Id + "']";
+                if (string.IsNullOrWhiteSpace(context.EntityIdentifier) || string.IsNullOrWhiteSpace(context.EntityScheme))
+                {
+                    AddError(errors, "SBRAPI.CONTEXT.IDENTIFIER", "Context " + context.Id + " has no entity identifier or scheme.", where, context.Id);
+                }
+
+                var duration = context.Period as SBRDurationPeriod;
+                var instant = context.Period as SBRInstantPeriod;
+                if (duration != null ? duration.DurationStartAsDateObject == null || duration.DurationEndAsDateObject == null || duration.DurationStartAsDateObject > duration.DurationEndAsDateObject
+                    : instant == null || instant.InstantAsDateObject == null)
+                {
+                    AddError(errors, "SBRAPI.CONTEXT.PERIOD", "Context " + context.Id + " has no valid period (dates, start not after end).", where, context.Id);
+                }
+
+                foreach (SBRExplicitOrTypedDimensionDomain domain in context.Segment?.ExplicitOrTypedDimensionDomains ?? new List<SBRExplicitOrTypedDimensionDomain>())
+                {
+                    var explicitDomain = domain as SBRExplicitDimensionDomain;
+                    if (domain.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Typed)
+                    {
+                        AddError(errors, "SBRAPI.CONTEXT.TYPEDMEMBER", "Context " + context.Id + ": the typed member of " + domain.Dimension + " needs the taxonomy's domain element.", where, context.Id);
+                    }
+                    else if (!SBRElement.IsElementName(domain.Dimension) || !SBRElement.IsElementName(explicitDomain.Domain))
+                    {
+                        AddError(errors, "SBRAPI.CONTEXT.DIMENSION", "Context " + context.Id + ": dimension " + domain.Dimension + " = " + explicitDomain.Domain + " is not {namespace}name.", where, context.Id);
+                    }
+                }
+            }
+
+            foreach (var fact in Facts(ChildElementsMap, "/xbrli:xbrl", prefixes))
+            {
+                SBRElement element = fact.Key;
+                string where = fact.Value;
+                string value = element.Value ?? string.Empty;
+                decimal number;
+                DateTime date;
+                string problem = null;
+                if (element.IsNumericType && element.Unit == null)
+                {
+                    problem = "has no unit";
+                }
+                else if (element.IsNil)
+                {
+                }
+                else if (element.IsFractionNumericType)
+                {
+                    problem = element.Denominator == 0 ? "has a zero denominator" : null;
+                }
+                else if (element.IsNumericType)
+                {
+                    problem = decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? null : "is not a number";
+                }
+                else if (element.Type == "booleanItemType")
+                {
+                    problem = value == "true" || value == "false" || value == "1" || value == "0" ? null : "is not true or false";
+                }
+                else if (element.Type == "dateItemType")
+                {
+                    problem = DateTime.TryParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date) ? null : "is not a date (yyyy-mm-dd)";
+                }
+                else if (element.Type == "gYearItemType")
+                {
+                    problem = value.Length == 4 && value.All(char.IsDigit) ? null : "is not a year";
+                }
+
+                if (problem != null)
+                {
+                    AddError(errors, "SBRAPI.FACT.VALUE", element.Name + " " + problem + ": \"" + value + "\".", where, element.Context.Id);
+                }
+            }
+
+            return errors;
         }
 
+        private static void AddError(IList<Au.Gov.Sbr.Xbrl.Error.SBRValidationError> errors, string code, string description, string where, string contextId)
+        {
+            errors.Add(new Au.Gov.Sbr.Xbrl.Error.SBRValidationError
+            {
+                ApiErrorCode = code, ErrorCode = code, ApiErrorSubCode = string.Empty, ErrorSubCode = string.Empty,
+                ParameterisedShortDescription = description, ParameterisedDetailedDescription = description,
+                ParametersMap = new Dictionary<string, string> { { "contextRef", contextId } }, SeverityCode = "Error",
+                LocationPaths = new List<string> { where }, XPaths = new List<string> { where }
+            });
+        }
+
+        /// <summary>
+        /// Writes the instance: contexts, units and the facts and tuples that were set, in the order
+        /// they were first asked for. The prefixes come from the taxonomy; the stand-in gives "tns"
+        /// to the namespace of the first fact (the report's, as the forms' locations show it) and
+        /// "ns1", "ns2", ... to the others. The document then reads as the instance it produced.
+        /// </summary>
         public void Produce(DOMResult result, bool indent)
         {
-            throw new NotSupportedException("Producing a report needs the SBR taxonomy, which the SBR API stand-in does not have.");
+            Dictionary<string, string> prefixes = Prefixes();
+            var root = new XElement(XbrlNames.Xbrli + "xbrl",
+                new XAttribute(XNamespace.Xmlns + "xbrli", XbrlNames.Xbrli), new XAttribute(XNamespace.Xmlns + "xbrldi", XbrlNames.Xbrldi),
+                new XAttribute(XNamespace.Xmlns + "iso4217", "http://www.xbrl.org/2003/iso4217"), new XAttribute(XNamespace.Xmlns + "xsi", XbrlNames.Xsi),
+                prefixes.Select(p => new XAttribute(XNamespace.Xmlns + p.Value, p.Key)));
+            foreach (SBRContext context in ContextsMap.Values)
+            {
+                var duration = context.Period as SBRDurationPeriod;
+                root.Add(new XElement(XbrlNames.Xbrli + "context", new XAttribute("id", context.Id),
+                    new XElement(XbrlNames.Xbrli + "entity",
+                        new XElement(XbrlNames.Xbrli + "identifier", new XAttribute("scheme", context.EntityScheme ?? string.Empty), context.EntityIdentifier),
+                        context.Segment == null ? null : new XElement(XbrlNames.Xbrli + "segment", context.Segment.ExplicitOrTypedDimensionDomains.OfType<SBRExplicitDimensionDomain>()
+                            .Select(d => new XElement(XbrlNames.Xbrldi + "explicitMember", new XAttribute("dimension", QName(d.Dimension, prefixes)), QName(d.Domain, prefixes))))),
+                    new XElement(XbrlNames.Xbrli + "period", duration != null
+                        ? new object[] { new XElement(XbrlNames.Xbrli + "startDate", Date(duration.DurationStartAsDateObject)), new XElement(XbrlNames.Xbrli + "endDate", Date(duration.DurationEndAsDateObject)) }
+                        : new object[] { new XElement(XbrlNames.Xbrli + "instant", Date(((SBRInstantPeriod)context.Period).InstantAsDateObject)) })));
+            }
+
+            foreach (SBRUnit unit in UnitsMap.Values)
+            {
+                root.Add(new XElement(XbrlNames.Xbrli + "unit", new XAttribute("id", unit.Id),
+                    new XElement(XbrlNames.Xbrli + "measure", unit.Measure == SBRUnit_StandardMeasure.AUD ? "iso4217:AUD" : "xbrli:pure")));
+            }
+
+            root.Add(ToXml(ChildElementsMap));
+            using (XmlReader reader = root.CreateReader())
+            {
+                result.Document.Load(reader);
+            }
+
+            ContextsMap.Clear();
+            PopulatedChildElementsMap.Clear();
+            ElementsByContextId.Clear();
+            Read(root);
+        }
+
+        private static IEnumerable<XElement> ToXml(SBRElementsMap map)
+        {
+            foreach (SBRElement element in map.Values.SelectMany(e => e.Occurrences))
+            {
+                XName name = XName.Get(element.Name, element.Namespace);
+                if (element.Context != null)
+                {
+                    yield return new XElement(name, new XAttribute("contextRef", element.Context.Id),
+                        element.IsNumericType && element.Unit != null ? new XAttribute("unitRef", element.Unit.Id) : null,
+                        element.IsNumericType && !element.IsFractionNumericType && !element.IsNil ? new XAttribute("decimals", element.Decimals ?? "0") : null,
+                        element.IsNil ? new XAttribute(XbrlNames.Xsi + "nil", "true") : null,
+                        element.IsNil ? null : element.IsFractionNumericType
+                            ? (object)new[] { new XElement(XbrlNames.Xbrli + "numerator", element.Numerator), new XElement(XbrlNames.Xbrli + "denominator", element.Denominator) }
+                            : element.Value);
+                }
+                else
+                {
+                    var children = ToXml(element.ChildElementsMap).ToList();
+                    if (children.Count > 0)
+                    {
+                        yield return new XElement(name, children);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The facts that were set, each with its location in the instance.
+        /// </summary>
+        private static IEnumerable<KeyValuePair<SBRElement, string>> Facts(SBRElementsMap map, string parent, Dictionary<string, string> prefixes)
+        {
+            foreach (SBRElement element in map.Values.SelectMany(e => e.Occurrences))
+            {
+                string path = parent + "/" + prefixes[element.Namespace] + ":" + element.Name;
+                if (element.Context != null)
+                {
+                    yield return new KeyValuePair<SBRElement, string>(element, path + "[@contextRef='" + element.Context.Id + "']");
+                }
+                else
+                {
+                    foreach (var fact in Facts(element.ChildElementsMap, path + "[" + (element.OccurrenceIndex + 1) + "]", prefixes))
+                    {
+                        yield return fact;
+                    }
+                }
+            }
+        }
+
+        private Dictionary<string, string> Prefixes()
+        {
+            var namespaces = new List<string>();
+            Action<SBRElementsMap> addFacts = null;
+            addFacts = map =>
+            {
+                foreach (SBRElement element in map.Values.SelectMany(e => e.Occurrences))
+                {
+                    namespaces.Add(element.Namespace);
+                    addFacts(element.ChildElementsMap);
+                }
+            };
+            addFacts(ChildElementsMap);
+            foreach (var domain in ContextsMap.Values.Where(c => c.Segment != null).SelectMany(c => c.Segment.ExplicitOrTypedDimensionDomains).OfType<SBRExplicitDimensionDomain>())
+            {
+                namespaces.Add(Namespace(domain.Dimension));
+                namespaces.Add(Namespace(domain.Domain));
+            }
+
+            var prefixes = new Dictionary<string, string>();
+            foreach (string ns in namespaces.Where(n => n != null).Distinct())
+            {
+                prefixes.Add(ns, prefixes.Count == 0 ? "tns" : "ns" + prefixes.Count);
+            }
+
+            return prefixes;
+        }
+
+        private static string Namespace(string name)
+        {
+            return SBRElement.IsElementName(name) ? name.Substring(1, name.IndexOf('}') - 1) : null;
+        }
+
+        private static string QName(string name, Dictionary<string, string> prefixes)
+        {
+            string ns = Namespace(name);
+            return ns == null ? name : prefixes[ns] + ":" + name.Substring(name.IndexOf('}') + 1);
+        }
+
+        private static string Date(DateTime? date)
+        {
+            return date?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
 
         private static DateTime? ParseDate(string date)
@@ -139,14 +365,19 @@ namespace Au.Gov.Sbr.Xbrl.Document
         public static SBRDocument Load(XElement instance)
         {
             var document = new SBRDocument();
+            document.Read(instance);
+            return document;
+        }
+
+        private void Read(XElement instance)
+        {
             foreach (XElement context in instance.Elements(XbrlNames.Xbrli + "context"))
             {
                 var sbrContext = ReadContext(context);
-                document.ContextsMap[sbrContext.Id] = sbrContext;
+                ContextsMap[sbrContext.Id] = sbrContext;
             }
 
-            document.ReadChildren(instance, null, document.PopulatedChildElementsMap, null);
-            return document;
+            ReadChildren(instance, null, PopulatedChildElementsMap, null);
         }
 
         private static SBRContext ReadContext(XElement context)

@@ -1,8 +1,9 @@
 // Stand-in for the SBR XBRL API's session and writer side (outside code that can't be had): the
-// members that SBRLibrary's InstanceHelper calls to build an instance through the API. Building a
-// report's document needs the SBR taxonomy, which the stand-in does not have: SBRSession.Init says
-// so, and InstanceHelper's plain-XML path builds instances without it.
+// members that SBRLibrary's InstanceHelper calls to build an instance through the API. There is no
+// taxonomy: the session takes the report by name, and the document (SBRDocument.cs) takes what it
+// needs from the instance alone.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Xml;
 using Au.Gov.Sbr.Xbrl.Document;
@@ -15,11 +16,11 @@ namespace Au.Gov.Sbr.Xbrl
     public static class SBRDocumentFactory
     {
         /// <summary>
-        /// The document of a report that the session was initialised for.
+        /// A new document of a report that the session was initialised for.
         /// </summary>
         public static SBRDocument GetInstance(string reportName)
         {
-            if (SBRSession.Report == null || SBRSession.Report.ReportName != reportName)
+            if (!SBRSession.Reports.ContainsKey(reportName))
             {
                 throw new InvalidOperationException("The SBR session is not initialised for report " + reportName + ".");
             }
@@ -47,16 +48,20 @@ namespace Au.Gov.Sbr.Xbrl.Session
     {
         public static IDictionary<ConfigurationProperty, string> ConfigurationProperties { get; set; }
 
-        internal static SBRReportProperties Report { get; private set; }
+        internal static ConcurrentDictionary<string, SBRReportProperties> Reports { get; } = new ConcurrentDictionary<string, SBRReportProperties>();
 
         public static SBRReportProperties GetReportProperties(string propertyFile, string reportName)
         {
             return new SBRReportProperties { PropertyFile = propertyFile, ReportName = reportName };
         }
 
+        /// <summary>
+        /// Opens the session for a report. The taxonomy (ConfigurationProperties) would give the
+        /// report's elements; the stand-in reads none, so any report name is taken.
+        /// </summary>
         public static void Init(SBRReportProperties report)
         {
-            throw new NotSupportedException("Report " + report.ReportName + " needs the SBR taxonomy, which the SBR API stand-in does not have.");
+            Reports[report.ReportName] = report;
         }
     }
 }
