@@ -20,12 +20,24 @@ namespace SBRLodge_Service
         public ResponseModel Response { get; set; }
 
         /// <summary>
-        /// Fills the request from the ELS data of a form. Reading ELS data is the ELS mapping's job,
-        /// which this build does not have.
+        /// The fields of the ELS data the request is made from (as MappingHelper.ReadElsData gives
+        /// them).
+        /// </summary>
+        public List<string> ELSDataList { get; set; }
+
+        /// <summary>
+        /// Fills the request from the ELS data of a form: the data, its form ("AWR") and its year
+        /// ("YYY", left as it is when the data has none).
         /// </summary>
         public void PopulateData(MappingHelper mappingHelper, List<string> elsList, string requestType)
         {
-            throw new NotSupportedException("Filling a request from ELS data needs the ELS mapping, which this build does not have.");
+            int year;
+            ELSDataList = elsList;
+            FormType = mappingHelper.MappingHelperService.GetValueFromElsList(elsList, "AWR");
+            if (int.TryParse(mappingHelper.MappingHelperService.GetValueFromElsList(elsList, "YYY"), out year))
+            {
+                Year = year;
+            }
         }
     }
 

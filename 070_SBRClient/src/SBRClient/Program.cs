@@ -1,6 +1,8 @@
 using Au.Gov.Sbr.Xbrl.Document;
 using SBRLibrary;
 using SBRLodge_Service;
+using SBRMapping;
+using Sbr2LodgementHelper;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,11 +17,12 @@ namespace SBRClient
     public static class Program
     {
         const string Usage = "Usage: SBRClient.exe <year> <FORM>[:<SUBFORM>]=<instance.xml> [<FORM>=<instance.xml> ...]\r\n" +
-                             "The first instance is the main form, the others are its schedules.";
+                             "The first instance is the main form, the others are its schedules.\r\n" +
+                             "   or: SBRClient.exe <year> <data.els>   (maps the ELS data, validates it and lodges it)";
 
         /// <summary>
-        /// Validates the lodgement that the arguments name and shows the response. An argument
-        /// mistake is told on the error output, and the exit code is then 1.
+        /// Validates the lodgement that the arguments name, or lodges the ELS data file, and shows
+        /// the response. An argument mistake is told on the error output, and the exit code is then 1.
         /// </summary>
         [STAThread]
         static int Main(string[] args)
@@ -27,9 +30,12 @@ namespace SBRClient
             log4net.Config.XmlConfigurator.Configure();
 
             RequestFile reqFile;
+            int year;
             try
             {
-                reqFile = ValidateLodgement(args);
+                reqFile = args.Length == 2 && int.TryParse(args[0], out year) && !args[1].Contains("=") && File.Exists(args[1])
+                    ? LodgeElsData(year, args[1])
+                    : ValidateLodgement(args);
             }
             catch (ArgumentException ex)
             {
@@ -63,7 +69,7 @@ namespace SBRClient
                 string[] form = equals > 0 ? arg.Substring(0, equals).Split(':') : null;
                 if (form == null || form.Length > 2 || form.Any(string.IsNullOrEmpty))
                 {
-                    throw new ArgumentException("\"" + arg + "\" is not <FORM>[:<SUBFORM>]=<instance.xml>.");
+                    throw new ArgumentException("\"" + arg + "\" is not <FORM>[:<SUBFORM>]=<instance.xml> nor an ELS data file.");
                 }
 
                 if (!HasConsumer(form[0]))
@@ -118,19 +124,23 @@ namespace SBRClient
                 return reqFile;
             }
 
-            reqFile.Response = new ResponseModel
-            {
-                MaximumSeverityCode = new[] { "Error", "Warning", "Information" }.FirstOrDefault(s => errors.Any(e => e.SeverityCode == s)),
-                MessageList = errors.Select(e => new ResponseModel.MessageItem
-                {
-                    MessageEventItemSeverityCode = e.SeverityCode,
-                    MessageEventItemShortDescription = e.ErrorCode + " " + e.ShortDescription,
-                    MessageEventItemDetailedDescription = string.Join("\r\n", new[] { e.DetailedDescription }
-                        .Concat((e.LocationPaths ?? new List<string>()).Where(l => !string.IsNullOrEmpty(l)).Select(l => "Location: " + l))
-                        .Where(l => !string.IsNullOrEmpty(l)))
-                }).ToList()
-            };
+            reqFile.Response = SBRLodgement.ResponseFromValidation(errors);
             return reqFile;
+        }
+
+        /// <summary>
+        /// Lodges the ELS data of a file as the year's return: the lodgement maps it to the form's
+        /// instances, validates them and sends them to the lodgement service (settings BaseServiceUri,
+        /// ACN and AUSKey), and the request comes back with the response.
+        /// </summary>
+        public static RequestFile LodgeElsData(int year, string file)
+        {
+            var mappingHelper = new MappingHelper();
+            var reqFile = new RequestFile { FileName = Path.GetFileName(file) };
+            reqFile.PopulateData(mappingHelper, mappingHelper.ReadElsData(File.ReadAllText(file)), Constants.REQUEST_TYPE_LODGE);
+            reqFile.Year = year;
+            return new SBRLodgement(string.Empty, string.Empty, false, null).SendRequest(reqFile, Constants.REQUEST_TYPE_LODGE, false, false, false, PackageMessageType.SingleSync,
+                false, string.Empty, false, false, false);
         }
 
         /// <summary>
