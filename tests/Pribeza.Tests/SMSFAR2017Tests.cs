@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -51,13 +53,13 @@ namespace Pribeza.Tests
         }
 
         [Fact]
-        public void TheServiceFindsTheConsumerAndItsValidatorByName()
+        public void TheLodgementRunsTheValidatorThatHasNoRules()
         {
             // No part holds SMSFAR 2017 report rules: the validator the service asks for has none.
-            Assert.Empty(DDCTNS2019Tests.RunAsTheService("Pribeza.CD.Inbound.SMSFAR201702",
-                "Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR.SMSFAR2017Consumer",
-                "Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR.SMSFAR2017Validator",
-                Return().Document()));
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2017", "SMSFAR=" + Return().Save() });
+
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
     }
 }
