@@ -109,7 +109,7 @@ namespace Pribeza.Tests
         }
 
         [Theory]
-        [InlineData("CHTWTHHLD", Skip = "Program side: with no sub-form, 071 GetCrossFormValidatorNamespaceName calls subFormType.Equals(\"TT\") on null")]
+        [InlineData("CHTWTHHLD")]
         [InlineData("CHTWTHHLD:TT")]
         [InlineData("CHTWTHHLDBEN")]
         [InlineData("CHTWTHHLDBEN:TT")]

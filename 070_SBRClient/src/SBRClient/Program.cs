@@ -99,7 +99,7 @@ namespace SBRClient
                 sbrDocs.Add(new ExtendedSBRDocument
                 {
                     SbrDocument = sbrDocument,
-                    InstanceMapping = new FormObject { FormType = form[0], SubFormType = form.Length > 1 ? form[1] : null },
+                    InstanceMapping = new FormObject { FormType = form[0], SubFormType = form.Length > 1 ? form[1] : string.Empty },
                     payload = instance
                 });
             }
