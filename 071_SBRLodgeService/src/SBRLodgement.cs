@@ -109,7 +109,7 @@ namespace SBRLodge_Service
         {
             return new ResponseModel
             {
-                MaximumSeverityCode = new[] { "Error", "Warning", "Information" }.FirstOrDefault(s => errors.Any(e => e.SeverityCode == s)),
+                MaximumSeverityCode = HighestSeverity(errors.Select(e => e.SeverityCode)),
                 MessageList = errors.Select(e => new ResponseModel.MessageItem
                 {
                     MessageEventItemSeverityCode = e.SeverityCode,
@@ -119,6 +119,14 @@ namespace SBRLodge_Service
                         .Where(l => !string.IsNullOrEmpty(l)))
                 }).ToList()
             };
+        }
+
+        /// <summary>
+        /// The highest of Error, Warning and Information among the severities, or null.
+        /// </summary>
+        private static string HighestSeverity(IEnumerable<string> severities)
+        {
+            return new[] { "Error", "Warning", "Information" }.FirstOrDefault(s => severities.Contains(s));
         }
 
         private static RequestFile Failed(RequestFile reqFile, string message)
@@ -158,7 +166,7 @@ namespace SBRLodge_Service
                 MessageEventItemShortDescription = (string)m.Attribute("ShortDescription"),
                 MessageEventItemDetailedDescription = (string)m.Attribute("DetailedDescription")
             }));
-            response.MaximumSeverityCode = new[] { "Error", "Warning", "Information" }.FirstOrDefault(s => response.MessageList.Any(m => m.MessageEventItemSeverityCode == s));
+            response.MaximumSeverityCode = HighestSeverity(response.MessageList.Select(m => m.MessageEventItemSeverityCode));
             response.Documents = answer.Elements("Document").Select(d => new DocumentItem
             {
                 SequenceNumber = (string)d.Attribute("SequenceNumber"),

@@ -144,31 +144,37 @@ namespace SBRClient
         }
 
         /// <summary>
+        /// The names of the types in the form libraries next to the program, read once.
+        /// </summary>
+        static List<string> formLibraryTypeNames;
+
+        /// <summary>
         /// Whether a form library next to the program holds a consumer of the form (for example
         /// CGLS2017Consumer for CGLS): without one, the validation does not read the instance.
         /// </summary>
         static bool HasConsumer(string formType)
         {
-            var consumer = new Regex("^" + Regex.Escape(formType) + "(AddRemove)?[0-9]*(Xml)?Consumer", RegexOptions.IgnoreCase);
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Pribeza.CD.Inbound.*.dll"))
+            if (formLibraryTypeNames == null)
             {
-                Type[] types;
-                try
+                formLibraryTypeNames = new List<string>();
+                foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Pribeza.CD.Inbound.*.dll"))
                 {
-                    types = Assembly.LoadFrom(file).GetTypes();
-                }
-                catch (ReflectionTypeLoadException ex)
-                {
-                    types = ex.Types.Where(t => t != null).ToArray();
-                }
+                    Type[] types;
+                    try
+                    {
+                        types = Assembly.LoadFrom(file).GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        types = ex.Types.Where(t => t != null).ToArray();
+                    }
 
-                if (types.Any(t => consumer.IsMatch(t.Name)))
-                {
-                    return true;
+                    formLibraryTypeNames.AddRange(types.Select(t => t.Name));
                 }
             }
 
-            return false;
+            var consumer = new Regex("^" + Regex.Escape(formType) + "(AddRemove)?[0-9]*(Xml)?Consumer", RegexOptions.IgnoreCase);
+            return formLibraryTypeNames.Any(consumer.IsMatch);
         }
     }
 }
