@@ -24,7 +24,7 @@ namespace Pribeza.Tests
         static List<string> Codes(CGNFT2018 report, bool isStandalone)
         {
             // No consumer of CGNFT exists: the validator is reached by the name the service builds.
-            var validator = (CGNFT2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationCGNFT.CGNFT2018Validator, Pribeza.CD.Inbound.CGNFT201802", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<CGNFT2018Validator>("Pribeza.CD.Inbound.CGNFT201802");
             return validator.ValidateReport(report, isStandalone).Select(m => m.Code).ToList();
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
+using SBRLibrary;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -45,8 +46,8 @@ namespace Pribeza.Tests
         [Fact]
         public void TheServiceFindsTheConsumerAndTheValidatorByName()
         {
-            List<ProcessMessageDocument> messages;
-            var report = (CTR2017)CTR2018Tests.ConsumeAsTheService("2017", Ctr(true, "TrueAndCorrect").Document(), out messages);
+            List<ValidationError> messages;
+            var report = (CTR2017)Service.Consume("CTR", 2017, Ctr(true, "TrueAndCorrect"), out messages);
 
             Assert.Empty(messages);
             Assert.True(report.INTExists);

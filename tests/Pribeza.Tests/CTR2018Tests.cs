@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
 using Pribeza.EN.IntegrationServices.CodeGenerationIEE;
 using SBRLibrary;
 using SBRLodge_Service;
-using VaTS;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -54,56 +51,11 @@ namespace Pribeza.Tests
                     .Fact("RP", "IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", "300"));
         }
 
-        /// <summary>
-        /// Consumes as the service does (by name, validation mode off), then runs the validator it
-        /// asks for, built with (20, 4096, "EMPTY"); returns the report and the validator's messages.
-        /// </summary>
-        internal static object ConsumeAsTheService(string year, SBRDocument document, out List<ProcessMessageDocument> messages)
-        {
-            string assembly = ", Pribeza.CD.Inbound.CTR" + year + "02";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR" + year + "Consumer" + assembly, true);
-            var parameters = new object[] { document, false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationCTR.CTR" + year + "Validator" + assembly, true);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-            return report;
-        }
-
-        /// <summary>
-        /// The service's first cross-form pass: the year's CrossFormValidator built through its
-        /// public (report, schedules) constructor.
-        /// </summary>
-        internal static List<ProcessMessageDocument> ParentRules(string assembly, object report, params (string name, object report)[] schedules)
-        {
-            Type validatorType = Type.GetType("Pribeza.CD.Inbound." + assembly + ".CrossFormValidator, Pribeza.CD.Inbound." + assembly, true);
-            var children = new BusinessDocumentCollection();
-            children.AddRange(schedules.Select(s => new BusinessDocument { DocumentName = s.name, ConsumedReport = s.report }));
-            object validator = Activator.CreateInstance(validatorType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance | BindingFlags.OptionalParamBinding, null,
-                new object[] { report, children }, null);
-            return (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
-        }
-
-        /// <summary>
-        /// The lodgement as the service validates it: the company return first, then its
-        /// schedules; gives the cross-form findings.
-        /// </summary>
-        internal static List<ValidationError> CrossFormFindings(int year, params (string form, Instance instance)[] documents)
-        {
-            var errors = new List<ValidationError>();
-            CSharpValidation.Validate(documents.Select(d => new ExtendedSBRDocument { SbrDocument = d.instance.Document(), InstanceMapping = new FormObject { FormType = d.form }, payload = d.instance.Xml }).ToList(),
-                year, errors, "Lodge");
-            return errors.Where(e => e.FormType == "crossform").ToList();
-        }
-
         [Fact]
         public void TheServiceConsumesTheCompanyReturnAndValidatesIt()
         {
-            List<ProcessMessageDocument> messages;
-            var report = (CTR2018)ConsumeAsTheService("2018", Ctr("40").Document(), out messages);
+            List<ValidationError> messages;
+            var report = (CTR2018)Service.Consume("CTR", 2018, Ctr("40"), out messages);
 
             Assert.Empty(messages);
             Assert.Equal("123456782", report.RPIdentifierTFN);
@@ -141,9 +93,9 @@ namespace Pribeza.Tests
         [Fact]
         public void TheServiceRunsTheCrossFormChecksOfTheReturnAndItsSchedules()
         {
-            List<ValidationError> broken = CrossFormFindings(2018, ("CTR", Ctr()),
+            List<ValidationError> broken = Service.CrossFormFindings(2018, ("CTR", Ctr()),
                 ("LS", FITR2018Tests.LossesInstance("12345678901", "Head Co", "80000", "30000")), ("PSS", FITR2018Tests.PayersInstance("111111111")));
-            List<ValidationError> kept = CrossFormFindings(2018, ("CTR", Ctr()),
+            List<ValidationError> kept = Service.CrossFormFindings(2018, ("CTR", Ctr()),
                 ("CGLS", CGLS2017Tests.Cgls("300", "200", null)), ("PSS", FITR2018Tests.PayersInstance("123456782")));
 
             // A losses schedule with a head company, no consolidated losses schedule for losses
@@ -155,38 +107,38 @@ namespace Pribeza.Tests
         [Fact]
         public void TheReturnsAmountsNeedTheirSchedules()
         {
-            var report = (CTR2018)ConsumeAsTheService("2018", Ctr("40").Document(), out _);
+            var report = (CTR2018)Service.Consume("CTR", 2018, Ctr("40"), out _);
 
             // ABN-not-quoted payments and tax withheld need a payment summary with the same sums,
             // overseas interest an international dealings schedule.
-            List<ProcessMessageDocument> broken = ParentRules("CTR201802", report, ("CGLS", null));
+            List<ProcessMessageDocument> broken = Service.ParentRules("CTR201802", report, ("CGLS", null));
             Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428040", "CMN.PRIBEZA.CTR.428101", "CMN.PRIBEZA.CTR.430014" }, broken.Select(e => e.Code));
             Assert.Equal("/xbrli:xbrl/tns:ITPAYGWithholdingDetails[2]/tns:IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", broken[1].Location);
             Assert.Equal("/xbrli:xbrl/tns:Expense.Operating.Interest.Amount[@contextRef='RPJFOREIGN']", broken[2].Location);
-            Assert.Empty(ParentRules("CTR201802", report, ("CGLS", null), ("IDS", null), ("PSS", FITR2018Tests.Payers("123456782"))));
+            Assert.Empty(Service.ParentRules("CTR201802", report, ("CGLS", null), ("IDS", null), ("PSS", FITR2018Tests.Payers("123456782"))));
         }
 
         [Fact]
         public void TheConsolidatedLossesScheduleMustAgreeWithTheReturn()
         {
             List<ProcessMessageDocument> errors;
-            var report = (CTR2018)ConsumeAsTheService("2018", Ctr().Document(), out _);
+            var report = (CTR2018)Service.Consume("CTR", 2018, Ctr(), out _);
             CGLS2017 matching = new CGLS2017Consumer().Consume(CGLS2017Tests.Cgls("300", "200", null).Document(), false, out errors);
             CGLS2017 other = new CGLS2017Consumer().Consume(CGLS2017Tests.Cgls("300", "200", null).Document(), false, out errors);
             other.CGLS3 = "99999999999";
             other.CGLS34 = 2400m;
 
-            Assert.Empty(CTR2020Tests.CrossForm("CTR201802", report, "CGLS", matching));
-            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428187", "CMN.PRIBEZA.GEN.402010" }, CTR2020Tests.CrossForm("CTR201802", report, "CGLS", other).Select(e => e.Code));
+            Assert.Empty(Service.CrossForm("CTR201802", report, "CGLS", matching));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428187", "CMN.PRIBEZA.GEN.402010" }, Service.CrossForm("CTR201802", report, "CGLS", other).Select(e => e.Code));
         }
 
         [Fact]
         public void TheInterposedEntityElectionMustNotNameTheCompanyItself()
         {
-            var report = (CTR2018)ConsumeAsTheService("2018", Ctr().Document(), out _);
+            var report = (CTR2018)Service.Consume("CTR", 2018, Ctr(), out _);
 
-            Assert.Empty(CTR2020Tests.CrossForm("CTR201802", report, "IEE", new IEE2018 { IEE50 = "111111111", IEE116 = "E" }));
-            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428234" }, CTR2020Tests.CrossForm("CTR201802", report, "IEE", new IEE2018 { IEE50 = "123456782", IEE116 = "E" }).Select(e => e.Code));
+            Assert.Empty(Service.CrossForm("CTR201802", report, "IEE", new IEE2018 { IEE50 = "111111111", IEE116 = "E" }));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428234" }, Service.CrossForm("CTR201802", report, "IEE", new IEE2018 { IEE50 = "123456782", IEE116 = "E" }).Select(e => e.Code));
         }
     }
 }

@@ -29,10 +29,10 @@ namespace Pribeza.Tests
             var report = new CTR2019 { RPIdentifierTFN = "123456782", CTR2 = 2019, CTR319 = true, CTR370 = true, CTR113 = 0m };
 
             Assert.Equal(new[] { "CMN.PRIBEZA.CTR.500003", "CMN.PRIBEZA.CTR.500002" },
-                CTR2018Tests.ParentRules("CTR201902", report, ("IDS", new IDS2019 { IDS425 = true })).Select(e => e.Code));
+                Service.ParentRules("CTR201902", report, ("IDS", new IDS2019 { IDS425 = true })).Select(e => e.Code));
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.CTR.500005" },
-                CTR2018Tests.ParentRules("CTR201902", report, ("IDS", new IDS2019 { IDS425 = false }), ("RPTTAXPOS", TaxPositions("111111111", "2018A1"))).Select(e => e.Code));
-            Assert.Empty(CTR2018Tests.ParentRules("CTR201902", report, ("IDS", new IDS2019 { IDS425 = false }), ("RPTTAXPOS", TaxPositions("123456782", "2019A1"))));
+                Service.ParentRules("CTR201902", report, ("IDS", new IDS2019 { IDS425 = false }), ("RPTTAXPOS", TaxPositions("111111111", "2018A1"))).Select(e => e.Code));
+            Assert.Empty(Service.ParentRules("CTR201902", report, ("IDS", new IDS2019 { IDS425 = false }), ("RPTTAXPOS", TaxPositions("123456782", "2019A1"))));
         }
 
         [Theory]
@@ -42,8 +42,8 @@ namespace Pribeza.Tests
         {
             var report = new CTR2019 { RPIdentifierTFN = "123456782" };
 
-            Assert.Equal(new[] { code }, CTR2018Tests.ParentRules("CTR201902", report, ("RDTIS", new RDTIS2018 { RDTIS2 = registrationNumber })).Select(e => e.Code));
-            Assert.Empty(CTR2018Tests.ParentRules("CTR201902", report, ("RDTIS", new RDTIS2018 { RDTIS2 = "IR123456" })));
+            Assert.Equal(new[] { code }, Service.ParentRules("CTR201902", report, ("RDTIS", new RDTIS2018 { RDTIS2 = registrationNumber })).Select(e => e.Code));
+            Assert.Empty(Service.ParentRules("CTR201902", report, ("RDTIS", new RDTIS2018 { RDTIS2 = "IR123456" })));
         }
     }
 }

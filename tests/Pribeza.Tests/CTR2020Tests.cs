@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGNFT;
 using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
-using VaTS;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -15,19 +13,6 @@ namespace Pribeza.Tests
     public class CTR2020Tests
     {
         static readonly DateTime Start = new DateTime(2019, 7, 1), End = new DateTime(2020, 6, 30);
-
-        /// <summary>
-        /// One schedule's cross-form checks as the service runs them: the CTR assembly's locator
-        /// (static, non-public) picks the validator by the schedule's name, and its
-        /// ValidateCrossFormRules runs.
-        /// </summary>
-        internal static List<ProcessMessageDocument> CrossForm(string assembly, object report, string schedule, object child)
-        {
-            Type locator = Type.GetType("Pribeza.CD.Inbound." + assembly + ".CrossFormLocator, Pribeza.CD.Inbound." + assembly, true);
-            object validator = locator.GetMethod("LocateCrossFormValidatorFor", BindingFlags.Static | BindingFlags.NonPublic)
-                .Invoke(null, new[] { new BusinessDocument { DocumentName = schedule, ConsumedReport = child }, report });
-            return ((IEnumerable<ProcessMessageDocument>)validator.GetType().GetMethod("ValidateCrossFormRules").Invoke(validator, null)).ToList();
-        }
 
         static CTR2020 Return()
         {
@@ -41,8 +26,8 @@ namespace Pribeza.Tests
             var other = new RDTIS2020 { RPIdentifierTFN = "999999999", RPStartDate = Start.AddDays(1), RPEndDate = End, RPOccurrenceIndex = 1,
                 GMContextCollection = new List<RDTIS2020.GMContext> { new RDTIS2020.GMContext { StartDate = Start, EndDate = End.AddDays(1), OccurrenceIndex = 2 } } };
 
-            Assert.Empty(CrossForm("CTR202002", Return(), "RDTIS", matching));
-            List<ProcessMessageDocument> errors = CrossForm("CTR202002", Return(), "RDTIS", other);
+            Assert.Empty(Service.CrossForm("CTR202002", Return(), "RDTIS", matching));
+            List<ProcessMessageDocument> errors = Service.CrossForm("CTR202002", Return(), "RDTIS", other);
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.438000", "CMN.PRIBEZA.GEN.438001" }, errors.Select(e => e.Code));
             Assert.Equal("/xbrli:xbrl/xbrli:context[2]/xbrli:period/xbrli:endDate", errors[2].Location);
         }
@@ -56,7 +41,7 @@ namespace Pribeza.Tests
                 new PSS2018.RPPayerPSSeqNumContext { Id = "P2", Identifier = "999999999", PSS20 = 5m }
             } };
 
-            List<ProcessMessageDocument> errors = CrossForm("CTR202002", Return(), "PSS", pss);
+            List<ProcessMessageDocument> errors = Service.CrossForm("CTR202002", Return(), "PSS", pss);
             Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.PSS.000035" }, errors.Select(e => e.Code));
             Assert.Equal("xbrli:xbrl/xbrli:context[2]/xbrli:entity/xbrli:identifier", errors[0].Location);
         }
@@ -64,9 +49,9 @@ namespace Pribeza.Tests
         [Fact]
         public void TheConsolidationScheduleMustShareTheReturnsPeriod()
         {
-            Assert.Empty(CrossForm("CTR202002", Return(), "CGNFT", new CGNFT2018 { RPStartDate = Start, RPEndDate = End, CGNFT6 = Start }));
+            Assert.Empty(Service.CrossForm("CTR202002", Return(), "CGNFT", new CGNFT2018 { RPStartDate = Start, RPEndDate = End, CGNFT6 = Start }));
             Assert.Equal(new[] { "CMN.PRIBEZA.CGNFT.000030", "CMN.PRIBEZA.CGNFT.000057" },
-                CrossForm("CTR202002", Return(), "CGNFT", new CGNFT2018 { RPStartDate = Start, RPEndDate = End.AddDays(-1), CGNFT6 = End.AddDays(1) }).Select(e => e.Code));
+                Service.CrossForm("CTR202002", Return(), "CGNFT", new CGNFT2018 { RPStartDate = Start, RPEndDate = End.AddDays(-1), CGNFT6 = End.AddDays(1) }).Select(e => e.Code));
         }
     }
 }

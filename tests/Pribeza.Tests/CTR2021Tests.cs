@@ -8,6 +8,7 @@ using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
 using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
 using SBRClient;
 using SBRLodge_Service;
+using SBRLibrary;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -16,36 +17,29 @@ namespace Pribeza.Tests
     {
         const string Rp = "ReportPartyTypeDimension=ReportingParty";
 
-        static string Save(Instance instance, string name)
-        {
-            string file = Path.Combine(Path.GetTempPath(), name);
-            instance.Xml.Save(file);
-            return file;
-        }
-
         /// <summary>
         /// The company return with no losses deducted, R&amp;D write-back and the tax rates of this
         /// year (RP) and the year before (RP.Y0Minus1).
         /// </summary>
-        static CTR2021 Consumed(string rateThisYear, string rateLastYear, out List<ProcessMessageDocument> messages)
+        static CTR2021 Consumed(string rateThisYear, string rateLastYear, out List<ValidationError> messages)
         {
             Instance instance = CTR2018Tests.Ctr(lossesDeducted: null)
                 .Context("Y0M1", Rp, "RelativePeriodDurationDimension=Y0Minus1")
                 .Fact("RP", "TaxConcession.ResearchAndDevelopment.WriteBackOfAccountingExpenditure.Amount", "100")
                 .Fact("RP", "TaxRate.Designation.Rate", rateThisYear)
                 .Fact("Y0M1", "TaxRate.Designation.Rate", rateLastYear);
-            return (CTR2021)CTR2018Tests.ConsumeAsTheService("2021", instance.Document(), out messages);
+            return (CTR2021)Service.Consume("CTR", 2021, instance, out messages);
         }
 
         [Fact]
         public void TheStartShowsTheCrossFormFindingsOfTheReturnAndItsSchedules()
         {
-            string ctr = Save(CTR2018Tests.Ctr(lossesDeducted: null), "company.ctr.xml");
+            string ctr = CTR2018Tests.Ctr(lossesDeducted: null).Save();
 
             RequestFile broken = Program.ValidateLodgement(new[] { "2021", "CTR=" + ctr,
-                "LS=" + Save(FITR2018Tests.LossesInstance("12345678901", "Head Co", "80000", "30000"), "company.ls.xml"),
-                "PSS=" + Save(FITR2018Tests.PayersInstance("111111111"), "company.pss.xml") });
-            RequestFile kept = Program.ValidateLodgement(new[] { "2021", "CTR=" + ctr, "PSS=" + Save(FITR2018Tests.PayersInstance("123456782"), "company.pss.xml") });
+                "LS=" + FITR2018Tests.LossesInstance("12345678901", "Head Co", "80000", "30000").Save(),
+                "PSS=" + FITR2018Tests.PayersInstance("111111111").Save() });
+            RequestFile kept = Program.ValidateLodgement(new[] { "2021", "CTR=" + ctr, "PSS=" + FITR2018Tests.PayersInstance("123456782").Save() });
 
             Assert.Equal("CTR", broken.FormType);
             Assert.Equal("Error", broken.Response.MaximumSeverityCode);
@@ -58,15 +52,15 @@ namespace Pribeza.Tests
         [Fact]
         public void TheServiceConsumesTheTaxRatesAndValidatesTheirRange()
         {
-            List<ProcessMessageDocument> messages;
+            List<ValidationError> messages;
             CTR2021 report = Consumed("0.3", "0.5", out messages);
 
             Assert.Equal(0.3m, report.CTR410);
             Assert.Equal(0.5m, report.CTR409);
-            ProcessMessageDocument finding = Assert.Single(messages);
-            Assert.Equal("CMN.PRIBEZA.CTR.500203", finding.Code);
-            Assert.Equal(ProcessMessageSeverity.Error, finding.Severity);
-            Assert.Equal("0.5", finding.Parameters.Single(p => p.Name == "CTR409").Value);
+            ValidationError finding = Assert.Single(messages);
+            Assert.Equal("CMN.PRIBEZA.CTR.500203", finding.ErrorCode);
+            Assert.Equal("Error", finding.SeverityCode);
+            Assert.Equal("0.5", finding.Parameters["CTR409"]);
             Consumed("0.45", "0.0001", out messages);
             Assert.Empty(messages);
         }
@@ -80,11 +74,11 @@ namespace Pribeza.Tests
             var other = new RDTIS2020 { RPIdentifierTFN = "999999999", RPStartDate = start, RPEndDate = end, RPOccurrenceIndex = 1, RDTIS2 = "IR12345", RDTIS3 = 50m };
 
             // R&D labels on the return need the schedule, and must equal its labels.
-            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428354" }, CTR2018Tests.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782"))).Select(e => e.Code));
-            Assert.Empty(CTR2018Tests.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782")), ("RDTIS", matching)));
-            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428355" }, CTR2018Tests.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782")), ("RDTIS", other)).Select(e => e.Code));
-            Assert.Empty(CTR2020Tests.CrossForm("CTR202102", report, "RDTIS", matching));
-            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009" }, CTR2020Tests.CrossForm("CTR202102", report, "RDTIS", other).Select(e => e.Code));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428354" }, Service.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782"))).Select(e => e.Code));
+            Assert.Empty(Service.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782")), ("RDTIS", matching)));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428355" }, Service.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782")), ("RDTIS", other)).Select(e => e.Code));
+            Assert.Empty(Service.CrossForm("CTR202102", report, "RDTIS", matching));
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009" }, Service.CrossForm("CTR202102", report, "RDTIS", other).Select(e => e.Code));
         }
 
         [Fact]
@@ -94,10 +88,10 @@ namespace Pribeza.Tests
             CTR2021 report = Consumed(null, null, out _);
             CGLS2017 other = new CGLS2017Consumer().Consume(CGLS2017Tests.Cgls("300", "200", null).Document(), false, out errors);
 
-            Assert.Empty(CTR2020Tests.CrossForm("CTR202102", report, "CGLS", other));
+            Assert.Empty(Service.CrossForm("CTR202102", report, "CGLS", other));
             other.CGLS3 = "99999999999";
             other.CGLS34 = 2400m;
-            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428187", "CMN.PRIBEZA.GEN.402010" }, CTR2020Tests.CrossForm("CTR202102", report, "CGLS", other).Select(e => e.Code));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428187", "CMN.PRIBEZA.GEN.402010" }, Service.CrossForm("CTR202102", report, "CGLS", other).Select(e => e.Code));
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Pribeza.Tests
         static List<ProcessMessageDocument> Validate(DIDS2018 report)
         {
             // No consumer of DIDS exists: the validator is reached by the name the service builds.
-            var validator = (DIDS2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationDIDS.DIDS2018Validator, Pribeza.CD.Inbound.DIDS2018Validator", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<DIDS2018Validator>("Pribeza.CD.Inbound.DIDS2018Validator");
             return validator.ValidateReport(report);
         }
 

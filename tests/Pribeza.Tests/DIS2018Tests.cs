@@ -25,7 +25,7 @@ namespace Pribeza.Tests
         static List<ProcessMessageDocument> Validate(DIS2018 report, bool isStandalone)
         {
             // No consumer of DIS exists: the validator is reached by the name the service builds.
-            var validator = (DIS2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationDIS.DIS2018Validator, Pribeza.CD.Inbound.DIS201802", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<DIS2018Validator>("Pribeza.CD.Inbound.DIS201802");
             return validator.ValidateReport(report, isStandalone);
         }
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
-using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGTS;
 using Pribeza.EN.IntegrationServices.CodeGenerationFITR;
@@ -11,7 +9,6 @@ using Pribeza.EN.IntegrationServices.CodeGenerationLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 using SBRLibrary;
 using SBRLodge_Service;
-using VaTS;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -109,72 +106,12 @@ namespace Pribeza.Tests
             return new PSS2018Consumer().Consume(PayersInstance(secondPayerTfn).Document(), false, out errors);
         }
 
-        /// <summary>
-        /// Consumes as the service does (by name, validation mode off), then runs the validator it
-        /// asks for, built with (20, 4096, "EMPTY"); returns the report and the validator's messages.
-        /// </summary>
-        internal static object ConsumeAsTheService(string year, SBRDocument document, out List<ProcessMessageDocument> messages)
-        {
-            string assembly = ", Pribeza.CD.Inbound.FITR" + year + "02";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFITR.FITR" + year + "Consumer" + assembly, true);
-            var parameters = new object[] { document, false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationFITR.FITR" + year + "Validator" + assembly, true);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-            return report;
-        }
-
-        /// <summary>
-        /// The service's first cross-form pass: the year's CrossFormValidator built through its
-        /// public (report, schedules) constructor, and its ValidateCrossFormRules().
-        /// </summary>
-        internal static List<ProcessMessageDocument> ParentRules(string year, object report, params string[] schedules)
-        {
-            Type validatorType = Type.GetType("Pribeza.CD.Inbound.FITR" + year + "02.CrossFormValidator, Pribeza.CD.Inbound.FITR" + year + "02", true);
-            var children = new BusinessDocumentCollection();
-            children.AddRange(schedules.Select(s => new BusinessDocument { DocumentName = s }));
-            object validator = Activator.CreateInstance(validatorType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance | BindingFlags.OptionalParamBinding, null,
-                new object[] { report, children }, null);
-            return (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
-        }
-
-        /// <summary>
-        /// The service's second cross-form pass: the year's CrossFormLocator (static, non-public)
-        /// picks the validator for the schedule, run through the ICrossFormValidator of the FITR
-        /// assembly, its result cast to a List.
-        /// </summary>
-        internal static List<ProcessMessageDocument> CrossForm(string year, string schedule, object child, object report)
-        {
-            string assembly = ", Pribeza.CD.Inbound.FITR" + year + "02";
-            Type locator = Type.GetType("Pribeza.CD.Inbound.FITR" + year + "02.CrossFormLocator" + assembly, true);
-            Type validatorInterface = Type.GetType("Pribeza.CD.Inbound.Shared.ICrossFormValidator" + assembly, true);
-            object validator = locator.GetMethod("LocateCrossFormValidatorFor", BindingFlags.Static | BindingFlags.NonPublic)
-                .Invoke(null, new[] { new BusinessDocument { DocumentName = schedule, ConsumedReport = child }, report });
-            return (List<ProcessMessageDocument>)validatorInterface.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
-        }
-
-        /// <summary>
-        /// The lodgement as the service validates it: the fund return first, then its schedules;
-        /// gives the cross-form findings.
-        /// </summary>
-        internal static List<ValidationError> CrossFormFindings(int year, params (string form, Instance instance)[] documents)
-        {
-            var errors = new List<ValidationError>();
-            CSharpValidation.Validate(documents.Select(d => new ExtendedSBRDocument { SbrDocument = d.instance.Document(), InstanceMapping = new FormObject { FormType = d.form }, payload = d.instance.Xml }).ToList(),
-                year, errors, "Lodge");
-            return errors.Where(e => e.FormType == "crossform").ToList();
-        }
-
         [Fact]
         public void TheServiceRunsTheCrossFormChecksOfTheReturnAndItsSchedules()
         {
-            List<ValidationError> broken = CrossFormFindings(2018, ("FITR", Fitr()),
+            List<ValidationError> broken = Service.CrossFormFindings(2018, ("FITR", Fitr()),
                 ("LS", LossesInstance("11223491505", "Smith Super Fund", "80000", "30000")), ("PSS", PayersInstance("111111111")));
-            List<ValidationError> kept = CrossFormFindings(2018, ("FITR", Fitr()), ("CGTS", CapitalGains()),
+            List<ValidationError> kept = Service.CrossFormFindings(2018, ("FITR", Fitr()), ("CGTS", CapitalGains()),
                 ("LS", LossesInstance("51824753556", "Smith Super Fund", "80000", "30000")), ("PSS", PayersInstance("123456782")));
 
             // No CGT schedule goes with the net capital gain of 12000.
@@ -187,8 +124,8 @@ namespace Pribeza.Tests
         [Fact]
         public void TheServiceConsumesTheFundReturnAndValidatesIt()
         {
-            List<ProcessMessageDocument> messages;
-            var report = (FITR2018)ConsumeAsTheService("2018", Fitr().Document(), out messages);
+            List<ValidationError> messages;
+            var report = (FITR2018)Service.Consume("FITR", 2018, Fitr(), out messages);
 
             Assert.Empty(messages);
             Assert.Equal("123456782", report.RPIdentifierTFN);
@@ -225,9 +162,9 @@ namespace Pribeza.Tests
         {
             var report = new FITR2018 { FITR23 = 10001, FITR76 = 60000, FITR207 = 40001, FITR32 = 1 };
 
-            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.434085", "CMN.PRIBEZA.GEN.434044" }, ParentRules("2018", report).Select(e => e.Code));
-            Assert.Empty(ParentRules("2018", report, "CGTS", "LS", "PSS"));
-            Assert.Empty(CrossForm("2018", "CGTS", new CGTS2018(), report));
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.434085", "CMN.PRIBEZA.GEN.434044" }, Service.ParentRules("FITR201802", report).Select(e => e.Code));
+            Assert.Empty(Service.ParentRules("FITR201802", report, ("CGTS", null), ("LS", null), ("PSS", null)));
+            Assert.Empty(Service.CrossForm("FITR201802", report, "CGTS", new CGTS2018()));
         }
 
         [Fact]
@@ -237,10 +174,10 @@ namespace Pribeza.Tests
             LS2017 other = Losses("11223491505", "Other Fund", "80001", "30000");
             other.RPIdentifierTFN = "111111111";
 
-            Assert.Empty(CrossForm("2018", "LS", Losses("51824753556", "Smith Super Fund", "80000", "30000"), report));
+            Assert.Empty(Service.CrossForm("FITR201802", report, "LS", Losses("51824753556", "Smith Super Fund", "80000", "30000")));
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.434086" },
-                CrossForm("2018", "LS", other, report).Select(e => e.Code));
-            Assert.Equal("CMN.PRIBEZA.GEN.434087", Assert.Single(CrossForm("2018", "LS", Losses("51824753556", "Smith Super Fund", "80000", "1"), report)).Code);
+                Service.CrossForm("FITR201802", report, "LS", other).Select(e => e.Code));
+            Assert.Equal("CMN.PRIBEZA.GEN.434087", Assert.Single(Service.CrossForm("FITR201802", report, "LS", Losses("51824753556", "Smith Super Fund", "80000", "1"))).Code);
         }
     }
 }

@@ -8,6 +8,7 @@ using Pribeza.EN.IntegrationServices.CodeGenerationLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
 using SBRClient;
 using SBRLodge_Service;
+using SBRLibrary;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -20,25 +21,18 @@ namespace Pribeza.Tests
             return new FITR2021Consumer().Consume(FITR2018Tests.Fitr().Document(), false, out errors);
         }
 
-        static string Save(Instance instance, string name)
-        {
-            string file = Path.Combine(Path.GetTempPath(), name);
-            instance.Xml.Save(file);
-            return file;
-        }
-
         [Fact]
         public void TheStartShowsTheCrossFormFindingsOfTheReturnAndItsSchedules()
         {
-            string fitr = Save(FITR2018Tests.Fitr(), "fund.fitr.xml");
-            string cgts = Save(FITR2018Tests.CapitalGains(), "fund.cgts.xml");
+            string fitr = FITR2018Tests.Fitr().Save();
+            string cgts = FITR2018Tests.CapitalGains().Save();
 
             RequestFile broken = Program.ValidateLodgement(new[] { "2021", "FITR=" + fitr, "CGTS=" + cgts,
-                "LS=" + Save(FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80001", "30000"), "fund.ls.xml"),
-                "PSS=" + Save(FITR2018Tests.PayersInstance("111111111"), "fund.pss.xml") });
+                "LS=" + FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80001", "30000").Save(),
+                "PSS=" + FITR2018Tests.PayersInstance("111111111").Save() });
             RequestFile kept = Program.ValidateLodgement(new[] { "2021", "FITR=" + fitr, "CGTS=" + cgts,
-                "LS=" + Save(FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80000", "30000"), "fund.ls.xml"),
-                "PSS=" + Save(FITR2018Tests.PayersInstance("123456782"), "fund.pss.xml") });
+                "LS=" + FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80000", "30000").Save(),
+                "PSS=" + FITR2018Tests.PayersInstance("123456782").Save() });
 
             Assert.Equal("FITR", broken.FormType);
             Assert.Equal("Error", broken.Response.MaximumSeverityCode);
@@ -51,8 +45,8 @@ namespace Pribeza.Tests
         [Fact]
         public void TheServiceConsumesTheFundReturnAndValidatesIt()
         {
-            List<ProcessMessageDocument> messages;
-            var report = (FITR2021)FITR2018Tests.ConsumeAsTheService("2021", FITR2018Tests.Fitr().Document(), out messages);
+            List<ValidationError> messages;
+            var report = (FITR2021)Service.Consume("FITR", 2021, FITR2018Tests.Fitr(), out messages);
 
             Assert.Empty(messages);
             Assert.Equal("123456782", report.RPIdentifierTFN);
@@ -89,9 +83,9 @@ namespace Pribeza.Tests
         {
             var report = new FITR2021 { FITR23 = 10001, FITR76 = 60000, FITR207 = 40001, FITR32 = 1 };
 
-            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.434085", "CMN.PRIBEZA.GEN.434044" }, FITR2018Tests.ParentRules("2021", report).Select(e => e.Code));
-            Assert.Empty(FITR2018Tests.ParentRules("2021", report, "CGTS", "LS", "PSS"));
-            Assert.Empty(FITR2018Tests.CrossForm("2021", "CGTS", new CGTS2018(), report));
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.434085", "CMN.PRIBEZA.GEN.434044" }, Service.ParentRules("FITR202102", report).Select(e => e.Code));
+            Assert.Empty(Service.ParentRules("FITR202102", report, ("CGTS", null), ("LS", null), ("PSS", null)));
+            Assert.Empty(Service.CrossForm("FITR202102", report, "CGTS", new CGTS2018()));
         }
 
         [Fact]
@@ -101,9 +95,9 @@ namespace Pribeza.Tests
             LS2017 other = FITR2018Tests.Losses("11223491505", "Other Fund", "80001", "1");
             other.RPIdentifierTFN = "111111111";
 
-            Assert.Empty(FITR2018Tests.CrossForm("2021", "LS", FITR2018Tests.Losses("51824753556", "Smith Super Fund", "80000", "30000"), report));
+            Assert.Empty(Service.CrossForm("FITR202102", report, "LS", FITR2018Tests.Losses("51824753556", "Smith Super Fund", "80000", "30000")));
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.434086", "CMN.PRIBEZA.GEN.434087" },
-                FITR2018Tests.CrossForm("2021", "LS", other, report).Select(e => e.Code));
+                Service.CrossForm("FITR202102", report, "LS", other).Select(e => e.Code));
         }
 
         [Fact]
@@ -111,8 +105,8 @@ namespace Pribeza.Tests
         {
             var report = new FITR2021 { RPIdentifierTFN = "123456782" };
 
-            Assert.Empty(FITR2018Tests.CrossForm("2021", "PSS", new PSS2018(), report));
-            Assert.Equal("CMN.PRIBEZA.GEN.434046", Assert.Single(FITR2018Tests.CrossForm("2021", "PSS", FITR2018Tests.Payers("123456782"), report)).Code);
+            Assert.Empty(Service.CrossForm("FITR202102", report, "PSS", new PSS2018()));
+            Assert.Equal("CMN.PRIBEZA.GEN.434046", Assert.Single(Service.CrossForm("FITR202102", report, "PSS", FITR2018Tests.Payers("123456782"))).Code);
         }
     }
 }

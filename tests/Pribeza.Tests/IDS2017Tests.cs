@@ -12,7 +12,7 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2017: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2017 report)
         {
-            var validator = (IDS2017Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2017Validator, Pribeza.CD.Inbound.IDS201702", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<IDS2017Validator>("Pribeza.CD.Inbound.IDS201702");
             return validator.ValidateReport(report);
         }
 

@@ -13,7 +13,7 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2018: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2018 report)
         {
-            var validator = (IDS2018Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2018Validator, Pribeza.CD.Inbound.IDS201802", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<IDS2018Validator>("Pribeza.CD.Inbound.IDS201802");
             return validator.ValidateReport(report);
         }
 

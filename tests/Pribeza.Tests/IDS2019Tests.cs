@@ -13,7 +13,7 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2019: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2019 report)
         {
-            var validator = (IDS2019Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2019Validator, Pribeza.CD.Inbound.IDS201902", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<IDS2019Validator>("Pribeza.CD.Inbound.IDS201902");
             return validator.ValidateReport(report);
         }
 

@@ -12,7 +12,7 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2020: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2020 report)
         {
-            var validator = (IDS2020Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2020Validator, Pribeza.CD.Inbound.IDS202002", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<IDS2020Validator>("Pribeza.CD.Inbound.IDS202002");
             return validator.ValidateReport(report);
         }
 

@@ -12,7 +12,7 @@ namespace Pribeza.Tests
         // The validator as CSharpValidation finds it for IDS 2021: by name, with (20, 4096, "EMPTY").
         static List<ProcessMessageDocument> Validate(IDS2021 report)
         {
-            var validator = (IDS2021Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIDS.IDS2021Validator, Pribeza.CD.Inbound.IDS202102", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<IDS2021Validator>("Pribeza.CD.Inbound.IDS202102");
             return validator.ValidateReport(report);
         }
 

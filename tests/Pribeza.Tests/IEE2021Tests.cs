@@ -14,7 +14,7 @@ namespace Pribeza.Tests
         {
             // CSharpValidation: IEE from 2021 keeps its year, assembly Pribeza.CD.Inbound.IEE202102,
             // and, with an intermediary, the (report, bool) ValidateReport for a standalone IEE.
-            var validator = (IEE2021Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationIEE.IEE2021Validator, Pribeza.CD.Inbound.IEE202102", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<IEE2021Validator>("Pribeza.CD.Inbound.IEE202102");
 
             Assert.Empty(validator.ValidateReport(new IEE2021 { IntCollectionExists = true }, true));
         }

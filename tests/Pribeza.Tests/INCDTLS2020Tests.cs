@@ -15,7 +15,7 @@ namespace Pribeza.Tests
         static List<ProcessMessageDocument> Validate(INCDTLS2020 report)
         {
             // The names CSharpValidation builds for INCDTLS 2020.
-            var validator = (INCDTLS2020Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS.INCDTLS2020Validator, Pribeza.CD.Inbound.INCDTLS2020Validator", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<INCDTLS2020Validator>("Pribeza.CD.Inbound.INCDTLS2020Validator");
             return validator.ValidateReport(report);
         }
 

@@ -15,7 +15,7 @@ namespace Pribeza.Tests
         static List<ProcessMessageDocument> Validate(INCDTLS2021 report)
         {
             // The names CSharpValidation builds for INCDTLS 2021.
-            var validator = (INCDTLS2021Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS.INCDTLS2021Validator, Pribeza.CD.Inbound.INCDTLS2021Validator", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<INCDTLS2021Validator>("Pribeza.CD.Inbound.INCDTLS2021Validator");
             return validator.ValidateReport(report);
         }
 

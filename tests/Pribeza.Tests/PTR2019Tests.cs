@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
@@ -10,7 +9,6 @@ using Pribeza.EN.IntegrationServices.CodeGenerationPTR;
 using Pribeza.EN.IntegrationServices.CodeGenerationRS;
 using SBRLibrary;
 using SBRLodge_Service;
-using VaTS;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -51,40 +49,6 @@ namespace Pribeza.Tests
                     .Fact("RP", "Declaration.StatementAccepted.Indicator", "true"));
         }
 
-        /// <summary>
-        /// Consumes as the service does (by name, validation mode off), then runs the validator it
-        /// asks for on the report; returns the report and the validator's messages.
-        /// </summary>
-        internal static object ConsumeAsTheService(string year, SBRDocument document, out List<ProcessMessageDocument> messages)
-        {
-            string assembly = ", Pribeza.CD.Inbound.PTR" + year + "02";
-            Type consumerType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationPTR.PTR" + year + "Consumer" + assembly, true);
-            var parameters = new object[] { document, false, null };
-            object report = consumerType.GetMethod("Consume", new[] { typeof(SBRDocument), typeof(bool), typeof(List<ProcessMessageDocument>).MakeByRefType() })
-                .Invoke(Activator.CreateInstance(consumerType), parameters);
-            Assert.Empty((List<ProcessMessageDocument>)parameters[2]);
-
-            Type validatorType = Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationPTR.PTR" + year + "Validator" + assembly, true);
-            object validator = Activator.CreateInstance(validatorType, new object[] { 20, 4096, "EMPTY" }, new object[] { });
-            messages = (List<ProcessMessageDocument>)validatorType.GetMethod("ValidateReport", new[] { report.GetType() }).Invoke(validator, new[] { report });
-            return report;
-        }
-
-        /// <summary>
-        /// The service's second cross-form pass: the year's CrossFormLocator (static, non-public)
-        /// picks the validator for the schedule, run through the ICrossFormValidator of the PTR
-        /// assembly, its result cast to a List.
-        /// </summary>
-        internal static List<ProcessMessageDocument> CrossForm(string year, string schedule, object child, object report)
-        {
-            string assembly = ", Pribeza.CD.Inbound.PTR" + year + "02";
-            Type locator = Type.GetType("Pribeza.CD.Inbound.PTR" + year + "02.CrossFormLocator" + assembly, true);
-            Type validatorInterface = Type.GetType("Pribeza.CD.Inbound.Shared.ICrossFormValidator" + assembly, true);
-            object validator = locator.GetMethod("LocateCrossFormValidatorFor", BindingFlags.Static | BindingFlags.NonPublic)
-                .Invoke(null, new[] { new BusinessDocument { DocumentName = schedule, ConsumedReport = child }, report });
-            return (List<ProcessMessageDocument>)validatorInterface.GetMethod("ValidateCrossFormRules", new Type[] { }).Invoke(validator, new object[] { });
-        }
-
         internal static PSS2018 Payer(string tfn, decimal? foreignResidentPayment)
         {
             return new PSS2018
@@ -104,8 +68,8 @@ namespace Pribeza.Tests
         [Fact]
         public void TheServiceConsumesThePartnershipReturnAndValidatesIt()
         {
-            List<ProcessMessageDocument> messages;
-            var report = (PTR2019)ConsumeAsTheService("2019", Ptr().Document(), out messages);
+            List<ValidationError> messages;
+            var report = (PTR2019)Service.Consume("PTR", 2019, Ptr(), out messages);
 
             Assert.Empty(messages);
             Assert.Equal("123456782", report.RPIdentifierTFN);
@@ -141,11 +105,11 @@ namespace Pribeza.Tests
         {
             var report = new PTR2019Consumer().Consume(Ptr().Document());
 
-            Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000036" }, CrossForm("2019", "PSS", Payer("111111111", null), report).Select(e => e.Code));
-            ProcessMessageDocument payment = Assert.Single(CrossForm("2019", "PSS", Payer("123456782", 50), report));
+            Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000036" }, Service.CrossForm("PTR201902", report, "PSS", Payer("111111111", null)).Select(e => e.Code));
+            ProcessMessageDocument payment = Assert.Single(Service.CrossForm("PTR201902", report, "PSS", Payer("123456782", 50)));
             Assert.Equal("CMN.PRIBEZA.PSS.000035", payment.Code);
             Assert.Equal("/xbrli:xbrl/tns:Remuneration.PaymentToForeignResidentGross.Amount[contextRef=\"P1\"]", payment.Location);
-            Assert.Empty(CrossForm("2019", "PSS", Payer("123456782", null), report));
+            Assert.Empty(Service.CrossForm("PTR201902", report, "PSS", Payer("123456782", null)));
         }
 
         /// <summary>
@@ -158,11 +122,11 @@ namespace Pribeza.Tests
             var report = new PTR2019Consumer().Consume(Ptr().Document());
 
             Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150" },
-                CrossForm("2019", "RS", Rental("111111111", "Jones Partners", 53), report).Select(e => e.Code));
-            Assert.Empty(CrossForm("2019", "RS", Rental("123456782", "Smith Partners", 52), report));
+                Service.CrossForm("PTR201902", report, "RS", Rental("111111111", "Jones Partners", 53)).Select(e => e.Code));
+            Assert.Empty(Service.CrossForm("PTR201902", report, "RS", Rental("123456782", "Smith Partners", 52)));
 
             report.PTR77 = null;
-            Assert.Equal("CMN.PRIBEZA.GEN.430082", Assert.Single(CrossForm("2019", "RS", Rental("123456782", "Smith Partners", 52), report)).Code);
+            Assert.Equal("CMN.PRIBEZA.GEN.430082", Assert.Single(Service.CrossForm("PTR201902", report, "RS", Rental("123456782", "Smith Partners", 52))).Code);
         }
 
         static ExtendedSBRDocument Lodged(string formType, Instance instance)

@@ -15,13 +15,13 @@ namespace Pribeza.Tests
         {
             var report = new PTR2020 { RPIdentifierTFN = "123456782", PTR6 = "Smith Partners" };
 
-            Assert.Equal("CMN.PRIBEZA.PSS.000035", Assert.Single(PTR2019Tests.CrossForm("2020", "PSS", PTR2019Tests.Payer("123456782", 50), report)).Code);
-            Assert.Empty(PTR2019Tests.CrossForm("2020", "PSS", PTR2019Tests.Payer("123456782", null), report));
+            Assert.Equal("CMN.PRIBEZA.PSS.000035", Assert.Single(Service.CrossForm("PTR202002", report, "PSS", PTR2019Tests.Payer("123456782", 50))).Code);
+            Assert.Empty(Service.CrossForm("PTR202002", report, "PSS", PTR2019Tests.Payer("123456782", null)));
             Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.GEN.430082", "CMN.PRIBEZA.GEN.402009" },
-                PTR2019Tests.CrossForm("2020", "RS", PTR2019Tests.Rental("111111111", "Smith Partners", 53), report).Select(e => e.Code));
+                Service.CrossForm("PTR202002", report, "RS", PTR2019Tests.Rental("111111111", "Smith Partners", 53)).Select(e => e.Code));
 
             report.PTR78 = 300;
-            Assert.Empty(PTR2019Tests.CrossForm("2020", "RS", PTR2019Tests.Rental("123456782", "Smith Partners", 52), report));
+            Assert.Empty(Service.CrossForm("PTR202002", report, "RS", PTR2019Tests.Rental("123456782", "Smith Partners", 52)));
         }
     }
 }

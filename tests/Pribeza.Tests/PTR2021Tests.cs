@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationPTR;
+using SBRLibrary;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -11,8 +12,8 @@ namespace Pribeza.Tests
         [Fact]
         public void TheServiceConsumesThePartnershipReturnAndValidatesIt()
         {
-            List<ProcessMessageDocument> messages;
-            var report = (PTR2021)PTR2019Tests.ConsumeAsTheService("2021", PTR2019Tests.Ptr().Document(), out messages);
+            List<ValidationError> messages;
+            var report = (PTR2021)Service.Consume("PTR", 2021, PTR2019Tests.Ptr(), out messages);
 
             Assert.Empty(messages);
             Assert.True(report.RPExists);
@@ -42,11 +43,11 @@ namespace Pribeza.Tests
         {
             var report = new PTR2021Consumer().Consume(PTR2019Tests.Ptr().Document());
 
-            Assert.Equal("CMN.PRIBEZA.PSS.000036", Assert.Single(PTR2019Tests.CrossForm("2021", "PSS", PTR2019Tests.Payer("111111111", null), report)).Code);
-            Assert.Empty(PTR2019Tests.CrossForm("2021", "PSS", PTR2019Tests.Payer("123456782", null), report));
+            Assert.Equal("CMN.PRIBEZA.PSS.000036", Assert.Single(Service.CrossForm("PTR202102", report, "PSS", PTR2019Tests.Payer("111111111", null))).Code);
+            Assert.Empty(Service.CrossForm("PTR202102", report, "PSS", PTR2019Tests.Payer("123456782", null)));
             Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150" },
-                PTR2019Tests.CrossForm("2021", "RS", PTR2019Tests.Rental("111111111", "Jones Partners", 53), report).Select(e => e.Code));
-            Assert.Empty(PTR2019Tests.CrossForm("2021", "RS", PTR2019Tests.Rental("123456782", "Smith Partners", 52), report));
+                Service.CrossForm("PTR202102", report, "RS", PTR2019Tests.Rental("111111111", "Jones Partners", 53)).Select(e => e.Code));
+            Assert.Empty(Service.CrossForm("PTR202102", report, "RS", PTR2019Tests.Rental("123456782", "Smith Partners", 52)));
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Pribeza.Tests
         static List<ProcessMessageDocument> Validate(TRTAMIS2020 report)
         {
             // No consumer of TRTAMIS exists: the validator is reached by the name the service builds.
-            var validator = (TRTAMIS2020Validator)Activator.CreateInstance(Type.GetType("Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS.TRTAMIS2020Validator, Pribeza.CD.Inbound.TRTAMIS2020", true), 20, 4096, "EMPTY");
+            var validator = Service.Validator<TRTAMIS2020Validator>("Pribeza.CD.Inbound.TRTAMIS2020");
             return validator.ValidateReport(report);
         }
 
