@@ -105,6 +105,7 @@ namespace MessageQueueFileBased
         {
             // The path is built from the base folder current at this call, so a later SetURL does
             // not move this queue.
+            _queueName = queueName;
             queueDir = baseDir + "\\" + queueName;
             if (!Directory.Exists(queueDir))
             {

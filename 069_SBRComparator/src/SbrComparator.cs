@@ -145,9 +145,7 @@ namespace SBRComparator
                     }
 
                 }
-                // The context lookup searches the whole document, so a contextRef resolves even
-                // when its context sits outside this xbrl node.
-                var xmlItemList = XmlToList(childNodes, doc);
+                var xmlItemList = XmlToList(childNodes, xbrlNode);
                 foreach (var item in xmlItemList)
                 {
                     item.FormType = formName;
@@ -268,12 +266,12 @@ namespace SBRComparator
         /// <param name="xmlNodeListA"></param>
         /// <param name="doc"></param>
         /// <returns></returns>
-        static List<SbrData> XmlToList(XmlNodeList xmlNodeListA, XmlDocument doc)
+        static List<SbrData> XmlToList(XmlNodeList xmlNodeListA, XmlNode doc)
         {
             // Collects the dimension members of the context with the given id. Their inner texts,
             // in document order, become the dimension part of the key. A context without a segment
             // adds only a trailing "&".
-            const string XPathKey = @"//*[local-name()='context'][@id = '{0}']/*[local-name()='entity']/*[local-name()='segment']/*[local-name()='explicitMember' or local-name()='typedMember']";
+            const string XPathKey = @".//*[local-name()='context'][@id = '{0}']/*[local-name()='entity']/*[local-name()='segment']/*[local-name()='explicitMember' or local-name()='typedMember']";
 
             var members = xmlNodeListA.Cast<XmlNode>()
                   .Select(node => new SbrData

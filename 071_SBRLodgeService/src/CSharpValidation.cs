@@ -338,7 +338,7 @@ namespace SBRLodge_Service
             {
                 string namespaceName = GetValidatorNamespaceName(formType, subFormType, requestType, year);
                 string validatorAssemblyName = GetValidatorAssemblyName(formType, year, requestType, p_mainFormType);
-                Type consumerType = Type.GetType(GetConsumerClassName(namespaceName, formType, year, requestType, p_mainFormType) + ", " + validatorAssemblyName);
+                Type consumerType = GetConsumerType(formType, subFormType, year, requestType, p_mainFormType);
 
                 if (consumerType != null)
                 {
@@ -412,6 +412,15 @@ namespace SBRLodge_Service
             }
 
             return formData;
+        }
+
+        /// <summary>
+        /// The consumer class that Validate reads a document of the form and year with (after the
+        /// year remaps), or null when no library next to the program holds it.
+        /// </summary>
+        public static Type GetConsumerType(string formType, string subFormType, int year, string requestType = "", string p_mainFormType = "")
+        {
+            return Type.GetType(GetConsumerClassName(GetValidatorNamespaceName(formType, subFormType, requestType, year), formType, year, requestType, p_mainFormType) + ", " + GetValidatorAssemblyName(formType, year, requestType, p_mainFormType));
         }
 
         private static string GetValidatorNamespaceName(string formType, string subFormType, string requestType, int year)
@@ -517,7 +526,7 @@ namespace SBRLodge_Service
             p_mainFormType = p_mainFormType.ToLower();
 
             int yearCopy = year;
-            if (",rs,cgnft,chtwthhld,chtwthhldben,dids,dis,iee,pss,curel,".Contains("," + formType + ",") && year >= 2019)
+            if (",rs,cgnft,chtwthhld,chtwthhldben,dids,dis,iee,nrfi,pss,curel,".Contains("," + formType + ",") && year >= 2019)
             {
                 year = 2018;    // some forms if FY is 2019 onwards will have the same validation logic as FY 2018
 
@@ -527,9 +536,17 @@ namespace SBRLodge_Service
                 }
             }
 
+            if (",rntlprpty,ddctns,rpttaxpos,".Contains("," + formType + ",") && year >= 2019)
+            {
+                year = 2019;    //rntlprpty FY2019 have made changes as per the Highwater document for FY2019
+            }
             if (",nrfi,cgts,rdtis,".Contains("," + formType + ",") && year <= 2019)
             {
                 year = 2018;    // NRFI, CGTS and RDTIS have changed in FY 2019, to keep validation logic for FYs prior to 2019 on 2018
+            }
+            if (formType == Common.Enums.Form.FBT.ToString().ToLower() && year <= 2017)
+            {
+                year = 2017;
             }
             if (",fter,".Contains("," + formType + ",") && year <= 2020)
             {
@@ -621,7 +638,7 @@ namespace SBRLodge_Service
                     year = 2021;
                 }
             }
-            if (",rntlprpty,ddctns,".Contains("," + formType + ",") && year >= 2019)
+            if (",rntlprpty,ddctns,rpttaxpos,".Contains("," + formType + ",") && year >= 2019)
             {
                 year = 2019;    //rntlprpty FY2019 have made changes as per the Highwater document for FY2019
             }
@@ -633,8 +650,6 @@ namespace SBRLodge_Service
             {
                 year = 2018;    // FTER has changed in FY 2021, to keep validation logic for FYs prior to 2021 on 2018
             }
-            // The next rule maps CGTS from 2020 straight back to 2020, so CGTS on 2020 or later
-            // always ends on 2020 here, whatever the main form.
             if (",cgts,".Contains("," + formType + ",") && year >= 2020)
             {
                 year = 2018;    // CGTS validations from Form 2018 still applies
@@ -705,7 +720,7 @@ namespace SBRLodge_Service
                     year = 2021;
                 }
             }
-            if (",rntlprpty,ddctns,".Contains("," + formType + ",") && year >= 2019)
+            if (",rntlprpty,ddctns,rpttaxpos,".Contains("," + formType + ",") && year >= 2019)
             {
                 year = 2019;    //rntlprpty FY2019 have made changes as per the Highwater document for FY2019
             }
@@ -729,6 +744,10 @@ namespace SBRLodge_Service
             if (",cgls,wre,ls,".Contains("," + formType + ",") && year >= 2018)
             {
                 year = 2017;    // No new validation logic in dlls for FYs 2018 and beyond still, keep it on 2017 as well.
+            }
+            if (formType == Common.Enums.Form.FBT.ToString().ToLower() && year <= 2017)
+            {
+                year = 2017;
             }
 
             if (formType == Common.Enums.Form.INCDTLS.ToString().ToLower() || formType == Common.Enums.Form.DDAdd.ToString().ToLower() || formType == Common.Enums.Form.DDCancel.ToString().ToLower())

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using Pribeza.EN.IntegrationServices.CodeGenerationFBT;
+using Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY;
+using SBRClient;
 using SBRLibrary;
 using SBRLodge_Service;
 using Xunit;
@@ -35,6 +38,27 @@ namespace Pribeza.Tests
             Assert.Equal("cgls", error.FormType);
             Assert.Same(doc.payload, error.Payload);
             Assert.Equal(errors.Select(e => e.ErrorCode), later.Select(e => e.ErrorCode));
+        }
+
+        /// <summary>
+        /// A form of a year that has no library of its own is read with the library of the year it
+        /// follows: its consumer, its validator and their assembly.
+        /// </summary>
+        [Fact]
+        public void OtherYearsAreReadWithTheLibraryOfTheYearTheyFollow()
+        {
+            string Codes(params string[] args) => string.Join(" ", Program.ValidateLodgement(args).Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
+            string ctr = CTR2018Tests.Ctr(lossesDeducted: null).Fact("RP", "RegulatoryDisclosures.ReportableTaxPosition.Indicator", "true").Save();
+            string payers = FITR2018Tests.PayersInstance("123456782").Save();
+
+            Assert.Equal("CMN.PRIBEZA.DDCTNS.W00007", Codes("2020", "DDCTNS=" + DDCTNS2019Tests.Deductions("1", "2", "6000", "4001").Save()));
+            Assert.Equal("CMN.PRIBEZA.NRFI.100007", Codes("2020", "NRFI=" + NRFI2018Tests.Nrfi(null, "nz").Save()));
+            Assert.IsType<RNTLPRPTY2019>(Service.Consume("RNTLPRPTY", 2020, RNTLPRPTY2019Tests.Properties(), out List<ValidationError> messages));
+            Assert.IsType<FBT2011>(Service.Consume("FBT", 2011, FBT2017Tests.Fbt("TrueAndCorrect"), out messages));
+            Assert.Empty(messages);
+            // The schedule's own sequence rule, then the return's year against each category number.
+            Assert.Equal("CMN.PRIBEZA.RPTTAXPOS.000006 CMN.PRIBEZA.CTR.500005 CMN.PRIBEZA.CTR.500005",
+                Codes("2021", "CTR=" + ctr, "PSS=" + payers, "RPTTAXPOS=" + RPTTAXPOS2019Tests.Rtp("2", "2019-001", "2019-003").Save()));
         }
 
         [Fact]

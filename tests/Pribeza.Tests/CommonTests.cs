@@ -75,7 +75,7 @@ namespace Pribeza.Tests
             Assert.False(CompressUtil.CompressFile(file, plain, out error));
             Assert.StartsWith("Error in CompressFile: ", error);
 
-            Assert.True(CompressUtil.CompressFile(file, locked, out error, true, "s3cret"));
+            Assert.True(CompressUtil.CompressFile(file, locked, out error, true, "s3cret", true));
             using (ZipFile zip = ZipFile.Read(locked))
             {
                 Assert.Equal(EncryptionAlgorithm.PkzipWeak, zip["return.xml"].Encryption);

@@ -14,7 +14,7 @@ namespace Pribeza.Tests
     {
         const string Ns = "http://www.sbr.gov.au/pribeza/ddctns";
 
-        static Instance Deductions(string firstCar, string secondCar, string firstKm, string secondKm)
+        internal static Instance Deductions(string firstCar, string secondCar, string firstKm, string secondKm)
         {
             return new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")

@@ -12,7 +12,7 @@ namespace Pribeza.Tests
     {
         const string Ns = "http://www.sbr.gov.au/pribeza/fbt";
 
-        static Instance Fbt(string rpStatement, bool intermediary = false, string intStatement = "TrueAndCorrect")
+        internal static Instance Fbt(string rpStatement, bool intermediary = false, string intStatement = "TrueAndCorrect")
         {
             var instance = new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")

@@ -158,6 +158,19 @@ namespace Pribeza.Tests
             Assert.StartsWith(ErrorMessages.INTERNET_CONNECTION_ERROR, (string)result[1]);
         }
 
+        [Fact]
+        public void AListElsFileThroughTheStartGivesTheLodgedReports()
+        {
+            object[] result = InOwnDomain(() =>
+            {
+                Program.LodgeElsData(2019, ElsFile(MappingTests.Ptr("555555555", "900")));
+                RequestFile list = Program.LodgeElsData(2019, ElsFile("^AWRODRPT^ABB2019^ARA2019-06-30^ARB2019-06-30^AAE12345678^002N^005PTR^004555555555^ZZZ"));
+                Result(Answer(list).Concat(list.Response.Documents.Select(d => d.GovernmentGeneratedIdentifier)).ToArray());
+            });
+
+            Assert.Equal(new object[] { false, "Information", true, null, "1 report(s) found.", "00000001" }, result);
+        }
+
         /// <summary>
         /// The host's part of "List online reports" (a COM client): it makes the helper with its own
         /// assembly (whose config names the service), lists the reports lodged for a client and saves

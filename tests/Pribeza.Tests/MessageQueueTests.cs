@@ -27,6 +27,7 @@ namespace Pribeza.Tests
         public void SendWritesToTheQueueFolderAndReceiveReturnsTheOldestFirst()
         {
             var queue = Queue("lodge");
+            Assert.Equal("lodge", queue.QueueName);
             var properties = new NameValueCollection { { "FormType", "CTR" } };
 
             Assert.True(queue.Send("first", properties, "corr-1"));

@@ -12,7 +12,7 @@ namespace Pribeza.Tests
     {
         const string Ns = "http://www.sbr.gov.au/pribeza/nrfi";
 
-        static Instance Nrfi(string grossIncome, params string[] countries)
+        internal static Instance Nrfi(string grossIncome, params string[] countries)
         {
             var instance = new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")

@@ -13,7 +13,7 @@ namespace Pribeza.Tests
         const string Ns = "http://www.sbr.gov.au/pribeza/rntlprpty";
         const string Rp = "ReportPartyTypeDimension=ReportingParty";
 
-        static Instance Properties()
+        internal static Instance Properties()
         {
             return new Instance(Ns)
                 .Context("P1", Rp, "RentalPropertyFinancialDetailsSequenceDimension:=1")

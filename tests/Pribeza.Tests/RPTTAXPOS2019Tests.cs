@@ -13,7 +13,7 @@ namespace Pribeza.Tests
     {
         const string Ns = "http://www.sbr.gov.au/pribeza/rpttaxpos";
 
-        static Instance Rtp(string count, params string[] references)
+        internal static Instance Rtp(string count, params string[] references)
         {
             var instance = new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")

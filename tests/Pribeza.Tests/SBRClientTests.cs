@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using SBRClient;
 using SBRLibrary;
 using SBRLodge_Service;
@@ -51,10 +53,36 @@ namespace Pribeza.Tests
             Assert.Empty(reqFile.Response.MessageList);
         }
 
+        [Fact]
+        public void TheWindowShowsTheResponseOfAFileNamedWithoutADot()
+        {
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2017", "CGLS=" + Save(CGLS2017Tests.Cgls("300", "200", "400"), "client1") });
+
+            using (var form = new ResponseForm { reqFile = reqFile })
+            {
+                form.Show();
+                string text = ((RichTextBox)typeof(ResponseForm).GetField("rtbMessage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+
+                Assert.Contains("Client: client1", text);
+                Assert.Contains("Status: Rejected", text);
+                Assert.Contains("Error: CMN.PRIBEZA.CGLS.404010 ", text);
+            }
+        }
+
+        [Fact]
+        public void ElsDataOfAnotherYearThanTheOneGivenIsAnArgumentMistake()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, MappingTests.Ptr("111111111", "1200", "53"));
+
+            Assert.EndsWith(" is of 2019, not 2020.", Assert.Throws<ArgumentException>(() => Program.LodgeElsData(2020, file)).Message);
+        }
+
         [Theory]
         [InlineData("Give the year", "CGLS=x.xml")]
         [InlineData("\"CGLS\" is not", "2017", "CGLS")]
-        [InlineData("The program has no library that reads form XYZ.", "2017", "XYZ=x.xml")]
+        [InlineData("The program has no library that reads form XYZ of 2017.", "2017", "XYZ=x.xml")]
+        [InlineData("The program has no library that reads form IDS of 2019.", "2019", "IDS=x.xml")]
         [InlineData("There is no file", "2017", "CGLS=no such file.xml")]
         [InlineData("Cannot read", "2017", "CGLS=")]
         public void AnArgumentMistakeIsToldPlainly(string message, params string[] args)

@@ -13,12 +13,15 @@ namespace Pribeza.Tests
         static readonly XNamespace Xlink = "http://www.w3.org/1999/xlink";
 
         // The comparator reads the xbrl instance inside a message's Payload; the form name comes from the schemaRef.
-        static string Message(Instance instance)
+        static string Message(params Instance[] instances)
         {
-            instance.Xml.AddFirst(new XElement(Link + "schemaRef", new XAttribute(XNamespace.Xmlns + "link", Link.NamespaceName),
-                new XAttribute(XNamespace.Xmlns + "xlink", Xlink.NamespaceName),
-                new XAttribute(Xlink + "href", "http://sbr.gov.au/taxonomy/sbr_au_reports/ato/ctr/ctr_0002/ctr.0002.lodge.request.02.00.report.xsd")));
-            return new XElement("Message", new XElement("Payload", instance.Xml)).ToString();
+            foreach (Instance instance in instances)
+            {
+                instance.Xml.AddFirst(new XElement(Link + "schemaRef", new XAttribute(XNamespace.Xmlns + "link", Link.NamespaceName),
+                    new XAttribute(XNamespace.Xmlns + "xlink", Xlink.NamespaceName),
+                    new XAttribute(Xlink + "href", "http://sbr.gov.au/taxonomy/sbr_au_reports/ato/ctr/ctr_0002/ctr.0002.lodge.request.02.00.report.xsd")));
+            }
+            return new XElement("Message", instances.Select(i => new XElement("Payload", i.Xml))).ToString();
         }
 
         static Instance Ctr()
@@ -51,6 +54,20 @@ namespace Pribeza.Tests
                 "MissingElement False ctr&Assets.Total.Amount&dims:ReportingParty&dims:Closing 500|",
                 "DifferentValue False ctr&Expense.Total.Amount&dims:ReportingParty 20|30",
             }, comparator.ErrorList.Select(e => $"{e.ComparisonErrorType} {e.MissingInA} {e.SbrValues.Key} {e.SbrValues.ValueA}|{e.SbrValues.ValueB}"));
+        }
+
+        [Fact]
+        public void EachPayloadsFactsAreKeyedByTheContextsOfTheirOwnInstance()
+        {
+            // Both payloads of each message have a context RP; only the second payload's changes.
+            Func<string[], Instance> schedule = dimensions => new Instance("http://www.sbr.gov.au/ato/ctr").Context("RP", dimensions).Fact("RP", "Expense.Total.Amount", "5");
+            var comparator = new SbrComparator();
+            comparator.LoadStringData(Message(Ctr().Fact("RP", "Income.Total.Amount", "100"), schedule(new[] { "ReportPartyTypeDimension=ReportingParty" })),
+                Message(Ctr().Fact("RP", "Income.Total.Amount", "100"), schedule(new[] { "ReportPartyTypeDimension=ReportingParty", "PeriodDimension=Closing" })));
+            comparator.CompareDocuments();
+
+            Assert.Equal(new[] { "ctr&Expense.Total.Amount&dims:ReportingParty&dims:Closing", "ctr&Expense.Total.Amount&dims:ReportingParty" },
+                comparator.ErrorList.Select(e => e.SbrValues.Key));
         }
 
         [Fact]

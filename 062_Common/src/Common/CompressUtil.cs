@@ -72,8 +72,8 @@ namespace Common
                 }
 
                 // Passing true to IsZipFile tests that entries extract, not just that the header
-                // is valid.
-                if (!ZipFile.IsZipFile(zipFileName, true))
+                // is valid; a password zip is tested by extracting with its password.
+                if (!(string.IsNullOrEmpty(password) ? ZipFile.IsZipFile(zipFileName, true) : ZipFile.CheckZipPassword(zipFileName, password)))
                 {
                     errorMessage = "Zip verify failed.";
                     return false;
@@ -152,7 +152,7 @@ namespace Common
                     return true;
                 }
 
-                if (!ZipFile.IsZipFile(zipFileName, true))
+                if (!(string.IsNullOrEmpty(password) ? ZipFile.IsZipFile(zipFileName, true) : ZipFile.CheckZipPassword(zipFileName, password)))
                 {
                     errorMessage = "Zip verify failed.";
                     return false;

@@ -2,12 +2,9 @@ namespace Common
 {
     public static class ErrorMessages
     {
-        /// <summary>
-        /// The joined sentences have no spaces between them, so they run together when displayed.
-        /// </summary>
         public const string INTERNET_CONNECTION_ERROR =
-            "We couldn’t connect to the Australian Tax Office." +
-            "Please check your Internet connection and try again." +
+            "We couldn’t connect to the Australian Tax Office. " +
+            "Please check your Internet connection and try again. " +
             "If the problem persists, contact support on 1800 000 000.";
 
         public const string IT_IS_ERROR = "Oops... Something went wrong!";

@@ -32,11 +32,11 @@ namespace Common
 
         public static void SetInstanceLoggerPath(string path)
         {
-            // Redirects the root appender named "InstanceFileAppender" to path plus ".log". If no
+            // Redirects the appender named "InstanceFileAppender" to path plus ".log". If no
             // appender has that name, the logger is still returned unchanged.
             var hierarchy = (log4net.Repository.Hierarchy.Hierarchy)LogManager.GetRepository();
 
-            foreach (var appender in hierarchy.Root.Appenders)
+            foreach (var appender in hierarchy.GetAppenders())
             {
                 if (appender.Name == "InstanceFileAppender")
                 {

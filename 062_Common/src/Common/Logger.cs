@@ -32,7 +32,7 @@ namespace Common
         {
             var logBaseDir = CommonUtils.Sbr2BaseDirectory();
             var hierarchy = (log4net.Repository.Hierarchy.Hierarchy)LogManager.GetRepository();
-            foreach (var appender in hierarchy.Root.Appenders)
+            foreach (var appender in hierarchy.GetAppenders())
             {                
                 if (appender.Name == "RollingFileAppender")
                 {

@@ -7,8 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
@@ -18,7 +16,7 @@ namespace SBRClient
     {
         const string Usage = "Usage: SBRClient.exe <year> <FORM>[:<SUBFORM>]=<instance.xml> [<FORM>=<instance.xml> ...]\r\n" +
                              "The first instance is the main form, the others are its schedules.\r\n" +
-                             "   or: SBRClient.exe <year> <data.els>   (maps the ELS data, validates it and lodges it)";
+                             "   or: SBRClient.exe <year> <data.els>   (maps the ELS data, validates it and lodges it; ODRPT data is sent as a List)";
 
         /// <summary>
         /// Validates the lodgement that the arguments name, or lodges the ELS data file, and shows
@@ -27,6 +25,8 @@ namespace SBRClient
         [STAThread]
         static int Main(string[] args)
         {
+            // The log files of App.config lie under <DataDir>/_SBR/Logs.
+            log4net.GlobalContext.Properties["Sbr2BaseDirectory"] = Common.CommonUtils.Sbr2BaseDirectory();
             log4net.Config.XmlConfigurator.Configure();
 
             RequestFile reqFile;
@@ -72,9 +72,10 @@ namespace SBRClient
                     throw new ArgumentException("\"" + arg + "\" is not <FORM>[:<SUBFORM>]=<instance.xml> nor an ELS data file.");
                 }
 
-                if (!HasConsumer(form[0]))
+                Type consumer = CSharpValidation.GetConsumerType(form[0], form.Length > 1 ? form[1] : string.Empty, year, Constants.REQUEST_TYPE_LODGE, sbrDocs.Count > 0 ? sbrDocs[0].InstanceMapping.FormType : form[0]);
+                if (consumer == null || consumer.GetMember("Consume").Length == 0)
                 {
-                    throw new ArgumentException("The program has no library that reads form " + form[0] + ".");
+                    throw new ArgumentException("The program has no library that reads form " + form[0] + " of " + year + ".");
                 }
 
                 string file = arg.Substring(equals + 1);
@@ -137,44 +138,18 @@ namespace SBRClient
         {
             var mappingHelper = new MappingHelper();
             var reqFile = new RequestFile { FileName = Path.GetFileName(file) };
-            reqFile.PopulateData(mappingHelper, mappingHelper.ReadElsData(File.ReadAllText(file)), Constants.REQUEST_TYPE_LODGE);
-            reqFile.Year = year;
-            return new SBRLodgement(string.Empty, string.Empty, false, null).SendRequest(reqFile, Constants.REQUEST_TYPE_LODGE, false, false, false, PackageMessageType.SingleSync,
-                false, string.Empty, false, false, false);
-        }
-
-        /// <summary>
-        /// The names of the types in the form libraries next to the program, read once.
-        /// </summary>
-        static List<string> formLibraryTypeNames;
-
-        /// <summary>
-        /// Whether a form library next to the program holds a consumer of the form (for example
-        /// CGLS2017Consumer for CGLS): without one, the validation does not read the instance.
-        /// </summary>
-        static bool HasConsumer(string formType)
-        {
-            if (formLibraryTypeNames == null)
+            List<string> elsList = mappingHelper.ReadElsData(File.ReadAllText(file));
+            // The ELS data of a List request (form ODRPT, as ODRPTHelper.List builds it) is sent as a List.
+            string requestType = mappingHelper.MappingHelperService.GetValueFromElsList(elsList, "AWR") == "ODRPT" ? Constants.REQUEST_TYPE_LIST : Constants.REQUEST_TYPE_LODGE;
+            reqFile.PopulateData(mappingHelper, elsList, requestType);
+            if (reqFile.Year != null && reqFile.Year != year)
             {
-                formLibraryTypeNames = new List<string>();
-                foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Pribeza.CD.Inbound.*.dll"))
-                {
-                    Type[] types;
-                    try
-                    {
-                        types = Assembly.LoadFrom(file).GetTypes();
-                    }
-                    catch (ReflectionTypeLoadException ex)
-                    {
-                        types = ex.Types.Where(t => t != null).ToArray();
-                    }
-
-                    formLibraryTypeNames.AddRange(types.Select(t => t.Name));
-                }
+                throw new ArgumentException("The ELS data " + file + " is of " + reqFile.Year + ", not " + year + ".");
             }
 
-            var consumer = new Regex("^" + Regex.Escape(formType) + "(AddRemove)?[0-9]*(Xml)?Consumer", RegexOptions.IgnoreCase);
-            return formLibraryTypeNames.Any(consumer.IsMatch);
+            reqFile.Year = year;
+            return new SBRLodgement(string.Empty, string.Empty, false, null).SendRequest(reqFile, requestType, false, false, false, PackageMessageType.SingleSync,
+                false, string.Empty, false, false, false);
         }
     }
 }

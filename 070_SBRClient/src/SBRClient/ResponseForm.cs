@@ -91,10 +91,9 @@ namespace SBRClient
                     rtbMessage.AppendText(reqFile.FormType + " " + reqFile.Year);
                     rtbMessage.AppendText("\r\n");
 
-                    // FileName must contain a dot. The client name is the text before the first
-                    // one, so "Smith.Co.xml" gives "Smith". With no dot, IndexOf returns -1 and
-                    // Substring throws.
-                    string clientname = reqFile.FileName.Substring(0, reqFile.FileName.IndexOf("."));
+                    // The client name is the text before the first dot, so "Smith.Co.xml" gives
+                    // "Smith".
+                    string clientname = reqFile.FileName.Split('.')[0];
                     rtbMessage.SelectionColor = System.Drawing.Color.Black;
                     rtbMessage.SelectionFont = new System.Drawing.Font("Arial", 9, System.Drawing.FontStyle.Bold);
                     rtbMessage.SelectedText = "Client: ";
