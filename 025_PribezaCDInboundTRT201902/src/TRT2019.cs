@@ -3,9 +3,10 @@ using System.Collections.Generic;
 namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 {
     /// <summary>
-    /// The TRT 2019 report as the cross-form checks read it: the reporting party's TFN and the ids
-    /// of the contexts their locations name, and the TRT labels they compare with the schedules.
-    /// No part of the project holds a TRT 2019 consumer, so nothing fills it but its callers.
+    /// The TRT 2019 report that TRT2019Consumer fills, as the cross-form checks read it: the
+    /// reporting party's TFN and the ids of the contexts their locations name, and the TRT labels
+    /// they compare with the schedules. TRT32 and OtherDeductionsCollection (TRT129) stay unset: no
+    /// part of the project names their elements.
     /// </summary>
     public class TRT2019
     {

@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using DataContracts;
-using Pribeza.EN.IntegrationServices.CodeGenerationFTER;
-using Pribeza.EN.IntegrationServices.CodeGenerationTRT;
-using VaTS;
+using SBRClient;
+using SBRLibrary;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
@@ -12,21 +9,34 @@ namespace Pribeza.Tests
     public class TRT2019Tests
     {
         /// <summary>
-        /// The cross-form checks as the service builds them (no TRT 2019 consumer exists, so the
-        /// report is made here). VR.PRIBEZA.TRT.432017: a family trust election or revocation code
-        /// needs an FTER schedule.
+        /// From the start: TRT2019Consumer reads the gross rent of the Australian context (not the
+        /// reporting party's 999), and the cross-form checks compare it with the rental schedule
+        /// (VR.PRIBEZA.TRT.432116: gross rent equals the schedules' gross rent in total).
         /// </summary>
         [Fact]
-        public void CrossFormNeedsAnFterScheduleForAnElectionCode()
+        public void TheStartChecksGrossRentAgainstTheRentalSchedule()
         {
-            Type type = Type.GetType("Pribeza.CD.Inbound.TRT201902.CrossFormValidator, Pribeza.CD.Inbound.TRT201902", true);
-            Func<BusinessDocumentCollection, List<ProcessMessageDocument>> run = schedules => (List<ProcessMessageDocument>)type.GetMethod("ValidateCrossFormRules")
-                .Invoke(Activator.CreateInstance(type, new TRT2019 { TRT29 = "V" }, schedules), null);
+            string trust = new Instance("http://www.sbr.gov.au/pribeza/trt")
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Context("RP.JAUS", "ReportPartyTypeDimension=ReportingParty", "InternationalJurisdictionDimension=Australian")
+                .Fact("RP", "Report.TargetFinancial.Year", "2019")
+                .Fact("RP", "Income.Operating.RentalIncomeGross.Amount", "999")
+                .Fact("RP.JAUS", "Income.Operating.RentalIncomeGross.Amount", "25000")
+                .Save();
+            Func<string, string> rental = gross => new Instance("http://www.sbr.gov.au/pribeza/rs")
+                .Context("RP", "ReportPartyTypeDimension=ReportingParty")
+                .Fact("RP", "Income.RealEstateProperty.Rental.Amount", gross)
+                .Fact("RP", "Income.RealEstateProperty.RentalNet.Amount", "25000")
+                .Save();
 
-            ProcessMessageDocument finding = Assert.Single(run(null));
-            Assert.Equal("CMN.PRIBEZA.GEN.432017", finding.Code);
-            Assert.Equal("V", finding.Parameters.Single(p => p.Name == "TRT29").Value);
-            Assert.Empty(run(new BusinessDocumentCollection { new BusinessDocument { DocumentName = "FTER", ConsumedReport = new FTER2018() } }));
+            RequestFile reqFile = Program.ValidateLodgement(new[] { "2019", "TRT=" + trust, "RS=" + rental("24000") });
+            ResponseModel.MessageItem message = Assert.Single(reqFile.Response.MessageList);
+            Assert.StartsWith("CMN.PRIBEZA.GEN.430083 ", message.MessageEventItemShortDescription);
+            Assert.EndsWith("Location: /xbrli:xbrl/tns:Income.Operating.RentalIncomeGross.Amount", message.MessageEventItemDetailedDescription);
+
+            reqFile = Program.ValidateLodgement(new[] { "2019", "TRT=" + trust, "RS=" + rental("25000") });
+            Assert.Null(reqFile.Response.ExceptionMessage);
+            Assert.Empty(reqFile.Response.MessageList);
         }
     }
 }
