@@ -1,8 +1,8 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {
     /// <summary>
-    /// Data transform of PTR2017: only the member that PTR2017Consumer's tuple checks read. No file
-    /// of the project holds the PTR 2017 Consume that would fill the rest.
+    /// Data transform of PTR2017: only the member that the year's own code (PTR2017Consumer's tuple
+    /// checks) reads.
     /// </summary>
     public class PTR2017
     {
