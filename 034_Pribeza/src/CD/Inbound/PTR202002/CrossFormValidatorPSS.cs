@@ -40,12 +40,12 @@ namespace Pribeza.CD.Inbound.PTR202002
             // A schedule with no payer contexts yields no messages rather than failing.
             if (ChildDocument.RPPayerPSSeqNumContextCollection != null)
             {
-                // One message per payer context whose TFN differs from the parent's. The first
-                // such message points at the unindexed context path, and later ones use a 1-based
-                // index. For example, the third message gets context[3].
+                // One message per payer context whose TFN differs from the parent's. It points at
+                // the payer's own context: i is that context's zero-based position in the schedule
+                // (OccurrenceIndex is one-based), so a payer in the third context gets context[3].
                 response.AddRange(ChildDocument.RPPayerPSSeqNumContextCollection
                     .Where(p => p.IdentifierTFN != ParentDocument.RPIdentifierTFN)
-                    .Select((p, i) => new { p, i })
+                    .Select(p => new { p, i = p.OccurrenceIndex - 1 })
                     .Select(x => new ProcessMessageDocument
                     {
                         Code = "CMN.PRIBEZA.PSS.000036",

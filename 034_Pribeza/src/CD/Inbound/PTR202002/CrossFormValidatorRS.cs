@@ -114,9 +114,10 @@ namespace Pribeza.CD.Inbound.PTR202002
 
         private void VRATOGEN402009(List<ProcessMessageDocument> response)
         {
-            // The comparison is an exact Equals on the parent's value. TFNs that differ only in
-            // formatting, such as spacing, count as a mismatch.
-            if (!ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN))
+            // The comparison is an exact string.Equals, so a TFN left out (a party identified by
+            // ABN) is a mismatch, not an exception. TFNs that differ only in formatting, such as
+            // spacing, count as a mismatch.
+            if (!string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN))
             {
                 response.Add(new ProcessMessageDocument
                 {
@@ -140,9 +141,10 @@ namespace Pribeza.CD.Inbound.PTR202002
 
         private void VRATORS000150(List<ProcessMessageDocument> response)
         {
-            // The names must match exactly, case included. Unlike the other rules, this message
-            // carries no RuleIdentifier parameter.
-            if (!ParentDocument.PTR6.Equals(ChildDocument.RS14))
+            // The names must match exactly, case included; a name left out (no current main name)
+            // is a mismatch. Unlike the other rules, this message carries no RuleIdentifier
+            // parameter.
+            if (!string.Equals(ParentDocument.PTR6, ChildDocument.RS14))
             {
                 response.Add(new ProcessMessageDocument
                 {

@@ -1,6 +1,8 @@
 namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 {
     using System;
+    using System.Collections.Generic;
+    using Au.Gov.Sbr.Xbrl.Document;
     using Au.Gov.Sbr.Xbrl.Metadata;
 
     public partial class PTR2020Consumer
@@ -36,6 +38,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
             return sbrElement.IsInTuple
                 ? DeriveSbrElementLocation(sbrElement.ParentTuple, true) + location
                 : "/xbrli:xbrl" + location;
+        }
+
+        public PTR2020 Consume(SBRDocument sbrDocument)
+        {
+            List<DataContracts.ProcessMessageDocument> errors;
+            // The collected errors are dropped here.
+            return Consume(sbrDocument, false, out errors);
         }
     }
 }
