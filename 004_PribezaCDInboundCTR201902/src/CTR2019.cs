@@ -3,7 +3,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR {
     
     /// <summary>
     /// The CTR 2019 return as its cross-form checks read it: the members they use, with the same
-    /// names and types as in CTR2018. No CTR 2019 consumer exists in the project to fill the rest.
+    /// names and types as in CTR2018, filled by CTR2019Consumer.
     /// </summary>
     public class CTR2019 {
         
