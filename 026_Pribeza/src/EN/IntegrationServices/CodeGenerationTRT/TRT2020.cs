@@ -6,8 +6,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
     /// <summary>
     /// The TRT 2020 report as its readers use it: the consumer's tuple checks (INTExists) and the
     /// cross-form checks against the schedules (the reporting party's identifiers, period and
-    /// context ids, and the TRT labels they compare). No part of the project holds a TRT 2020
-    /// Consume, so nothing fills it but its callers.
+    /// context ids, and the TRT labels they compare), filled by TRT2020Consumer.Consume.
     /// </summary>
     public class TRT2020
     {
