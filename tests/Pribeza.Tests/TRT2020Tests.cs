@@ -69,8 +69,8 @@ namespace Pribeza.Tests
 
         /// <summary>
         /// The schedules through the service, against a trust identified by its ABN alone (no TFN):
-        /// the TFN rules of RS and LS report the mismatch instead of throwing, and PSS.000036
-        /// names each payer's own context. The same schedules agree with a trust that quotes the TFN.
+        /// the TFN rules of RS and LS report the mismatch instead of throwing, and PSS.000036 is
+        /// given once for the schedule. The same schedules agree with a trust that quotes the TFN.
         /// </summary>
         [Fact]
         public void TheServiceChecksTheSchedulesAgainstTheTrust()
@@ -87,9 +87,7 @@ namespace Pribeza.Tests
             List<ValidationError> kept = Service.CrossFormFindings(2020, ("TRT", Trust()), ("RS", Rental("Smith Family Trust")),
                 ("PSS", FITR2018Tests.PayersInstance("123456782")), ("LS", FITR2018Tests.LossesInstance("51824753556", "Smith Family Trust", "80000", "30000")));
 
-            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150", "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.GEN.402009" }, broken.Select(e => e.ErrorCode));
-            // The payers P1 and P2 are the schedule's second and third contexts.
-            Assert.Equal(new[] { "/xbrli:xbrl/xbrli:context[2]/xbrli:entity/xbrli:identifier", "/xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier" }, broken.Skip(2).Take(2).Select(e => Assert.Single(e.LocationPaths)));
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150", "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.GEN.402009" }, broken.Select(e => e.ErrorCode));
             Assert.Empty(kept);
         }
 

@@ -34,18 +34,19 @@ namespace Pribeza.CD.Inbound.TRT202002
 
         private void VRATOPSS000036(List<DataContracts.ProcessMessageDocument> response)
         {
-            // A null collection means there are no payer contexts, so neither rule can fire. Each
-            // payer context whose TFN differs from the parent TFN raises one error at its own
-            // context (OccurrenceIndex is its one-based position), and two nulls count as a match.
-            if (ChildDocument.RPPayerPSSeqNumContextCollection != null)
+            // A null collection means there are no payer contexts, so neither rule can fire. A
+            // single context whose TFN differs from the parent TFN raises one error for the whole
+            // schedule, and an inequality between two nulls counts as a match.
+            if (ChildDocument.RPPayerPSSeqNumContextCollection != null && 
+                ChildDocument.RPPayerPSSeqNumContextCollection.Any(c => c.IdentifierTFN != ParentDocument.RPIdentifierTFN))
             {
-                response.AddRange(ChildDocument.RPPayerPSSeqNumContextCollection.Where(c => c.IdentifierTFN != ParentDocument.RPIdentifierTFN).Select(c => new DataContracts.ProcessMessageDocument
+                response.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.PSS.000036",
                     Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description =
                         "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
-                    Location = $"/xbrli:xbrl/xbrli:context[{c.OccurrenceIndex}]/xbrli:entity/xbrli:identifier",
+                    Location = "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier",
                     Parameters = new DataContracts.ProcessMessageParameters
                     {
                         new DataContracts.ProcessMessageParameter
@@ -54,7 +55,7 @@ namespace Pribeza.CD.Inbound.TRT202002
                             Value = "VR.PRIBEZA.PSS.000036"
                         }
                     }
-                }));
+                });
             }
         }
 
