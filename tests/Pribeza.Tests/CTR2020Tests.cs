@@ -1,57 +1,79 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGNFT;
 using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
-using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
-using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
+using SBRClient;
+using SBRLodge_Service;
 using Xunit;
 
 namespace Pribeza.Tests
 {
     public class CTR2020Tests
     {
-        static readonly DateTime Start = new DateTime(2019, 7, 1), End = new DateTime(2020, 6, 30);
+        const string Rp = "ReportPartyTypeDimension=ReportingParty";
 
-        static CTR2020 Return()
+        /// <summary>
+        /// A research schedule of the reporting party with the labels it must give, its period
+        /// ending on the given date.
+        /// </summary>
+        static string Rdtis(string end)
         {
-            return new CTR2020 { RPIdentifierTFN = "123456782", RPStartDate = Start, RPEndDate = End };
+            return new Instance("http://www.sbr.gov.au/pribeza/rdtis").PeriodContext("RP", "2016-07-01", end, Rp)
+                .PeriodContext("AUS", "2016-07-01", "2017-06-30", Rp, "ConcessionTypeDimension=Australian")
+                .Fact("RP", "Report.Amendment.Indicator", "false")
+                .Fact("RP", "Expense.ResearchAndDevelopment.AllocatedTotal.Amount", "100")
+                .Fact("RP", "TaxConcession.ExemptEntityOwnership.Indicator", "true")
+                .Fact("RP", "TaxConcession.ResearchAndDevelopment.TaxOffsetNotionalNonRefundable.Amount", "100")
+                .Fact("RP", "TaxConcession.ResearchAndDevelopment.TaxOffsetNonRefundable.Amount", "38")
+                .Fact("AUS", "Expense.ResearchAndDevelopment.ContractedExpenditureResearchServiceProvider.Amount", "100").Save();
+        }
+
+        static string[] Codes(RequestFile reqFile)
+        {
+            return reqFile.Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]).ToArray();
         }
 
         [Fact]
-        public void TheRdtisScheduleMustCarryTheReturnsTfnAndPeriod()
+        public void TheStartShowsTheCrossFormFindingsOfTheReturnAndItsSchedules()
         {
-            var matching = new RDTIS2020 { RPIdentifierTFN = "123456782", RPStartDate = Start, RPEndDate = End, RPOccurrenceIndex = 1 };
-            var other = new RDTIS2020 { RPIdentifierTFN = "999999999", RPStartDate = Start.AddDays(1), RPEndDate = End, RPOccurrenceIndex = 1,
-                GMContextCollection = new List<RDTIS2020.GMContext> { new RDTIS2020.GMContext { StartDate = Start, EndDate = End.AddDays(1), OccurrenceIndex = 2 } } };
+            string ctr = CTR2018Tests.Ctr().Save();
 
-            Assert.Empty(Service.CrossForm("CTR202002", Return(), "RDTIS", matching));
-            List<ProcessMessageDocument> errors = Service.CrossForm("CTR202002", Return(), "RDTIS", other);
-            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.438000", "CMN.PRIBEZA.GEN.438001" }, errors.Select(e => e.Code));
-            Assert.Equal("/xbrli:xbrl/xbrli:context[2]/xbrli:period/xbrli:endDate", errors[2].Location);
+            RequestFile broken = Program.ValidateLodgement(new[] { "2020", "CTR=" + ctr,
+                "PSS=" + FITR2018Tests.PayersInstance("111111111").Save(), "RDTIS=" + Rdtis("2017-06-29") });
+            RequestFile kept = Program.ValidateLodgement(new[] { "2020", "CTR=" + ctr,
+                "PSS=" + FITR2018Tests.PayersInstance("123456782").Save(), "RDTIS=" + Rdtis("2017-06-30") });
+
+            // The payment summary's own rule on the second payer's TFN, then the cross-form checks:
+            // that payer's TFN against the return's, and the research schedule's period end.
+            Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000034", "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.GEN.438001" }, Codes(broken));
+            // The mismatching payer P2 is the schedule's third context.
+            Assert.EndsWith("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[1].MessageEventItemDetailedDescription);
+            Assert.Empty(kept.Response.MessageList);
         }
 
         [Fact]
-        public void ThePaymentSummaryPayersMustCarryTheReturnsTfnAndNoIndividualPaymentType()
+        public void AReturnWithoutATfnDiffersFromTheResearchSchedulesTfn()
         {
-            var pss = new PSS2018 { RPPayerPSSeqNumContextCollection = new List<PSS2018.RPPayerPSSeqNumContext>
+            // The return is identified by ABN, so it holds no TFN to compare.
+            Instance ctr = CTR2018Tests.Ctr();
+            foreach (var identifier in ctr.Xml.Descendants(Instance.Xbrli + "identifier"))
             {
-                new PSS2018.RPPayerPSSeqNumContext { Id = "P1", Identifier = "123456782" },
-                new PSS2018.RPPayerPSSeqNumContext { Id = "P2", Identifier = "999999999", PSS20 = 5m }
-            } };
+                identifier.SetAttributeValue("scheme", "http://www.pribeza.gov.au/abn");
+            }
 
-            List<ProcessMessageDocument> errors = Service.CrossForm("CTR202002", Return(), "PSS", pss);
-            Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.PSS.000035" }, errors.Select(e => e.Code));
-            Assert.Equal("xbrli:xbrl/xbrli:context[2]/xbrli:entity/xbrli:identifier", errors[0].Location);
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009" }, Codes(Program.ValidateLodgement(new[] { "2020", "CTR=" + ctr.Save(), "RDTIS=" + Rdtis("2017-06-30") })));
         }
 
         [Fact]
         public void TheConsolidationScheduleMustShareTheReturnsPeriod()
         {
-            Assert.Empty(Service.CrossForm("CTR202002", Return(), "CGNFT", new CGNFT2018 { RPStartDate = Start, RPEndDate = End, CGNFT6 = Start }));
+            // No consumer of CGNFT exists: its report is set by hand.
+            var report = (CTR2020)Service.Consume("CTR", 2020, CTR2018Tests.Ctr(), out _);
+            DateTime start = report.RPStartDate.Value, end = report.RPEndDate.Value;
+
+            Assert.Empty(Service.CrossForm("CTR202002", report, "CGNFT", new CGNFT2018 { RPStartDate = start, RPEndDate = end, CGNFT6 = start }));
             Assert.Equal(new[] { "CMN.PRIBEZA.CGNFT.000030", "CMN.PRIBEZA.CGNFT.000057" },
-                Service.CrossForm("CTR202002", Return(), "CGNFT", new CGNFT2018 { RPStartDate = Start, RPEndDate = End.AddDays(-1), CGNFT6 = End.AddDays(1) }).Select(e => e.Code));
+                Service.CrossForm("CTR202002", report, "CGNFT", new CGNFT2018 { RPStartDate = start, RPEndDate = end.AddDays(-1), CGNFT6 = end.AddDays(1) }).Select(e => e.Code));
         }
     }
 }

@@ -3,8 +3,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
     using System;
 
     /// <summary>
-    /// The CTR 2020 return as its cross-form checks read it: the reporting party's TFN and period.
-    /// No CTR 2020 consumer exists in the project to fill it.
+    /// The CTR 2020 return as its cross-form checks read it: the reporting party's TFN and period,
+    /// as CTR2020Consumer fills them from the RP context.
     /// </summary>
     public class CTR2020
     {
