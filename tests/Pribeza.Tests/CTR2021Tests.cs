@@ -6,6 +6,7 @@ using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationCGLS;
 using Pribeza.EN.IntegrationServices.CodeGenerationCTR;
 using Pribeza.EN.IntegrationServices.CodeGenerationRDTIS;
+using Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS;
 using SBRClient;
 using SBRLodge_Service;
 using SBRLibrary;
@@ -46,7 +47,21 @@ namespace Pribeza.Tests
             // The payment summary's own rule on the second payer's TFN, then the cross-form checks:
             // a losses schedule with a head company, and that payer's TFN against the return's.
             Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000034", "CMN.PRIBEZA.CTR.428034", "CMN.PRIBEZA.PSS.000036" }, broken.Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
+            // That payer P2 is the schedule's third context.
+            Assert.EndsWith("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[2].MessageEventItemDetailedDescription);
             Assert.Empty(kept.Response.MessageList);
+        }
+
+        [Fact]
+        public void TheReturnsLossesAndInternationalDealingsNeedTheirSchedules()
+        {
+            List<ValidationError> broken = Service.CrossFormFindings(2021, ("CTR", CTR2018Tests.LossesAndDealings()), ("PSS", FITR2018Tests.PayersInstance("123456782")));
+
+            // Outside a consolidated group, tax losses of 150000 carried forward need a losses
+            // schedule; each 'yes' an international dealings schedule.
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428099", "CMN.PRIBEZA.CTR.428352" }, broken.Select(e => e.ErrorCode));
+            Assert.Equal("150000", broken[0].Parameters["CTR175"]);
+            Assert.Equal(new[] { "True", "True", "True" }, new[] { "CTR194", "CTR195", "CTR196" }.Select(p => broken[1].Parameters[p]));
         }
 
         [Fact]
@@ -79,6 +94,13 @@ namespace Pribeza.Tests
             Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428355" }, Service.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782")), ("RDTIS", other)).Select(e => e.Code));
             Assert.Empty(Service.CrossForm("CTR202102", report, "RDTIS", matching));
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009" }, Service.CrossForm("CTR202102", report, "RDTIS", other).Select(e => e.Code));
+
+            // A return identified by ABN has no TFN to match the research schedule's, nor the
+            // reportable tax positions schedule's.
+            report.RPIdentifierTFN = null;
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009" }, Service.CrossForm("CTR202102", report, "RDTIS", matching).Select(e => e.Code));
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009" }, Service.ParentRules("CTR202102", report, ("PSS", FITR2018Tests.Payers("123456782")), ("RDTIS", matching),
+                ("RPTTAXPOS", new RPTTAXPOS2019 { RPIdentifierTFN = "123456782" })).Select(e => e.Code));
         }
 
         [Fact]
@@ -92,6 +114,14 @@ namespace Pribeza.Tests
             other.CGLS3 = "99999999999";
             other.CGLS34 = 2400m;
             Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428187", "CMN.PRIBEZA.GEN.402010" }, Service.CrossForm("CTR202102", report, "CGLS", other).Select(e => e.Code));
+
+            // Lodged: the return carries forward the schedule's total of 500; then, without a
+            // payment summary for its payments and identified by ABN, it has no TFN to match the
+            // schedule's and carries forward 400.
+            Assert.Empty(Service.CrossFormFindings(2021, ("CTR", CTR2018Tests.Ctr(lossesDeducted: null, lossesCarriedForward: "500")), ("CGLS", CGLS2017Tests.Cgls("300", "200", "500")),
+                ("PSS", FITR2018Tests.PayersInstance("123456782"))));
+            Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428040", "CMN.PRIBEZA.CTR.428101", "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.CGLS.404011" }, Service.CrossFormFindings(2021,
+                ("CTR", CTR2018Tests.IdentifiedByAbn(CTR2018Tests.Ctr(lossesDeducted: null, lossesCarriedForward: "400"))), ("CGLS", CGLS2017Tests.Cgls("300", "200", "500"))).Select(e => e.ErrorCode));
         }
     }
 }

@@ -113,12 +113,17 @@ namespace Pribeza.Tests
                 ("LS", LossesInstance("11223491505", "Smith Super Fund", "80000", "30000")), ("PSS", PayersInstance("111111111")));
             List<ValidationError> kept = Service.CrossFormFindings(2018, ("FITR", Fitr()), ("CGTS", CapitalGains()),
                 ("LS", LossesInstance("51824753556", "Smith Super Fund", "80000", "30000")), ("PSS", PayersInstance("123456782")));
+            List<ValidationError> byAbn = Service.CrossFormFindings(2018, ("FITR", CTR2018Tests.IdentifiedByAbn(Fitr())), ("CGTS", CapitalGains()),
+                ("LS", LossesInstance("51824753556", "Smith Super Fund", "80000", "30000")));
 
             // No CGT schedule goes with the net capital gain of 12000.
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.PSS.000036" }, broken.Select(e => e.ErrorCode));
             // The mismatching payer P2 is the schedule's third context.
             Assert.Equal("xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", Assert.Single(broken[2].LocationPaths));
             Assert.Empty(kept);
+            // Without a payment summary for its payments, a return identified by ABN has no TFN to
+            // match the losses schedule's.
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434044", "CMN.PRIBEZA.GEN.402009" }, byAbn.Select(e => e.ErrorCode));
         }
 
         [Fact]

@@ -30,9 +30,10 @@ namespace Pribeza.Tests
             RequestFile broken = Program.ValidateLodgement(new[] { "2021", "FITR=" + fitr, "CGTS=" + cgts,
                 "LS=" + FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80001", "30000").Save(),
                 "PSS=" + FITR2018Tests.PayersInstance("111111111").Save() });
-            RequestFile kept = Program.ValidateLodgement(new[] { "2021", "FITR=" + fitr, "CGTS=" + cgts,
-                "LS=" + FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80000", "30000").Save(),
+            string losses = FITR2018Tests.LossesInstance("51824753556", "Smith Super Fund", "80000", "30000").Save();
+            RequestFile kept = Program.ValidateLodgement(new[] { "2021", "FITR=" + fitr, "CGTS=" + cgts, "LS=" + losses,
                 "PSS=" + FITR2018Tests.PayersInstance("123456782").Save() });
+            RequestFile byAbn = Program.ValidateLodgement(new[] { "2021", "FITR=" + CTR2018Tests.IdentifiedByAbn(FITR2018Tests.Fitr()).Save(), "CGTS=" + cgts, "LS=" + losses });
 
             Assert.Equal("FITR", broken.FormType);
             Assert.Equal("Error", broken.Response.MaximumSeverityCode);
@@ -40,6 +41,9 @@ namespace Pribeza.Tests
             Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000034", "CMN.PRIBEZA.GEN.434086", "CMN.PRIBEZA.PSS.000036" }, broken.Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
             Assert.EndsWith("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[2].MessageEventItemDetailedDescription);
             Assert.Empty(kept.Response.MessageList);
+            // Without a payment summary for its payments, a return identified by ABN has no TFN to
+            // match the losses schedule's.
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434044", "CMN.PRIBEZA.GEN.402009" }, byAbn.Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
         }
 
         [Fact]

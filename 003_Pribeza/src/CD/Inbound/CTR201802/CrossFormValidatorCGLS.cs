@@ -151,9 +151,9 @@ namespace Pribeza.CD.Inbound.CTR201802
 
         private void VRATOGEN402009(List<ProcessMessageDocument> response)
         {
-            // Unlike the business number check there is no blank guard, so a null return TFN
-            // throws here rather than adding a message.
-            if (!this.ParentDocument.RPIdentifierTFN.Equals(this.ChildDocument.RPIdentifierTFN))
+            // Unlike the business number check there is no blank guard, so a TFN missing on one
+            // side only (a return identified by ABN) is reported as a mismatch.
+            if (!string.Equals(this.ParentDocument.RPIdentifierTFN, this.ChildDocument.RPIdentifierTFN))
             {
                 response.Add(
                     new ProcessMessageDocument

@@ -301,7 +301,7 @@ namespace Pribeza.CD.Inbound.CTR201802
         {
             // Unlike 428240 there is no CTR2.HasValue guard. With IEE82 present and CTR2 null, the
             // lifted != is true, so this rule fires where 428240 stays silent.
-            if (ChildDocument.IEE116.ToUpper().Equals("R") && ChildDocument.IEE82.HasValue && ChildDocument.IEE82 != ParentDocument.CTR2)
+            if (string.Equals(ChildDocument.IEE116?.ToUpper(), "R") && ChildDocument.IEE82.HasValue && ChildDocument.IEE82 != ParentDocument.CTR2)
             {
                 ProcessMessageDocument msg = new ProcessMessageDocument
                 {

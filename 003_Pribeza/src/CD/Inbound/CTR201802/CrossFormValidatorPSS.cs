@@ -49,12 +49,13 @@ namespace Pribeza.CD.Inbound.CTR201802
         private void VRATOPSS000036(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> response)
         {
             // A null payer collection yields no errors rather than an exception; an empty one
-            // yields none either.
+            // yields none either. Index is the payer's own context's zero-based position in the
+            // schedule (OccurrenceIndex is one-based).
             if (this.ChildDocument.RPPayerPSSeqNumContextCollection != null)
-                response.AddRange(this.ChildDocument.RPPayerPSSeqNumContextCollection.Select((s, i) => new
+                response.AddRange(this.ChildDocument.RPPayerPSSeqNumContextCollection.Select(s => new
                 {
                     RPPayer = s,
-                    Index = i,
+                    Index = s.OccurrenceIndex - 1,
                 })
                 .Where(c => c.RPPayer.Identifier != this.ParentDocument.RPIdentifierTFN)
                 .Select(c => new DataContracts.ProcessMessageDocument

@@ -144,7 +144,7 @@ namespace Pribeza.CD.Inbound.FITR201802
             // This comparison has no whitespace guard, unlike the ABN and name rules. Any
             // difference between the two TFNs is reported, including a difference in case or
             // padding, since string Equals is ordinal.
-            if (!this.ParentDocument.RPIdentifierTFN.Equals(this.ChildDocument.RPIdentifierTFN))
+            if (!string.Equals(this.ParentDocument.RPIdentifierTFN, this.ChildDocument.RPIdentifierTFN))
             {
                 // Location is the context entity identifier, where the TFN is carried in XBRL.
                 var ruleResult = new DataContracts.ProcessMessageDocument()

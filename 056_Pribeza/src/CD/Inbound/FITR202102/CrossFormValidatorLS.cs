@@ -102,7 +102,7 @@ namespace Pribeza.CD.Inbound.FITR202102
         {
 			// Unlike the ABN and name checks, this one has no blank guard, so a missing schedule
 			// TFN is reported as a mismatch.
-			var flag = !ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN);
+			var flag = !string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN);
 
 			if (flag)
 			{

@@ -1059,11 +1059,10 @@ namespace Pribeza.CD.Inbound.CTR202102
         /// </summary>
         protected void VRATOCTR500004(List<ProcessMessageDocument> response)
         {
-            // With several RTP schedules, only the first is compared. RPIdentifierTFN on the main
-            // form is dereferenced, so it must be set whenever an RTP schedule is present. The
-            // comparison is exact and case-sensitive.
+            // With several RTP schedules, only the first is compared. A TFN missing on one side
+            // only is a mismatch. The comparison is exact and case-sensitive.
             bool isInError = (RPTTAXPOSChildDocuments.Count() > 0
-                    && (ParentDocument.RPIdentifierTFN.Equals(RPTTAXPOSChildDocuments.First().RPIdentifierTFN) == false));
+                    && (string.Equals(ParentDocument.RPIdentifierTFN, RPTTAXPOSChildDocuments.First().RPIdentifierTFN) == false));
 
             if (isInError)
             {

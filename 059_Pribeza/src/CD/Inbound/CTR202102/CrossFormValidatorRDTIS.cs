@@ -80,7 +80,7 @@ namespace Pribeza.CD.Inbound.CTR202102
         private void VRATOGEN402009(List<DataContracts.ProcessMessageDocument> response)
         {
             //The TFN supplied in this document does not match the TFN quoted on the parent document submitted with this document.
-            if (!ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN))
+            if (!string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN))
             {
                 //Defining the processmessagedocument
                 var processMessageDocument = new DataContracts.ProcessMessageDocument

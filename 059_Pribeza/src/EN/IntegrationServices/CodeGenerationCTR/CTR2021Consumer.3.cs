@@ -114,6 +114,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 report.CTR113 = ToDecimal(FactValue(factMapRP, "TaxConcession.OffshoreBankingUnitAdjustment.Amount"));
                 //CTR117
                 report.CTR117 = ToDecimal(FactValue(factMapRP, "IncomeTax.Deduction.TaxLossesDeducted.Amount"));
+                //CTR175
+                report.CTR175 = ToDecimal(FactValue(factMapRP, "Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount"));
                 //CTR410
                 report.CTR410 = ToDecimal(FactValue(factMapRP, "TaxRate.Designation.Rate"));
                 //CTR328
@@ -122,6 +124,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 report.CTR210 = ToDecimal(FactValue(factMapRP, "TaxConcession.ResearchAndDevelopment.TaxOffsetRefundable.Amount"));
                 //CTR319
                 report.CTR319 = ToBoolean(FactValue(factMapRP, "RegulatoryDisclosures.ReportableTaxPosition.Indicator"));
+                //CTR194
+                report.CTR194 = ToBoolean(FactValue(factMapRP, "InternationalDealings.RelatedPartiesTransactionsExcessAggregateValue.Indicator"));
+                //CTR196
+                report.CTR196 = ToBoolean(FactValue(factMapRP, "Liabilities.ThinCapitalisation.ProvisionsApplied.Indicator"));
                 //CTR321
                 report.CTR321 = ToDecimal(FactValue(factMapRP, "IncomeTax.ResearchAndDevelopmentRecoupment.Amount"));
             }
@@ -222,6 +228,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 report.CTR81 = ToDecimal(FactValue(factMapRPJFOREIGN, "Expense.Operating.Interest.Amount"));
                 //CTR366
                 report.CTR366 = ToDecimal(FactValue(factMapRPJFOREIGN, "Expense.Royalties.Amount"));
+                //CTR195
+                report.CTR195 = ToBoolean(FactValue(factMapRPJFOREIGN, "Income.InternationalDealings.AttributedForeignIncomeForeignTrustorControlledForeignCompanyorTransferorTrust.Indicator"));
             }
             #endregion
 
