@@ -86,11 +86,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 //CTR175
                 report.CTR175 = ToDecimal(FactValue(factMapRP, "Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount"));
                 //CTR194
-                report.CTR194 = ToBoolean(FactValue(factMapRP, "Liabilities.ThinCapitalisation.ProvisionsApplied.Indicator"));
-                //CTR195
-                report.CTR195 = ToBoolean(FactValue(factMapRP, "InternationalDealings.RelatedPartiesTransactionsExcessAggregateValue.Indicator"));
+                report.CTR194 = ToBoolean(FactValue(factMapRP, "InternationalDealings.RelatedPartiesTransactionsExcessAggregateValue.Indicator"));
                 //CTR196
-                report.CTR196 = ToBoolean(FactValue(factMapRP, "Income.InternationalDealings.AttributedForeignIncomeForeignTrustorControlledForeignCompanyorTransferorTrust.Indicator"));
+                report.CTR196 = ToBoolean(FactValue(factMapRP, "Liabilities.ThinCapitalisation.ProvisionsApplied.Indicator"));
                 //CTR328
                 report.CTR328 = ToDecimal(FactValue(factMapRP, "TaxConcession.ResearchAndDevelopment.TaxOffsetNonRefundable.Amount"));
                 //CTR210
@@ -131,6 +129,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 report.CTR81 = ToDecimal(FactValue(factMapRPJFOREIGN, "Expense.Operating.Interest.Amount"));
                 //CTR366
                 report.CTR366 = ToDecimal(FactValue(factMapRPJFOREIGN, "Expense.Royalties.Amount"));
+                //CTR195
+                report.CTR195 = ToBoolean(FactValue(factMapRPJFOREIGN, "Income.InternationalDealings.AttributedForeignIncomeForeignTrustorControlledForeignCompanyorTransferorTrust.Indicator"));
             }
             #endregion
 

@@ -20,7 +20,11 @@ namespace Pribeza.Tests
         /// </summary>
         static CTR2019 Consumed(params string[] rpFacts)
         {
-            Instance instance = CTR2018Tests.Ctr(lossesDeducted: null);
+            return Consumed(CTR2018Tests.Ctr(lossesDeducted: null), rpFacts);
+        }
+
+        static CTR2019 Consumed(Instance instance, params string[] rpFacts)
+        {
             for (int i = 0; i < rpFacts.Length; i += 2)
             {
                 instance.Fact("RP", rpFacts[i], rpFacts[i + 1]);
@@ -58,10 +62,11 @@ namespace Pribeza.Tests
         [Fact]
         public void TheReturnsLossesAndAnswersNeedTheirSchedules()
         {
-            CTR2019 report = Consumed("Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount", "150000",
+            Instance foreignInterest = CTR2018Tests.Ctr(lossesDeducted: null).Context("RPJFOREIGN", "ReportPartyTypeDimension=ReportingParty", "InternationalJurisdictionDimension=Foreign")
+                .Fact("RPJFOREIGN", "Income.InternationalDealings.AttributedForeignIncomeForeignTrustorControlledForeignCompanyorTransferorTrust.Indicator", "true");
+            CTR2019 report = Consumed(foreignInterest, "Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount", "150000",
                 "Liabilities.ThinCapitalisation.ProvisionsApplied.Indicator", "true",
                 "InternationalDealings.RelatedPartiesTransactionsExcessAggregateValue.Indicator", "true",
-                "Income.InternationalDealings.AttributedForeignIncomeForeignTrustorControlledForeignCompanyorTransferorTrust.Indicator", "true",
                 "RegulatoryDisclosures.ReportableTaxPosition.Indicator", "true",
                 "OrganisationDetails.SignificantGlobalEntityStatus.Indicator", "true");
             var payers = ("PSS", (object)FITR2018Tests.Payers("123456782"));
