@@ -292,14 +292,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             // holding the same benefit instance count as one.
             foreach (INCDTLS2021.Rp_Income.Rp_Income_GovernmentBenefit t in tupleList)
             {
-                // A null payment type would throw here, because Equals is called on the value
-                // itself. The comparison is ordinal and case-sensitive, so any value other than
-                // these three exact strings is not counted under any type.
-                if (t.INCDTLS126.Equals("Allowance"))
+                // The comparison is ordinal and case-sensitive, so a missing payment type or any
+                // value other than these three exact strings is not counted under any type.
+                if (string.Equals(t.INCDTLS126, "Allowance"))
                     allowanceCount = allowanceCount + 1;
-                else if (t.INCDTLS126.Equals("Pension"))
+                else if (string.Equals(t.INCDTLS126, "Pension"))
                     pensionCount = pensionCount + 1;
-                else if (t.INCDTLS126.Equals("Special"))
+                else if (string.Equals(t.INCDTLS126, "Special"))
                     specialCount = specialCount + 1;
             }
 

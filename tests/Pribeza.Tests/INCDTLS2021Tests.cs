@@ -61,5 +61,22 @@ namespace Pribeza.Tests
             income.INCDTLS139 = 80000m;
             Assert.DoesNotContain(Validate(report), e => e.Code == "CMN.PRIBEZA.INCDTLS.W00311");
         }
+
+        /// <summary>
+        /// A benefit without its payment type counts under no type: eleven allowances exceed the
+        /// cap of ten, ten do not.
+        /// </summary>
+        [Fact]
+        public void GovernmentBenefitsAreCappedPerPaymentType()
+        {
+            INCDTLS2021 report = Etps(1, "au");
+            report.Rp_IncomeCollection[0].Rp_Income_GovernmentBenefitCollection = Enumerable.Range(0, 11)
+                .Select(i => new INCDTLS2021.Rp_Income.Rp_Income_GovernmentBenefit { INCDTLS126 = "Allowance" })
+                .Concat(new[] { new INCDTLS2021.Rp_Income.Rp_Income_GovernmentBenefit() }).ToList();
+
+            Assert.Contains(Validate(report), e => e.Code == "CMN.PRIBEZA.INCDTLS.000023");
+            report.Rp_IncomeCollection[0].Rp_Income_GovernmentBenefitCollection.RemoveAt(0);
+            Assert.DoesNotContain(Validate(report), e => e.Code == "CMN.PRIBEZA.INCDTLS.000023");
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Au.Gov.Sbr.Xbrl.Document;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationPSS;
@@ -22,7 +23,7 @@ namespace Pribeza.Tests
         /// the Australian context, one partner's distribution split by primary production, and
         /// the reporting party's declaration.
         /// </summary>
-        internal static Instance Ptr(string statementType = "TrueAndCorrect", string partnerCurrency = "C")
+        internal static Instance Ptr(string statementType = "TrueAndCorrect", string partnerCurrency = "C", string nameType = "MN")
         {
             return new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
@@ -32,7 +33,7 @@ namespace Pribeza.Tests
                 .Fact("RP", "Report.TargetFinancial.Year", "2019")
                 .Fact("RP", "OrganisationDetails.SignificantGlobalEntityStatus.Indicator", "1")
                 .Tuple("OrganisationNameDetails", t => t
-                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", nameType)
                     .Fact("RP", "OrganisationNameDetails.Currency.Code", "C")
                     .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Partners"))
                 .Fact("JAUS", "Income.Operating.RentalIncomeGross.Amount", "1200")
@@ -47,6 +48,21 @@ namespace Pribeza.Tests
                 .Tuple("Declaration", t => t
                     .Fact("RP", "Declaration.StatementType.Code", statementType)
                     .Fact("RP", "Declaration.StatementAccepted.Indicator", "true"));
+        }
+
+        /// <summary>
+        /// The instance with the given context (or each context) identified by an ABN instead of
+        /// the TFN.
+        /// </summary>
+        internal static Instance IdentifiedByAbn(Instance instance, string abn = "51824753556", string context = null)
+        {
+            foreach (var identifier in instance.Xml.Elements(Instance.Xbrli + "context").Where(c => context == null || (string)c.Attribute("id") == context)
+                .Descendants(Instance.Xbrli + "identifier"))
+            {
+                identifier.SetAttributeValue("scheme", "http://www.pribeza.gov.au/abn");
+                identifier.Value = abn;
+            }
+            return instance;
         }
 
         internal static PSS2018 Payer(string tfn, decimal? foreignResidentPayment)
@@ -134,7 +150,7 @@ namespace Pribeza.Tests
             return new ExtendedSBRDocument { SbrDocument = instance.Document(), InstanceMapping = new FormObject { FormType = formType }, payload = instance.Xml };
         }
 
-        static Instance RentalSchedule(string weeksRented)
+        internal static Instance RentalSchedule(string weeksRented)
         {
             return new Instance("http://www.sbr.gov.au/pribeza/rs")
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
@@ -154,7 +170,8 @@ namespace Pribeza.Tests
         /// <summary>
         /// The lodgement service on a PTR 2019 return with its schedules: each schedule is consumed
         /// by its own library, and PTR's locator checks it against the return. Only the RS schedule
-        /// over 52 weeks and the PSS schedule with a voluntary agreement payment fail.
+        /// over 52 weeks, the PSS schedule with a voluntary agreement payment and the one whose
+        /// second payer (the schedule's third context) has another TFN fail.
         /// </summary>
         [Fact]
         public void TheServiceChecksEachScheduleAgainstThePartnershipReturn()
@@ -163,11 +180,17 @@ namespace Pribeza.Tests
             CSharpValidation.Validate(new List<ExtendedSBRDocument>
             {
                 Lodged("PTR", Ptr()), Lodged("RS", RentalSchedule("53")), Lodged("RS", RentalSchedule("52")),
-                Lodged("PSS", PaymentSummarySchedule("800")), Lodged("PSS", PaymentSummarySchedule(null))
+                Lodged("PSS", PaymentSummarySchedule("800")), Lodged("PSS", PaymentSummarySchedule(null)), Lodged("PSS", FITR2018Tests.PayersInstance("111111111"))
             }, 2019, errors, "Lodge");
 
-            Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.PSS.000035" }, errors.Where(e => e.FormType == "crossform").Select(e => e.ErrorCode));
+            Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.PSS.000035", "CMN.PRIBEZA.PSS.000036" }, errors.Where(e => e.FormType == "crossform").Select(e => e.ErrorCode));
+            Assert.Equal("/xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", Assert.Single(errors.Single(e => e.ErrorCode == "CMN.PRIBEZA.PSS.000036").LocationPaths));
             Assert.DoesNotContain(errors, e => e.FormType == "ptr" || e.ErrorCode.StartsWith("EXTRA"));
+
+            // A return identified by its ABN, whose name is not the main one (MTR), has no TFN and
+            // no PTR6: the RS TFN and name checks fail.
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150" },
+                Service.CrossFormFindings(2019, ("PTR", IdentifiedByAbn(Ptr(nameType: "MTR"))), ("RS", RentalSchedule("52"))).Select(e => e.ErrorCode));
         }
 
         [Fact]

@@ -49,5 +49,21 @@ namespace Pribeza.Tests
                 Service.CrossForm("PTR202102", report, "RS", PTR2019Tests.Rental("111111111", "Jones Partners", 53)).Select(e => e.Code));
             Assert.Empty(Service.CrossForm("PTR202102", report, "RS", PTR2019Tests.Rental("123456782", "Smith Partners", 52)));
         }
+
+        /// <summary>
+        /// The lodgement service on a return identified by its ABN whose name is not the main one
+        /// (MTR), so it has no TFN and no PTR6: the RS TFN and name checks fail, and each payer of
+        /// the PSS (the schedule's second and third contexts) fails 000036 at its own context.
+        /// </summary>
+        [Fact]
+        public void TheServiceChecksTheSchedulesOfAReturnWithoutTfnOrMainName()
+        {
+            List<ValidationError> findings = Service.CrossFormFindings(2021, ("PTR", PTR2019Tests.IdentifiedByAbn(PTR2019Tests.Ptr(nameType: "MTR"))),
+                ("RS", PTR2019Tests.RentalSchedule("52")), ("PSS", FITR2018Tests.PayersInstance("111111111")));
+
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.RS.000150", "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.PSS.000036" }, findings.Select(e => e.ErrorCode));
+            Assert.Equal(new[] { "/xbrli:xbrl/xbrli:context[2]/xbrli:entity/xbrli:identifier", "/xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier" },
+                findings.Skip(2).Select(e => Assert.Single(e.LocationPaths)));
+        }
     }
 }

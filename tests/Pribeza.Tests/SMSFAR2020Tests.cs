@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using DataContracts;
 using Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR;
 using SBRClient;
@@ -74,9 +75,18 @@ namespace Pribeza.Tests
                     .Tuple("PersonUnstructuredName", n => n
                         .Fact("INT", "PersonUnstructuredName.Usage.Code", "DeclarationSignatory")
                         .Fact("INT", "PersonUnstructuredName.FullName.Text", "Ann Agent")));
-            var identifier = fund.Xml.Elements(Instance.Xbrli + "context").Single(c => (string)c.Attribute("id") == "INT").Descendants(Instance.Xbrli + "identifier").Single();
-            identifier.SetAttributeValue("scheme", "http://www.pribeza.gov.au/abn");
-            identifier.Value = "12345678901";
+            return PTR2019Tests.IdentifiedByAbn(fund, "12345678901", "INT");
+        }
+
+        /// <summary>
+        /// The return lodged by the fund itself: the fund's return without the intermediary's
+        /// context, facts and tuples.
+        /// </summary>
+        static Instance FundItself(string year)
+        {
+            Instance fund = Fund(year);
+            fund.Xml.Descendants().Where(e => (string)e.Attribute("contextRef") == "INT" || (string)e.Attribute("id") == "INT").Remove();
+            fund.Xml.Elements().Where(e => e.Name.LocalName != "context" && !e.DescendantsAndSelf().Any(d => d.Attribute("contextRef") != null)).Remove();
             return fund;
         }
 
@@ -157,14 +167,15 @@ namespace Pribeza.Tests
                     .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
                     .Fact("RP", "OrganisationNameDetails.Currency.Code", "C")
                     .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Family Trust"));
-            Instance interposedEntity = new Instance("http://www.sbr.gov.au/pribeza/iee")
+            Instance interposedEntity = PTR2019Tests.IdentifiedByAbn(new Instance("http://www.sbr.gov.au/pribeza/iee")
+                .Context("INT", "ReportPartyTypeDimension=Intermediary")
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
                 .Fact("RP", "Elections.InterposedEntityElectionOrRevocation.Code", "R")
                 .Fact("RP", "Elections.Revocation.Year", "2019")
                 .Tuple("OrganisationNameDetails", t => t
                     .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
                     .Fact("RP", "OrganisationNameDetails.Currency.Code", "C")
-                    .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Super Fund"));
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Super Fund")), "12345678901", "INT");
             var errors = new List<ValidationError>();
 
             CSharpValidation.Validate(new List<ExtendedSBRDocument> { Lodged("SMSFAR", Fund("2020")), Lodged("LS", Losses("11111111111")),
@@ -181,6 +192,14 @@ namespace Pribeza.Tests
             Assert.Equal("VR.PRIBEZA.GEN.402010", crossForm.Single(e => e.ErrorCode == "CMN.PRIBEZA.GEN.402010").Parameters["RuleIdentifier"]);
             Assert.Equal("Error", crossForm.Single(e => e.ErrorCode == "CMN.PRIBEZA.GEN.402010").SeverityCode);
             Assert.Equal("Warning", crossForm.Single(e => e.ErrorCode == "CMN.PRIBEZA.FTER.408144").SeverityCode);
+
+            // Lodged by the fund itself, identified by its ABN: the return has no intermediary ABN
+            // and no TFN, so the IEE from an intermediary fails its intermediary ABN and TFN checks
+            // (410119, 410115), the FTER its TFN check (408001) and the LS its own (402009).
+            List<ValidationError> itself = Service.CrossFormFindings(2020, ("SMSFAR", PTR2019Tests.IdentifiedByAbn(FundItself("2020"))),
+                ("LS", Losses("51824753556")), ("FTER", familyTrust), ("IEE", interposedEntity));
+            Assert.Equal(new[] { "VR.PRIBEZA.SMSFAR.436038", "VR.PRIBEZA.SMSFAR.436252", "VR.PRIBEZA.GEN.402009", "VR.PRIBEZA.FTER.408001", "VR.PRIBEZA.FTER.408144",
+                "VR.PRIBEZA.GEN.410115", "VR.PRIBEZA.GEN.410119", "VR.PRIBEZA.IEE.410070" }, itself.Select(e => e.Parameters["RuleIdentifier"]));
         }
 
         [Fact]

@@ -69,9 +69,10 @@ namespace Pribeza.Tests
                 CrossFormCodes(SMSFAR2020Tests.Lodged("SMSFAR", SMSFAR2020Tests.Fund("2021", "150000"))));
 
             // With the losses schedule (its total agrees, its name does not) 436127 is kept and the
-            // schedule's own name check (428045) breaks.
-            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.430180", "CMN.PRIBEZA.GEN.432017", "CMN.PRIBEZA.GEN.434034" },
-                CrossFormCodes(SMSFAR2020Tests.Lodged("SMSFAR", SMSFAR2020Tests.Fund("2021", "150000")),
+            // schedule's own name check (428045) breaks; the return identified by its ABN has no
+            // TFN, so the schedule's TFN check (402009) breaks too.
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.430180", "CMN.PRIBEZA.GEN.432017", "CMN.PRIBEZA.GEN.434034" },
+                CrossFormCodes(SMSFAR2020Tests.Lodged("SMSFAR", PTR2019Tests.IdentifiedByAbn(SMSFAR2020Tests.Fund("2021", "150000"))),
                     SMSFAR2020Tests.Lodged("LS", SMSFAR2020Tests.Losses("51824753556", "Jones Super Fund", "150000"))));
         }
 

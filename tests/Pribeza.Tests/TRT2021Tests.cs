@@ -19,7 +19,7 @@ namespace Pribeza.Tests
         const string Ns = "http://www.sbr.gov.au/pribeza/trt";
         const string Assembly = "Pribeza.CD.Inbound.TRT202102";
 
-        static Instance Trust(string declaration = "TrueAndCorrect", string rentalGross = "2000")
+        static Instance Trust(string declaration = "TrueAndCorrect", string rentalGross = "2000", string nameType = "MN")
         {
             return new Instance(Ns)
                 .Context("RP", "ReportPartyTypeDimension=ReportingParty")
@@ -33,7 +33,7 @@ namespace Pribeza.Tests
                 .Fact("RP.JFOREIGN.CFCLC", "Income.InternationalDealings.Attributed.Amount", "700")
                 .Fact("RP", "CapitalGainsTax.Event.Indicator", "true")
                 .Tuple("OrganisationNameDetails", t => t
-                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", "MN")
+                    .Fact("RP", "OrganisationNameDetails.OrganisationalNameType.Code", nameType)
                     .Fact("RP", "OrganisationNameDetails.Currency.Code", "C")
                     .Fact("RP", "OrganisationNameDetails.OrganisationalName.Text", "Smith Family Trust"))
                 .Tuple("MailRecipient", m => m.Tuple("PersonNameDetails", t => t
@@ -99,12 +99,12 @@ namespace Pribeza.Tests
         }
 
         /// <summary>
-        /// The lodgement service over a trust return and a rental schedule: the return's consumer,
-        /// the schedule's, then the cross-form checks (VR.PRIBEZA.TRT.432116: gross rent equals the
-        /// rental schedules' gross rent in total).
+        /// The lodgement service over a trust return and its schedules: the return's consumer,
+        /// the schedules', then the cross-form checks (VR.PRIBEZA.TRT.432116: gross rent equals the
+        /// rental schedules' gross rent in total; each schedule's own checks).
         /// </summary>
         [Fact]
-        public void TheServiceChecksGrossRentAgainstTheRentalSchedule()
+        public void TheServiceChecksTheTrustReturnAgainstItsSchedules()
         {
             var errors = new List<ValidationError>();
             CSharpValidation.Validate(new List<ExtendedSBRDocument> { Document("TRT", Trust(rentalGross: "2000")), Document("RS", Rental()) }, 2021, errors, "Lodge");
@@ -117,6 +117,13 @@ namespace Pribeza.Tests
             errors.Clear();
             CSharpValidation.Validate(new List<ExtendedSBRDocument> { Document("TRT", Trust(rentalGross: "25000")), Document("RS", Rental()) }, 2021, errors, "Lodge");
             Assert.DoesNotContain(errors, e => e.ErrorCode == "CMN.PRIBEZA.GEN.430083");
+
+            // A return identified by its ABN, whose name is not the main one (MTR), has no TFN and
+            // no TRT6: the RS and LS TFN checks fail, the RS name check (no name on either) passes.
+            // 430019 and 430084 are the return's own (no PSS for its ABN-not-quoted payment, net rent).
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.430019", "CMN.PRIBEZA.GEN.430084", "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.402009" },
+                Service.CrossFormFindings(2021, ("TRT", PTR2019Tests.IdentifiedByAbn(Trust(rentalGross: "25000", nameType: "MTR"))),
+                    ("RS", Rental()), ("LS", SMSFAR2020Tests.Losses("51824753556", carriedForward: null))).Select(e => e.ErrorCode));
         }
 
         [Fact]

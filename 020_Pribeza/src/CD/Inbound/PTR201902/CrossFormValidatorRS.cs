@@ -114,9 +114,9 @@ namespace Pribeza.CD.Inbound.PTR201902
 
         private void VRATOGEN402009(List<ProcessMessageDocument> response)
         {
-            // The comparison is an exact Equals on the parent's value. TFNs that differ only in
-            // formatting, such as spacing, count as a mismatch.
-            if (!ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN))
+            // The comparison is exact, and a TFN missing on one side only is a mismatch. TFNs that
+            // differ only in formatting, such as spacing, count as a mismatch.
+            if (!string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN))
             {
                 response.Add(new ProcessMessageDocument
                 {
@@ -142,7 +142,7 @@ namespace Pribeza.CD.Inbound.PTR201902
         {
             // The names must match exactly, case included. Unlike the other rules, this message
             // carries no RuleIdentifier parameter.
-            if (!ParentDocument.PTR6.Equals(ChildDocument.RS14))
+            if (!string.Equals(ParentDocument.PTR6, ChildDocument.RS14))
             {
                 response.Add(new ProcessMessageDocument
                 {

@@ -71,7 +71,7 @@ namespace Pribeza.CD.Inbound.SMSFAR202002
 		private void VRATOFTER408001(List<ProcessMessageDocument> response) {
 			// A blank child TFN skips the check. When present, it must match the parent's TFN
 			// exactly, case included.
-			if (!string.IsNullOrWhiteSpace(ChildDocument.RPIdentifierTFN) && !ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN)) {
+			if (!string.IsNullOrWhiteSpace(ChildDocument.RPIdentifierTFN) && !string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN)) {
 				// The message code is the general TFN code, while the RuleIdentifier keeps the
 				// FTER rule number.
 				response.Add(new ProcessMessageDocument() {

@@ -69,7 +69,7 @@ namespace Pribeza.CD.Inbound.SMSFAR202002
 		private void VRATOGEN410115(List<ProcessMessageDocument> response) {
 			// A blank child TFN skips the check. When present, it must match the parent's TFN
 			// exactly.
-			if (!string.IsNullOrWhiteSpace(ChildDocument.RPIdentifierTFN) && !ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN)) {
+			if (!string.IsNullOrWhiteSpace(ChildDocument.RPIdentifierTFN) && !string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN)) {
 				response.Add(new ProcessMessageDocument() {
 					Code = "CMN.PRIBEZA.GEN.410115",
 					Severity = ProcessMessageSeverity.Warning,
@@ -85,7 +85,7 @@ namespace Pribeza.CD.Inbound.SMSFAR202002
 		private void VRATOGEN410119(List<ProcessMessageDocument> response) {
 			// A blank intermediary ABN on the schedule skips the check. When present, it must
 			// equal the parent's intermediary ABN exactly.
-			if (!string.IsNullOrWhiteSpace(ChildDocument.INTIdentifierABN) && !ParentDocument.INTIdentifierABN.Equals(ChildDocument.INTIdentifierABN)) {
+			if (!string.IsNullOrWhiteSpace(ChildDocument.INTIdentifierABN) && !string.Equals(ParentDocument.INTIdentifierABN, ChildDocument.INTIdentifierABN)) {
 				response.Add(new ProcessMessageDocument() {
 					Code = "CMN.PRIBEZA.GEN.410119",
 					Severity = ProcessMessageSeverity.Warning,

@@ -49,9 +49,9 @@ namespace Pribeza.CD.Inbound.SMSFAR202002
 
         private void VRATOGEN402009(List<ProcessMessageDocument> response)
         {
-            // This comparison has no guard for missing values: it calls Equals on the parent's TFN
-            // directly, and a blank value on only one side counts as a mismatch.
-            if (!this.ParentDocument.RPIdentifierTFN.Equals(this.ChildDocument.RPIdentifierTFN))
+            // This comparison has no guard for missing values: a blank value on only one side
+            // counts as a mismatch.
+            if (!string.Equals(this.ParentDocument.RPIdentifierTFN, this.ChildDocument.RPIdentifierTFN))
             {
                 response.Add(new ProcessMessageDocument()
                 {

@@ -40,18 +40,19 @@ namespace Pribeza.CD.Inbound.PTR202102
             // A schedule with no payer contexts yields no messages rather than failing.
             if (ChildDocument.RPPayerPSSeqNumContextCollection != null)
             {
-                // One message per payer context whose TFN differs from the parent's. The first
-                // such message points at the unindexed context path, and later ones use a 1-based
-                // index. For example, the third message gets context[3].
+                // One message per payer context whose TFN differs from the parent's, at that
+                // payer's own context: i is its zero-based position among the schedule's contexts
+                // (OccurrenceIndex is one-based). For example, a payer in the fourth context gets
+                // context[4].
                 response.AddRange(ChildDocument.RPPayerPSSeqNumContextCollection
                     .Where(p => p.IdentifierTFN != ParentDocument.RPIdentifierTFN)
-                    .Select((p, i) => new { p, i })
+                    .Select(p => new { p, i = p.OccurrenceIndex - 1 })
                     .Select(x => new ProcessMessageDocument
                     {
                         Code = "CMN.PRIBEZA.PSS.000036",
                         Location = x.i == 0
-                            ? "xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier"
-                            : $"xbrli:xbrl/xbrli:context[{x.i + 1}]/xbrli:entity/xbrli:identifier",
+                            ? "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier"
+                            : $"/xbrli:xbrl/xbrli:context[{x.i + 1}]/xbrli:entity/xbrli:identifier",
                         Severity = ProcessMessageSeverity.Error,
                         Description =
                             "Your supplied TFN does not match the TFN supplied on the form it was submitted with",

@@ -208,9 +208,8 @@ namespace Pribeza.CD.Inbound.TRT202102
 
         private void VRATOGEN402009(List<DataContracts.ProcessMessageDocument> response)
         {
-            // Equals is called on the parent TFN, so a null parent TFN throws here; a null child
-            // TFN simply counts as a mismatch.
-            if (!ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN))
+            // A TFN missing on one side only counts as a mismatch.
+            if (!string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN))
             {
                 response.Add(new DataContracts.ProcessMessageDocument
                 {

@@ -35,9 +35,8 @@ namespace Pribeza.CD.Inbound.TRT202102
 
         private void VRATOGEN402009(List<DataContracts.ProcessMessageDocument> response)
         {
-            // A null parent TFN makes this call throw, while a null child TFN is reported as a
-            // mismatch.
-            if (!ParentDocument.RPIdentifierTFN.Equals(ChildDocument.RPIdentifierTFN))
+            // A TFN missing on one side only is reported as a mismatch.
+            if (!string.Equals(ParentDocument.RPIdentifierTFN, ChildDocument.RPIdentifierTFN))
             {
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
@@ -62,8 +61,8 @@ namespace Pribeza.CD.Inbound.TRT202102
         private void VRATORS000150(List<DataContracts.ProcessMessageDocument> response)
         {
             // Unlike the name check for the Losses schedule, this comparison is case sensitive and
-            // runs unconditionally. A null TRT6 throws, and a null RS14 raises the error.
-            if (!ParentDocument.TRT6.Equals(ChildDocument.RS14))
+            // runs unconditionally. A name missing on one side only raises the error.
+            if (!string.Equals(ParentDocument.TRT6, ChildDocument.RS14))
             {
                 response.Add(new DataContracts.ProcessMessageDocument
                 {
