@@ -132,7 +132,7 @@ namespace Pribeza.Tests
             // deducted over 100000, and the payment summary's second payer quoting another TFN.
             Assert.Equal(new[] { "CMN.PRIBEZA.CTR.428034", "CMN.PRIBEZA.CTR.428135", "CMN.PRIBEZA.PSS.000036" }, broken.Select(e => e.ErrorCode));
             // That payer P2 is the schedule's third context.
-            Assert.Equal("xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", Assert.Single(broken[2].LocationPaths));
+            Assert.Equal("/xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", Assert.Single(broken[2].LocationPaths));
             // The consolidated losses schedule carries forward the return's total of 500.
             Assert.Empty(kept);
             // Without a payment summary for its payments, a return identified by ABN has no TFN to

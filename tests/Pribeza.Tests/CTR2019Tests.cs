@@ -62,10 +62,9 @@ namespace Pribeza.Tests
         [Fact]
         public void TheReturnsLossesAndAnswersNeedTheirSchedules()
         {
-            Instance foreignInterest = CTR2018Tests.Ctr(lossesDeducted: null).Context("RPJFOREIGN", "ReportPartyTypeDimension=ReportingParty", "InternationalJurisdictionDimension=Foreign")
+            Instance foreignInterest = CTR2018Tests.Ctr(lossesDeducted: null, lossesCarriedForward: "150000").Context("RPJFOREIGN", "ReportPartyTypeDimension=ReportingParty", "InternationalJurisdictionDimension=Foreign")
                 .Fact("RPJFOREIGN", "Income.InternationalDealings.AttributedForeignIncomeForeignTrustorControlledForeignCompanyorTransferorTrust.Indicator", "true");
-            CTR2019 report = Consumed(foreignInterest, "Tax.Losses.CarriedForward.LaterIncomeYearsTotal.Amount", "150000",
-                "Liabilities.ThinCapitalisation.ProvisionsApplied.Indicator", "true",
+            CTR2019 report = Consumed(foreignInterest, "Liabilities.ThinCapitalisation.ProvisionsApplied.Indicator", "true",
                 "InternationalDealings.RelatedPartiesTransactionsExcessAggregateValue.Indicator", "true",
                 "RegulatoryDisclosures.ReportableTaxPosition.Indicator", "true",
                 "OrganisationDetails.SignificantGlobalEntityStatus.Indicator", "true");

@@ -47,7 +47,7 @@ namespace Pribeza.Tests
             // that payer's TFN against the return's, and the research schedule's period end.
             Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000034", "CMN.PRIBEZA.PSS.000036", "CMN.PRIBEZA.GEN.438001" }, Codes(broken));
             // The mismatching payer P2 is the schedule's third context.
-            Assert.EndsWith("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[1].MessageEventItemDetailedDescription);
+            Assert.EndsWith("Location: /xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[1].MessageEventItemDetailedDescription);
             Assert.Empty(kept.Response.MessageList);
         }
 

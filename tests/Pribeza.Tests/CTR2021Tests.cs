@@ -48,7 +48,7 @@ namespace Pribeza.Tests
             // a losses schedule with a head company, and that payer's TFN against the return's.
             Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000034", "CMN.PRIBEZA.CTR.428034", "CMN.PRIBEZA.PSS.000036" }, broken.Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
             // That payer P2 is the schedule's third context.
-            Assert.EndsWith("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[2].MessageEventItemDetailedDescription);
+            Assert.EndsWith("Location: /xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[2].MessageEventItemDetailedDescription);
             Assert.Empty(kept.Response.MessageList);
         }
 

@@ -119,7 +119,7 @@ namespace Pribeza.Tests
             // No CGT schedule goes with the net capital gain of 12000.
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.434034", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.PSS.000036" }, broken.Select(e => e.ErrorCode));
             // The mismatching payer P2 is the schedule's third context.
-            Assert.Equal("xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", Assert.Single(broken[2].LocationPaths));
+            Assert.Equal("/xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", Assert.Single(broken[2].LocationPaths));
             Assert.Empty(kept);
             // Without a payment summary for its payments, a return identified by ABN has no TFN to
             // match the losses schedule's.

@@ -39,7 +39,7 @@ namespace Pribeza.Tests
             Assert.Equal("Error", broken.Response.MaximumSeverityCode);
             // The payment summary's own rule on the second payer's TFN, then the cross-form checks.
             Assert.Equal(new[] { "CMN.PRIBEZA.PSS.000034", "CMN.PRIBEZA.GEN.434086", "CMN.PRIBEZA.PSS.000036" }, broken.Response.MessageList.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
-            Assert.EndsWith("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[2].MessageEventItemDetailedDescription);
+            Assert.EndsWith("Location: /xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken.Response.MessageList[2].MessageEventItemDetailedDescription);
             Assert.Empty(kept.Response.MessageList);
             // Without a payment summary for its payments, a return identified by ABN has no TFN to
             // match the losses schedule's.

@@ -33,7 +33,7 @@ namespace Pribeza.Tests
             List<ResponseModel.MessageItem> broken = Lodged(Rental("53"), FITR2018Tests.PayersInstance("876543210"));
 
             Assert.Equal(new[] { "CMN.PRIBEZA.RS.000137", "CMN.PRIBEZA.PSS.000036" }, broken.Select(m => m.MessageEventItemShortDescription.Split(' ')[0]));
-            Assert.Contains("Location: xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken[1].MessageEventItemDetailedDescription);
+            Assert.Contains("Location: /xbrli:xbrl/xbrli:context[3]/xbrli:entity/xbrli:identifier", broken[1].MessageEventItemDetailedDescription);
             Assert.Empty(Lodged(Rental("52"), FITR2018Tests.PayersInstance("123456782")));
         }
 

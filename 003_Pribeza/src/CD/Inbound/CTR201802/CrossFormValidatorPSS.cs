@@ -64,7 +64,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                     Code = "CMN.PRIBEZA.PSS.000036",
                     Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
-                    Location = c.Index == 0 ? "xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier" : string.Format("xbrli:xbrl/xbrli:context[{0}]/xbrli:entity/xbrli:identifier", c.Index + 1),
+                    Location = c.Index == 0 ? "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier" : string.Format("/xbrli:xbrl/xbrli:context[{0}]/xbrli:entity/xbrli:identifier", c.Index + 1),
                     Parameters = new DataContracts.ProcessMessageParameters
                     {
 

@@ -182,7 +182,7 @@ namespace Pribeza.CD.Inbound.FITR201802
                         DataContracts.ProcessMessageSeverity.Error,
                     Description =
                         "Your supplied TFN does not match the TFN supplied on the form it was submitted with",
-                    Location = p.Index == 0 ? "xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier" : $"xbrli:xbrl/xbrli:context[{p.Index+1}]/xbrli:entity/xbrli:identifier",
+                    Location = p.Index == 0 ? "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier" : $"/xbrli:xbrl/xbrli:context[{p.Index+1}]/xbrli:entity/xbrli:identifier",
                     Parameters = new DataContracts.ProcessMessageParameters()
                                  {
                                      new DataContracts.ProcessMessageParameter()

@@ -50,8 +50,8 @@ namespace Pribeza.CD.Inbound.PTR202002
                     {
                         Code = "CMN.PRIBEZA.PSS.000036",
                         Location = x.i == 0
-                            ? "xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier"
-                            : $"xbrli:xbrl/xbrli:context[{x.i + 1}]/xbrli:entity/xbrli:identifier",
+                            ? "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier"
+                            : $"/xbrli:xbrl/xbrli:context[{x.i + 1}]/xbrli:entity/xbrli:identifier",
                         Severity = ProcessMessageSeverity.Error,
                         Description =
                             "Your supplied TFN does not match the TFN supplied on the form it was submitted with",

@@ -88,7 +88,7 @@ namespace Pribeza.CD.Inbound.SMSFAR202102
 		private void VRATOIEE410070(List<ProcessMessageDocument> response) {
 			// This applies only to a revocation ("R", in any case). A missing revocation year
 			// skips the check; otherwise it must equal SMSFAR1.
-			if (ChildDocument.IEE116.ToUpper().Equals("R") && ChildDocument.IEE82 != null && ChildDocument.IEE82 != ParentDocument.SMSFAR1) {
+			if (string.Equals(ChildDocument.IEE116?.ToUpper(), "R") && ChildDocument.IEE82 != null && ChildDocument.IEE82 != ParentDocument.SMSFAR1) {
 				response.Add(new ProcessMessageDocument() {
 					Code = "CMN.PRIBEZA.IEE.410070",
 					Severity = ProcessMessageSeverity.Warning,

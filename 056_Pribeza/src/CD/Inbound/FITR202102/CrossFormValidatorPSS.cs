@@ -124,7 +124,7 @@ namespace Pribeza.CD.Inbound.FITR202102
                         // The index is the payer's own context's zero-based position in the
                         // schedule (OccurrenceIndex is one-based). The first context gets the
                         // unindexed path and the others context[i + 1], as XPath positions start at 1.
-                        message.Location = p.i == 0 ? "xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier" : $"xbrli:xbrl/xbrli:context[{p.i + 1}]/xbrli:entity/xbrli:identifier";
+                        message.Location = p.i == 0 ? "/xbrli:xbrl/xbrli:context/xbrli:entity/xbrli:identifier" : $"/xbrli:xbrl/xbrli:context[{p.i + 1}]/xbrli:entity/xbrli:identifier";
 						message.Parameters = new ProcessMessageParameters {new ProcessMessageParameter
 						{ Name = "RuleIdentifier", Value = "VR.PRIBEZA.PSS.000036" }};
 						return message;
