@@ -397,7 +397,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGLS
         {
 
             // Each zero part becomes null, so any zero part yields a null date.
-            return ConvertToDate(day == 0 ? null : day.ToString(), month == 0 ? null : month.ToString(), year == 0 ? null : year.ToString());
+            return ConvertToDate(day == 0 ? null : "---" + day.ToString(), month == 0 ? null : "--" + month.ToString(), year == 0 ? null : year.ToString());
         }
 
         public DateTime? ConvertToDate(string day, string month, string year)
