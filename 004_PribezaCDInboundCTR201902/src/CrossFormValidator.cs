@@ -1301,7 +1301,8 @@ namespace Pribeza.CD.Inbound.CTR201902
                     .First()
                     .ReportableTaxPositionCategoryAAndBCollection
                     .Where(rptCategoryAAndB => (rptCategoryAAndB.RPTTAXPOS4 != null &&
-                                        rptCategoryAAndB.RPTTAXPOS4.Substring(0, 4).ToString() != ParentDocument.CTR2.GetValueOrDefault().ToString()))
+                                        (rptCategoryAAndB.RPTTAXPOS4.Length < 4 ||
+                                        rptCategoryAAndB.RPTTAXPOS4.Substring(0, 4).ToString() != ParentDocument.CTR2.GetValueOrDefault().ToString())))
                         .Select(rptCategoryAAndB =>
                         { return new ProcessMessageDocument
                             {
@@ -1330,7 +1331,8 @@ namespace Pribeza.CD.Inbound.CTR201902
                     .First()
                     .ReportableTaxPositionCategoryCCollection
                     .Where(rptCategoryC => (rptCategoryC.RPTTAXPOS11 != null &&
-                                        rptCategoryC.RPTTAXPOS11.Substring(0, 4).ToString() != ParentDocument.CTR2.GetValueOrDefault().ToString()))
+                                        (rptCategoryC.RPTTAXPOS11.Length < 4 ||
+                                        rptCategoryC.RPTTAXPOS11.Substring(0, 4).ToString() != ParentDocument.CTR2.GetValueOrDefault().ToString())))
                         .Select(rptCategoryC =>
                         {
                             return new ProcessMessageDocument
