@@ -183,6 +183,12 @@ namespace Pribeza.Tests
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.402009", "CMN.PRIBEZA.GEN.402010", "CMN.PRIBEZA.GEN.428045", "CMN.PRIBEZA.GEN.434086" },
                 Service.CrossForm("FITR201802", report, "LS", other).Select(e => e.Code));
             Assert.Equal("CMN.PRIBEZA.GEN.434087", Assert.Single(Service.CrossForm("FITR201802", report, "LS", Losses("51824753556", "Smith Super Fund", "80000", "1"))).Code);
+
+            // No net capital losses carried forward on either side.
+            LS2017 none = Losses("51824753556", "Smith Super Fund", "80000", "30000");
+            none.LS52 = null;
+            report.FITR207 = null;
+            Assert.Empty(Service.CrossForm("FITR201802", report, "LS", none));
         }
     }
 }

@@ -214,10 +214,9 @@ namespace Pribeza.CD.Inbound.FITR201802
         // Net capital losses present in the Losses schedule must equal the amount in the main form
         private void VRATOFITR434087(List<DataContracts.ProcessMessageDocument> response)
         {
-            // FITR207 is compared as it stands, while a missing LS52 becomes 0. With the lifted !=
-            // operator, a null FITR207 against LS52 = 0 counts as unequal and raises the error,
-            // whereas FITR207 = 0 against an absent LS52 passes.
-            if (this.ParentDocument.FITR207 != this.ChildDocument.LS52.GetValueOrDefault())
+            // Missing values on either side count as 0, so the rule passes when both amounts are
+            // absent, and a null FITR207 against LS52 = 0 also passes.
+            if (this.ParentDocument.FITR207.GetValueOrDefault() != this.ChildDocument.LS52.GetValueOrDefault())
             {
                 // Location points at the net capital loss element on the main form.
                 var ruleResult = new DataContracts.ProcessMessageDocument()
