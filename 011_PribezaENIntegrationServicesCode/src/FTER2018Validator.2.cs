@@ -14,6 +14,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 			acn = acn.Trim();
 			Decimal d;
 			if (!Decimal.TryParse(acn, out d)) return  true;
+			if (!Regex.IsMatch(acn, @"^[0-9]+$")) return  true;
 			if (acn.Length != 9) return  true;
 			// Weights run 8 down to 1 over the first eight digits. For example, 000000019 sums to
 			// 1, so the check digit must be (10 - 1) % 10 = 9.
@@ -32,6 +33,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 			tfn = Regex.Replace(tfn, @"^0+", "");
 			Decimal d;
 			if (!Decimal.TryParse(tfn, out d)) return true;
+			if (!Regex.IsMatch(tfn, @"^[0-9]+$")) return true;
 			if (tfn.Length < 8) return  true;
 			// The first seven digits take weights 1,4,3,7,5,8,6, and the weighted total must be a
 			// multiple of 11.
