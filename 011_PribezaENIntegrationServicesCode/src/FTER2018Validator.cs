@@ -19,9 +19,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
             if (report.FTER16 == true)
             {
                 // Only rows whose FTER88 is exactly "ControlOutsideAustraliaPartPeriod" count,
-                // compared case-sensitively. A row with a null FTER88 throws here, and a null
+                // compared case-sensitively. A row with a null FTER88 does not count, and a null
                 // collection counts as zero.
-                var count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => f.FTER88.Equals("ControlOutsideAustraliaPartPeriod")) ?? 0;
+                var count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => "ControlOutsideAustraliaPartPeriod".Equals(f.FTER88)) ?? 0;
                 // FTER17 being null counts the same as false here, so a missing full-period answer
                 // with no dates raises the error.
                 if (report.FTER17 != true && count == 0)
@@ -52,7 +52,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         {
             if (report.FTER16 == false)
             {
-                var count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => f.FTER88.Equals("ControlOutsideAustraliaPartPeriod")) ?? 0;
+                var count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => "ControlOutsideAustraliaPartPeriod".Equals(f.FTER88)) ?? 0;
                 // HasValue makes any FTER17 answer an error, including false, whenever FTER16 is
                 // false.
                 if (report.FTER17.HasValue || count > 0)
@@ -83,7 +83,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         {
             if (report.FTER17 == true)
             {
-                var count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => f.FTER88.Equals("ControlOutsideAustraliaPartPeriod")) ?? 0;
+                var count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => "ControlOutsideAustraliaPartPeriod".Equals(f.FTER88)) ?? 0;
                 if (count > 0)
                 {
                     var m = new ProcessMessageDocument
@@ -1013,10 +1013,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
             abn = abn.Trim();
 
             decimal val;
-            // As with the TAN, decimal.TryParse lets through strings such as "1.234567890". A
-            // non-digit character then reaches int.Parse below and throws instead of returning
-            // true.
-            if (!decimal.TryParse(abn, out val))
+            // decimal.TryParse lets through strings such as "1.234567890", so any non-digit
+            // character is also rejected here before reaching int.Parse below.
+            if (!decimal.TryParse(abn, out val) || abn.Any(c => c < '0' || c > '9'))
             {
                 return true;
             }
