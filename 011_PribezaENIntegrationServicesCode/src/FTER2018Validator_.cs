@@ -133,7 +133,7 @@ response.AddRange(from f in report.DeclarationOfTrusteeCollection where f.Declar
 if (report . FTER95 == "V") {
 // A null period collection counts as zero entries. Only entries whose FTER88 is exactly
 // "ControlOutsideAustraliaPartPeriod" are counted.
-var FTER88Count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => f.FTER88.Equals("ControlOutsideAustraliaPartPeriod")) ?? 0;
+var FTER88Count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => f.FTER88 == "ControlOutsideAustraliaPartPeriod") ?? 0;
 // Any one of these is enough to reject a variation: either central management indicator, a
 // part-period control entry, or at least one trustee. A single error is raised however many of
 // them are present.
