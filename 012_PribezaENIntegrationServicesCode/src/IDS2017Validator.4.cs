@@ -321,11 +321,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         /// </summary>
         protected void VRATOIDS440080(List<ProcessMessageDocument> response, IDS2017 report)
         {
-            // The "not required" test is stricter than its wording: IDS160 must be exactly false,
-            // every one of IDS161 to IDS168 must be non-null, and at least one internally recorded
-            // dealings context must carry IDS169 or IDS170. If any single amount from IDS161 to
-            // IDS168 is left empty, nothing is reported.
-            if (report.IDS160 == false && (report.IDS161 != null && report.IDS162 != null && report.IDS163 != null && report.IDS164 != null && report.IDS165 != null && report.IDS166 != null && report.IDS167 != null && report.IDS168 != null) && report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null && report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169 != null || i.IDS170 != null))
+            // IDS160 must be exactly false. Any single non-null amount from IDS161 to IDS168, or
+            // any internally recorded dealings context carrying IDS169 or IDS170, is enough to
+            // raise the error.
+            if (report.IDS160 == false && (report.IDS161 != null || report.IDS162 != null || report.IDS163 != null || report.IDS164 != null || report.IDS165 != null || report.IDS166 != null || report.IDS167 != null || report.IDS168 != null || (report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null && report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169 != null || i.IDS170 != null))))
             {
                 response.Add(new ProcessMessageDocument
                 {
@@ -396,11 +395,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         /// </summary>
         protected void VRATOIDS440081(List<ProcessMessageDocument> response, IDS2017 report)
         {
-            // Unlike the paired "not required" rule, this fires only when the internally recorded
-            // dealings collection is present and no context in it has IDS169 or IDS170 set. A null
-            // collection never raises the error, even when IDS160 is true and every amount from
-            // IDS161 to IDS168 is empty.
-            if (report.IDS160 == true && !(report.IDS161.HasValue || report.IDS162.HasValue || report.IDS163.HasValue || report.IDS164.HasValue || report.IDS165.HasValue || report.IDS166.HasValue || report.IDS167.HasValue || report.IDS168.HasValue) && report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null && !report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169 != null || i.IDS170 != null))
+            // This fires when IDS160 is true, every amount from IDS161 to IDS168 is empty, and the
+            // internally recorded dealings collection is absent or no context in it has IDS169 or
+            // IDS170 set. A null collection counts as missing.
+            if (report.IDS160 == true && !(report.IDS161.HasValue || report.IDS162.HasValue || report.IDS163.HasValue || report.IDS164.HasValue || report.IDS165.HasValue || report.IDS166.HasValue || report.IDS167.HasValue || report.IDS168.HasValue) && (report.RPBranchOperationsInternallyRecordedDealingsContextCollection == null || !report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169 != null || i.IDS170 != null)))
             {
                 response.Add(new ProcessMessageDocument
                 {
