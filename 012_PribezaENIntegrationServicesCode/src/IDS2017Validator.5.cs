@@ -122,9 +122,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// VR.PRIBEZA.IDS.440431
 		protected void VRATOIDS440431 (List<DataContracts.ProcessMessageDocument> response, IDS2017 report)
 		{
-		  // Counts rows per CurrencyCodeTypeDimensionValue; four rows sharing one value raise the
+		  // Counts rows per transaction type (IDS360); four rows sharing one value raise the
 		  // error, three do not.
-		  if (report.RPTransactionTypeCurrencyCodeContextCollection != null && report.RPTransactionTypeCurrencyCodeContextCollection.GroupBy(i => i.CurrencyCodeTypeDimensionValue).Any(g => g.Count() > 3))
+		  if (report.RPTransactionTypeCurrencyCodeContextCollection != null && report.RPTransactionTypeCurrencyCodeContextCollection.GroupBy(i => i.IDS360).Any(g => g.Count() > 3))
 			  response.Add(new DataContracts.ProcessMessageDocument {
 					Code = "CMN.PRIBEZA.IDS.440431",
 					Severity = DataContracts.ProcessMessageSeverity.Error,
