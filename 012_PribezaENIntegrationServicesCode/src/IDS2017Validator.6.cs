@@ -40,9 +40,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         protected void VRATOIDS440449(List<ProcessMessageDocument> response, IDS2017 report)
         {
             // Rows without a value are dropped before grouping, so a transaction type with no
-            // values forms no group and raises nothing. A type whose values are 100 and -100 sums
-            // to 0 and raises the error.
-            if ((report.RPTransactionTypeContextCollection != null && report.RPTransactionTypeContextCollection.Where(n => n.IDS338.HasValue).GroupBy(g => g.IDS334).Any(i => i.Sum(s => s.IDS338) == 0)))
+            // values forms no group and raises nothing. A type with two values, such as 100 and
+            // -100, raises the error.
+            if ((report.RPTransactionTypeContextCollection != null && report.RPTransactionTypeContextCollection.Where(n => n.IDS338.HasValue).GroupBy(g => g.IDS334).Any(i => i.Count() > 1)))
             {
                 ProcessMessageDocument error_input = new ProcessMessageDocument
                 {
@@ -59,9 +59,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         protected void VRATOIDS440450(List<ProcessMessageDocument> response, IDS2017 report)
         {
             // Follows the same grouping as the rule above but uses a different field. Only
-            // transaction types with at least one value are summed, and a zero total for any one
-            // of them is enough to add the error.
-            if ((report.RPTransactionTypeContextCollection != null && report.RPTransactionTypeContextCollection.Where(n => n.IDS339.HasValue).GroupBy(g => g.IDS334).Any(i => i.Sum(s => s.IDS339) == 0)))
+            // transaction types with at least one value are counted, and more than one value for
+            // any one of them is enough to add the error.
+            if ((report.RPTransactionTypeContextCollection != null && report.RPTransactionTypeContextCollection.Where(n => n.IDS339.HasValue).GroupBy(g => g.IDS334).Any(i => i.Count() > 1)))
             {
                 ProcessMessageDocument error_input = new ProcessMessageDocument
                 {
@@ -838,7 +838,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             tan = tan.Trim();
             // Non-numeric text and any length other than 8 characters fail before the checksum is
             // run, so the Substring and Int32.Parse calls below always receive 8 digits.
-            if (!Decimal.TryParse(tan, out decimal temp))
+            if (!Decimal.TryParse(tan, out decimal temp) || !Regex.IsMatch(tan, "^[0-9]*$"))
                 return true;
             if (tan.Length != 8)
                 return true;

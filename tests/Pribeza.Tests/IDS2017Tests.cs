@@ -61,5 +61,19 @@ namespace Pribeza.Tests
 
             Assert.Equal("/xbrli:xbrl/xbrli:context[@id='TT2']", Validate(new IDS2017 { RPTransactionTypeContextCollection = types }).Single(e => e.Code == "CMN.PRIBEZA.IDS.440427").Location);
         }
+
+        [Fact]
+        public void ATransactionTypeHoldsOneTotalOfLossesInOtherCurrencies()
+        {
+            var one = new List<IDS2017.RPTransactionTypeContext> { new IDS2017.RPTransactionTypeContext { Id = "TT1", IDS334 = "LOAN", IDS338 = 0 } };
+            var two = new List<IDS2017.RPTransactionTypeContext>
+            {
+                new IDS2017.RPTransactionTypeContext { Id = "TT1", IDS334 = "LOAN", IDS338 = 100 },
+                new IDS2017.RPTransactionTypeContext { Id = "TT2", IDS334 = "LOAN", IDS338 = 50 }
+            };
+
+            Assert.DoesNotContain(Validate(new IDS2017 { RPTransactionTypeContextCollection = one }), e => e.Code == "CMN.PRIBEZA.IDS.440449");
+            Assert.Contains(Validate(new IDS2017 { RPTransactionTypeContextCollection = two }), e => e.Code == "CMN.PRIBEZA.IDS.440449");
+        }
     }
 }
