@@ -36,7 +36,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 					.SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS5.GetValueOrDefault(0) > 0).Select(i => i.IDS5).FirstOrDefault();
 
 				dealsWithIrpLocatedInSomeSpecifiedCountriesAmount = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null)
-					.SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS5.GetValueOrDefault(0) > 0).Select(i => i.IDS5).FirstOrDefault();
+					.SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS6.GetValueOrDefault(0) > 0).Select(i => i.IDS6).FirstOrDefault();
 			}
 
 			// The specified-countries amounts come from the same kind of query, run on a separate
