@@ -249,22 +249,22 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
 			
 
-            // The warning fires only when IDS160 is false, every one of IDS161 to IDS168 is
-            // non-null, and at least one internally recorded dealings context has IDS169 or IDS170
-            // set. A null context collection never warns.
+            // The warning fires only when IDS160 is false and any one of IDS161 to IDS168 is
+            // non-null, or at least one internally recorded dealings context has IDS169 or IDS170
+            // set.
             if (report.IDS160 == false
 				&& (report.IDS161 != null
-				&& report.IDS162 != null
-				&& report.IDS163 != null
-				&& report.IDS164 != null
-				&& report.IDS165 != null
-				&& report.IDS166 != null
-				&& report.IDS167 != null
-				&& report.IDS168 != null
-				) && report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null
+				|| report.IDS162 != null
+				|| report.IDS163 != null
+				|| report.IDS164 != null
+				|| report.IDS165 != null
+				|| report.IDS166 != null
+				|| report.IDS167 != null
+				|| report.IDS168 != null
+				|| report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null
 				&& report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169 != null
 				|| i.IDS170 != null
-				)) {
+				))) {
 				
                 var currentResponse = new DataContracts.ProcessMessageDocument
                 {
@@ -308,9 +308,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
 			
 
-            // The warning needs IDS160 true, all of IDS161 to IDS168 null, and a non-null context
+            // The warning needs IDS160 true, all of IDS161 to IDS168 null, and a context
             // collection in which no entry has IDS169 or IDS170. When the collection itself is
-            // null, no warning is raised.
+            // null, it counts as not completed.
             if (report.IDS160 == true
 				&& (report.IDS161 == null
 				&& report.IDS162 == null
@@ -320,10 +320,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				&& report.IDS166 == null
 				&& report.IDS167 == null
 				&& report.IDS168 == null
-				) && report.RPBranchOperationsInternallyRecordedDealingsContextCollection != null
-				&& !report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169 != null
+				) && (report.RPBranchOperationsInternallyRecordedDealingsContextCollection == null
+				|| !report.RPBranchOperationsInternallyRecordedDealingsContextCollection.Any(i => i.IDS169 != null
 				|| i.IDS170 != null
-				)) {
+				))) {
 				
                 var currentResponse = new DataContracts.ProcessMessageDocument
                 {
