@@ -783,7 +783,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
             tan = tan.Trim();
             decimal result;
-            if (!decimal.TryParse(tan, out result))
+            if (!decimal.TryParse(tan, out result) || !Regex.IsMatch(tan, "^[0-9]+$"))
                 return true;
             
             if (tan.Length != 8)
@@ -805,8 +805,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             
             abn = abn.Trim();
             decimal result;
-            // TryParse rejects non-numeric text before any single character goes to int.Parse.
-            if (!decimal.TryParse(abn, out result))
+            // TryParse and the digit pattern reject non-numeric text before any single character goes to int.Parse.
+            if (!decimal.TryParse(abn, out result) || !Regex.IsMatch(abn, "^[0-9]+$"))
                 return true;
 
             if (abn.Length != 11)
