@@ -40,7 +40,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE {
 			
 			if (report.TrusteeOrPartnerCollection == null)
 			{
-			    declaration = report.DeclarationOfTrusteeOrPartnerCollection[0];
+			    declaration = report.DeclarationOfTrusteeOrPartnerCollection.FirstOrDefault();
 			}
 			else
 			{
@@ -169,7 +169,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE {
 			if (report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection != null && report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection.Count > 0) {
 				List<IEE2018.PeriodDetailsControlOutsideAustraliaPartPeriodRP> d  = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection.FindAll(p => p.IEE19.HasValue || 
 																															  p.IEE20.HasValue);
-				lastPeriod = d[d.Count - 1];
+				lastPeriod = d.LastOrDefault();
 			}
 
 			if (report.IEE17 == false &&
@@ -199,7 +199,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE {
 			if (report.PeriodDetailsNonResidentPartPeriodRPCollection != null && report.PeriodDetailsNonResidentPartPeriodRPCollection.Count > 0) {
 				List<IEE2018.PeriodDetailsNonResidentPartPeriodRP> d  = report.PeriodDetailsNonResidentPartPeriodRPCollection.FindAll(p => p.IEE23.HasValue || 
 																															  p.IEE24.HasValue);
-				lastPeriod = d[d.Count - 1];
+				lastPeriod = d.LastOrDefault();
 			}
 
 			if (report.IEE21 == "Resident" &&
@@ -253,8 +253,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE {
 		protected void VRATOIEE410093(List<ProcessMessageDocument> response, IEE2018 report, bool isStandalone) {
 			if (report.TrusteeOrPartnerCollectionExists) {
 				foreach (IEE2018.TrusteeOrPartner part in report.TrusteeOrPartnerCollection) {
-					if (part.IEE41 == false && part.IEE42 == true &&
-						(part.TrusteeOrPartner_PeriodDetailsNonResidentPartPeriodRPCollection != null && part.TrusteeOrPartner_PeriodDetailsNonResidentPartPeriodRPCollection.Count > 0))
+					if (part.IEE41 == false && (part.IEE42 == true ||
+						(part.TrusteeOrPartner_PeriodDetailsNonResidentPartPeriodRPCollection != null && part.TrusteeOrPartner_PeriodDetailsNonResidentPartPeriodRPCollection.Count > 0)))
 					{
 
 			   			ProcessMessageDocument pmd = new ProcessMessageDocument {
