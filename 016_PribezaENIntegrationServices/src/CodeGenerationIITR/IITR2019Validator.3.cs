@@ -244,10 +244,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
 			{
 				foreach (var rplossSeqNumContext in report.RPLOSSSeqNumContextCollection)
 				{
-					// IsMatch runs first so that Convert.ToInt32 is only reached for strings made
-					// of the digits 1 to 3. A value greater than the number of loss occurrences
+					// IsMatch runs first so that Convert.ToInt32 is only reached for a single
+					// digit from 1 to 3. A value greater than the number of loss occurrences
 					// means the numbering skips a slot.
-					if (!IsMatch(rplossSeqNumContext.IITR573, @"^([1-3])*$", RegexOptions.IgnoreCase) || Convert.ToInt32(rplossSeqNumContext.IITR573) > report.RPLOSSSeqNumContextCollection.Count)
+					if (!IsMatch(rplossSeqNumContext.IITR573, @"^([1-3])$", RegexOptions.IgnoreCase) || Convert.ToInt32(rplossSeqNumContext.IITR573) > report.RPLOSSSeqNumContextCollection.Count)
 					{
 						newMsg = new ProcessMessageDocument { Code = "CMN.PRIBEZA.IITR.400063", Severity = ProcessMessageSeverity.Warning, Description = "The Sequence Container within the Reporting Party Loss context is incorrect", LongDescription = "The Sequence Container within the Reporting Party Loss context must be assigned sequentially beginning at 1 and must not exceed 3" };
 						// The location always points at the last loss context, not at the
