@@ -633,7 +633,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
             tan = tan.Trim();
             bool result;
             decimal convertedNumber;
-            if (!decimal.TryParse(tan, out convertedNumber))
+            if (!decimal.TryParse(tan, out convertedNumber) || !tan.All(c => c >= '0' && c <= '9'))
             {
                 return true;
             }
@@ -642,9 +642,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
                 return true;
             }
             // Weights are 7,9,8,4,6,3,5,1 across the eight digits, and the number passes only when
-            // the weighted sum is a multiple of 11. The earlier decimal parse and length check
+            // the weighted sum is a multiple of 11. The earlier digit and length checks
             // guarantee that each int.Parse here sees a digit. A leading sign or decimal point
-            // would change the length first and be rejected.
+            // is rejected by the digit check.
             if ((7 * int.Parse(tan.Substring(0, 1)) + 9 * int.Parse(tan.Substring(1, 1)) + 8 * int.Parse(tan.Substring(2, 1)) + 4 * int.Parse(tan.Substring(3,1)) + 6 * int.Parse(tan.Substring(4,1)) + 3 * int.Parse(tan.Substring(5,1)) + 5 * int.Parse(tan.Substring(6,1)) + int.Parse(tan.Substring(7,1)) )%11 == 0)
             {
                 result = false;
@@ -665,7 +665,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
             abn = abn.Trim();
             bool result;
             decimal convertedNumber;
-            if (!decimal.TryParse(abn, out convertedNumber))
+            if (!decimal.TryParse(abn, out convertedNumber) || !abn.All(c => c >= '0' && c <= '9'))
             {
                 return true;
             }
