@@ -759,7 +759,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             tan = tan.Trim();
 
             decimal outNumber;
-            if (!decimal.TryParse(tan, out outNumber))
+            if (!decimal.TryParse(tan, out outNumber) || tan.Any(c => c < '0' || c > '9'))
                 return true;
 
             if (tan.Length != 8)
