@@ -16,7 +16,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             abn = abn.Trim();
 
             decimal num;
-            if (!decimal.TryParse(abn, out num))  
+            if (!decimal.TryParse(abn, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out num))  
                 return true;
             if (abn.Length != 11) 
                 return true;
@@ -42,7 +42,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             acn = acn.Trim();
 
             decimal num;
-            if (!decimal.TryParse(acn, out num))
+            if (!decimal.TryParse(acn, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out num))
                 return true;
             if (acn.Length != 9)
                 return true;
@@ -73,7 +73,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             tfn = System.Text.RegularExpressions.Regex.Replace(tfn, @"^0+", "");
 
             decimal num;
-            if (!decimal.TryParse(tfn, out num))
+            if (!decimal.TryParse(tfn, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out num))
                 return true;
             if (tfn.Length < 8)
                 return true;
