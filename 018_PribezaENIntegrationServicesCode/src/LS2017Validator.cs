@@ -397,7 +397,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
         
         public DateTime? ConvertToDate(int day, int month, int year)
         {
-            return ConvertToDate(((day == 0) ? null : day.ToString()), ((month == 0) ? null : month.ToString()), ((year == 0) ? null : year.ToString()));
+            return ConvertToDate(((day == 0) ? null : "---" + day.ToString()), ((month == 0) ? null : "--" + month.ToString()), ((year == 0) ? null : year.ToString()));
         }
 		
 		public DateTime? ConvertToDate(string day, string month, string year)
