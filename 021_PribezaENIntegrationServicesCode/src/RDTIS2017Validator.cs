@@ -685,6 +685,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 			decimal numeric;
 			if (!decimal.TryParse(tfn, out numeric))
 				return true;
+			if (!Regex.IsMatch(tfn, "^[0-9]+$"))
+				return true;
 			if (tfn.Length < 8)
 				return true;
 			// These seven weights apply to both lengths. Only the last digit, and for 9-digit
