@@ -855,7 +855,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 			}
 			abn = abn.Trim();
 		    decimal parsedAbn;
-            if (!decimal.TryParse(abn, out parsedAbn))
+            if (!decimal.TryParse(abn, out parsedAbn) || abn.Any(c => c < '0' || c > '9'))
             {
                 return true;
             }
@@ -868,10 +868,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 			decimal intTotalValue = 10 * (int.Parse(abn.Substring(0, 1)) - 1) + 1 * int.Parse(abn.Substring(1, 1)) + 3 * int.Parse(abn.Substring(2, 1)) + 5 * int.Parse(abn.Substring(3, 1)) + 7 * int.Parse(abn.Substring(4, 1)) + 9 * int.Parse(abn.Substring(5, 1)) + 11 * int.Parse(abn.Substring(6, 1)) + 13 * int.Parse(abn.Substring(7, 1)) + 15 * int.Parse(abn.Substring(8, 1)) + 17 * int.Parse(abn.Substring(9, 1)) + 19 * int.Parse(abn.Substring(10, 1));
 			decimal intRemainderValue;
 
-			// Digits are read one at a time with int.Parse, which is safe here only because the
-			// earlier TryParse and the length test of 11 have already run; a value like
-			// "1234567890." passes TryParse but would be rejected by the length test only if it is
-			// not 11 long.
+			// Digits are read one at a time with int.Parse, which is safe here because the
+			// earlier checks admit only the characters 0 to 9 and a length of 11.
 			intRemainderValue = intTotalValue % 89;
 			if (intRemainderValue == 0)
 			{
