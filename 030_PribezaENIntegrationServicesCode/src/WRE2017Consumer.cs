@@ -6,6 +6,7 @@ using Au.Gov.Sbr.Xbrl.Metadata;
 using System.Text.RegularExpressions;
 using System.Collections;
 using System.Xml;
+using System.Globalization;
 
 using DataContracts;
 
@@ -276,10 +277,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
                     }
                     if (sbrElementMapByPrefixedNameAndRPContextId.TryGetValue("{http://www.sbr.gov.au/pribeza/wre}IncomeTax.Deduction.EducationReduction.Amount", out sbrElementList) && !sbrElementList[0].IsNil)
                     {
-                        // decimal.Parse reads the text with the current thread culture. Text that
+                        // decimal.Parse reads the text with the invariant culture. Text that
                         // is not a number throws FormatException, and that stops the whole Consume
                         // call, so no partial result is returned.
-                        wre.WRE46 = decimal.Parse((string)(sbrElementList[0].Value));
+                        wre.WRE46 = decimal.Parse((string)(sbrElementList[0].Value), CultureInfo.InvariantCulture);
                     }
                     if (sbrElementMapByPrefixedNameAndRPContextId.TryGetValue("{http://www.sbr.gov.au/pribeza/wre}IncomeTax.Deduction.EducationNet.Amount", out sbrElementList) && !sbrElementList[0].IsNil)
                     {
