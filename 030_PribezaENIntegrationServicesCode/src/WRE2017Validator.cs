@@ -373,7 +373,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
         /// </summary>
         public DateTime? ConvertToDate(int day, int month, int year)
         {
-            return ConvertToDate(day == 0 ? null : day.ToString(), month == 0 ? null : month.ToString(), year == 0 ? null : year.ToString());
+            return ConvertToDate(day == 0 ? null : "---" + day.ToString("00"), month == 0 ? null : "--" + month.ToString("00"), year == 0 ? null : year.ToString());
         }
 
         /// <summary>
