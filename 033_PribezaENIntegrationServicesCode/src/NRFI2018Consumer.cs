@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Pribeza.EN.IntegrationServices.DataContracts;
@@ -263,10 +264,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}InternationalDealings.ForeignIncomeGross.Amount", out occurrences))
 					{
-						// Decimal.Parse, Int32.Parse and DateTime.Parse use the current culture
-						// and throw on malformed text. A single bad value aborts the whole Consume
-						// call, unlike the guarded country list.
-						if (!occurrences[0].IsNil) result.NRFI4 = Decimal.Parse(occurrences[0].Value);
+						// Int32.Parse and DateTime.Parse use the current culture, while amounts
+						// are parsed with the invariant culture. All of them throw on malformed
+						// text. A single bad value aborts the whole Consume call, unlike the
+						// guarded country list.
+						if (!occurrences[0].IsNil) result.NRFI4 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Identifiers.TaxIdentificationNumber.Identifier", out occurrences))
@@ -296,102 +298,102 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}InternationalDealings.ForeignEmploymentIncomePaymentSummary.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI10 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI10 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Income.SalaryOrWages.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI11 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI11 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Remuneration.EmploymentAllowances.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI12 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI12 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Payment.Government.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI13 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI13 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Payment.Taxable.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI14 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI14 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Income.Net.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI15 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI15 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Income.PersonalServicesIncome.Total.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI16 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI16 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Income.Interest.Gross.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI17 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI17 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Income.DividendsTotal.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI18 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI18 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}InternationalDealings.ForeignSourceCompanyIncomeOther.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI19 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI19 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Capital.Gains.Total.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI20 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI20 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}InternationalDealings.ForeignRent.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI21 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI21 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}InternationalDealings.ForeignEmploymentIncomeOther.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI22 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI22 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Expense.DeductionsTotal.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI23 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI23 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Expense.DepreciationAllowableDeduction.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI24 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI24 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}IncomeTax.Deduction.InterestDividendClaimed.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI25 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI25 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}IncomeTax.Deduction.ForeignPensionAnnuityIncomeUndeductedPurchasePrice.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI26 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI26 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}IncomeTax.Deduction.SuperannuationContribution.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI27 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI27 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Expense.DeductibleOtherTotal.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI28 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI28 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 
 					if (elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/nrfi}Tax.Losses.Deducted.Amount", out occurrences))
 					{
-						if (!occurrences[0].IsNil) result.NRFI32 = Decimal.Parse(occurrences[0].Value);
+						if (!occurrences[0].IsNil) result.NRFI32 = Decimal.Parse(occurrences[0].Value, CultureInfo.InvariantCulture);
 					}
 					contextQueryIndex++;
 				}
