@@ -29,7 +29,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             // The period must run exactly one year less a day. A start of 2017-07-01 requires an
             // end of 2018-06-30. The rule is skipped when either date is null, and it does not
             // test the assessment method itself.
-            return report.NRFI8 != null && report.NRFI9 != null && report.NRFI9.Value != report.NRFI8.Value.AddDays(-1).AddYears(1);
+            return report.NRFI8 != null && report.NRFI9 != null && report.NRFI9.Value != report.NRFI8.Value.AddDays(-1).AddYears(1) && report.NRFI9.Value != report.NRFI8.Value.AddYears(1).AddDays(-1);
         }
         #region test wrapper methods
         /// <summary>
