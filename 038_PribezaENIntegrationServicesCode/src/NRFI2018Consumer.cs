@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using DataContracts;
@@ -300,7 +301,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
                         // decimal.Parse, int.Parse and DateTime.Parse use the current culture and
                         // throw on malformed text, which aborts the whole extraction since none of
                         // these reads is guarded.
-                        result.NRFI4 = decimal.Parse(populatedReportElements[0].Value);
+                        result.NRFI4 = decimal.Parse(populatedReportElements[0].Value, CultureInfo.InvariantCulture);
                     }
                 }
                 
