@@ -28,7 +28,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // 20 give 150. If no amount qualifies, FirstOrDefault on decimal? returns null,
                 // not 0.
                 A = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS5 > 0).Select(i => i.IDS5).FirstOrDefault();
-                B = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS5 > 0).Select(i => i.IDS5).FirstOrDefault();
+                B = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS6 > 0).Select(i => i.IDS6).FirstOrDefault();
             }
             if (report.SpecifiedCountriesCollection != null)
             {
