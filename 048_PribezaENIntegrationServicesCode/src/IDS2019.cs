@@ -24,6 +24,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             public class ForeignCountries_ActivityCode
             {
                 public decimal?	IDS5;
+                public decimal?	IDS6;
             }
             public List<ForeignCountries_ActivityCode>	ForeignCountries_ActivityCodeCollection;
         }

@@ -39,8 +39,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 ForeignCountries_ActivityCode_IDS6 = report.ForeignCountriesCollection
                                                      .Where(i => i.ForeignCountries_ActivityCodeCollection != null)
                                                      .SelectMany(i => i.ForeignCountries_ActivityCodeCollection)
-                                                     .Where(i => i.IDS5 > 0)
-                                                     .Select(i => i.IDS5).FirstOrDefault();
+                                                     .Where(i => i.IDS6 > 0)
+                                                     .Select(i => i.IDS6).FirstOrDefault();
             }
 
             // IDS12 and IDS13 are filtered independently. The two values may come from different
