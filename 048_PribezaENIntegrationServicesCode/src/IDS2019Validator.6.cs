@@ -360,7 +360,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             if (!(decimal.TryParse(tan, out iMod)))
                 return true;
 
-            if (tan.Length != 8)
+            if (tan.Length != 8 || !Regex.IsMatch(tan, "^[0-9]{8}$"))
                 return true;
 
             // Weights 7,9,8,4,6,3,5,1 apply left to right, and the weighted sum must divide by 11.
