@@ -1808,10 +1808,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
             }
             if (report.RPLOSSSeqNumContextCollection != null) {
                 foreach (var rPLOSSSeqNumContext in report.RPLOSSSeqNumContextCollection) {
-                    // Every row must have IITR573 made only of the digits 1 to 3, and not greater
+                    // Every row must have IITR573 a single digit from 1 to 3, and not greater
                     // than the number of loss rows. With two rows, a value of "3" fails. The
                     // IgnoreCase option has no effect on digits.
-                    if (!(IsMatch(rPLOSSSeqNumContext.IITR573, @"^([1-3])*$", RegexOptions.IgnoreCase)) || (Convert.ToInt32(rPLOSSSeqNumContext.IITR573) > report.RPLOSSSeqNumContextCollection.Count)) {
+                    if (!(IsMatch(rPLOSSSeqNumContext.IITR573, @"^([1-3])$", RegexOptions.IgnoreCase)) || (Convert.ToInt32(rPLOSSSeqNumContext.IITR573) > report.RPLOSSSeqNumContextCollection.Count)) {
                         // Location uses the last row's LastOccurrenceIndex for every failing row,
                         // so repeated messages share a path.
                         response.Add(new ProcessMessageDocument
