@@ -709,7 +709,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			}
 			tan = tan.Trim();
 			decimal parsedVal;
-			if (!decimal.TryParse(tan, out parsedVal))
+			if (!decimal.TryParse(tan, out parsedVal) || !Regex.IsMatch(tan, "^[0-9]+$"))
 			{
 				return true;
 			}
@@ -745,7 +745,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			decimal parsedVal;
 			// decimal.TryParse gates the digit arithmetic. Any non-numeric text fails right away
 			// instead of reaching int.Parse.
-			if (!decimal.TryParse(abn, out parsedVal))
+			if (!decimal.TryParse(abn, out parsedVal) || !Regex.IsMatch(abn, "^[0-9]+$"))
 			{
 				return true;
 			}
@@ -779,7 +779,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			}
 			acn = acn.Trim();
 			decimal parsedVal;
-			if (!decimal.TryParse(acn, out parsedVal))
+			if (!decimal.TryParse(acn, out parsedVal) || !Regex.IsMatch(acn, "^[0-9]+$"))
 			{
 				return true;
 			}
@@ -816,7 +816,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			tfn = tfn.Trim();
 			tfn = Regex.Replace(tfn, "^0+", "");
 			decimal parsedVal;
-			if (!decimal.TryParse(tfn, out parsedVal))
+			if (!decimal.TryParse(tfn, out parsedVal) || !Regex.IsMatch(tfn, "^[0-9]+$"))
 			{
 				return true;
 			}
