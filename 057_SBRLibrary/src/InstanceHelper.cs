@@ -902,7 +902,7 @@ namespace SBRLibrary
                             var element = mainMap[dItems.UniqueID];
                             foreach (var dItem in items)
                             {
-                                if (InstanceDocument.ContextsMap.ContainsKey(dItem.ContextID))
+                                if (!String.IsNullOrEmpty(dItem.ContextID) && InstanceDocument.ContextsMap.ContainsKey(dItem.ContextID))
                                 {
                                     curELSTag = dItem.ELS;
                                     SBRContext cnt = InstanceDocument.ContextsMap[dItem.ContextID];
