@@ -30,7 +30,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // example, rows with IDS5 of 0, null and 250 give 250, and rows with only 0 and
                 // null give null.
                 result40005 = report.ForeignCountriesCollection.Where(i=>i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => (i.IDS5 ?? 0) > 0).Select(i => i.IDS5).FirstOrDefault();
-            result40005b = report.ForeignCountriesCollection.Where(i=>i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => (i.IDS5 ?? 0) > 0).Select(i => i.IDS5).FirstOrDefault();
+            result40005b = report.ForeignCountriesCollection.Where(i=>i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => (i.IDS6 ?? 0) > 0).Select(i => i.IDS6).FirstOrDefault();
             }
 
             // Use temporary variable to cache return value of each predicate clause
