@@ -437,7 +437,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			if (tan == null) return false; //This is for when a tan is optional and has not been provided
 			tan = tan.Trim();
 			decimal result;
-			if (!decimal.TryParse(tan, out result))
+			if (!decimal.TryParse(tan, out result) || !Regex.IsMatch(tan, "^[0-9]+$"))
 				return true;
 
 			if (tan.Length != 8)
@@ -462,7 +462,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			if (abn == null) return false; //This is for when an ABN is optional and has not been provided
 			abn = abn.Trim();
 			decimal result;
-			if (!decimal.TryParse(abn, out result))
+			if (!decimal.TryParse(abn, out result) || !Regex.IsMatch(abn, "^[0-9]+$"))
 				return true;
 
 			if (abn.Length != 11)
@@ -491,7 +491,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			if (acn == null) return false; //This is for when an ACN is optional and has not been provided
 			acn = acn.Trim();
 			decimal result;
-			if (!decimal.TryParse(acn, out result))
+			if (!decimal.TryParse(acn, out result) || !Regex.IsMatch(acn, "^[0-9]+$"))
 				return true;
 
 			if (acn.Length != 9)
@@ -526,7 +526,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 			tfn = Regex.Replace(tfn, @"^0+", "");
 
 			decimal result;
-			if (!decimal.TryParse(tfn, out result))
+			if (!decimal.TryParse(tfn, out result) || !Regex.IsMatch(tfn, "^[0-9]+$"))
 				return true;
 
 			if (tfn.Length < 8)
