@@ -94,7 +94,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
             	Code = "CMN.PRIBEZA.GEN.428211",
                 Severity = ProcessMessageSeverity.Error,
                 Description = "Pay As You Go Withholding Payment type code \"DFRW\" is only required once",
-                Location = DeriveSbrElementLocation(elements.Last().ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
+                Location = DeriveSbrElementLocation(elements.Last(el => el.ChildElements != null && el.ChildElements.Any(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code")).ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
                 Parameters = new ProcessMessageParameters
                 {
                     new ProcessMessageParameter{ Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.428211"}
@@ -115,7 +115,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
             	Code = "CMN.PRIBEZA.GEN.428212",
                 Severity = ProcessMessageSeverity.Error,
                 Description = "Pay As You Go Withholding Payment type code \"DNOABN\" is only required once",
-                Location = DeriveSbrElementLocation(elements.Last().ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
+                Location = DeriveSbrElementLocation(elements.Last(el => el.ChildElements != null && el.ChildElements.Any(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code")).ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
                 Parameters = new ProcessMessageParameters
                 {
                     new ProcessMessageParameter{ Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.428212"}
