@@ -325,7 +325,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             if (tan == null) return false;
             tan = tan.Trim();
             // Non-numeric input is rejected here before the per-digit int.Parse calls below.
-            if (!decimal.TryParse(tan, out decimal foo)) return true;
+            if (!System.Text.RegularExpressions.Regex.IsMatch(tan, "^[0-9]+$")) return true;
             if (tan.Length != 8) return true;
             // Calculate check digit
             // Calculate weighted sum
@@ -340,7 +340,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         {
             if (abn == null) return false;
             abn = abn.Trim();
-            if (!decimal.TryParse(abn, out decimal foo)) return true;
+            if (!System.Text.RegularExpressions.Regex.IsMatch(abn, "^[0-9]+$")) return true;
             if (abn.Length != 11) return true;
             // Calculate check digit
             // Subtract 1 from the first (left) digit to give a new eleven digit number
