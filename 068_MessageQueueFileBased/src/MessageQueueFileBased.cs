@@ -58,15 +58,26 @@ namespace MessageQueueFileBased
                 {
                     string msg = string.Empty;
                     // FileShare.None makes the open throw, rather than share, while any other
-                    // handle is open on the file, so one file is not read by two receivers at
-                    // once.
-                    using (FileStream file = File.Open(oldestFile.FullName, FileMode.Open, FileAccess.Read, FileShare.None))
-                    using (StreamReader reader = new StreamReader(file))
+                    // handle is open on the file, and DeleteOnClose removes it before that handle
+                    // is released, so one file is not read by two receivers.
+                    try
                     {
-                        msg = reader.ReadToEnd();
+                        using (FileStream file = new FileStream(oldestFile.FullName, FileMode.Open, FileAccess.Read, FileShare.None, 4096, FileOptions.DeleteOnClose))
+                        using (StreamReader reader = new StreamReader(file))
+                        {
+                            msg = reader.ReadToEnd();
+                        }
+                        File.Delete(oldestFile.FullName);
+                        return msg;
                     }
-                    File.Delete(oldestFile.FullName);
-                    return msg;
+                    catch (IOException)
+                    {
+                        // Another receiver holds or has taken this file; poll again.
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                        // The file is pending deletion by another receiver; poll again.
+                    }
                 }
                 // The folder is polled once a second, so a new message can be seen up to a second
                 // late and the wait can run up to a second past the timeout.
