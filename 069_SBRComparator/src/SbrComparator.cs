@@ -4,6 +4,7 @@ using System.Xml;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 
 namespace SBRComparator
 {
@@ -204,8 +205,8 @@ namespace SBRComparator
                 }
 
                 // Both values were uppercased, so "1.0E3" and "1000" still parse as equal numbers.
-                // Parsing uses the current culture, which decides the decimal separator.
-                if (double.TryParse(current.ValueA, out double valueA) && double.TryParse(current.ValueB, out double valueB))
+                // Parsing uses the invariant culture, so the dot is always the decimal separator.
+                if (double.TryParse(current.ValueA, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double valueA) && double.TryParse(current.ValueB, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double valueB))
                 {
                     // The tolerance is absolute: 100.000001 and 100.000009 are dropped, while
                     // 0.00001 against 0.00003 is kept.
