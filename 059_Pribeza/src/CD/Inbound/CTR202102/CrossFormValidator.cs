@@ -1098,13 +1098,12 @@ namespace Pribeza.CD.Inbound.CTR202102
                // A null collection is skipped rather than treated as empty.
                if(RPTTAXPOSChildDocuments.First().ReportableTaxPositionCategoryAAndBCollection != null)
                 {
-                    // Substring(0, 4) throws ArgumentOutOfRangeException for a category number
-                    // shorter than four characters, so such values must be rejected before this
-                    // rule runs. A blank CTR2 compares as "0", so every non-null row would then
-                    // fail. For example, "2021A..." passes only when CTR2 is 2021.
+                    // A category number shorter than four characters can't start with the year,
+                    // so it fails too. A blank CTR2 compares as "0", so every non-null row would
+                    // then fail. For example, "2021A..." passes only when CTR2 is 2021.
                     response.AddRange(RPTTAXPOSChildDocuments.First().ReportableTaxPositionCategoryAAndBCollection
                     .Where(rptCategoryAAndB => rptCategoryAAndB.RPTTAXPOS4 != null
-                    && (rptCategoryAAndB.RPTTAXPOS4.Substring(default(int), 4) != (ParentDocument.CTR2.GetValueOrDefault()).ToString()))
+                    && (rptCategoryAAndB.RPTTAXPOS4.Length < 4 || rptCategoryAAndB.RPTTAXPOS4.Substring(default(int), 4) != (ParentDocument.CTR2.GetValueOrDefault()).ToString()))
                     .Select(rptCategoryAAndB => new ProcessMessageDocument()
                     {
                         Code = "CMN.PRIBEZA.CTR.500005",
@@ -1124,7 +1123,7 @@ namespace Pribeza.CD.Inbound.CTR202102
                 {
                     response.AddRange(RPTTAXPOSChildDocuments.First().ReportableTaxPositionCategoryCCollection
                     .Where(rptCategoryC => rptCategoryC.RPTTAXPOS11 != null
-                    && (rptCategoryC.RPTTAXPOS11.Substring(default(int), 4) != (ParentDocument.CTR2.GetValueOrDefault()).ToString()))
+                    && (rptCategoryC.RPTTAXPOS11.Length < 4 || rptCategoryC.RPTTAXPOS11.Substring(default(int), 4) != (ParentDocument.CTR2.GetValueOrDefault()).ToString()))
                     .Select(rptCategoryC => new ProcessMessageDocument()
                     {
                         Code = "CMN.PRIBEZA.CTR.500005",
