@@ -18,10 +18,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		{
 			// The period is flagged only when both dates are present and the end date is not the
 			// day before the same calendar date one year on. For example, a start of 1 July 2017
-			// expects an end of 30 June 2018; any other end date returns true. If either date is
-			// missing the rule does not fire, so missing dates are left to the rule that checks
-			// all details are present.
-			return report.NRFI8.HasValue && report.NRFI9.HasValue && report.NRFI9 != report.NRFI8.Value.AddDays(-1).AddYears(1);
+			// expects an end of 30 June 2018, and a start of 1 March 2019 an end of 29 February
+			// 2020; any other end date returns true. If either date is missing the rule does not
+			// fire, so missing dates are left to the rule that checks all details are present.
+			return report.NRFI8.HasValue && report.NRFI9.HasValue && report.NRFI9 != report.NRFI8.Value.AddDays(-1).AddYears(1) && report.NRFI9 != report.NRFI8.Value.AddYears(1).AddDays(-1);
 		}
 		
 		/// <summary>

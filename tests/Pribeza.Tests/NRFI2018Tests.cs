@@ -67,5 +67,17 @@ namespace Pribeza.Tests
             Assert.Equal("CMN.PRIBEZA.NRFI.100007", finding.Code);
             Assert.Equal(new[] { "VR.PRIBEZA.NRFI.100007", "Simple", "0" }, finding.Parameters.Select(p => p.Value));
         }
+
+        [Fact]
+        public void AForeignTaxYearOverALeapDayEndsOnThe29thOfFebruary()
+        {
+            NRFI2018 report = Consume("52000", "nz");
+            report.NRFI8 = new System.DateTime(2019, 3, 1);
+            report.NRFI9 = new System.DateTime(2020, 2, 29);
+            Assert.DoesNotContain(new NRFI2018Validator(20, 4096, "EMPTY").ValidateReport(report), e => e.Code == "CMN.PRIBEZA.NRFI.100018");
+
+            report.NRFI9 = new System.DateTime(2020, 3, 31);
+            Assert.Contains(new NRFI2018Validator(20, 4096, "EMPTY").ValidateReport(report), e => e.Code == "CMN.PRIBEZA.NRFI.100018");
+        }
     }
 }
