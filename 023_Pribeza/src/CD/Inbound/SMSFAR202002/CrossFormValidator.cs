@@ -109,10 +109,10 @@ namespace Pribeza.CD.Inbound.SMSFAR202002
         void VRATOSMSFAR436252(List<DataContracts.ProcessMessageDocument> response)
         {
             // Checks only IEE schedules with IEE116 of "R" (any case) and a set IEE82. The lifted
-            // != is also true when SMSFAR1 is null, and in that case SMSFAR1.Value in the
-            // parameter below throws InvalidOperationException.
+            // != is also true when SMSFAR1 is null, and in that case the SMSFAR1 parameter
+            // below is reported as an empty string.
             if (IEE.Any(i => !String.IsNullOrWhiteSpace(i.IEE116) && i.IEE116.ToUpper().Equals("R") && i.IEE82.HasValue && i.IEE82 != ParentDocument.SMSFAR1))
-                response.Add(new DataContracts.ProcessMessageDocument { Code = "CMN.PRIBEZA.GEN.430176", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Year of revocation must be the same as the year of the return", LongDescription= "The income year for which the details of the Interposed Entity Election are being revoked must equal the income year of the main return being lodged.", Location = "/xbrli:xbrl/tns:Report.TargetFinancial.Year", Parameters = new DataContracts.ProcessMessageParameters { new DataContracts.ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.SMSFAR.436252" }, new DataContracts.ProcessMessageParameter { Name = "SMSFAR1", Value = ParentDocument.SMSFAR1.Value.ToString() } } });
+                response.Add(new DataContracts.ProcessMessageDocument { Code = "CMN.PRIBEZA.GEN.430176", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Year of revocation must be the same as the year of the return", LongDescription= "The income year for which the details of the Interposed Entity Election are being revoked must equal the income year of the main return being lodged.", Location = "/xbrli:xbrl/tns:Report.TargetFinancial.Year", Parameters = new DataContracts.ProcessMessageParameters { new DataContracts.ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.SMSFAR.436252" }, new DataContracts.ProcessMessageParameter { Name = "SMSFAR1", Value = ParentDocument.SMSFAR1.ToString() } } });
         }
     }
 }
