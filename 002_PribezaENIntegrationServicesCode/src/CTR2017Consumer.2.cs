@@ -140,7 +140,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                     Code = "CMN.PRIBEZA.GEN.428211",
                     Severity = ProcessMessageSeverity.Error,
                     Description = "Pay As You Go Withholding Payment type code \"DFRW\" is only required once",
-                    Location = DeriveSbrElementLocation(tuples.Last().ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
+                    Location = DeriveSbrElementLocation(tuples.Last(el => el.ChildElements != null && el.ChildElements.Any(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code")).ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.428211" } }
                 };
                 errors.Add(error);
@@ -154,7 +154,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                     Code = "CMN.PRIBEZA.GEN.428212",
                     Severity = ProcessMessageSeverity.Error,
                     Description = "Pay As You Go Withholding Payment type code \"DNOABN\" is only required once",
-                    Location = DeriveSbrElementLocation(tuples.Last().ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
+                    Location = DeriveSbrElementLocation(tuples.Last(el => el.ChildElements != null && el.ChildElements.Any(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code")).ChildElements.First(ce => ce.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.428212" } }
                 };
                 errors.Add(error);

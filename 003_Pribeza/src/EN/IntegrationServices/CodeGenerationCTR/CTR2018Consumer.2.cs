@@ -93,13 +93,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
             if (elements.Count(p => p.ChildElements != null && p.ChildElements.Any(f => f.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code" && f.Value == "DFRW")) > 1)
             {
                 // The error location is the payment type code of the last tuple in the search
-                // result, not of a particular duplicate.
+                // result that holds one, not of a particular duplicate.
                 errors.Add(new DataContracts.ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.GEN.428211" /*CUSTOM*/,
                     Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Pay As You Go Withholding Payment type code \"DFRW\" is only required once",
-                    Location = DeriveSbrElementLocation(elements.Last().ChildElements.First(p => p.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
+                    Location = DeriveSbrElementLocation(elements.Last(el => el.ChildElements != null && el.ChildElements.Any(p => p.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code")).ChildElements.First(p => p.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
                     Parameters = new DataContracts.ProcessMessageParameters {
                         new DataContracts.ProcessMessageParameter {
                             Name = "RuleIdentifier",
@@ -120,7 +120,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                     Code = "CMN.PRIBEZA.GEN.428212" /*CUSTOM*/,
                     Severity = DataContracts.ProcessMessageSeverity.Error,
                     Description = "Pay As You Go Withholding Payment type code \"DNOABN\" is only required once",
-                    Location = DeriveSbrElementLocation(elements.Last().ChildElements.First(p => p.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
+                    Location = DeriveSbrElementLocation(elements.Last(el => el.ChildElements != null && el.ChildElements.Any(p => p.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code")).ChildElements.First(p => p.Name == "IncomeTax.PayAsYouGoWithholding.PaymentType.Code"), false),
                     Parameters = new DataContracts.ProcessMessageParameters {
                         new DataContracts.ProcessMessageParameter {
                             Name = "RuleIdentifier",
