@@ -2,9 +2,11 @@ using Au.Gov.Sbr.Xbrl.Document;
 using SBRLibrary;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 
 namespace SBRLodge_Service
 {
@@ -333,9 +335,14 @@ namespace SBRLodge_Service
         {
             object formData = null;
             List<DataContracts.ProcessMessageDocument> processErrors = new List<DataContracts.ProcessMessageDocument>();
+            // The instance's amounts are XBRL text with a dot for the decimal point, so the
+            // consumers and validators read them under the invariant culture, whatever the
+            // machine's own.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 
             try
             {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
                 string namespaceName = GetValidatorNamespaceName(formType, subFormType, requestType, year);
                 string validatorAssemblyName = GetValidatorAssemblyName(formType, year, requestType, p_mainFormType);
                 Type consumerType = GetConsumerType(formType, subFormType, year, requestType, p_mainFormType);
@@ -409,6 +416,10 @@ namespace SBRLodge_Service
             catch (Exception ex)
             {
                 sbrValidationErrors?.Add(InstanceHelper.GetValidationErrorFromException(sbrDoc.InstanceMapping.FormType, sbrDoc.InstanceMapping, ex, string.Empty, "EXTRA-ERR-CODE4", debug: true, payload: sbrDoc.payload));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
 
             return formData;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Pribeza.EN.IntegrationServices.CodeGenerationFBT;
 using Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY;
@@ -38,6 +39,25 @@ namespace Pribeza.Tests
             Assert.Equal("cgls", error.FormType);
             Assert.Same(doc.payload, error.Payload);
             Assert.Equal(errors.Select(e => e.ErrorCode), later.Select(e => e.ErrorCode));
+        }
+
+        [Fact]
+        public void AmountsReadTheSameOnAMachineWithADecimalComma()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var errors = new List<ValidationError>();
+                CSharpValidation.Validate(new List<ExtendedSBRDocument> { CglsDocument(CGLS2017Tests.Cgls("300.50", "200", "500.50")) }, 2017, errors, "Lodge");
+
+                Assert.DoesNotContain(errors, e => e.ErrorCode == "CMN.PRIBEZA.CGLS.404010");
+                Assert.Equal("de-DE", CultureInfo.CurrentCulture.Name);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         /// <summary>
