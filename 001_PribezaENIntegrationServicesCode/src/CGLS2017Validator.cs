@@ -828,7 +828,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGLS
 
             decimal taxFileNumber;
 
-            if (!decimal.TryParse(tan, out taxFileNumber))
+            if (!decimal.TryParse(tan, out taxFileNumber) || !Regex.IsMatch(tan, "^[0-9]+$"))
             {
                 return true;
             }
@@ -863,7 +863,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGLS
             decimal businessNumber;
 
             // A non-numeric value, or a length other than 11, fails before any digit is weighted.
-            if (!decimal.TryParse(abn, out businessNumber))
+            if (!decimal.TryParse(abn, out businessNumber) || !Regex.IsMatch(abn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -899,7 +899,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGLS
 
             decimal companyNumber;
 
-            if (!decimal.TryParse(acn, out companyNumber))
+            if (!decimal.TryParse(acn, out companyNumber) || !Regex.IsMatch(acn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -946,7 +946,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGLS
 
             decimal taxFileNumber;
 
-            if (!decimal.TryParse(tfn, out taxFileNumber))
+            if (!decimal.TryParse(tfn, out taxFileNumber) || !Regex.IsMatch(tfn, "^[0-9]+$"))
             {
                 return true;
             }
