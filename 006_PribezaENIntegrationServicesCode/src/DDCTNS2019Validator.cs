@@ -721,7 +721,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
 
             tan = tan.Trim();
             decimal tanNumber;
-            if (!decimal.TryParse(tan, out tanNumber))
+            if (!decimal.TryParse(tan, out tanNumber) || !Regex.IsMatch(tan, "^[0-9]+$"))
                 return true;
 
             if (tan.Length != 8)
@@ -753,7 +753,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
 
             abn = abn.Trim();
             decimal abnNumber;
-            if (!decimal.TryParse(abn, out abnNumber))
+            if (!decimal.TryParse(abn, out abnNumber) || !Regex.IsMatch(abn, "^[0-9]+$"))
                 return true;
 
             if (abn.Length != 11)
@@ -790,7 +790,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
 
             acn = acn.Trim();
             decimal acnNumber;
-            if (!decimal.TryParse(acn, out acnNumber))
+            if (!decimal.TryParse(acn, out acnNumber) || !Regex.IsMatch(acn, "^[0-9]+$"))
                 return true;
 
             if (acn.Length != 9)
@@ -832,7 +832,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
             tfn = Regex.Replace(tfn, @"^0+", ""); //strip off leading zeros
 
             decimal tfnNumber;
-            if (!decimal.TryParse(tfn, out tfnNumber))
+            if (!decimal.TryParse(tfn, out tfnNumber) || !Regex.IsMatch(tfn, "^[0-9]+$"))
                 return true;
             if (tfn.Length < 8)
                 return true;
