@@ -955,7 +955,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 
 			tan = tan.Trim();
 			decimal ignoreVal;
-			if (!decimal.TryParse(tan, out ignoreVal))
+			if (!decimal.TryParse(tan, out ignoreVal) || !Regex.IsMatch(tan, "^[0-9]+$"))
 				return true;
 
 			if (tan.Length != 8)
@@ -989,7 +989,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 
 			abn = abn.Trim();
 			decimal ignoreVal;
-			if (!decimal.TryParse(abn, out ignoreVal))
+			if (!decimal.TryParse(abn, out ignoreVal) || !Regex.IsMatch(abn, "^[0-9]+$"))
 				return true;
 
 			if (abn.Length != 11)
@@ -1027,7 +1027,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 
 			acn = acn.Trim();
 			decimal ignoreVal;
-			if (!decimal.TryParse(acn, out ignoreVal))
+			if (!decimal.TryParse(acn, out ignoreVal) || !Regex.IsMatch(acn, "^[0-9]+$"))
 				return true;
 
 			if (acn.Length != 9)
@@ -1070,7 +1070,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 			// becomes empty and fails.
 			tfn = Regex.Replace(tfn, "^0+", "");
 			decimal ignoreVal;
-			if (!decimal.TryParse(tfn, out ignoreVal))
+			if (!decimal.TryParse(tfn, out ignoreVal) || !Regex.IsMatch(tfn, "^[0-9]+$"))
 				return true;
 
 			// Fewer than eight digits always fails, as does more than nine (the final return
