@@ -968,10 +968,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
             tan = tan.Trim();
 
             decimal val;
-            // The decimal parse accepts signs, a decimal point and group separators. int.Parse on
-            // a single character like "-" or "." then throws, so only the length check and the
-            // per-digit parse keep non-digit input out.
-            if (!decimal.TryParse(tan, out val))
+            // The decimal parse accepts signs, a decimal point and group separators, so any
+            // non-digit character is also rejected here before reaching int.Parse below.
+            if (!decimal.TryParse(tan, out val) || tan.Any(c => c < '0' || c > '9'))
             {
                 return true;
             }
