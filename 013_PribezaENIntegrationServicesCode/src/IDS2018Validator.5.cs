@@ -827,7 +827,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
             acn = acn.Trim();
             decimal result;
-            if (!decimal.TryParse(acn, out result))
+            if (!decimal.TryParse(acn, out result) || !Regex.IsMatch(acn, "^[0-9]+$"))
                 return true;
             
             if (acn.Length != 9)
@@ -860,7 +860,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             tfn = Regex.Replace(tfn, "^0+", "");
 
             decimal result;
-            if (!decimal.TryParse(tfn, out result))
+            if (!decimal.TryParse(tfn, out result) || !Regex.IsMatch(tfn, "^[0-9]+$"))
                 return true;
 
             // Anything shorter than 8 digits after stripping fails. Anything longer than 9 falls
