@@ -697,7 +697,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
             acn = acn.Trim();
             bool result;
             decimal convertedNumber;
-            if (!decimal.TryParse(acn, out convertedNumber))
+            if (!decimal.TryParse(acn, out convertedNumber) || !acn.All(c => c >= '0' && c <= '9'))
             {
                 return true;
             }
@@ -735,7 +735,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPIITR
             tfn = Regex.Replace(tfn, @"^0+", "");
             bool result;
             decimal convertedNumber;
-            if (!decimal.TryParse(tfn, out convertedNumber))
+            if (!decimal.TryParse(tfn, out convertedNumber) || !tfn.All(c => c >= '0' && c <= '9'))
             {
                 return true;
             }
