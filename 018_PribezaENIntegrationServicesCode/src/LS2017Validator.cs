@@ -692,7 +692,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
 
             tan = tan.Trim();
 
-            if (!decimal.TryParse(tan, out temp))
+            if (!decimal.TryParse(tan, out temp) || !Regex.IsMatch(tan, "^[0-9]+$"))
             {
                 return true;
             }         
@@ -724,7 +724,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
 
             abn = abn.Trim();
 
-            if (!decimal.TryParse(abn, out temp))
+            if (!decimal.TryParse(abn, out temp) || !Regex.IsMatch(abn, "^[0-9]+$"))
             {
                 return true;
             }         
@@ -759,7 +759,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
 
             acn = acn.Trim();
 
-            if (!decimal.TryParse(acn, out temp))
+            if (!decimal.TryParse(acn, out temp) || !Regex.IsMatch(acn, "^[0-9]+$"))
             {
                 return true;
             }         
@@ -796,7 +796,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
 
             decimal temp;
 
-            if (!decimal.TryParse(tfn, out temp))
+            if (!decimal.TryParse(tfn, out temp) || !Regex.IsMatch(tfn, "^[0-9]+$"))
             {
                 return true;
             }
