@@ -621,8 +621,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 			decimal numeric;
 			// The numeric check comes before the length check, so int.Parse on single characters
 			// below cannot throw for digit strings. A sign or decimal point that decimal.TryParse
-			// accepts would still reach int.Parse if the length matched.
-			if (!decimal.TryParse(tan, out numeric))
+			// accepts fails the digit pattern instead of reaching int.Parse.
+			if (!decimal.TryParse(tan, out numeric) || !Regex.IsMatch(tan, "^[0-9]+$"))
 				return true;
 			if (tan.Length != 8)
 				return true;
@@ -641,7 +641,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				return false;
 			abn = abn.Trim();
 			decimal numeric;
-			if (!decimal.TryParse(abn, out numeric))
+			if (!decimal.TryParse(abn, out numeric) || !Regex.IsMatch(abn, "^[0-9]+$"))
 				return true;
 			if (abn.Length != 11)
 				return true;
@@ -661,7 +661,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				return false;
 			acn = acn.Trim();
 			decimal numeric;
-			if (!decimal.TryParse(acn, out numeric))
+			if (!decimal.TryParse(acn, out numeric) || !Regex.IsMatch(acn, "^[0-9]+$"))
 				return true;
 			if (acn.Length != 9)
 				return true;
