@@ -826,7 +826,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 			}
 			tan = tan.Trim();
 		    decimal parsedTan;
-            if (!decimal.TryParse(tan, out parsedTan))
+            if (!decimal.TryParse(tan, out parsedTan) || tan.Any(c => c < '0' || c > '9'))
             {
                 return true;
             }
@@ -891,7 +891,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 			}
 			acn = acn.Trim();
 		    decimal parsedAcn;
-            if (!decimal.TryParse(acn, out parsedAcn))
+            if (!decimal.TryParse(acn, out parsedAcn) || acn.Any(c => c < '0' || c > '9'))
             {
                 return true;
             }
@@ -923,7 +923,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 		    // eight-digit form "12345678".
 		    tfn = Regex.Replace(tfn, @"^0+", "");
             decimal parsedTfn;
-            if (!decimal.TryParse(tfn, out parsedTfn))
+            if (!decimal.TryParse(tfn, out parsedTfn) || tfn.Any(c => c < '0' || c > '9'))
             {
                 return true;
             }
