@@ -752,7 +752,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
                 return false; 
             }
             tan = tan.Trim();
-            if (!decimal.TryParse(tan, out decimal _))
+            if (!decimal.TryParse(tan, out decimal _) || !Regex.IsMatch(tan, "^[0-9]+$"))
             {
                 return true;
             }
@@ -788,7 +788,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
                 return false;
             }
             abn = abn.Trim();
-            if (!decimal.TryParse(abn, out decimal _))
+            if (!decimal.TryParse(abn, out decimal _) || !Regex.IsMatch(abn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -825,7 +825,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
                 return false; 
             }
             acn = acn.Trim();
-            if (!decimal.TryParse(acn, out decimal _))
+            if (!decimal.TryParse(acn, out decimal _) || !Regex.IsMatch(acn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -863,9 +863,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
             //-  remove leading zeroes
             tfn = Regex.Replace(tfn, "^0+", "");
 
-            // decimal.TryParse accepts signs and separators, so the length and digit parsing below
-            // can still meet non-digits. Null alone is treated as passing.
-            if (!decimal.TryParse(tfn, out decimal _))
+            // decimal.TryParse accepts signs and separators, so non-digits are also rejected here
+            // before the digit parsing below. Null alone is treated as passing.
+            if (!decimal.TryParse(tfn, out decimal _) || !Regex.IsMatch(tfn, "^[0-9]+$"))
             {
                 return true;
             }
