@@ -811,9 +811,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             tan = tan.Trim();
 
             decimal dec;
-            // The decimal parse rejects non-numeric text before the per-digit int.Parse calls. The
-            // length check then fixes the digit count.
-            if(!decimal.TryParse(tan, out dec))
+            // The decimal parse and the digit pattern reject non-numeric text before the per-digit
+            // int.Parse calls. The length check then fixes the digit count.
+            if(!decimal.TryParse(tan, out dec) || !System.Text.RegularExpressions.Regex.IsMatch(tan, "^[0-9]+$"))
             {
                 return true;
             }
@@ -847,7 +847,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             abn = abn.Trim();
 
             decimal dec;
-            if(!decimal.TryParse(abn, out dec))
+            if(!decimal.TryParse(abn, out dec) || !System.Text.RegularExpressions.Regex.IsMatch(abn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -881,7 +881,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             acn = acn.Trim();
 
             decimal dec;
-            if(!decimal.TryParse(acn, out dec))
+            if(!decimal.TryParse(acn, out dec) || !System.Text.RegularExpressions.Regex.IsMatch(acn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -922,7 +922,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             tfn = System.Text.RegularExpressions.Regex.Replace(tfn, @"^0+", @"");
 
             decimal dec;
-            if(!decimal.TryParse(tfn, out dec))
+            if(!decimal.TryParse(tfn, out dec) || !System.Text.RegularExpressions.Regex.IsMatch(tfn, "^[0-9]+$"))
             {
                 return true;
             }
