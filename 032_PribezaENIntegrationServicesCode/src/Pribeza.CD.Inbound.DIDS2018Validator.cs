@@ -621,7 +621,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
             tan = tan.Trim();
 
             decimal value;
-            if (!decimal.TryParse(tan, out value))
+            if (!decimal.TryParse(tan, out value) || !Regex.IsMatch(tan, "^[0-9]+$"))
                 return true;
 
             // Exactly 8 characters are required after trimming, checked after the numeric parse.
@@ -648,7 +648,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
             decimal value;
             // The value must parse as a number and be exactly 11 characters after trimming before
             // the digits are weighted.
-            if (!decimal.TryParse(abn, out value))
+            if (!decimal.TryParse(abn, out value) || !Regex.IsMatch(abn, "^[0-9]+$"))
                 return true;
 
             if (abn.Length != 11)
@@ -675,7 +675,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
             acn = acn.Trim();
 
             decimal value;
-            if (!decimal.TryParse(acn, out value))
+            if (!decimal.TryParse(acn, out value) || !Regex.IsMatch(acn, "^[0-9]+$"))
                 return true;
 
             if (acn.Length != 9)
@@ -713,7 +713,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
             tfn = Regex.Replace(tfn, "^0+", "");
 
             decimal value;
-            if (!decimal.TryParse(tfn, out value))
+            if (!decimal.TryParse(tfn, out value) || !Regex.IsMatch(tfn, "^[0-9]+$"))
                 return true;
 
             const decimal MODULUS11 = 11;
