@@ -651,9 +651,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
         {
             if (tan == null) return false;
             tan = tan.Trim();
-            // decimal.TryParse admits signs, points and separators. Such strings pass here but can
-            // then throw in int.Parse on a non-digit character.
-            if (!decimal.TryParse(tan, out _)) return true;
+            // decimal.TryParse admits signs, points and separators, so such strings are also
+            // rejected here by the digit pattern before int.Parse.
+            if (!decimal.TryParse(tan, out _) || !Regex.IsMatch(tan, "^[0-9]+$")) return true;
             if (tan.Length != 8) return true;
 
             // The eight digits are weighted 7,9,8,4,6,3,5,1 and the total must divide by 11. A
@@ -682,7 +682,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
         {
             if (abn == null) return false;
             abn = abn.Trim();
-            if (!decimal.TryParse(abn, out _)) return true;
+            if (!decimal.TryParse(abn, out _) || !Regex.IsMatch(abn, "^[0-9]+$")) return true;
             if (abn.Length != 11) return true;
             // The first digit is reduced by one before weighting by 10. The remaining ten digits
             // are weighted 1,3,5,…,19, and the total must be a multiple of 89.
@@ -710,7 +710,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
         {
             if (acn == null) return false;
             acn = acn.Trim();
-            if (!decimal.TryParse(acn, out _)) return true;
+            if (!decimal.TryParse(acn, out _) || !Regex.IsMatch(acn, "^[0-9]+$")) return true;
             if (acn.Length != 9) return true;
 
             // The first eight digits are weighted 8 down to 1. The ninth digit must equal (10 −
@@ -744,7 +744,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             // Leading zeros are stripped first, so "012345678" is checked as the eight-digit
             // "12345678". An all-zero value becomes empty and fails the numeric test.
             tfn = Regex.Replace(tfn, "^0+", "");
-            if (!decimal.TryParse(tfn, out _)) return true;
+            if (!decimal.TryParse(tfn, out _) || !Regex.IsMatch(tfn, "^[0-9]+$")) return true;
             if (tfn.Length < 8) return true;
             // The first seven digits carry the weights 1,4,3,7,5,8,6 for both lengths. Only the
             // weighting of the eighth and ninth digits differs below.
