@@ -736,9 +736,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 
 			decimal number;
 			// Parsing comes before the length check, so text such as "1234.567" passes parsing and
-			// then fails on length. A sign or decimal point inside 8 characters would make
-			// int.Parse throw.
-			if (!decimal.TryParse(tan, out number))
+			// then fails the digit pattern. A sign or decimal point inside 8 characters fails there
+			// too instead of reaching int.Parse.
+			if (!decimal.TryParse(tan, out number) || !Regex.IsMatch(tan, "^[0-9]+$"))
 			{
 				return true;
 			}
@@ -774,7 +774,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 			abn = abn.Trim();
 
 			decimal number;
-			if (!decimal.TryParse(abn, out number))
+			if (!decimal.TryParse(abn, out number) || !Regex.IsMatch(abn, "^[0-9]+$"))
 			{
 				return true;
 			}
@@ -811,7 +811,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 			acn = acn.Trim();
 
 			decimal number;
-			if (!decimal.TryParse(acn, out number))
+			if (!decimal.TryParse(acn, out number) || !Regex.IsMatch(acn, "^[0-9]+$"))
 			{
 				return true;
 			}
@@ -846,7 +846,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 			tfn = Regex.Replace(tfn, "^0+", "");
 
 			decimal number;
-			if (!decimal.TryParse(tfn, out number))
+			if (!decimal.TryParse(tfn, out number) || !Regex.IsMatch(tfn, "^[0-9]+$"))
 			{
 				return true;
 			}
