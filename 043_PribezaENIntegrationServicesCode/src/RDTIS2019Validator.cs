@@ -22,7 +22,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				// form.
 				tfn = System.Text.RegularExpressions.Regex.Replace(tfn, "^0+", "");
 				decimal t;
-				if(!decimal.TryParse(tfn, out t))
+				if(!decimal.TryParse(tfn, out t) || !System.Text.RegularExpressions.Regex.IsMatch(tfn, "^[0-9]+$"))
 				{
 					return true;
 				}
