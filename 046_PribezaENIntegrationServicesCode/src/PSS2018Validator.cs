@@ -845,7 +845,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             {
                 tan = tan.Trim();
                 decimal num;
-                if (!decimal.TryParse(tan, out num))
+                if (!decimal.TryParse(tan, out num) || !Regex.IsMatch(tan, "^[0-9]+$"))
                 {
                     result = true;
                 }
@@ -882,9 +882,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             {
                 abn = abn.Trim();
                 decimal num;
-                // decimal.TryParse would accept a sign or a decimal point. The fixed length check
-                // and the per-digit int.Parse below then decide the result for such input.
-                if (!decimal.TryParse(abn, out num))
+                // decimal.TryParse would accept a sign or a decimal point, so the digit pattern
+                // rejects such input before the per-digit int.Parse below.
+                if (!decimal.TryParse(abn, out num) || !Regex.IsMatch(abn, "^[0-9]+$"))
                 {
                     result = true;
                 }
@@ -922,7 +922,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             {
                 acn = acn.Trim();
                 decimal num;
-                if (!decimal.TryParse(acn, out num))
+                if (!decimal.TryParse(acn, out num) || !Regex.IsMatch(acn, "^[0-9]+$"))
                 {
                     result = true;
                 }
@@ -972,7 +972,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                 // empty and fails the parse.
                 tfn = Regex.Replace(tfn, "^0+", "");
                 decimal num;
-                if (!decimal.TryParse(tfn, out num))
+                if (!decimal.TryParse(tfn, out num) || !Regex.IsMatch(tfn, "^[0-9]+$"))
                 {
                     result = true;
                 }
