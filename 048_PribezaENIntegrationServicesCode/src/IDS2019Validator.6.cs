@@ -386,7 +386,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             abn = abn.Trim();
 
             decimal iMod;
-            if (!(decimal.TryParse(abn, out iMod)))
+            if (!(decimal.TryParse(abn, out iMod)) || !Regex.IsMatch(abn, "^[0-9]+$"))
                 return true;
 
             if (abn.Length != 11)
@@ -429,7 +429,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             acn = acn.Trim();
 
             decimal iMod;
-            if (!(decimal.TryParse(acn, out iMod)))
+            if (!(decimal.TryParse(acn, out iMod)) || !Regex.IsMatch(acn, "^[0-9]+$"))
                 return true;
 
             if (acn.Length != 9)
@@ -473,7 +473,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             tfn = Regex.Replace(tfn, @"^0+", "");
 
             decimal mod;
-            if (!(decimal.TryParse(tfn, out mod)))
+            if (!(decimal.TryParse(tfn, out mod)) || !Regex.IsMatch(tfn, "^[0-9]+$"))
                 return true;
 
             if (tfn.Length < 8)
