@@ -743,8 +743,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			}
 			abn = abn.Trim();
 			decimal parsedVal;
-			// decimal.TryParse gates the digit arithmetic. Any non-numeric text fails right away
-			// instead of reaching int.Parse.
+			// decimal.TryParse and the digit pattern gate the digit arithmetic. Any non-numeric
+			// text fails right away instead of reaching int.Parse.
 			if (!decimal.TryParse(abn, out parsedVal) || !Regex.IsMatch(abn, "^[0-9]+$"))
 			{
 				return true;
