@@ -390,7 +390,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
             if(tan == null) return false;
             tan = tan.Trim();
             
-            if (!decimal.TryParse(tan, out decimal tanNumeric)) return true;
+            if (!decimal.TryParse(tan, out decimal tanNumeric) || !Regex.IsMatch(tan, "^[0-9]+$")) return true;
             if (tan.Length != 8) return true;
             
             // Weights are 7,9,8,4,6,3,5,1 and the sum must divide by 11. For example, 10000004
@@ -417,7 +417,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
             if(abn == null) return false;
             abn = abn.Trim();
             
-            if (!decimal.TryParse(abn, out decimal abnNumeric)) return true;
+            if (!decimal.TryParse(abn, out decimal abnNumeric) || !Regex.IsMatch(abn, "^[0-9]+$")) return true;
             if (abn.Length != 11) return true;
                 
             // The first digit is reduced by 1 before weighting with 10,1,3,5,...,19, and the sum
@@ -447,7 +447,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
             if(acn == null) return false;
             acn = acn.Trim();
             
-            if (!decimal.TryParse(acn, out decimal acnNumeric)) return true;
+            if (!decimal.TryParse(acn, out decimal acnNumeric) || !Regex.IsMatch(acn, "^[0-9]+$")) return true;
             if (acn.Length != 9) return true;
             
             // The first eight digits are weighted 8 down to 1, and the ninth digit must equal (10
@@ -480,7 +480,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
             // digits after stripping fails.
             tfn = Regex.Replace(tfn,"^0+","");
             
-            if (!decimal.TryParse(tfn, out decimal tfnNumeric)) return true;
+            if (!decimal.TryParse(tfn, out decimal tfnNumeric) || !Regex.IsMatch(tfn, "^[0-9]+$")) return true;
             if (tfn.Length < 8) return true;
             // Nine digits use weights 1,4,3,7,5,8,6,9,10 and eight digits use 1,4,3,7,5,8,6,10;
             // the weighted sum must divide by 11. For example, 123456782 sums to 253 = 23 × 11, so
