@@ -761,7 +761,7 @@ public class RDTIS2020Validator
         tan = tan.Trim();
 
         decimal number;
-        if (!decimal.TryParse(tan, out number))
+        if (!decimal.TryParse(tan, out number) || !Regex.IsMatch(tan, "^[0-9]+$"))
         {
             return true;
         }
@@ -799,10 +799,9 @@ public class RDTIS2020Validator
 
         decimal number;
         // decimal.TryParse accepts signs, a decimal point and surrounding whitespace, so it is
-        // only a loose gate. The length check and the int.Parse of each single character below
-        // carry the digits-only rule. A string like "1234567890." passes here and then throws in
-        // int.Parse.
-        if (!decimal.TryParse(abn, out number))
+        // only a loose gate. The digit pattern carries the digits-only rule, so a string like
+        // "1234567890." fails here instead of throwing in int.Parse.
+        if (!decimal.TryParse(abn, out number) || !Regex.IsMatch(abn, "^[0-9]+$"))
         {
             return true;
         }
@@ -838,7 +837,7 @@ public class RDTIS2020Validator
         acn = acn.Trim();
 
         decimal number;
-        if (!decimal.TryParse(acn, out number))
+        if (!decimal.TryParse(acn, out number) || !Regex.IsMatch(acn, "^[0-9]+$"))
         {
             return true;
         }
@@ -885,7 +884,7 @@ public class RDTIS2020Validator
         tfn = Regex.Replace(tfn, "^0+", ""); // Strip leading 0's
 
         decimal number;
-        if (!decimal.TryParse(tfn, out number))
+        if (!decimal.TryParse(tfn, out number) || !Regex.IsMatch(tfn, "^[0-9]+$"))
         {
             return true;
         }
