@@ -358,7 +358,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         {
             if (acn == null) return false;
             acn = acn.Trim();
-            if (!decimal.TryParse(acn, out decimal foo)) return true;
+            if (!decimal.TryParse(acn, out decimal foo) || !System.Text.RegularExpressions.Regex.IsMatch(acn, "^[0-9]+$")) return true;
             if (acn.Length != 9) return true;
             // Calculate check digit
             // Weighting factors: 8,7,6,5,4,3,2,1
@@ -383,7 +383,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             // remaining digits can pass.
             tfn = System.Text.RegularExpressions.Regex.Replace(tfn, "^0+", "");
 
-            if (!decimal.TryParse(tfn, out decimal foo)) return true;
+            if (!decimal.TryParse(tfn, out decimal foo) || !System.Text.RegularExpressions.Regex.IsMatch(tfn, "^[0-9]+$")) return true;
             if (tfn.Length < 8) return true;
             // The first seven digits always take weights 1,4,3,7,5,8,6. Only the weights of the
             // last one or two digits differ by length, and the total must divide evenly by 11.
