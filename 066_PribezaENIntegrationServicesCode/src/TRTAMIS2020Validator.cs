@@ -708,9 +708,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
         }
 
         /// <summary>
-        /// A null TAN does not fail; only a present value is checked. The decimal parse runs before
-        /// the length check, so non-numeric input returns before any int.Parse. Note that input
-        /// such as "1.234567" is 8 long and parses as a decimal, and then reaches int.Parse on ".".
+        /// A null TAN does not fail; only a present value is checked. The decimal parse and digit
+        /// pattern run before the length check, so non-numeric input returns before any int.Parse,
+        /// including input such as "1.234567", which is 8 long and parses as a decimal.
         /// </summary>
         private static bool FailsTANAlgorithm(string tan)
         {
@@ -723,7 +723,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
             tan = tan.Trim();
             decimal STANvalue;
 
-            if (!decimal.TryParse(tan, out STANvalue))
+            if (!decimal.TryParse(tan, out STANvalue) || !Regex.IsMatch(tan, "^[0-9]+$"))
             {
                 return true;
             }
@@ -755,7 +755,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
             abn = abn.Trim();
             decimal ABNvalue;
 
-            if (!decimal.TryParse(abn, out ABNvalue))
+            if (!decimal.TryParse(abn, out ABNvalue) || !Regex.IsMatch(abn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -787,7 +787,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
             acn = acn.Trim();
             decimal ACNvalue;
 
-            if (!decimal.TryParse(acn, out ACNvalue))
+            if (!decimal.TryParse(acn, out ACNvalue) || !Regex.IsMatch(acn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -828,7 +828,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMIS
 
             decimal tfvalue;
 
-            if (!decimal.TryParse(tfn, out tfvalue))
+            if (!decimal.TryParse(tfn, out tfvalue) || !Regex.IsMatch(tfn, "^[0-9]+$"))
             {
                 return true;
             }
