@@ -31,7 +31,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 		{
 			if(tupleCollection != null)
 			{
-				var tempHashSet_1fb70f51ccc34b2a9ccc52eb0f10ed70 = new HashSet<string>();
+				var keys = new HashSet<string>();
 				foreach(var par in tupleCollection)
 				{
 					// Tuples with no children, or whose first child's context is not in the
@@ -126,7 +126,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 		{
 			if(tupleCollection != null)
 			{
-				var tempHashSet_808e4fe1a72a4d35b9fe081e61e7dcd6 = new HashSet<string>();
+				var keys = new HashSet<string>();
 				foreach(var par in tupleCollection)
 				{
 					if(par.ChildElements == null || par.ChildElements.Count == 0 || contexts == null || !contexts.Contains(par.ChildElements[0].Context)) continue;
@@ -142,7 +142,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 		{
 			if(tupleCollection != null)
 			{
-				var tempHashSet_f6096fe345d641c4ae77a56b5f36f60d = new HashSet<string>();
+				var keys = new HashSet<string>();
 				foreach(var par in tupleCollection)
 				{
 					if(par.ChildElements == null || par.ChildElements.Count == 0 || contexts == null || !contexts.Contains(par.ChildElements[0].Context)) continue;
@@ -213,7 +213,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 		{
 			if(tupleCollection != null)
 			{
-				var tempHashSet_e48e8d2e06c84191ac5c9596cabd9475 = new HashSet<string>();
+				var keys = new HashSet<string>();
 				foreach(var par in tupleCollection)
 				{
 					if(par.ChildElements == null || par.ChildElements.Count == 0 || contexts == null || !contexts.Contains(par.ChildElements[0].Context)) continue;

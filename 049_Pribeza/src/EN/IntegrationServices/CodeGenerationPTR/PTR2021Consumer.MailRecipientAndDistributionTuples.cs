@@ -37,7 +37,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                     // braces. A child that is not in this map leaves its element reference and
                     // value null.
                     var element_map = tuple.PopulatedChildElementsMap;
-                    bool cond0 = true;
+                    bool criteriaMet = true;
 
                     var pTR231Element = default(SBRElement);
                     string pTR231 = null;
@@ -80,7 +80,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         // wrong. For example, Type "LGL", Currency "C" and Usage "Contact" give
                         // true and one error. "LGL", "C", "MailRecipient" give false. The
                         // comparison is ordinal and case-sensitive, so "lgl" also fails.
-                        isMatch = cond0 && (!(pTR231 == "LGL" && pTR233 == "C") || pTR232 != "MailRecipient");
+                        isMatch = criteriaMet && (!(pTR231 == "LGL" && pTR233 == "C") || pTR232 != "MailRecipient");
                     }
                     if (isMatch)
                     {
@@ -122,7 +122,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         continue;
                     }
                     var element_map = tuple.PopulatedChildElementsMap;
-                    bool cond0 = true;
+                    bool criteriaMet = true;
 
                     var pTR234Element = default(SBRElement);
                     string pTR234 = null;
@@ -140,7 +140,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         // An error is raised unless the Type is exactly "MN" and the Currency is
                         // exactly "C". A missing value fails as null. The organisation name text
                         // is not tested; it is read only so the error can point at it.
-                        isMatch = cond0 && (pTR234 != "MN" || pTR280 != "C");
+                        isMatch = criteriaMet && (pTR234 != "MN" || pTR280 != "C");
                     }
                     if (isMatch)
                     {
@@ -203,7 +203,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         continue;
                     }
                     var element_map = tuple.PopulatedChildElementsMap;
-                    bool cond0 = true;
+                    bool criteriaMet = true;
 
                     var pTR185Element = default(SBRElement);
                     string pTR185 = null;
@@ -260,7 +260,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         // other pair passes here, including a missing usage or currency, "BUS"
                         // with "C", or "RES" with "P". The other address fields read above play no
                         // part in the decision.
-                        isMatch = cond0 && (pTR185 == "BUS" && pTR188 == "P");
+                        isMatch = criteriaMet && (pTR185 == "BUS" && pTR188 == "P");
                     }
                     if (isMatch)
                     {
@@ -298,7 +298,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         continue;
                     }
                     var element_map = tuple.PopulatedChildElementsMap;
-                    bool cond0 = true;
+                    bool criteriaMet = true;
 
                     var pTR235Element = default(SBRElement);
                     string pTR235 = null;
@@ -336,7 +336,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         // This is the same test as the mail-recipient person rule, except the
                         // required Usage code here is "Contact". For example, "LGL", "C",
                         // "MailRecipient" raises this error.
-                        isMatch = cond0 && (!(pTR235 == "LGL" && pTR267 == "C") || pTR310 != "Contact");
+                        isMatch = criteriaMet && (!(pTR235 == "LGL" && pTR267 == "C") || pTR310 != "Contact");
                     }
                     if (isMatch)
                     {
@@ -376,7 +376,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         continue;
                     }
                     var element_map = tuple.PopulatedChildElementsMap;
-                    bool cond0 = true;
+                    bool criteriaMet = true;
 
                     var pTR290Element = default(SBRElement);
                     string pTR290 = null;
@@ -433,7 +433,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         // value, so "bus" or "Res" passes but "BUSINESS" does not. The Currency
                         // code is compared exactly, so "c" still raises the error. Either
                         // condition alone is enough to flag the tuple.
-                        isMatch = cond0 && (!IsMatch(pTR290, "^(BUS|RES)$", RegexOptions.IgnoreCase) || pTR295 != "C");
+                        isMatch = criteriaMet && (!IsMatch(pTR290, "^(BUS|RES)$", RegexOptions.IgnoreCase) || pTR295 != "C");
                     }
                     if (isMatch)
                     {

@@ -30,15 +30,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 
         private static bool? ToBoolean(string str)
         {
-            string tmp = (str ?? "").Trim();
+            string trimmed = (str ?? "").Trim();
             bool val;
 
             //Convert 1 or 0, to Boolean
-            if (tmp == "0" || tmp == "1")
-                return Convert.ToBoolean(Convert.ToInt32(tmp));
+            if (trimmed == "0" || trimmed == "1")
+                return Convert.ToBoolean(Convert.ToInt32(trimmed));
 
             //Convert Boolean string'true', 'false' to Boolean
-            else if (Boolean.TryParse(tmp, out val))
+            else if (Boolean.TryParse(trimmed, out val))
                 return val;
 
             return null;
