@@ -176,8 +176,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
 		{			
 			List<ProcessMessageDocument> errors;
 			// Any errors the overload collects are dropped; only the result is returned.
-			var result = Consume(sbrDocument, false, out errors);
-			return result;
+			return Consume(sbrDocument, false, out errors);
 		}
 	}
 }
