@@ -1752,13 +1752,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIITR
                     // Groups rows with code "N" sharing this row's IITR77. The next line groups
                     // rows with code "N" sharing its IITR546. A null key groups all null-key "N"
                     // rows, but the condition requires a non-null key first.
-                    var nONQUALIFIED = report.RPETPSeqNumContextCollection.FindAll(f => f.IITR76 == @"N" && f.IITR77 == rPETPSeqNumContext.IITR77);
-                    var roe = report.RPETPSeqNumContextCollection.FindAll(f => f.IITR76 == @"N" && f.IITR546 == rPETPSeqNumContext.IITR546);
+                    var codeNRowsWithSameIITR77 = report.RPETPSeqNumContextCollection.FindAll(f => f.IITR76 == @"N" && f.IITR77 == rPETPSeqNumContext.IITR77);
+                    var codeNRowsWithSameIITR546 = report.RPETPSeqNumContextCollection.FindAll(f => f.IITR76 == @"N" && f.IITR546 == rPETPSeqNumContext.IITR546);
                     // Warns when a group's IITR75 total exceeds 200000 and its withheld IITR74 is
                     // under 32% of that total. Example: 250000 paid requires at least 80000
                     // withheld.
-                    if ((rPETPSeqNumContext.IITR76 == @"N" && rPETPSeqNumContext.IITR546 != null && ((roe.Count > 0 ? roe.Sum(f => f.IITR75.GetValueOrDefault()) : 0M) > 200000M) && Convert.ToDouble(roe.Count > 0 ? roe.Sum(f => f.IITR74.GetValueOrDefault()) : 0M) < ((roe.Count > 0 ? Convert.ToDouble(roe.Sum(f => f.IITR75.GetValueOrDefault())) : 0) * 0.32))
-                        || (rPETPSeqNumContext.IITR76 == @"N" && rPETPSeqNumContext.IITR77 != null && ((nONQUALIFIED.Count > 0 ? nONQUALIFIED.Sum(f => f.IITR75.GetValueOrDefault()) : 0M) > 200000M) && (nONQUALIFIED.Count > 0 ? Convert.ToDouble(nONQUALIFIED.Sum(f => f.IITR74.GetValueOrDefault())) : 0) < (nONQUALIFIED.Count > 0 ? Convert.ToDouble(nONQUALIFIED.Sum(f => f.IITR75.GetValueOrDefault())) : 0) * 0.32))
+                    if ((rPETPSeqNumContext.IITR76 == @"N" && rPETPSeqNumContext.IITR546 != null && ((codeNRowsWithSameIITR546.Count > 0 ? codeNRowsWithSameIITR546.Sum(f => f.IITR75.GetValueOrDefault()) : 0M) > 200000M) && Convert.ToDouble(codeNRowsWithSameIITR546.Count > 0 ? codeNRowsWithSameIITR546.Sum(f => f.IITR74.GetValueOrDefault()) : 0M) < ((codeNRowsWithSameIITR546.Count > 0 ? Convert.ToDouble(codeNRowsWithSameIITR546.Sum(f => f.IITR75.GetValueOrDefault())) : 0) * 0.32))
+                        || (rPETPSeqNumContext.IITR76 == @"N" && rPETPSeqNumContext.IITR77 != null && ((codeNRowsWithSameIITR77.Count > 0 ? codeNRowsWithSameIITR77.Sum(f => f.IITR75.GetValueOrDefault()) : 0M) > 200000M) && (codeNRowsWithSameIITR77.Count > 0 ? Convert.ToDouble(codeNRowsWithSameIITR77.Sum(f => f.IITR74.GetValueOrDefault())) : 0) < (codeNRowsWithSameIITR77.Count > 0 ? Convert.ToDouble(codeNRowsWithSameIITR77.Sum(f => f.IITR75.GetValueOrDefault())) : 0) * 0.32))
                     {
                         response.Add(new ProcessMessageDocument
                         {
