@@ -100,54 +100,54 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 
                         bool accepted = true;
 
-                        SBRElement tConcept1Element = null;
-                        String tConcept1 = null;
+                        SBRElement tStatementTypeCodeElement = null;
+                        String tStatementTypeCode = null;
 
-                        SBRElement tConcept2Element = null;
-                        bool? tConcept2 = null;
+                        SBRElement tStatementAcceptedIndicatorElement = null;
+                        bool? tStatementAcceptedIndicator = null;
 
-                        SBRElement tConcept3Element = null;
-                        String tConcept3 = null;
+                        SBRElement tStatementTextElement = null;
+                        String tStatementText = null;
 
-                        SBRElement tConcept4Element = null;
-                        DateTime? tConcept4 = null;
+                        SBRElement tSignatureDateElement = null;
+                        DateTime? tSignatureDate = null;
 
-                        SBRElement tConcept5Element = null;
-                        String tConcept5 = null;
+                        SBRElement tSignatoryIdentifierTextElement = null;
+                        String tSignatoryIdentifierText = null;
 
 
-						if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.StatementType.Code", out tConcept1Element)) 
+						if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.StatementType.Code", out tStatementTypeCodeElement)) 
                            {
-                        if (!tConcept1Element.IsNil)
-                        tConcept1 = tConcept1Element.Value;
+                        if (!tStatementTypeCodeElement.IsNil)
+                        tStatementTypeCode = tStatementTypeCodeElement.Value;
 						}
 
-                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.StatementAccepted.Indicator", out tConcept2Element)) 
+                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.StatementAccepted.Indicator", out tStatementAcceptedIndicatorElement)) 
                            {
-                        // ToBoolean runs only for non-nil elements, so tConcept2 stays null when
+                        // ToBoolean runs only for non-nil elements, so tStatementAcceptedIndicator stays null when
                         // the indicator is absent or nil.
-                        if (!tConcept2Element.IsNil)
-                        tConcept2 = ToBoolean(tConcept2Element.Value);
+                        if (!tStatementAcceptedIndicatorElement.IsNil)
+                        tStatementAcceptedIndicator = ToBoolean(tStatementAcceptedIndicatorElement.Value);
 						}
 
-                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.Statement.Text", out tConcept3Element)) 
+                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.Statement.Text", out tStatementTextElement)) 
                            {
-                        if (!tConcept3Element.IsNil)
-                        tConcept3 = tConcept3Element.Value;
+                        if (!tStatementTextElement.IsNil)
+                        tStatementText = tStatementTextElement.Value;
 						}
 
-                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.Signature.Date", out tConcept4Element)) 
+                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.Signature.Date", out tSignatureDateElement)) 
                            {
                         // DateTime.Parse throws FormatException on text it cannot read. That
                         // exception escapes this method instead of becoming a process message.
-                        if (!tConcept4Element.IsNil)
-						tConcept4 = DateTime.Parse(tConcept4Element.Value);
+                        if (!tSignatureDateElement.IsNil)
+						tSignatureDate = DateTime.Parse(tSignatureDateElement.Value);
 						}
 
-                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.SignatoryIdentifier.Text", out tConcept5Element)) 
+                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.SignatoryIdentifier.Text", out tSignatoryIdentifierTextElement)) 
                            {
-                        if (!tConcept5Element.IsNil)
-                        tConcept5 = tConcept5Element.Value;
+                        if (!tSignatoryIdentifierTextElement.IsNil)
+                        tSignatoryIdentifierText = tSignatoryIdentifierTextElement.Value;
 						}
 
 
@@ -155,9 +155,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         // intermediary exists, a missing, nil or differently cased statement type
                         // fails. Example: INTExists true and code "truecorrect" gives error
                         // 438061, with TRT390 = "truecorrect".
-                        accepted &= (!report.INTExists) || tConcept1 == "TrueAndCorrect";
+                        accepted &= (!report.INTExists) || tStatementTypeCode == "TrueAndCorrect";
                         if (!accepted)
-						{ processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438061", Severity = ProcessMessageSeverity.Error, Description = "Declaration statement type code is required.", LongDescription = "If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be \"TrueAndCorrect\"."  } ; processMessageDocument.Location = (tConcept1Element == null ) ? DeriveSbrElementLocation(tuple, true) + "/tns:Declaration.StatementType.Code" :  DeriveSbrElementLocation(tConcept1Element, false) ;  processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438061" } };processMessageDocument.Parameters.Add(new ProcessMessageParameter(){ Name = "TRT390", Value = tConcept1}); errors.Add(processMessageDocument) ;}
+						{ processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438061", Severity = ProcessMessageSeverity.Error, Description = "Declaration statement type code is required.", LongDescription = "If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be \"TrueAndCorrect\"."  } ; processMessageDocument.Location = (tStatementTypeCodeElement == null ) ? DeriveSbrElementLocation(tuple, true) + "/tns:Declaration.StatementType.Code" :  DeriveSbrElementLocation(tStatementTypeCodeElement, false) ;  processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438061" } };processMessageDocument.Parameters.Add(new ProcessMessageParameter(){ Name = "TRT390", Value = tStatementTypeCode}); errors.Add(processMessageDocument) ;}
 
                     }
                 }
@@ -183,33 +183,33 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 
                         bool accepted = true;
 
-                        SBRElement tConcept1Element = null;
-                        String tConcept1 = null;
+                        SBRElement tUsageCodeElement = null;
+                        String tUsageCode = null;
 
-                        SBRElement tConcept2Element = null;
-                        String tConcept2 = null;
+                        SBRElement tFullName_TextElement = null;
+                        String tFullName_Text = null;
 
 
-						if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}PersonUnstructuredName.Usage.Code", out tConcept1Element)) 
+						if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}PersonUnstructuredName.Usage.Code", out tUsageCodeElement)) 
                            {
-                        if (!tConcept1Element.IsNil)
-                        tConcept1 = tConcept1Element.Value;
+                        if (!tUsageCodeElement.IsNil)
+                        tUsageCode = tUsageCodeElement.Value;
 						}
 
-                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}PersonUnstructuredName.FullName.Text", out tConcept2Element)) 
+                        if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}PersonUnstructuredName.FullName.Text", out tFullName_TextElement)) 
                            {
-                        if (!tConcept2Element.IsNil)
-                        tConcept2 = tConcept2Element.Value;
+                        if (!tFullName_TextElement.IsNil)
+                        tFullName_Text = tFullName_TextElement.Value;
 						}
 
                         // Exact, case-sensitive match. A null usage code fails, so an absent or
                         // nil Usage.Code produces error 438080 with a null TRT397 value.
-                        accepted &= (tConcept1 == "Contact");
+                        accepted &= (tUsageCode == "Contact");
 
                         // The location falls back to the tuple path plus
                         // PersonUnstructuredName.Usage.Code when the element is absent.
                         if (!accepted)
-						{ processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438080", Severity = ProcessMessageSeverity.Error, Description = "Intermediary contact name must have a Usage code of 'Contact'", LongDescription = "The unstructured person name for the Intermediary contact must include a Usage Code of 'Contact'. Please contact your software vendor in order to rectify this error."  } ; processMessageDocument.Location = (tConcept1Element == null ) ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonUnstructuredName.Usage.Code" :  DeriveSbrElementLocation(tConcept1Element, false) ;  processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438080" } };processMessageDocument.Parameters.Add(new ProcessMessageParameter(){ Name = "TRT397", Value = tConcept1}); errors.Add(processMessageDocument) ;}
+						{ processMessageDocument = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438080", Severity = ProcessMessageSeverity.Error, Description = "Intermediary contact name must have a Usage code of 'Contact'", LongDescription = "The unstructured person name for the Intermediary contact must include a Usage Code of 'Contact'. Please contact your software vendor in order to rectify this error."  } ; processMessageDocument.Location = (tUsageCodeElement == null ) ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonUnstructuredName.Usage.Code" :  DeriveSbrElementLocation(tUsageCodeElement, false) ;  processMessageDocument.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438080" } };processMessageDocument.Parameters.Add(new ProcessMessageParameter(){ Name = "TRT397", Value = tUsageCode}); errors.Add(processMessageDocument) ;}
 
                     }
                 }
