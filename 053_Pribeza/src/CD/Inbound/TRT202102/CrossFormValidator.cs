@@ -818,7 +818,7 @@ namespace Pribeza.CD.Inbound.TRT202102
         protected void VRATOTRT432017(List<ProcessMessageDocument> response)
         {
             if (!string.IsNullOrWhiteSpace(ParentDocument.TRT29) &&
-                Regex.IsMatch(ParentDocument.TRT29.ToString(), "^(R|V)$") &&
+                Regex.IsMatch(ParentDocument.TRT29, "^(R|V)$") &&
                 FTERChildDocuments.Count() == 0
                )
             {
