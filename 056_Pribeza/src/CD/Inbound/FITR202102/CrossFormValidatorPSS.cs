@@ -44,8 +44,8 @@ namespace Pribeza.CD.Inbound.FITR202102
 			// number is false, so nothing is reported. Absent Other income counts as zero.
 			// Example: gross payments of 100 and 250 sum to 350, and Other income of 300 gives an
 			// error.
-			var sum = ChildDocument.RPPayerPSSeqNumContextCollection?.Sum(x => x.PSS18).GetValueOrDefault() > ParentDocument.FITR47.GetValueOrDefault();
-			if (sum)
+			var grossPaymentsExceedOtherIncome = ChildDocument.RPPayerPSSeqNumContextCollection?.Sum(x => x.PSS18).GetValueOrDefault() > ParentDocument.FITR47.GetValueOrDefault();
+			if (grossPaymentsExceedOtherIncome)
 			{
 				var message = new ProcessMessageDocument()
 				{
@@ -69,8 +69,8 @@ namespace Pribeza.CD.Inbound.FITR202102
 			// One unit of rounding is allowed, so the error fires only when the schedule total
 			// exceeds FITR71 plus 1. Example: with FITR71 at 100, a total of 101 passes and 101.01
 			// fails. An absent FITR71 or payer collection never reports.
-			var minus = 1;
-			var flag = ChildDocument.RPPayerPSSeqNumContextCollection?.Sum(x => x.PSS22) > ParentDocument.FITR71 + minus;
+			var tolerance = 1;
+			var flag = ChildDocument.RPPayerPSSeqNumContextCollection?.Sum(x => x.PSS22) > ParentDocument.FITR71 + tolerance;
 
 			if (flag)
 			{
@@ -133,11 +133,11 @@ namespace Pribeza.CD.Inbound.FITR202102
 
 		void VRATOFITR434045(List<ProcessMessageDocument> response)
 		{
-			var minus = 1;
+			var tolerance = 1;
 			// This runs only when FITR32 is above zero, and an absent FITR72 or payer collection
 			// never reports. It uses the same one-unit tolerance: FITR72 of 200 against tax
 			// withheld totalling 201.50 fails, while 201 passes.
-			var flag = ParentDocument.FITR32 > 0 && ParentDocument.FITR72 + minus < ChildDocument.RPPayerPSSeqNumContextCollection?.Sum(x => x.PSS23);
+			var flag = ParentDocument.FITR32 > 0 && ParentDocument.FITR72 + tolerance < ChildDocument.RPPayerPSSeqNumContextCollection?.Sum(x => x.PSS23);
 
 			if (flag)
 			{
