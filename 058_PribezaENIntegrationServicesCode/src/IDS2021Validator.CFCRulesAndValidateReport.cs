@@ -16,13 +16,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// "yes" or "Yes " does not trigger it.
 		if (!report.IDS443.HasValue && report.IDS375 != null && IsMatch(report.IDS375.ToString(), @"^(Yes|Both)$")) 
 			{ 
-			ProcessMessageDocument exists;
+			ProcessMessageDocument message;
 			// The contextRef puts the report's listed-countries context id into the path. This
 			// ties the message to that country group rather than to the element as a whole.
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440618", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440618" },} }); 
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440618", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440618" },} }); 
 			// An absent amount is reported as an empty string. It is not reported as zero.
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS443", Value = GetValueOrEmpty(report.IDS443)});
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS375", Value = GetValueOrEmpty(report.IDS375)});
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS443", Value = GetValueOrEmpty(report.IDS443)});
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS375", Value = GetValueOrEmpty(report.IDS375)});
 
 			 } 
 		}
@@ -31,10 +31,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// Same rule as 440618, applied to the specified-countries amount and answer IDS376.
 		if (!report.IDS444.HasValue && report.IDS376 != null && IsMatch(report.IDS376.ToString(), @"^(Yes|Both)$")) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440619", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440619" },} }); 
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS444", Value = GetValueOrEmpty(report.IDS444)});
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS376", Value = GetValueOrEmpty(report.IDS376)});
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440619", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440619" },} }); 
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS444", Value = GetValueOrEmpty(report.IDS444)});
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS376", Value = GetValueOrEmpty(report.IDS376)});
 
 			 } 
 		}
@@ -43,10 +43,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// Same rule as 440618, applied to the other-unlisted-countries amount and answer IDS377.
 		if (!report.IDS445.HasValue && report.IDS377 != null && IsMatch(report.IDS377.ToString(), @"^(Yes|Both)$")) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440620", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440620" },} }); 
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS445", Value = GetValueOrEmpty(report.IDS445)});
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS377", Value = GetValueOrEmpty(report.IDS377)});
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440620", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440620" },} }); 
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS445", Value = GetValueOrEmpty(report.IDS445)});
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS377", Value = GetValueOrEmpty(report.IDS377)});
 
 			 } 
 		}
@@ -56,10 +56,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// "Both" answer can raise the satisfied and the not-satisfied messages together.
 		if (!report.IDS447.HasValue && report.IDS375 != null && IsMatch(report.IDS375.ToString(), @"^(No|Both)$")) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440621", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440621" },} }); 
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS447", Value = GetValueOrEmpty(report.IDS447)});
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS375", Value = GetValueOrEmpty(report.IDS375)});
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440621", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440621" },} }); 
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS447", Value = GetValueOrEmpty(report.IDS447)});
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS375", Value = GetValueOrEmpty(report.IDS375)});
 
 			 } 
 		}
@@ -69,10 +69,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// missing answer, so reordering the first two tests would throw.
 		if (report.IDS376 != null && IsMatch(report.IDS376.ToString(), @"^(No|Both)$") && !report.IDS448.HasValue) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440622", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440622" },} }); 
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS376", Value = GetValueOrEmpty(report.IDS376)});
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS448", Value = GetValueOrEmpty(report.IDS448)});
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440622", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440622" },} }); 
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS376", Value = GetValueOrEmpty(report.IDS376)});
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS448", Value = GetValueOrEmpty(report.IDS448)});
 
 			 } 
 		}
@@ -82,10 +82,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// amount gives the same result as the other order.
 		if (report.IDS377 != null && IsMatch(report.IDS377.ToString(), @"^(No|Both)$") && !report.IDS449.HasValue) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440623", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440623" },} }); 
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS377", Value = GetValueOrEmpty(report.IDS377)});
-			exists.Parameters.Add(new ProcessMessageParameter {Name = "IDS449", Value = GetValueOrEmpty(report.IDS449)});
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440623", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440623" },} }); 
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS377", Value = GetValueOrEmpty(report.IDS377)});
+			message.Parameters.Add(new ProcessMessageParameter {Name = "IDS449", Value = GetValueOrEmpty(report.IDS449)});
 
 			 } 
 		}
@@ -95,10 +95,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// IDS437 missing and IDS438 = 50, IDS439 is checked against 150.
 		if (report.IDS439.HasValue && OutsideRange(report.IDS439.GetValueOrDefault(), report.IDS436.GetValueOrDefault() + report.IDS437.GetValueOrDefault() + report.IDS438.GetValueOrDefault() ,1)) 
 			{ 
-			ProcessMessageDocument exists;
+			ProcessMessageDocument message;
 			// This message carries only the rule identifier. The compared amounts are not added as
 			// parameters.
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440583", Severity = ProcessMessageSeverity.Error, Description = "Total excluded tainted interest income is not equal to the sum of, tainted interest income excluded from passive income of your financial intermediary subsidiary CFCs for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesExcludedTaintedInterestIncomeTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440583" },} }); 
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440583", Severity = ProcessMessageSeverity.Error, Description = "Total excluded tainted interest income is not equal to the sum of, tainted interest income excluded from passive income of your financial intermediary subsidiary CFCs for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesExcludedTaintedInterestIncomeTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440583" },} }); 
 
 
  } 
@@ -109,8 +109,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// summed as zero. Those same parts also drive the required-amount rules 440618 to 440620.
 		if (report.IDS446.HasValue && OutsideRange(report.IDS446.GetValueOrDefault(), report.IDS443.GetValueOrDefault() + report.IDS444.GetValueOrDefault() + report.IDS445.GetValueOrDefault() ,1)) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440593", Severity = ProcessMessageSeverity.Error, Description = "Total gross revenue included in the gross turnover of your CFCs that have satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440593" },} }); 
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440593", Severity = ProcessMessageSeverity.Error, Description = "Total gross revenue included in the gross turnover of your CFCs that have satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440593" },} }); 
 
 
  } 
@@ -121,8 +121,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// parts summed as zero. The rule is skipped when the total itself is absent.
 		if (report.IDS450.HasValue && OutsideRange(report.IDS450.GetValueOrDefault(), report.IDS447.GetValueOrDefault() + report.IDS448.GetValueOrDefault() + report.IDS449.GetValueOrDefault() ,1)) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440594", Severity = ProcessMessageSeverity.Error, Description = "Total gross revenue included in the gross turnover of your CFCs that have not satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440594" },} }); 
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440594", Severity = ProcessMessageSeverity.Error, Description = "Total gross revenue included in the gross turnover of your CFCs that have not satisfied the active income test is not equal to the sum of amounts listed at the gross revenue for Listed, Specified and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfiedTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440594" },} }); 
 
 
  } 
@@ -133,8 +133,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// only when IDS454 has a value.
 		if (report.IDS454.HasValue && OutsideRange(report.IDS454.GetValueOrDefault(), report.IDS451.GetValueOrDefault() + report.IDS452.GetValueOrDefault() + report.IDS453.GetValueOrDefault() ,1)) 
 			{ 
-			ProcessMessageDocument exists;
-			response.Add(exists = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440602", Severity = ProcessMessageSeverity.Error, Description = "Total notional allowable deductions is not equal to the sum of amounts listed at notional allowable deductions for Listed countries, Specified countries and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesNotionalAllowableDeductionsTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440602" },} }); 
+			ProcessMessageDocument message;
+			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440602", Severity = ProcessMessageSeverity.Error, Description = "Total notional allowable deductions is not equal to the sum of amounts listed at notional allowable deductions for Listed countries, Specified countries and Other unlisted countries.", Location = "/xbrli:xbrl/tns:Income.ControlledForeignCompaniesNotionalAllowableDeductionsTotal.Amount" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440602" },} }); 
 
 
  } 

@@ -18,10 +18,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         {
             // Each result holds the first positive amount found, or null when none is found. Null
             // and 0 are handled the same way later, so either one means "not reported".
-            decimal? result40005 = null;
-            decimal? result40005b = null;
-            decimal? result40005c = null;
-            decimal? result40005d = null;
+            decimal? firstPositiveIDS5 = null;
+            decimal? firstPositiveIDS6 = null;
+            decimal? firstPositiveIDS12 = null;
+            decimal? firstPositiveIDS13 = null;
 
             // Use temporary variable to cache return value of each predicate clause
             if (report.ForeignCountriesCollection != null) {
@@ -29,8 +29,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // happens when there are no activity rows or none has a positive amount. For
                 // example, rows with IDS5 of 0, null and 250 give 250, and rows with only 0 and
                 // null give null.
-                result40005 = report.ForeignCountriesCollection.Where(i=>i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => (i.IDS5 ?? 0) > 0).Select(i => i.IDS5).FirstOrDefault();
-            result40005b = report.ForeignCountriesCollection.Where(i=>i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => (i.IDS6 ?? 0) > 0).Select(i => i.IDS6).FirstOrDefault();
+                firstPositiveIDS5 = report.ForeignCountriesCollection.Where(i=>i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => (i.IDS5 ?? 0) > 0).Select(i => i.IDS5).FirstOrDefault();
+            firstPositiveIDS6 = report.ForeignCountriesCollection.Where(i=>i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => (i.IDS6 ?? 0) > 0).Select(i => i.IDS6).FirstOrDefault();
             }
 
             // Use temporary variable to cache return value of each predicate clause
@@ -38,16 +38,16 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // Rows whose activity-code collection is null are filtered out before SelectMany,
                 // because flattening a null collection would throw. A country with no activity
                 // codes therefore adds nothing and does not stop the check.
-                result40005c = report.SpecifiedCountriesCollection.Where(i=>i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => (i.IDS12 ?? 0) > 0).Select(i => i.IDS12).FirstOrDefault();
+                firstPositiveIDS12 = report.SpecifiedCountriesCollection.Where(i=>i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => (i.IDS12 ?? 0) > 0).Select(i => i.IDS12).FirstOrDefault();
             // The specified-country block tests IDS12 and IDS13 separately. A positive amount in
             // either field is enough to trigger the rule, even if the other field is empty.
-            result40005d = report.SpecifiedCountriesCollection.Where(i=>i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => (i.IDS13 ?? 0) > 0).Select(i => i.IDS13).FirstOrDefault();
+            firstPositiveIDS13 = report.SpecifiedCountriesCollection.Where(i=>i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => (i.IDS13 ?? 0) > 0).Select(i => i.IDS13).FirstOrDefault();
             }
             // The two conditions nest without braces, so the error is added only when the trigger
             // holds and the whole expenditure and revenue check below also holds. A trigger counts
             // only if it is strictly positive. Null is treated as 0, so a negative amount never
             // fires the rule.
-            if (((result40005 ?? 0)>0)||((result40005b ?? 0)>0)||((result40005c ?? 0)>0)||((result40005d ?? 0)>0))
+            if (((firstPositiveIDS5 ?? 0)>0)||((firstPositiveIDS6 ?? 0)>0)||((firstPositiveIDS12 ?? 0)>0)||((firstPositiveIDS13 ?? 0)>0))
             if ((report.IDS17 == null || report.IDS17 == 0)&&(report.IDS18 == null || report.IDS18 == 0)&&(report.IDS22 == null || report.IDS22 == 0)&&(report.IDS23 == null || report.IDS23 == 0)&&(report.IDS26 == null || report.IDS26 == 0)&&(report.IDS27 == null || report.IDS27 == 0)&&(report.IDS31 == null || report.IDS31 == 0)&&(report.IDS32 == null || report.IDS32 == 0)&&(report.IDS36 == null || report.IDS36 == 0)&&(report.IDS37 == null || report.IDS37 == 0)&&(report.IDS40 == null || report.IDS40 == 0)&&(report.IDS41 == null || report.IDS41 == 0)&&(report.IDS44 == null || report.IDS44 == 0)&&(report.IDS45 == null || report.IDS45 == 0)&&(report.IDS48 == null || report.IDS48 == 0)&&(report.IDS49 == null || report.IDS49 == 0)&&(report.IDS52 == null || report.IDS52 == 0)&&(report.IDS53 == null || report.IDS53 == 0)&&(report.IDS56 == null || report.IDS56 == 0)&&(report.IDS57 == null || report.IDS57 == 0)&&(report.IDS60 == null || report.IDS60 == 0)&&(report.IDS61 == null || report.IDS61 == 0)&&(report.IDS64 == null || report.IDS64 == 0)&&(report.IDS65 == null || report.IDS65 == 0)&&(report.IDS68 == null || report.IDS68 == 0)&&(report.IDS69 == null || report.IDS69 == 0)&&(report.IDS72 == null || report.IDS72 == 0)&&(report.IDS73 == null || report.IDS73 == 0)&&(report.IDS76 == null || report.IDS76 == 0)&&(report.IDS77 == null || report.IDS77 == 0)&&(report.IDS82 == null || report.IDS82 == 0)&&(report.IDS83 == null || report.IDS83 == 0)&&(report.IDS89 == null || report.IDS89 == 0)&&(report.IDS90 == null || report.IDS90 == 0)&&(report.IDS93 == null || report.IDS93 == 0)&&(report.IDS94 == null || report.IDS94 == 0)&&(report.IDS102 == null || report.IDS102 == 0)&&(report.IDS103 == null || report.IDS103 == 0)&&(report.IDS106 == null || report.IDS106 == 0)&&(report.IDS107 == null || report.IDS107 == 0)&&(report.IDS110 == null || report.IDS110 == 0)&&(report.IDS111 == null || report.IDS111 == 0)&&(report.IDS114 == null || report.IDS114 == 0)&&(report.IDS115 == null || report.IDS115 == 0)&&(report.IDS118 == null || report.IDS118 == 0)&&(report.IDS119 == null || report.IDS119 == 0)&&(report.IDS124 == null || report.IDS124 == 0)&&(report.IDS125 == null || report.IDS125 == 0))
             {
                 // All the extra parameters below are attached through response[response.Count -
@@ -69,9 +69,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // string. In the message, a null amount therefore looks the same as an explicit
                 // zero. ToString uses the current culture, so the decimal separator in these
                 // values depends on the thread culture.
-                response[response.Count - 1].Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS6", Value = result40005b.GetValueOrDefault().ToString()});
-                response[response.Count - 1].Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS12", Value = result40005c.GetValueOrDefault().ToString()});
-                response[response.Count - 1].Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS13", Value = result40005d.GetValueOrDefault().ToString()});
+                response[response.Count - 1].Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS6", Value = firstPositiveIDS6.GetValueOrDefault().ToString()});
+                response[response.Count - 1].Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS12", Value = firstPositiveIDS12.GetValueOrDefault().ToString()});
+                response[response.Count - 1].Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS13", Value = firstPositiveIDS13.GetValueOrDefault().ToString()});
                 // Each amount in the condition above has a matching parameter here, in the same
                 // order. When an amount is added to or removed from the condition, add or remove
                 // its parameter too, so the message keeps showing every value that was checked.

@@ -76,9 +76,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		#region Date helper methods
 		private static bool IsDate(object value)
 		{
-			DateTime temp;
+			DateTime parsedDate;
 
-			return value != null && DateTime.TryParse(value.ToString(), out temp);
+			return value != null && DateTime.TryParse(value.ToString(), out parsedDate);
 		}
 
 		public DateTime AsDate(string dateAsString)
