@@ -14,7 +14,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		// Fires only when the listed-countries amount is absent and IDS375 is exactly "Yes" or
 		// "Both". A zero amount counts as present. The match is anchored and case-sensitive, so
 		// "yes" or "Yes " does not trigger it.
-		if (!report.IDS443.HasValue && report.IDS375 != null && IsMatch(report.IDS375.ToString(), @"^(Yes|Both)$")) 
+		if (!report.IDS443.HasValue && report.IDS375 != null && IsMatch(report.IDS375, @"^(Yes|Both)$")) 
 			{ 
 			ProcessMessageDocument message;
 			// The contextRef puts the report's listed-countries context id into the path. This
@@ -29,7 +29,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         protected void VRATOIDS440619( List<ProcessMessageDocument> response, IDS2021 report) 
         { 
 		// Same rule as 440618, applied to the specified-countries amount and answer IDS376.
-		if (!report.IDS444.HasValue && report.IDS376 != null && IsMatch(report.IDS376.ToString(), @"^(Yes|Both)$")) 
+		if (!report.IDS444.HasValue && report.IDS376 != null && IsMatch(report.IDS376, @"^(Yes|Both)$")) 
 			{ 
 			ProcessMessageDocument message;
 			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440619", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440619" },} }); 
@@ -41,7 +41,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         protected void VRATOIDS440620( List<ProcessMessageDocument> response, IDS2021 report) 
         { 
 		// Same rule as 440618, applied to the other-unlisted-countries amount and answer IDS377.
-		if (!report.IDS445.HasValue && report.IDS377 != null && IsMatch(report.IDS377.ToString(), @"^(Yes|Both)$")) 
+		if (!report.IDS445.HasValue && report.IDS377 != null && IsMatch(report.IDS377, @"^(Yes|Both)$")) 
 			{ 
 			ProcessMessageDocument message;
 			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440620", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440620" },} }); 
@@ -54,7 +54,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         { 
 		// This is the "not satisfied" counterpart of 440618. It matches "No" or "Both", so a
 		// "Both" answer can raise the satisfied and the not-satisfied messages together.
-		if (!report.IDS447.HasValue && report.IDS375 != null && IsMatch(report.IDS375.ToString(), @"^(No|Both)$")) 
+		if (!report.IDS447.HasValue && report.IDS375 != null && IsMatch(report.IDS375, @"^(No|Both)$")) 
 			{ 
 			ProcessMessageDocument message;
 			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440621", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Listed countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCLCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440621" },} }); 
@@ -67,7 +67,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         { 
 		// The null check must stay ahead of ToString. The && short-circuit stops there for a
 		// missing answer, so reordering the first two tests would throw.
-		if (report.IDS376 != null && IsMatch(report.IDS376.ToString(), @"^(No|Both)$") && !report.IDS448.HasValue) 
+		if (report.IDS376 != null && IsMatch(report.IDS376, @"^(No|Both)$") && !report.IDS448.HasValue) 
 			{ 
 			ProcessMessageDocument message;
 			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440622", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Specified countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCSPId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440622" },} }); 
@@ -80,7 +80,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         { 
 		// Same shape as 440622, applied to the unlisted countries. Testing the answer before the
 		// amount gives the same result as the other order.
-		if (report.IDS377 != null && IsMatch(report.IDS377.ToString(), @"^(No|Both)$") && !report.IDS449.HasValue) 
+		if (report.IDS377 != null && IsMatch(report.IDS377, @"^(No|Both)$") && !report.IDS449.HasValue) 
 			{ 
 			ProcessMessageDocument message;
 			response.Add(message = new ProcessMessageDocument() {Code = "CMN.PRIBEZA.IDS.440623", Severity = ProcessMessageSeverity.Error, Description = "Gross revenue of CFCs that have not satisfied the active income test - Other unlisted countries is required.", Location = "/xbrli:xbrl/tns:Income.GrossRevenueActiveIncomeTestNotSatisfied.Amount[@contextRef='"+report.RPCFCUCId+"']" ,Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440623" },} }); 
