@@ -395,8 +395,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         private static bool OutsideRange(decimal field, decimal expression, int range)
         {
             // Both bounds are inclusive: expression 100 with range 5 accepts 95 through 105.
-            bool returnVal = (field < (expression - range) || field > (expression + range));
-            return returnVal;
+            return (field < (expression - range) || field > (expression + range));
         }
 		#endregion
 
