@@ -12,14 +12,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
     {
         private static bool? ToBoolean(string str)
         {
-            bool b;
-            string s = (str ?? "").Trim();
+            bool value;
+            string trimmed = (str ?? "").Trim();
             // "0" and "1" are accepted alongside case-insensitive "true" and "false". Null, blank
             // or any other text gives null rather than false.
-            if (s == "0" || s == "1")
-                return Convert.ToBoolean(Convert.ToInt32(s));
-            else if (bool.TryParse(s, out b))
-                return b;
+            if (trimmed == "0" || trimmed == "1")
+                return Convert.ToBoolean(Convert.ToInt32(trimmed));
+            else if (bool.TryParse(trimmed, out value))
+                return value;
             else
                 return null;
         }
@@ -84,20 +84,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
             // Only the requested element gets a 1-based index, while every enclosing tuple is
             // always indexed. For example, element x at occurrence 0 inside tuple T at occurrence
             // 2, both with prefix p, gives "/xbrli:xbrl/p:T[3]/p:x".
-            var s = addOccurrenceIndex ?
+            var location = addOccurrenceIndex ?
                  "/" + sbrElement.NamespacePrefix + ":" + sbrElement.Name + "[" + occurrenceNumber + "]" :
                  "/" + sbrElement.NamespacePrefix + ":" + sbrElement.Name;
 
             if (sbrElement.IsInTuple)
             {
-                s = DeriveSbrElementLocation(sbrElement.ParentTuple, true) + s;
+                location = DeriveSbrElementLocation(sbrElement.ParentTuple, true) + location;
             }
             else
             {
-                s = "/xbrli:xbrl" + s;
+                location = "/xbrli:xbrl" + location;
             }
 
-            return s;
+            return location;
         }
         private static bool IsMatch(int? field, string expression, RegexOptions options = RegexOptions.None)
         {
@@ -115,13 +115,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
         public DateTime AsDate(string dateAsString)
         {
             // Unparseable or null input yields DateTime.MinValue instead of throwing.
-            DateTime d = DateTime.MinValue;
-            DateTime dd;
-            if (DateTime.TryParse(dateAsString, out dd))
+            DateTime date = DateTime.MinValue;
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                d = dd;
+                date = parsedDate;
             }
-            return d;
+            return date;
         }
 
         public CTR2021 Consume(SBRDocument sbrDocument)
