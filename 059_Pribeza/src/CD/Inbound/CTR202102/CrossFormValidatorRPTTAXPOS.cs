@@ -24,8 +24,7 @@ namespace Pribeza.CD.Inbound.CTR202102
 
         public IEnumerable<ProcessMessageDocument> ValidateCrossFormRules()
         {
-            var response = new List<ProcessMessageDocument>();
-            return response;
+            return new List<ProcessMessageDocument>();
         }
     }
 }
