@@ -42,9 +42,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             // DateTime.MinValue is the failure sentinel, so callers must compare against it rather
             // than test for null. Parsing follows the current culture.
             DateTime output = DateTime.MinValue;
-            if (DateTime.TryParse(dateAsString, out DateTime temp))
+            if (DateTime.TryParse(dateAsString, out DateTime parsedDate))
             {
-                output = temp;
+                output = parsedDate;
             }
             return output;
         }
@@ -86,9 +86,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         private static int Day(string dateAsString)
         {
             var output = 0;
-            if (DateTime.TryParse(dateAsString, out DateTime temp))
+            if (DateTime.TryParse(dateAsString, out DateTime parsedDate))
             {
-                output = temp.Day;
+                output = parsedDate.Day;
             }
             return output;
         }
@@ -103,11 +103,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         {
             // We will return NotAMonth if input is not convertable to a date
             string output = null;
-            if (DateTime.TryParse(dateAsString, out DateTime temp))
+            if (DateTime.TryParse(dateAsString, out DateTime parsedDate))
             {
                 // "MMMM" gives the full month name in the current culture, so the result is not a
                 // fixed English word.
-                output = temp.ToString("MMMM");
+                output = parsedDate.ToString("MMMM");
             }
             else
             {
@@ -127,9 +127,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         private static int MonthAsInt(string dateAsString)
         {
             var output = 0;
-            if (DateTime.TryParse(dateAsString, out DateTime temp))
+            if (DateTime.TryParse(dateAsString, out DateTime parsedDate))
             {
-                output = temp.Month;
+                output = parsedDate.Month;
             }
             return output;
         }
@@ -152,9 +152,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         private static int Year(string dateAsString)
         {
             var output = 0;
-            if (DateTime.TryParse(dateAsString, out DateTime temp))
+            if (DateTime.TryParse(dateAsString, out DateTime parsedDate))
             {
-                output = temp.Year;
+                output = parsedDate.Year;
             }
             return output;
         }
@@ -181,7 +181,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         private static int DateToFinancialYear(string dateAsString, int startingMonth)
         {
             var output = 0;
-            if (DateTime.TryParse(dateAsString, out DateTime temp)) { output = DateToFinancialYear(temp, startingMonth); }
+            if (DateTime.TryParse(dateAsString, out DateTime parsedDate)) { output = DateToFinancialYear(parsedDate, startingMonth); }
             return output;
         }
         /// <summary>
@@ -204,7 +204,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         private static int FBTYear(string dateAsString)
         {
             var output = 0;
-            if (DateTime.TryParse(dateAsString, out DateTime temp)) output = FBTYear(temp);
+            if (DateTime.TryParse(dateAsString, out DateTime parsedDate)) output = FBTYear(parsedDate);
             return output;
         }
         /// <summary>
@@ -311,7 +311,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
                 if (usi.Length == 14)
                 {   // USI = ABN (11 chars) + the registration number (3 chars), which must be an integer from 001 to 999
                     // this also means any company will not have the same USI for TWO registered forms.
-                    if (usi.Substring(0, 11) == abn) { if (int.TryParse(usi.Substring(11, 3), out int foo)) result = false; }
+                    if (usi.Substring(0, 11) == abn) { if (int.TryParse(usi.Substring(11, 3), out int registrationNumber)) result = false; }
                 }
                 else if (usi.Length == 9)
                 {   //### The fields of a USI of 9 characters are: Australian Party Company Identifier (XXX) - Branch Number (9999) – Revision Indicator (XX)
@@ -358,7 +358,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         {
             if (acn == null) return false;
             acn = acn.Trim();
-            if (!decimal.TryParse(acn, out decimal foo) || !System.Text.RegularExpressions.Regex.IsMatch(acn, "^[0-9]+$")) return true;
+            if (!decimal.TryParse(acn, out decimal acnNumeric) || !System.Text.RegularExpressions.Regex.IsMatch(acn, "^[0-9]+$")) return true;
             if (acn.Length != 9) return true;
             // Calculate check digit
             // Weighting factors: 8,7,6,5,4,3,2,1
@@ -383,7 +383,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             // remaining digits can pass.
             tfn = System.Text.RegularExpressions.Regex.Replace(tfn, "^0+", "");
 
-            if (!decimal.TryParse(tfn, out decimal foo) || !System.Text.RegularExpressions.Regex.IsMatch(tfn, "^[0-9]+$")) return true;
+            if (!decimal.TryParse(tfn, out decimal tfnNumeric) || !System.Text.RegularExpressions.Regex.IsMatch(tfn, "^[0-9]+$")) return true;
             if (tfn.Length < 8) return true;
             // The first seven digits always take weights 1,4,3,7,5,8,6. Only the weights of the
             // last one or two digits differ by length, and the total must divide evenly by 11.
