@@ -564,7 +564,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
 
             var validationErrorDetected = false;
             //Salary or wages lump sum
-            bool D338IsGreaterThanZeroAndNolSINCDTLS151IsPresent = false;
+            bool D338IsGreaterThanZeroAndNoINCDTLS151IsPresent = false;
 
             var D338GreaterThanZero = false;
             var noINCDTLS151Present = false;
@@ -574,7 +574,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
                 {
                     // This stops at the first salary or wages entry that satisfies the condition,
                     // in the same way as the Salary or wage lump sum E rule.
-                    if (!D338IsGreaterThanZeroAndNolSINCDTLS151IsPresent)
+                    if (!D338IsGreaterThanZeroAndNoINCDTLS151IsPresent)
                     {
                         // Both parts are reset for each entry so that values from different income
                         // entries are never combined.
@@ -602,7 +602,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
                             }
                         }
 
-                        D338IsGreaterThanZeroAndNolSINCDTLS151IsPresent = D338GreaterThanZero && noINCDTLS151Present;
+                        D338IsGreaterThanZeroAndNoINCDTLS151IsPresent = D338GreaterThanZero && noINCDTLS151Present;
                     }
                 }
             }
@@ -615,7 +615,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
             var lumpSumInArrearsCountIsLessThan15 = (countLumpSumInArrears < 15);
 
             // Both conditions must hold for the error to be raised.
-            validationErrorDetected = D338IsGreaterThanZeroAndNolSINCDTLS151IsPresent && lumpSumInArrearsCountIsLessThan15;
+            validationErrorDetected = D338IsGreaterThanZeroAndNoINCDTLS151IsPresent && lumpSumInArrearsCountIsLessThan15;
 
             if (validationErrorDetected)
             {
@@ -639,7 +639,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
                     new ProcessMessageParameter
                     {
                         Name = "Condition 1: INCDTLS338 is greater than 0 and no instances of INCDTLS151 equals 'Exempt FEI PS lump sum in arrears'",
-                        Value = D338IsGreaterThanZeroAndNolSINCDTLS151IsPresent.ToString()
+                        Value = D338IsGreaterThanZeroAndNoINCDTLS151IsPresent.ToString()
                     },
                     new ProcessMessageParameter
                     {
