@@ -290,8 +290,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
         {
             // Both bounds are inclusive. With expression 100 and range 5, 95 and 105 are inside
             // and 106 is outside.
-            var result = !(field >= expression - range && field <= expression + range);
-            return result;
+            return !(field >= expression - range && field <= expression + range);
         }
 
         /// <summary>
