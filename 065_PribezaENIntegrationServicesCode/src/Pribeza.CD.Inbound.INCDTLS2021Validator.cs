@@ -174,14 +174,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
 
     public void VRATOINCDTLSW00311(System.Collections.Generic.List<DataContracts.ProcessMessageDocument> response, INCDTLS2021 report)
     {
-      var rawResult1 = report.Rp_IncomeCollection?.Where(income => income.Rp_Income_OrganisationNameDetails_EmploymentTerminationPaymentCollectionExists);
+      var incomeCollectionsWithETPQuery = report.Rp_IncomeCollection?.Where(income => income.Rp_Income_OrganisationNameDetails_EmploymentTerminationPaymentCollectionExists);
       // A null income collection ends the rule with no messages.
-      if (rawResult1 == null)
+      if (incomeCollectionsWithETPQuery == null)
       {
         return;
       }
 
-      var incomeCollectionsWithETP = rawResult1.ToList();
+      var incomeCollectionsWithETP = incomeCollectionsWithETPQuery.ToList();
       // Sums are rebuilt for every entry that has a termination payment. Several entries in the
       // same group can each raise their own warning, located by their occurrence index.
       foreach (var incomeCollectionWithETP in incomeCollectionsWithETP)
