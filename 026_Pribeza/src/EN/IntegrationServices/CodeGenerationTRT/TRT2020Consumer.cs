@@ -43,7 +43,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         SBRElement temp1 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}PersonUnstructuredName.FullName.Text", out temp1) && !temp1.IsNil)
                         {
-                            string fullNameText_229A36 = temp1.Value;
+                            string fullNameText = temp1.Value;
                         }
                         //   Assertion CMN.PRIBEZA.GEN.436279 VR.PRIBEZA.GEN.436279 
                         if (allElementsPresent)
@@ -87,43 +87,43 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                     {
                         IDictionary<string, SBRElement> elements = tupleElement.PopulatedChildElementsMap;
                         SBRElement temp0 = null;
-                        string tRT390Value_229A36 = null;
+                        string tRT390Value = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.StatementType.Code", out temp0) && !temp0.IsNil)
                         {
-                            tRT390Value_229A36 = temp0.Value;
+                            tRT390Value = temp0.Value;
                         }
                         SBRElement temp1 = null;
-                        bool tRT38611500e9c9d44fadbbd32e777d6d3146Value_229A37 = false;
+                        bool statementAcceptedIndicator = false;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.StatementAccepted.Indicator", out temp1) && !temp1.IsNil)
                         {
-                            tRT38611500e9c9d44fadbbd32e777d6d3146Value_229A37 = ToBoolean(temp1.Value);
+                            statementAcceptedIndicator = ToBoolean(temp1.Value);
                         }
                         SBRElement temp2 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.Statement.Text", out temp2) && !temp2.IsNil)
                         {
-                            string tRT391Value_229A37 = temp2.Value;
+                            string tRT391Value = temp2.Value;
                         }
                         SBRElement temp3 = null;
-                        DateTime tRT392Value_229A37 = new DateTime();
+                        DateTime tRT392Value = new DateTime();
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.Signature.Date", out temp3) && !temp3.IsNil)
                         {
                             // DateTime.Parse throws a FormatException on text it cannot read. It
                             // also interprets the text using the current culture, so the same
                             // signature date string can parse differently on hosts with different
                             // culture settings.
-                            tRT392Value_229A37 = DateTime.Parse(temp3.Value);
+                            tRT392Value = DateTime.Parse(temp3.Value);
                         }
                         SBRElement temp4 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}Declaration.SignatoryIdentifier.Text", out temp4) && !temp4.IsNil)
                         {
-                            string identifierText_229A37 = temp4.Value;
+                            string identifierText = temp4.Value;
                         }
                         //   Assertion CMN.PRIBEZA.GEN.438061 VR.PRIBEZA.GEN.438061 
                         if (report.INTExists)
                         {
                             // Only checked when the report says an intermediary is present; with
                             // no intermediary, any statement type code is accepted.
-                            if (tRT390Value_229A36 != "TrueAndCorrect")
+                            if (tRT390Value != "TrueAndCorrect")
                             {
                                 ProcessMessageDocument ruleProcessMessageDoc = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438061", Severity = ProcessMessageSeverity.Error, Description = "Declaration statement type code is required.", LongDescription = "If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be \"TrueAndCorrect\"." };
                                 ruleProcessMessageDoc.Location = temp0 != null ? this.DeriveSbrElementLocation(temp0) : this.DeriveSbrElementLocation(tupleElement, true) + "/tns:Declaration.StatementType.Code";
@@ -133,7 +133,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 
                                 ProcessMessageDocument message = ruleProcessMessageDoc;
                                 // log Asserts in the instance document as a 'ProcessMessageDocument'
-                                message.Parameters.Add(new ProcessMessageParameter { Name = "TRT390", Value = tRT390Value_229A36 });
+                                message.Parameters.Add(new ProcessMessageParameter { Name = "TRT390", Value = tRT390Value });
 
                                 errors.Add(message);
                             }
@@ -158,18 +158,18 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                     {
                         IDictionary<string, SBRElement> elements = tupleElement.PopulatedChildElementsMap;
                         SBRElement temp0 = null;
-                        string tRT397Value_229A37 = null;
+                        string tRT397Value = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}PersonUnstructuredName.Usage.Code", out temp0) && !temp0.IsNil)
                         {
-                            tRT397Value_229A37 = temp0.Value;
+                            tRT397Value = temp0.Value;
                         }
                         SBRElement temp1 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}PersonUnstructuredName.FullName.Text", out temp1) && !temp1.IsNil)
                         {
-                            string fullNameText_229A37 = temp1.Value;
+                            string fullNameText = temp1.Value;
                         }
                         //   Assertion CMN.PRIBEZA.GEN.438080 VR.PRIBEZA.GEN.438080 
-                        if (tRT397Value_229A37 != "Contact")
+                        if (tRT397Value != "Contact")
                         {
                             ProcessMessageDocument ruleProcessMessageDoc = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.438080", Severity = ProcessMessageSeverity.Error, Description = "Intermediary contact name must have a Usage code of 'Contact'", LongDescription = "The unstructured person name for the Intermediary contact must include a Usage Code of 'Contact'. Please contact your software vendor in order to rectify this error." };
                             ruleProcessMessageDoc.Location = temp0 != null ? this.DeriveSbrElementLocation(temp0) : this.DeriveSbrElementLocation(tupleElement, true) + "/tns:PersonUnstructuredName.Usage.Code";
@@ -177,7 +177,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 
                             ProcessMessageDocument message = ruleProcessMessageDoc;
                             // log Asserts in the instance document as a 'ProcessMessageDocument'
-                            message.Parameters.Add(new ProcessMessageParameter { Name = "TRT397", Value = tRT397Value_229A37 });
+                            message.Parameters.Add(new ProcessMessageParameter { Name = "TRT397", Value = tRT397Value });
 
                             errors.Add(message);
                         }
@@ -202,10 +202,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         IDictionary<string, SBRElement> elements = tupleElement.PopulatedChildElementsMap;
                         bool allElementsPresent = true;
                         SBRElement temp0 = null;
-                        string tRT335Value_229A38 = null;
+                        string tRT335Value = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}ElectronicContact.Telephone.Usage.Code", out temp0) && !temp0.IsNil)
                         {
-                            tRT335Value_229A38 = temp0.Value;
+                            tRT335Value = temp0.Value;
                         }
                         SBRElement temp1 = null;
                         string tRT334Value = null;
@@ -216,12 +216,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         SBRElement temp2 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}ElectronicContact.Telephone.Area.Code", out temp2) && !temp2.IsNil)
                         {
-                            string tRT3411500f298bdf4407385e13ab847aec29dValue_229A38 = temp2.Value;
+                            string areaCode = temp2.Value;
                         }
                         SBRElement temp3 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}ElectronicContact.Telephone.Minimal.Number", out temp3) && !temp3.IsNil)
                         {
-                            string tRT33822163b85521b46c6974493c550b0c1acValue = temp3.Value;
+                            string minimalNumber = temp3.Value;
                         }
                         //   Assertion CMN.PRIBEZA.GEN.500131 VR.PRIBEZA.GEN.500131 
                         if (allElementsPresent)
@@ -231,7 +231,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             // be "01" or "02" in full, because of the ^ and $ anchors. For
                             // example, usage "03" with service line "01" passes, usage "03" with
                             // "1" fails, and usage "3" with "01" fails.
-                            if (tRT335Value_229A38 != "03" || !IsMatch(tRT334Value, @"^(01|02)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                            if (tRT335Value != "03" || !IsMatch(tRT334Value, @"^(01|02)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                             {
                                 ProcessMessageDocument ruleProcessMessageDoc = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.500131", Severity = ProcessMessageSeverity.Error, Description = "Telephone must include usage code '03' and service line code '01' or '02'." };
                                 // The location points at the minimal number element, not at either
@@ -242,7 +242,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 
                                 ProcessMessageDocument message = ruleProcessMessageDoc;
                                 // log Asserts in the instance document as a 'ProcessMessageDocument'
-                                message.Parameters.Add(new ProcessMessageParameter { Name = "TRT335", Value = tRT335Value_229A38 });
+                                message.Parameters.Add(new ProcessMessageParameter { Name = "TRT335", Value = tRT335Value });
                                 // The service line code is logged as received, including its
                                 // original case, even though the match ignored case.
                                 message.Parameters.Add(new ProcessMessageParameter { Name = "TRT334", Value = tRT334Value });
@@ -287,27 +287,27 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         IDictionary<string, SBRElement> elements = tupleElement.PopulatedChildElementsMap;
                         bool allElementsPresent = true;
                         SBRElement temp0 = null;
-                        string tRT190Value_229A28 = null;
+                        string tRT190Value = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}OrganisationNameDetails.OrganisationalNameType.Code", out temp0) && !temp0.IsNil)
                         {
-                            tRT190Value_229A28 = temp0.Value;
+                            tRT190Value = temp0.Value;
                         }
                         SBRElement temp1 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}OrganisationNameDetails.Currency.Code", out temp1) && !temp1.IsNil)
                         {
-                            string currencyCode_229A28 = temp1.Value;
+                            string currencyCode = temp1.Value;
                         }
                         SBRElement temp2 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}OrganisationNameDetails.OrganisationalName.Text", out temp2) && !temp2.IsNil)
                         {
-                            string tRT00068451d7ec041a2b1b3a3ac121e0e31Value_229A28 = temp2.Value;
+                            string organisationalNameText = temp2.Value;
                         }
                         //   Assertion CMN.PRIBEZA.TRT.432595 VR.PRIBEZA.TRT.432595 
                         if (allElementsPresent)
                         {
                             // The pattern is anchored and ignores case, so "mn" or "Mtr" pass, but
                             // "MNX" or "M" do not.
-                            if (!IsMatch(tRT190Value_229A28, @"^(MN|MTR)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                            if (!IsMatch(tRT190Value, @"^(MN|MTR)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                             {
                                 ProcessMessageDocument ruleProcessMessageDoc = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.TRT.432595", Severity = ProcessMessageSeverity.Error, Description = "Organisation Name Type code must be 'MN' or 'MTR'", LongDescription = "A non-individual name must have the Name Type code 'MN' (main) or 'MTR' (main trading name). Please contact your software vendor in order to rectify this error." };
                                 // The reported location is the organisation name text, not the
@@ -342,69 +342,69 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                     {
                         IDictionary<string, SBRElement> elements = tupleElement.PopulatedChildElementsMap;
                         SBRElement temp0 = null;
-                        string tRT271Value_229A32 = null;
+                        string tRT271Value = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Currency.Code", out temp0) && !temp0.IsNil)
                         {
-                            tRT271Value_229A32 = temp0.Value;
+                            tRT271Value = temp0.Value;
                         }
                         SBRElement temp1 = null;
-                        bool tRT2726bc05d80db248969b7c7a472fab1e9aValue_229A32 = false;
+                        bool overseasAddressIndicator = false;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.OverseasAddress.Indicator", out temp1) && !temp1.IsNil)
                         {
-                            tRT2726bc05d80db248969b7c7a472fab1e9aValue_229A32 = ToBoolean(temp1.Value);
+                            overseasAddressIndicator = ToBoolean(temp1.Value);
                         }
                         SBRElement temp2 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Usage.Code", out temp2) && !temp2.IsNil)
                         {
-                            string tRT0007700da9f235247d7b3927fe1c51ae5Value_229A32 = temp2.Value;
+                            string usageCode = temp2.Value;
                         }
                         SBRElement temp3 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line1.Text", out temp3) && !temp3.IsNil)
                         {
-                            string line1Text_229A32 = temp3.Value;
+                            string line1Text = temp3.Value;
                         }
                         SBRElement temp4 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line2.Text", out temp4) && !temp4.IsNil)
                         {
-                            string line2Text_229A32 = temp4.Value;
+                            string line2Text = temp4.Value;
                         }
                         SBRElement temp5 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line3.Text", out temp5) && !temp5.IsNil)
                         {
-                            string line3Text_229A32 = temp5.Value;
+                            string line3Text = temp5.Value;
                         }
                         SBRElement temp6 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line4.Text", out temp6) && !temp6.IsNil)
                         {
-                            string line4Text_229A32 = temp6.Value;
+                            string line4Text = temp6.Value;
                         }
                         SBRElement temp7 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.LocalityName.Text", out temp7) && !temp7.IsNil)
                         {
-                            string localityName_229A32 = temp7.Value;
+                            string localityName = temp7.Value;
                         }
                         SBRElement temp8 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Postcode.Text", out temp8) && !temp8.IsNil)
                         {
-                            string tRT3340a629c4b737447a90935678dd9754a6Value = temp8.Value;
+                            string postcodeText = temp8.Value;
                         }
                         SBRElement temp9 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.StateOrTerritory.Code", out temp9) && !temp9.IsNil)
                         {
-                            string tRT0004099e07a30b14c1e898a35a40c9287be6Value_229A32 = temp9.Value;
+                            string stateOrTerritoryCode = temp9.Value;
                         }
                         SBRElement temp10 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.CountryName.Text", out temp10) && !temp10.IsNil)
                         {
-                            string countryNameText_229A32 = temp10.Value;
+                            string countryNameText = temp10.Value;
                         }
                         SBRElement temp11 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Country.Code", out temp11) && !temp11.IsNil)
                         {
-                            string tRT513b8ba65f34904be2345331e3c4c5193Value_229A32 = temp11.Value;
+                            string countryCode = temp11.Value;
                         }
                         //   Assertion CMN.PRIBEZA.GEN.428202 VR.PRIBEZA.TRT.432795 
-                        if (!IsMatch(tRT271Value_229A32, @"^(C|P)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        if (!IsMatch(tRT271Value, @"^(C|P)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                         {
                             // The message code and the rule identifier attached below differ: one
                             // is CMN.PRIBEZA.GEN.428202 and the other is VR.PRIBEZA.TRT.432795.
@@ -436,15 +436,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         IDictionary<string, SBRElement> elements = tupleElement.PopulatedChildElementsMap;
                         bool allElementsPresent = true;
                         SBRElement temp0 = null;
-                        string tRT0007700da9f235247d7b3927fe1c51ae5Value_229A33 = null;
+                        string usageCode = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Usage.Code", out temp0) && !temp0.IsNil)
                         {
-                            tRT0007700da9f235247d7b3927fe1c51ae5Value_229A33 = temp0.Value;
+                            usageCode = temp0.Value;
                         }
                         SBRElement temp1 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Currency.Code", out temp1) && !temp1.IsNil)
                         {
-                            string currencyCode_229A33 = temp1.Value;
+                            string currencyCode = temp1.Value;
                         }
                         SBRElement temp2 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.OverseasAddress.Indicator", out temp2) && !temp2.IsNil)
@@ -454,54 +454,54 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                         SBRElement temp3 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line1.Text", out temp3) && !temp3.IsNil)
                         {
-                            string tRT192Value_229A33 = temp3.Value;
+                            string tRT192Value = temp3.Value;
                         }
                         SBRElement temp4 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line2.Text", out temp4) && !temp4.IsNil)
                         {
-                            string line2Text_229A33 = temp4.Value;
+                            string line2Text = temp4.Value;
                         }
                         SBRElement temp5 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line3.Text", out temp5) && !temp5.IsNil)
                         {
-                            string line3Text_229A33 = temp5.Value;
+                            string line3Text = temp5.Value;
                         }
                         SBRElement temp6 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Line4.Text", out temp6) && !temp6.IsNil)
                         {
-                            string line4Text_229A33 = temp6.Value;
+                            string line4Text = temp6.Value;
                         }
                         SBRElement temp7 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.LocalityName.Text", out temp7) && !temp7.IsNil)
                         {
-                            string localityName_229A33 = temp7.Value;
+                            string localityName = temp7.Value;
                         }
                         SBRElement temp8 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Postcode.Text", out temp8) && !temp8.IsNil)
                         {
-                            string postcodeText_229A33 = temp8.Value;
+                            string postcodeText = temp8.Value;
                         }
                         SBRElement temp9 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.StateOrTerritory.Code", out temp9) && !temp9.IsNil)
                         {
-                            string stateOrTerritoryCode_229A33 = temp9.Value;
+                            string stateOrTerritoryCode = temp9.Value;
                         }
                         SBRElement temp10 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.CountryName.Text", out temp10) && !temp10.IsNil)
                         {
-                            string countryText_229A33 = temp10.Value;
+                            string countryText = temp10.Value;
                         }
                         SBRElement temp11 = null;
                         if (elements.TryGetValue("{http://www.sbr.gov.au/pribeza/trt}AddressDetails.Country.Code", out temp11) && !temp11.IsNil)
                         {
-                            string countryCode_229A33 = temp11.Value;
+                            string countryCode = temp11.Value;
                         }
                         //   Assertion CMN.PRIBEZA.TRT.432596 VR.PRIBEZA.TRT.432596 
                         if (allElementsPresent)
                         {
                             // The usage code must be the whole string POS or BUS, in any case. For
                             // example, "bus" passes and "POST" fails.
-                            if (!IsMatch(tRT0007700da9f235247d7b3927fe1c51ae5Value_229A33, @"^(POS|BUS)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                            if (!IsMatch(usageCode, @"^(POS|BUS)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                             {
                                 ProcessMessageDocument ruleProcessMessageDoc = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.TRT.432596", Severity = ProcessMessageSeverity.Error, Description = "Address usage code must be 'POS' or 'BUS'", LongDescription = "An address must have a Usage code 'POS' (postal) or 'BUS' (business). Please contact your software vendor in order to rectify this error." };
                                 // The location names address line 1 rather than the usage code
