@@ -979,7 +979,7 @@ namespace Pribeza.CD.Inbound.TRT202002
             // The code must be exactly "R" or "V", with case kept, so a lowercase "r" does not
             // require an FTER.
             if (!string.IsNullOrWhiteSpace(ParentDocument.TRT29)
-                && Regex.IsMatch(ParentDocument.TRT29.ToString(), @"^(R|V)$")
+                && Regex.IsMatch(ParentDocument.TRT29, @"^(R|V)$")
                 && FTERChildDocuments.Count() == 0)
             {
 

@@ -318,9 +318,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                                 ruleProcessMessageDoc.Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRT.432595" } };
                                 // Only the rule identifier is attached here; the offending name
                                 // type code is not added as a parameter.
-                                ProcessMessageDocument message = ruleProcessMessageDoc;
-
-                                errors.Add(message);
+                                errors.Add(ruleProcessMessageDoc);
                             }
                         }
                     }
@@ -412,9 +410,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                             ProcessMessageDocument ruleProcessMessageDoc = new ProcessMessageDocument() { Code = "CMN.PRIBEZA.GEN.428202", Severity = ProcessMessageSeverity.Error, Description = "Address currency code must be \"C\" or \"P\"" };
                             ruleProcessMessageDoc.Location = temp0 != null ? this.DeriveSbrElementLocation(temp0) : this.DeriveSbrElementLocation(tupleElement, true) + "/tns:AddressDetails.Currency.Code";
                             ruleProcessMessageDoc.Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRT.432795" } };
-                            ProcessMessageDocument message = ruleProcessMessageDoc;
-
-                            errors.Add(message);
+                            errors.Add(ruleProcessMessageDoc);
                         }
                     }
                 }
@@ -509,9 +505,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
                                 // Line1 element name appended.
                                 ruleProcessMessageDoc.Location = temp3 != null ? this.DeriveSbrElementLocation(temp3) : this.DeriveSbrElementLocation(tupleElement, true) + "/tns:AddressDetails.Line1.Text";
                                 ruleProcessMessageDoc.Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRT.432596" } };
-                                ProcessMessageDocument message = ruleProcessMessageDoc;
-
-                                errors.Add(message);
+                                errors.Add(ruleProcessMessageDoc);
                             }
                         }
                     }
