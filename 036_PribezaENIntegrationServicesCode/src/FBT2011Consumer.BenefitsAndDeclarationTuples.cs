@@ -69,13 +69,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                             valueFBT99 = Decimal.Parse(elementFBT99.Value);
                         }
                         qName = "{http://www.sbr.gov.au/pribeza/fbt}Remuneration.FringeBenefits.ItemsProvided.Number";
-						// Despite its name, this holds ItemsProvided.Number, a count. It is not
+						// This holds ItemsProvided.Number, a count. It is not
 						// the reduction amount held in valueFBT140.
-						SBRElement elementFBT140Temp;
-                        decimal? valueFBT140Temp = null;
-                        if (elementsMap.TryGetValue(qName, out elementFBT140Temp) && !elementFBT140Temp.IsNil)
+						SBRElement elementItemsProvidedNumber;
+                        decimal? valueItemsProvidedNumber = null;
+                        if (elementsMap.TryGetValue(qName, out elementItemsProvidedNumber) && !elementItemsProvidedNumber.IsNil)
                         {
-                            valueFBT140Temp = Decimal.Parse(elementFBT140Temp.Value);
+                            valueItemsProvidedNumber = Decimal.Parse(elementItemsProvidedNumber.Value);
                         }
                         qName = "{http://www.sbr.gov.au/pribeza/fbt}Remuneration.FringeBenefits.BenefitGrossTaxable.Amount";
 						SBRElement elementFBT12;
@@ -135,14 +135,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 							errors.Add(returnError);
                         }
 						// FBT 399
-                        if (valueFBT140Temp != null && IsMatch(valueFBT139, "^(D|E|H|J|K|L|M|N|P)$", RegexOptions.None))
+                        if (valueItemsProvidedNumber != null && IsMatch(valueFBT139, "^(D|E|H|J|K|L|M|N|P)$", RegexOptions.None))
                         {
 							ProcessMessageDocument returnError = new ProcessMessageDocument
 										{
 											Code = "CMN.PRIBEZA.FBT.000399",
 											Severity = ProcessMessageSeverity.Error,
 											Description = "Number is not required for this Fringe Benefits type",
-											Location = DeriveSbrElementLocation(elementFBT140Temp, false)
+											Location = DeriveSbrElementLocation(elementItemsProvidedNumber, false)
 										};
                             returnError.Parameters = new ProcessMessageParameters
                             {

@@ -48,82 +48,82 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									// every tuple that passes the context filter.
 									bool isBusinessUser = true;
 									
-									SBRElement sBRElement10 = null;
-									string val10 = null;
+									SBRElement usageCodeElement = null;
+									string usageCode = null;
 									
-									SBRElement sBRElement14 = null;
-									string val14 = null;
+									SBRElement familyNameElement = null;
+									string familyName = null;
 									
-									SBRElement sBRElement18 = null;
-									string val18 = null;
+									SBRElement nameTypeCodeElement = null;
+									string nameTypeCode = null;
 									
-									SBRElement sBRElement23 = null;
-									string val23 = null;
-									
-									
-									SBRElement sBRElement29 = null;
-									
-									SBRElement sBRElement30 = null;
+									SBRElement currencyCodeElement = null;
+									string currencyCode = null;
 									
 									
-									SBRElement sBRElement32 = null;
+									SBRElement titleElement = null;
 									
-									SBRElement sBRElement33 = null;
+									SBRElement nameSuffixElement = null;
 									
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.Usage.Code", out sBRElement10) && !sBRElement10.IsNil)
+									SBRElement givenNameElement = null;
+									
+									SBRElement otherGivenNameElement = null;
+									
+									
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.Usage.Code", out usageCodeElement) && !usageCodeElement.IsNil)
 										{
-											val10 = sBRElement10.Value;
+											usageCode = usageCodeElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.FamilyName.Text", out sBRElement14) && !sBRElement14.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.FamilyName.Text", out familyNameElement) && !familyNameElement.IsNil)
 										{
-											val14 = sBRElement14.Value;
+											familyName = familyNameElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.PersonNameType.Code", out sBRElement18) && !sBRElement18.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.PersonNameType.Code", out nameTypeCodeElement) && !nameTypeCodeElement.IsNil)
 										{
-											val18 = sBRElement18.Value;
+											nameTypeCode = nameTypeCodeElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.Currency.Code", out sBRElement23) && !sBRElement23.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.Currency.Code", out currencyCodeElement) && !currencyCodeElement.IsNil)
 										{
-											val23 = sBRElement23.Value;
+											currencyCode = currencyCodeElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.Title.Text", out sBRElement29) && !sBRElement29.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.Title.Text", out titleElement) && !titleElement.IsNil)
 										{
-											_ = sBRElement29.Value;
+											_ = titleElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.NameSuffix.Text", out sBRElement30) && !sBRElement30.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.NameSuffix.Text", out nameSuffixElement) && !nameSuffixElement.IsNil)
 										{
-											_ = sBRElement30.Value;
+											_ = nameSuffixElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.GivenName.Text", out sBRElement32) && !sBRElement32.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.GivenName.Text", out givenNameElement) && !givenNameElement.IsNil)
 										{
-											_ = sBRElement32.Value;
+											_ = givenNameElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.OtherGivenName.Text", out sBRElement33) && !sBRElement33.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}PersonNameDetails.OtherGivenName.Text", out otherGivenNameElement) && !otherGivenNameElement.IsNil)
 										{
-											_ = sBRElement33.Value;
+											_ = otherGivenNameElement.Value;
 										}
 									
 									
 									// The usage check uses IgnoreCase, so "contact" passes as well
-									// as "Contact". The location comes from sBRElement10, which is
+									// as "Contact". The location comes from usageCodeElement, which is
 									// still null when the usage element is absent.
 									if (isBusinessUser
-											&& !IsMatch(val10, "^(Identifier|Contact)$", RegexOptions.IgnoreCase))
+											&& !IsMatch(usageCode, "^(Identifier|Contact)$", RegexOptions.IgnoreCase))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.FBT.000452",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person Name Usage code is invalid. It must be either ""Identifier"" or ""Contact"".",
-													Location = DeriveSbrElementLocation(sBRElement10)
+													Location = DeriveSbrElementLocation(usageCodeElement)
 												};
 											// The rule identifier parameter repeats the error
 											// code's suffix with a VR prefix in place of CMN. Keep
@@ -137,14 +137,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									// family name is present, so a blank family name skips it. A
 									// present family name with no type code adds both this error
 									// and 410216 further down.
-									if (!String.IsNullOrWhiteSpace(val14) && val18 != "LGL")
+									if (!String.IsNullOrWhiteSpace(familyName) && nameTypeCode != "LGL")
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.000462",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person Name Type Code must be ""LGL""",
-													Location = DeriveSbrElementLocation(sBRElement18)
+													Location = DeriveSbrElementLocation(nameTypeCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.000462" }};
 											errors.Add(error);
@@ -153,28 +153,28 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									// A currency code made only of whitespace counts as missing,
 									// the same as an absent or nil element.
 									if (isBusinessUser
-											&& String.IsNullOrWhiteSpace(val23))
+											&& String.IsNullOrWhiteSpace(currencyCode))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410183",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person Name Currency Code must be present",
-													Location = DeriveSbrElementLocation(sBRElement23)
+													Location = DeriveSbrElementLocation(currencyCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.410183" }};
 											errors.Add(error);
 										}
 									
 									if (isBusinessUser 
-											&& String.IsNullOrWhiteSpace(val18))
+											&& String.IsNullOrWhiteSpace(nameTypeCode))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410216",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Person NameType code must be present",
-													Location = DeriveSbrElementLocation(sBRElement18)
+													Location = DeriveSbrElementLocation(nameTypeCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.410216" }};
 											errors.Add(error);
@@ -201,47 +201,47 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 								{
 									var sbrElementMap = sbrElement.PopulatedChildElementsMap;
 									
-									SBRElement sBRElement1 = null;
-									string val1 = null;
+									SBRElement organisationalNameElement = null;
+									string organisationalName = null;
 									
-									SBRElement sBRElement2 = null;
-									string val2 = null;
+									SBRElement nameTypeCodeElement = null;
+									string nameTypeCode = null;
 									
 									bool isBusinessUser = true;
 									
-									SBRElement sBRElement4 = null;
-									string val4 = null;
+									SBRElement currencyCodeElement = null;
+									string currencyCode = null;
 									
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}OrganisationNameDetails.OrganisationalName.Text", out sBRElement1) && !sBRElement1.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}OrganisationNameDetails.OrganisationalName.Text", out organisationalNameElement) && !organisationalNameElement.IsNil)
 										{
-											val1 = sBRElement1.Value;
+											organisationalName = organisationalNameElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}OrganisationNameDetails.OrganisationalNameType.Code", out sBRElement2) && !sBRElement2.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}OrganisationNameDetails.OrganisationalNameType.Code", out nameTypeCodeElement) && !nameTypeCodeElement.IsNil)
 										{
-											val2 = sBRElement2.Value;
+											nameTypeCode = nameTypeCodeElement.Value;
 										}
 									
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}OrganisationNameDetails.Currency.Code", out sBRElement4) && !sBRElement4.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}OrganisationNameDetails.Currency.Code", out currencyCodeElement) && !currencyCodeElement.IsNil)
 										{
-											val4 = sBRElement4.Value;
+											currencyCode = currencyCodeElement.Value;
 										}
 									
 									
 									// This applies only when the organisation name is not blank.
 									// Codes are matched whole and without regard to case, so "mtr"
 									// passes but "MNX" fails.
-									if (!String.IsNullOrWhiteSpace(val1)
-											&& !IsMatch(val2, "^(MN|MTR)$", RegexOptions.IgnoreCase))
+									if (!String.IsNullOrWhiteSpace(organisationalName)
+											&& !IsMatch(nameTypeCode, "^(MN|MTR)$", RegexOptions.IgnoreCase))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.000465",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Organisation name type code must be ""MN"" or ""MTR""",
-													Location = DeriveSbrElementLocation(sBRElement2)
+													Location = DeriveSbrElementLocation(nameTypeCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.000465" }};
 											errors.Add(error);
@@ -251,14 +251,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									// not C or P) cannot both fire for the same tuple, because one
 									// needs a blank value and the other a non-blank one.
 									if (isBusinessUser
-											&& String.IsNullOrWhiteSpace(val4))
+											&& String.IsNullOrWhiteSpace(currencyCode))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410140",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Organisation Name Currency Code must be present",
-													Location = DeriveSbrElementLocation(sBRElement4)
+													Location = DeriveSbrElementLocation(currencyCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.410140" }};
 											errors.Add(error);
@@ -268,14 +268,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									// name is present. A named tuple with no type code can
 									// therefore add both 000465 and 410147.
 									if (isBusinessUser
-											&& String.IsNullOrWhiteSpace(val2))
+											&& String.IsNullOrWhiteSpace(nameTypeCode))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410147",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Name Type Code must be present if Name of the Interposed Entity is present.",
-													Location = DeriveSbrElementLocation(sBRElement2)
+													Location = DeriveSbrElementLocation(nameTypeCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.410147" }};
 											errors.Add(error);
@@ -283,8 +283,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									
 									// A whole-string match, so "C" or "p" passes but "CP" or
 									// "Current" fails.
-									if (!String.IsNullOrWhiteSpace(val4)
-											&& !IsMatch(val4, "^(C|P)$", RegexOptions.IgnoreCase))
+									if (!String.IsNullOrWhiteSpace(currencyCode)
+											&& !IsMatch(currencyCode, "^(C|P)$", RegexOptions.IgnoreCase))
 										{
 											error = new ProcessMessageDocument()
 												{
@@ -292,7 +292,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Orgnaisation name Currency code must be 'C' or 'P'",
 													LongDescription = @"Organisation Name Details Currency Code must be 'C' for current organisation name or 'P' for previous organisation name",
-													Location = DeriveSbrElementLocation(sBRElement4)
+													Location = DeriveSbrElementLocation(currencyCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.430850" }};
 											errors.Add(error);
@@ -319,120 +319,120 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 								{
 									var sbrElementMap = sbrElement.PopulatedChildElementsMap;
 									
-									SBRElement sBRElement1 = null;
-									string val1 = null;
+									SBRElement line1Element = null;
+									string line1 = null;
 									
-									SBRElement sBRElement2 = null;
-									string val2 = null;
+									SBRElement usageCodeElement = null;
+									string usageCode = null;
 									
 									bool isBusinessUser = true;
 									
-									SBRElement sBRElement4 = null;
-									string val4 = null;
+									SBRElement currencyCodeElement = null;
+									string currencyCode = null;
 									
-									SBRElement sBRElement5 = null;
-									bool val5 = false;
-									
-									
-									SBRElement sBRElement7 = null;
-									
-									SBRElement sBRElement8 = null;
-									
-									SBRElement sBRElement9 = null;
-									
-									SBRElement sBRElement10 = null;
-									
-									SBRElement sBRElement11 = null;
-									
-									SBRElement sBRElement12 = null;
+									SBRElement overseasAddressIndicatorElement = null;
+									bool overseasAddressIndicator = false;
 									
 									
-									SBRElement sBRElement14 = null;
+									SBRElement line2Element = null;
 									
-									SBRElement sBRElement15 = null;
+									SBRElement line3Element = null;
 									
-															
+									SBRElement line4Element = null;
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line1.Text", out sBRElement1) && !sBRElement1.IsNil)
-										{
-											val1 = sBRElement1.Value;
-										}
+									SBRElement localityNameElement = null;
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Usage.Code", out sBRElement2) && !sBRElement2.IsNil)
-										{
-											val2 = sBRElement2.Value;
-										}
+									SBRElement postcodeElement = null;
+									
+									SBRElement stateOrTerritoryElement = null;
+									
+									
+									SBRElement countryNameElement = null;
+									
+									SBRElement countryCodeElement = null;
 									
 															
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Currency.Code", out sBRElement4) && !sBRElement4.IsNil)
+									
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line1.Text", out line1Element) && !line1Element.IsNil)
 										{
-											val4 = sBRElement4.Value;
+											line1 = line1Element.Value;
+										}
+									
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Usage.Code", out usageCodeElement) && !usageCodeElement.IsNil)
+										{
+											usageCode = usageCodeElement.Value;
+										}
+									
+															
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Currency.Code", out currencyCodeElement) && !currencyCodeElement.IsNil)
+										{
+											currencyCode = currencyCodeElement.Value;
 										}
 									
 															// The overseas indicator stays false when the
 															// element is absent or nil. Otherwise it takes
 															// whatever ToBoolean returns for the raw text.
-															if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.OverseasAddress.Indicator", out sBRElement5) && !sBRElement5.IsNil)
+															if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.OverseasAddress.Indicator", out overseasAddressIndicatorElement) && !overseasAddressIndicatorElement.IsNil)
 										{
-											val5 = ToBoolean(sBRElement5.Value);
+											overseasAddressIndicator = ToBoolean(overseasAddressIndicatorElement.Value);
 										}
 									
 									
 															
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line2.Text", out sBRElement7) && !sBRElement7.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line2.Text", out line2Element) && !line2Element.IsNil)
 										{
-											_ = sBRElement7.Value;
+											_ = line2Element.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line3.Text", out sBRElement8) && !sBRElement8.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line3.Text", out line3Element) && !line3Element.IsNil)
 										{
-											_ = sBRElement8.Value;
+											_ = line3Element.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line4.Text", out sBRElement9) && !sBRElement9.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Line4.Text", out line4Element) && !line4Element.IsNil)
 										{
-											_ = sBRElement9.Value;
+											_ = line4Element.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.LocalityName.Text", out sBRElement10) && !sBRElement10.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.LocalityName.Text", out localityNameElement) && !localityNameElement.IsNil)
 										{
-											_ = sBRElement10.Value;
+											_ = localityNameElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Postcode.Text", out sBRElement11) && !sBRElement11.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Postcode.Text", out postcodeElement) && !postcodeElement.IsNil)
 										{
-											_ = sBRElement11.Value;
+											_ = postcodeElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.StateOrTerritory.Code", out sBRElement12) && !sBRElement12.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.StateOrTerritory.Code", out stateOrTerritoryElement) && !stateOrTerritoryElement.IsNil)
 										{
-											_ = sBRElement12.Value;
+											_ = stateOrTerritoryElement.Value;
 										}
 									
 															
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.CountryName.Text", out sBRElement14) && !sBRElement14.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.CountryName.Text", out countryNameElement) && !countryNameElement.IsNil)
 										{
-											_ = sBRElement14.Value;
+											_ = countryNameElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Country.Code", out sBRElement15) && !sBRElement15.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Country.Code", out countryCodeElement) && !countryCodeElement.IsNil)
 										{
-											_ = sBRElement15.Value;
+											_ = countryCodeElement.Value;
 										}
 									
 																		
 									// The usage code is only required to be POS or BUS when
 									// address line 1 is not blank. An address with no line 1 skips
 									// this check.
-									if (!String.IsNullOrWhiteSpace(val1)
-											&& !IsMatch(val2, "^(POS|BUS)$", RegexOptions.IgnoreCase))
+									if (!String.IsNullOrWhiteSpace(line1)
+											&& !IsMatch(usageCode, "^(POS|BUS)$", RegexOptions.IgnoreCase))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.000467",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Address usage code must be ""POS"" or ""BUS""",
-													Location = DeriveSbrElementLocation(sBRElement2)
+													Location = DeriveSbrElementLocation(usageCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.000467" }};
 											errors.Add(error);
@@ -441,14 +441,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									// Unlike 000467, this is not conditioned on line 1, so a tuple
 									// with only a usage code still needs a currency code.
 									if (isBusinessUser
-											&& String.IsNullOrWhiteSpace(val4))
+											&& String.IsNullOrWhiteSpace(currencyCode))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.410148",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Address Currency Code must be present if an Address is present.",
-													Location = DeriveSbrElementLocation(sBRElement4)
+													Location = DeriveSbrElementLocation(currencyCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.410148" }};
 											errors.Add(error);
@@ -456,15 +456,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									
 									// This only applies to a non-blank currency code, so a missing
 									// code reports 410148 alone and not this error as well.
-									if (!String.IsNullOrWhiteSpace(val4)
-											&& !IsMatch(val4, "^(C|P)$", RegexOptions.IgnoreCase))
+									if (!String.IsNullOrWhiteSpace(currencyCode)
+											&& !IsMatch(currencyCode, "^(C|P)$", RegexOptions.IgnoreCase))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.428202",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Address currency code must be ""C"" or ""P""",
-													Location = DeriveSbrElementLocation(sBRElement4)
+													Location = DeriveSbrElementLocation(currencyCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.428202" }};
 											errors.Add(error);
@@ -494,37 +494,37 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									var sbrElementMap = sbrElement.PopulatedChildElementsMap;
 									bool isBusinessUser = true;
 									
-									SBRElement sBRElement1 = null;
-									string val1 = null;
+									SBRElement telephoneNumberElement = null;
+									string telephoneNumber = null;
 									
-									SBRElement sBRElement4 = null;
-									string val4 = null;
+									SBRElement usageCodeElement = null;
+									string usageCode = null;
 									
-									SBRElement sBRElement5 = null;
-									string val5 = null;
+									SBRElement serviceLineCodeElement = null;
+									string serviceLineCode = null;
 									
-									SBRElement sBRElement7 = null;
+									SBRElement areaCodeElement = null;
 									
 									
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.Minimal.Number", out sBRElement1) && !sBRElement1.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.Minimal.Number", out telephoneNumberElement) && !telephoneNumberElement.IsNil)
 										{
-											val1 = sBRElement1.Value;
+											telephoneNumber = telephoneNumberElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.Usage.Code", out sBRElement4) && !sBRElement4.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.Usage.Code", out usageCodeElement) && !usageCodeElement.IsNil)
 										{
-											val4 = sBRElement4.Value;
+											usageCode = usageCodeElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.ServiceLine.Code", out sBRElement5) && !sBRElement5.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.ServiceLine.Code", out serviceLineCodeElement) && !serviceLineCodeElement.IsNil)
 										{
-											val5 = sBRElement5.Value;
+											serviceLineCode = serviceLineCodeElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.Area.Code", out sBRElement7) && !sBRElement7.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.Telephone.Area.Code", out areaCodeElement) && !areaCodeElement.IsNil)
 										{
-											_ = sBRElement7.Value;
+											_ = areaCodeElement.Value;
 										}
 									
 																		
@@ -533,7 +533,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									// "03", compared case-sensitively, while the service line must
 									// match 01 or 02 as a whole string. For example, usage "03"
 									// with service line "1" still fails.
-									if (isBusinessUser && (val1 == null || val4 != "03" || !IsMatch(val5, "^(01|02)$", RegexOptions.IgnoreCase)))
+									if (isBusinessUser && (telephoneNumber == null || usageCode != "03" || !IsMatch(serviceLineCode, "^(01|02)$", RegexOptions.IgnoreCase)))
 										{
 											error = new ProcessMessageDocument()
 												{
@@ -541,16 +541,16 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Telephone must include number, usage code '03' and service line code '01' or '02'.",
 													LongDescription = @"A telephone must include the number, a usage code of '03' - contact, and a service line code of '01' - Mobile or '02' - Landline or fixed line. An two digit area code should be provided for a landline.",
-													Location = DeriveSbrElementLocation(sBRElement1)
+													Location = DeriveSbrElementLocation(telephoneNumberElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.432016" }};
 											// The values are added as read and may be null when
 											// the element was absent or nil. FBT61, FBT134 and
 											// FBT135 name the number, the usage code and the
 											// service line.
-											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT61", Value = val1 });
-											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT134", Value = val4 });
-											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT135", Value = val5 });
+											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT61", Value = telephoneNumber });
+											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT134", Value = usageCode });
+											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT135", Value = serviceLineCode });
 											errors.Add(error);
 										}
 								}
@@ -575,39 +575,39 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 									var sbrElementMap = sbrElement.PopulatedChildElementsMap;
 									bool isBusinessUser = true;
 									
-									SBRElement sBRElement1 = null;
-									string val1 = null;
+									SBRElement emailAddressElement = null;
+									string emailAddress = null;
 									
-									SBRElement sBRElement2 = null;
-									string val2 = null;
+									SBRElement usageCodeElement = null;
+									string usageCode = null;
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.ElectronicMail.Address.Text", out sBRElement1) && !sBRElement1.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.ElectronicMail.Address.Text", out emailAddressElement) && !emailAddressElement.IsNil)
 										{
-											val1 = sBRElement1.Value;
+											emailAddress = emailAddressElement.Value;
 										}
 									
-									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.ElectronicMail.Usage.Code", out sBRElement2) && !sBRElement2.IsNil)
+									if (sbrElementMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}ElectronicContact.ElectronicMail.Usage.Code", out usageCodeElement) && !usageCodeElement.IsNil)
 										{
-											val2 = sBRElement2.Value;
+											usageCode = usageCodeElement.Value;
 										}
 									
 									// The address is tested with IsNullOrWhiteSpace, unlike the
 									// telephone number, which is only tested for null. The "03"
 									// comparison is case-sensitive and exact, so " 03" fails.
-									if (isBusinessUser && (String.IsNullOrWhiteSpace(val1) || val2 != "03"))
+									if (isBusinessUser && (String.IsNullOrWhiteSpace(emailAddress) || usageCode != "03"))
 										{
 											error = new ProcessMessageDocument()
 												{
 													Code = "CMN.PRIBEZA.GEN.436276",
 													Severity = ProcessMessageSeverity.Error,
 													Description = @"Email address must include an address and a usage code '03'",
-													Location = DeriveSbrElementLocation(sBRElement2)
+													Location = DeriveSbrElementLocation(usageCodeElement)
 												};
 											error.Parameters = new ProcessMessageParameters() { new ProcessMessageParameter() { Name ="RuleIdentifier", Value = "VR.PRIBEZA.GEN.436276" }};
 											// FBT62 is the address and FBT133 is the usage code.
 											// Either may be null.
-											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT62", Value = val1 });
-											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT133", Value = val2 });
+											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT62", Value = emailAddress });
+											error.Parameters.Add(new ProcessMessageParameter() { Name = "FBT133", Value = usageCode });
 											errors.Add(error);
 										}
 									
