@@ -16,10 +16,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             // These start as null rather than zero. If a collection is absent, its value stays
             // null, and a lifted comparison such as null > 0 is false, so an absent collection
             // never sets off the rule.
-            decimal? A = new decimal?();
-            decimal? B = new decimal?();
-            decimal? C = new decimal?();
-            decimal? F = new decimal?();
+            decimal? firstPositiveIDS5 = new decimal?();
+            decimal? firstPositiveIDS6 = new decimal?();
+            decimal? firstPositiveIDS12 = new decimal?();
+            decimal? firstPositiveIDS13 = new decimal?();
             if (report.ForeignCountriesCollection != null)
             {
                 // The repeating rows of all foreign countries are flattened, and rows whose inner
@@ -27,28 +27,28 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                 // negative and null amounts are passed over. For example, row amounts 0, -3, 150,
                 // 20 give 150. If no amount qualifies, FirstOrDefault on decimal? returns null,
                 // not 0.
-                A = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS5 > 0).Select(i => i.IDS5).FirstOrDefault();
-                B = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS6 > 0).Select(i => i.IDS6).FirstOrDefault();
+                firstPositiveIDS5 = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS5 > 0).Select(i => i.IDS5).FirstOrDefault();
+                firstPositiveIDS6 = report.ForeignCountriesCollection.Where(i => i.ForeignCountries_ActivityCodeCollection != null).SelectMany(i => i.ForeignCountries_ActivityCodeCollection).Where(i => i.IDS6 > 0).Select(i => i.IDS6).FirstOrDefault();
             }
             if (report.SpecifiedCountriesCollection != null)
             {
                 // This works the same way as the foreign-countries lookup, but over the
-                // specified-countries rows. C and F are filled independently, so either one may be
+                // specified-countries rows. firstPositiveIDS12 and firstPositiveIDS13 are filled independently, so either one may be
                 // null while the other is set.
-                C = report.SpecifiedCountriesCollection.Where(i => i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => i.IDS12 > 0).Select(i => i.IDS12).FirstOrDefault();
-                F = report.SpecifiedCountriesCollection.Where(i => i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => i.IDS13 > 0).Select(i => i.IDS13).FirstOrDefault();
+                firstPositiveIDS12 = report.SpecifiedCountriesCollection.Where(i => i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => i.IDS12 > 0).Select(i => i.IDS12).FirstOrDefault();
+                firstPositiveIDS13 = report.SpecifiedCountriesCollection.Where(i => i.SpecifiedCountries_ActivityCodeCollection != null).SelectMany(i => i.SpecifiedCountries_ActivityCodeCollection).Where(i => i.IDS13 > 0).Select(i => i.IDS13).FirstOrDefault();
             }
             // The error fires only when at least one dealings amount is above zero and every
             // listed expenditure and revenue amount is either absent or exactly zero.
             // GetValueOrDefault turns an absent amount into 0, so absent and zero are treated the
             // same. A negative amount, such as -5, is not zero and so suppresses the error. For
-            // example, if A is 150 and every listed amount is null, the error is added; if any one
+            // example, if firstPositiveIDS5 is 150 and every listed amount is null, the error is added; if any one
             // of them is 1, it is not. To add an amount to this rule, it must go both here and in
             // the parameter list.
-            if ((A > 0 || B > 0 || C > 0 || F > 0) && (report.IDS17.GetValueOrDefault() == 0 && report.IDS18.GetValueOrDefault() == 0 && report.IDS22.GetValueOrDefault() == 0 && report.IDS23.GetValueOrDefault() == 0 && report.IDS26.GetValueOrDefault() == 0 && report.IDS27.GetValueOrDefault() == 0 && report.IDS31.GetValueOrDefault() == 0 && report.IDS32.GetValueOrDefault() == 0 && report.IDS36.GetValueOrDefault() == 0 && report.IDS37.GetValueOrDefault() == 0 && report.IDS40.GetValueOrDefault() == 0 && report.IDS41.GetValueOrDefault() == 0 && report.IDS44.GetValueOrDefault() == 0 && report.IDS45.GetValueOrDefault() == 0 && report.IDS48.GetValueOrDefault() == 0 && report.IDS49.GetValueOrDefault() == 0 && report.IDS52.GetValueOrDefault() == 0 && report.IDS53.GetValueOrDefault() == 0 && report.IDS56.GetValueOrDefault() == 0 && report.IDS57.GetValueOrDefault() == 0 && report.IDS60.GetValueOrDefault() == 0 && report.IDS61.GetValueOrDefault() == 0 && report.IDS64.GetValueOrDefault() == 0 && report.IDS65.GetValueOrDefault() == 0 && report.IDS68.GetValueOrDefault() == 0 && report.IDS69.GetValueOrDefault() == 0 && report.IDS72.GetValueOrDefault() == 0 && report.IDS73.GetValueOrDefault() == 0 && report.IDS76.GetValueOrDefault() == 0 && report.IDS77.GetValueOrDefault() == 0 && report.IDS82.GetValueOrDefault() == 0 && report.IDS83.GetValueOrDefault() == 0 && report.IDS89.GetValueOrDefault() == 0 && report.IDS90.GetValueOrDefault() == 0 && report.IDS93.GetValueOrDefault() == 0 && report.IDS94.GetValueOrDefault() == 0 && report.IDS102.GetValueOrDefault() == 0 && report.IDS103.GetValueOrDefault() == 0 && report.IDS106.GetValueOrDefault() == 0 && report.IDS107.GetValueOrDefault() == 0 && report.IDS110.GetValueOrDefault() == 0 && report.IDS111.GetValueOrDefault() == 0 && report.IDS114.GetValueOrDefault() == 0 && report.IDS115.GetValueOrDefault() == 0 && report.IDS118.GetValueOrDefault() == 0 && report.IDS119.GetValueOrDefault() == 0 && report.IDS124.GetValueOrDefault() == 0 && report.IDS125.GetValueOrDefault() == 0))
+            if ((firstPositiveIDS5 > 0 || firstPositiveIDS6 > 0 || firstPositiveIDS12 > 0 || firstPositiveIDS13 > 0) && (report.IDS17.GetValueOrDefault() == 0 && report.IDS18.GetValueOrDefault() == 0 && report.IDS22.GetValueOrDefault() == 0 && report.IDS23.GetValueOrDefault() == 0 && report.IDS26.GetValueOrDefault() == 0 && report.IDS27.GetValueOrDefault() == 0 && report.IDS31.GetValueOrDefault() == 0 && report.IDS32.GetValueOrDefault() == 0 && report.IDS36.GetValueOrDefault() == 0 && report.IDS37.GetValueOrDefault() == 0 && report.IDS40.GetValueOrDefault() == 0 && report.IDS41.GetValueOrDefault() == 0 && report.IDS44.GetValueOrDefault() == 0 && report.IDS45.GetValueOrDefault() == 0 && report.IDS48.GetValueOrDefault() == 0 && report.IDS49.GetValueOrDefault() == 0 && report.IDS52.GetValueOrDefault() == 0 && report.IDS53.GetValueOrDefault() == 0 && report.IDS56.GetValueOrDefault() == 0 && report.IDS57.GetValueOrDefault() == 0 && report.IDS60.GetValueOrDefault() == 0 && report.IDS61.GetValueOrDefault() == 0 && report.IDS64.GetValueOrDefault() == 0 && report.IDS65.GetValueOrDefault() == 0 && report.IDS68.GetValueOrDefault() == 0 && report.IDS69.GetValueOrDefault() == 0 && report.IDS72.GetValueOrDefault() == 0 && report.IDS73.GetValueOrDefault() == 0 && report.IDS76.GetValueOrDefault() == 0 && report.IDS77.GetValueOrDefault() == 0 && report.IDS82.GetValueOrDefault() == 0 && report.IDS83.GetValueOrDefault() == 0 && report.IDS89.GetValueOrDefault() == 0 && report.IDS90.GetValueOrDefault() == 0 && report.IDS93.GetValueOrDefault() == 0 && report.IDS94.GetValueOrDefault() == 0 && report.IDS102.GetValueOrDefault() == 0 && report.IDS103.GetValueOrDefault() == 0 && report.IDS106.GetValueOrDefault() == 0 && report.IDS107.GetValueOrDefault() == 0 && report.IDS110.GetValueOrDefault() == 0 && report.IDS111.GetValueOrDefault() == 0 && report.IDS114.GetValueOrDefault() == 0 && report.IDS115.GetValueOrDefault() == 0 && report.IDS118.GetValueOrDefault() == 0 && report.IDS119.GetValueOrDefault() == 0 && report.IDS124.GetValueOrDefault() == 0 && report.IDS125.GetValueOrDefault() == 0))
             {
                 // Location always points at the foreign-countries activity code. This holds even
-                // when only C or F, from the specified-countries rows, set off the rule.
+                // when only firstPositiveIDS12 or firstPositiveIDS13, from the specified-countries rows, set off the rule.
                 response.Add(new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.IDS.440005",
@@ -66,10 +66,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 							Name = "RuleIdentifier", 
 							Value = "VR.PRIBEZA.IDS.440005", 
 						},
-                        new ProcessMessageParameter { Name="IDS5", Value=A.GetValueOrDefault().ToString() }, 
-                        new ProcessMessageParameter { Name="IDS6", Value=B.GetValueOrDefault().ToString() }, 
-                        new ProcessMessageParameter { Name="IDS12", Value=C.GetValueOrDefault().ToString() }, 
-                        new ProcessMessageParameter { Name="IDS13", Value=F.GetValueOrDefault().ToString() }, 
+                        new ProcessMessageParameter { Name="IDS5", Value=firstPositiveIDS5.GetValueOrDefault().ToString() }, 
+                        new ProcessMessageParameter { Name="IDS6", Value=firstPositiveIDS6.GetValueOrDefault().ToString() }, 
+                        new ProcessMessageParameter { Name="IDS12", Value=firstPositiveIDS12.GetValueOrDefault().ToString() }, 
+                        new ProcessMessageParameter { Name="IDS13", Value=firstPositiveIDS13.GetValueOrDefault().ToString() }, 
                         new ProcessMessageParameter { Name="IDS17", Value=report.IDS17.GetValueOrDefault().ToString() }, 
                         new ProcessMessageParameter { Name="IDS18", Value=report.IDS18.GetValueOrDefault().ToString() }, 
                         new ProcessMessageParameter { Name="IDS22", Value=report.IDS22.GetValueOrDefault().ToString() }, 
