@@ -42,12 +42,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         // same by the checks below.
                         var refs = tuple.PopulatedChildElementsMap;
                         SBRElement subtmpelm = null;
-                        string t1 = null;
+                        string statementTypeCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}Declaration.StatementType.Code", out subtmpelm)) 
                         {
                             if (!subtmpelm.IsNil)
                             {
-                                t1 = subtmpelm.Value;
+                                statementTypeCode = subtmpelm.Value;
                             }
                         }
                         SBRElement subtmpelm1 = null;
@@ -93,7 +93,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         // This check runs once per declaration tuple. It rejects any tuple whose
                         // statement type is missing, nil or not exactly "TrueAndCorrect"
                         // (case-sensitive), but only when the report has an intermediary.
-                        if (report.INTExists && t1 != "TrueAndCorrect") 
+                        if (report.INTExists && statementTypeCode != "TrueAndCorrect") 
                         {
                             var doc = new ProcessMessageDocument {Code = "CMN.PRIBEZA.GEN.438061",
                         Severity = ProcessMessageSeverity.Error,
@@ -101,7 +101,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         LongDescription = "If an Intermediary is present, Intermediary declaration statement type code must be supplied and must be \"TrueAndCorrect\".",
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:Declaration.StatementType.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438061"}}};
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR270", Value = t1 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR270", Value = statementTypeCode } );
                             errors.Add(doc);
                         }
                         // The single-declaration count comes from the whole report, not from this
@@ -146,30 +146,30 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         // same form as other generated validators.
                         bool inc = true;
                         SBRElement subtmpelm = null;
-                        string t1 = null;
+                        string currencyCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}PersonNameDetails.Currency.Code", out subtmpelm)) 
                         {
                             if (!subtmpelm.IsNil)
                             {
-                                t1 = subtmpelm.Value;
+                                currencyCode = subtmpelm.Value;
                             }
                         }
                         SBRElement subtmpelm1 = null;
-                        string t2 = null;
+                        string nameTypeCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}PersonNameDetails.PersonNameType.Code", out subtmpelm1)) 
                         {
                             if (!subtmpelm1.IsNil)
                             {
-                                t2 = subtmpelm1.Value;
+                                nameTypeCode = subtmpelm1.Value;
                             }
                         }
                         SBRElement subtmpelm2 = null;
-                        string t3 = null;
+                        string usageCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}PersonNameDetails.Usage.Code", out subtmpelm2)) 
                         {
                             if (!subtmpelm2.IsNil)
                             {
-                                t3 = subtmpelm2.Value;
+                                usageCode = subtmpelm2.Value;
                             }
                         }
                         SBRElement subtmpelm3 = null;
@@ -215,7 +215,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
 
                         // Whitespace-only values count as missing for this presence check. They
                         // still fail 436294 below because they are not "C".
-                        if (inc && string.IsNullOrWhiteSpace(t1)) 
+                        if (inc && string.IsNullOrWhiteSpace(currencyCode)) 
                         {
                             var doc = new ProcessMessageDocument
                         {
@@ -227,10 +227,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         };
                             // The submitted value is attached even when null, so the message
                             // carries an empty parameter for missing input.
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR275", Value = t1 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR275", Value = currencyCode } );
                             errors.Add(doc);
                         }
-                        if (inc && string.IsNullOrWhiteSpace(t2)) 
+                        if (inc && string.IsNullOrWhiteSpace(nameTypeCode)) 
                         {
                             var doc = new ProcessMessageDocument
                         {
@@ -240,7 +240,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         Location = subtmpelm1 != null ? DeriveSbrElementLocation(subtmpelm1, false) : DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.PersonNameType.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.410216"}}
                         };
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR273", Value = t2 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR273", Value = nameTypeCode } );
                             errors.Add(doc);
                         }
                         
@@ -249,7 +249,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         // code therefore raises 410183, 410216 if its type is also empty, and this
                         // rule as well. The comparisons are case-sensitive ("lgl" fails), unlike
                         // the regex checks in the organisation method.
-                        if (inc && (t2 != "LGL" || t1 != "C" || t3 != "Contact")) 
+                        if (inc && (nameTypeCode != "LGL" || currencyCode != "C" || usageCode != "Contact")) 
                         {
                             var doc = new ProcessMessageDocument
                             {
@@ -260,9 +260,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         Location = subtmpelm5 != null ? DeriveSbrElementLocation(subtmpelm5, false) : DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.FamilyName.Text",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.SMSFAR.436294"}}
                             };
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR273", Value = t2 } );
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR275", Value = t1 } );
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR274", Value = t3 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR273", Value = nameTypeCode } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR275", Value = currencyCode } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR274", Value = usageCode } );
                             errors.Add(doc);
                         }
 						
@@ -291,21 +291,21 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         var refs = tuple.PopulatedChildElementsMap;                  
                         bool inc = true;
                         SBRElement subtmpelm = null;
-                        string t1 = null;
+                        string currencyCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}OrganisationNameDetails.Currency.Code", out subtmpelm)) 
                         {
                             if (!subtmpelm.IsNil)
                             {
-                                t1 = subtmpelm.Value;
+                                currencyCode = subtmpelm.Value;
                             }
                         }
                         SBRElement subtmpelm1 = null;
-                        string t2 = null;
+                        string nameTypeCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}OrganisationNameDetails.OrganisationalNameType.Code", out subtmpelm1)) 
                         {
                             if (!subtmpelm1.IsNil)
                             {
-                                t2 = subtmpelm1.Value;
+                                nameTypeCode = subtmpelm1.Value;
                             }
                         }
                         SBRElement subtmpelm2 = null;
@@ -317,7 +317,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             }
                         }
 
-                        if (inc && string.IsNullOrWhiteSpace(t1)) 
+                        if (inc && string.IsNullOrWhiteSpace(currencyCode)) 
                         {
                             var doc = new ProcessMessageDocument
                         {
@@ -327,13 +327,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.Currency.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.410140"}}
                         };
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR318", Value = t1 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR318", Value = currencyCode } );
                             errors.Add(doc);
                         }
                         // This fires whenever the name type code is blank. It does not check
                         // whether the organisation name itself is present, whatever the
                         // description text says.
-                        if (inc && string.IsNullOrWhiteSpace(t2)) 
+                        if (inc && string.IsNullOrWhiteSpace(nameTypeCode)) 
                         {
                             var doc = new ProcessMessageDocument
                         {
@@ -343,14 +343,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         Location = subtmpelm1 != null ? DeriveSbrElementLocation(subtmpelm1, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.OrganisationalNameType.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.410147"}}
                         };
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR276", Value = t2 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR276", Value = nameTypeCode } );
                             errors.Add(doc);
                         }
                         
                         // This check is skipped when the currency code is empty, because 410140
                         // already reports that case. It only rejects values that are present but
                         // are not C or P, ignoring case.
-                        if (!string.IsNullOrWhiteSpace(t1) && !(IsMatch(t1, "^(C|P)$", RegexOptions.IgnoreCase))) 
+                        if (!string.IsNullOrWhiteSpace(currencyCode) && !(IsMatch(currencyCode, "^(C|P)$", RegexOptions.IgnoreCase))) 
                         {
                             var doc = new ProcessMessageDocument
                             {
@@ -361,7 +361,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         Location = subtmpelm != null ? DeriveSbrElementLocation(subtmpelm, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.Currency.Code",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.430850"}}
                             };
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR318", Value = t1 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR318", Value = currencyCode } );
                             errors.Add(doc);
                         }
                         // Rule 438006 is stricter than 430850 just above it. A currency code of
@@ -369,7 +369,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         // (case-insensitive) but fails this case-sensitive test. One tuple can
                         // therefore produce up to four messages, for example a missing currency
                         // code raises 410140 and 438006.
-                        if (inc && (t2 != "MN" || t1 != "C")) 
+                        if (inc && (nameTypeCode != "MN" || currencyCode != "C")) 
                         {
                             var doc = new ProcessMessageDocument
                             {
@@ -379,8 +379,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         Location = subtmpelm2 != null ? DeriveSbrElementLocation(subtmpelm2, false) : DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text",
                         Parameters = new ProcessMessageParameters {new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.438006"}}
                             };
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR276", Value = t2 } );
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR318", Value = t1 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR276", Value = nameTypeCode } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR318", Value = currencyCode } );
                             errors.Add(doc);
                         }
 						
@@ -412,30 +412,30 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         var refs = tuple.PopulatedChildElementsMap;                  
                         bool inc = true;
                         SBRElement subtmpelm = null;
-                        string t1 = null;
+                        string minimalNumber = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}ElectronicContact.Telephone.Minimal.Number", out subtmpelm)) 
                         {
                             if (!subtmpelm.IsNil)
                             {
-                                t1 = subtmpelm.Value;
+                                minimalNumber = subtmpelm.Value;
                             }
                         }
                         SBRElement subtmpelm1 = null;
-                        string t2 = null;
+                        string usageCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}ElectronicContact.Telephone.Usage.Code", out subtmpelm1)) 
                         {
                             if (!subtmpelm1.IsNil)
                             {
-                                t2 = subtmpelm1.Value;
+                                usageCode = subtmpelm1.Value;
                             }
                         }
                         SBRElement subtmpelm2 = null;
-                        string t3 = null;
+                        string serviceLineCode = null;
                         if (refs.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}ElectronicContact.Telephone.ServiceLine.Code", out subtmpelm2)) 
                         {
                             if (!subtmpelm2.IsNil)
                             {
-                                t3 = subtmpelm2.Value;
+                                serviceLineCode = subtmpelm2.Value;
                             }
                         }
                         SBRElement subtmpelm3 = null;
@@ -452,7 +452,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                         // line is not "01" or "02". The service line test is case-insensitive, but
                         // the usage test uses plain ordinal equality. The area code is read but
                         // never checked, so landlines without one still pass.
-                        if (inc && (t1 == null || t2 != "03" || !(IsMatch(t3, "^(01|02)$", RegexOptions.IgnoreCase)))) 
+                        if (inc && (minimalNumber == null || usageCode != "03" || !(IsMatch(serviceLineCode, "^(01|02)$", RegexOptions.IgnoreCase)))) 
                         {
                             var doc = new ProcessMessageDocument
                             {
@@ -465,9 +465,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
                             };
                             // All three submitted values are attached so a reader can tell which
                             // of the combined conditions failed. Any of them may be null.
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR184", Value = t1 } );
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR263", Value = t2 } );
-                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR266", Value = t3 } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR184", Value = minimalNumber } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR263", Value = usageCode } );
+                            doc.Parameters.Add(new ProcessMessageParameter { Name = "SMSFAR266", Value = serviceLineCode } );
                             errors.Add(doc);
                         }
 						

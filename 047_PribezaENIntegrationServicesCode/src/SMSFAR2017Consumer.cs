@@ -105,10 +105,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR
             // Null or unparsable input returns DateTime.MinValue instead of throwing; parsing
             // follows the current culture.
             DateTime date = DateTime.MinValue;
-            DateTime temp;
-            if (DateTime.TryParse(dateAsString, out temp))
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                date = temp;
+                date = parsedDate;
             }
             return date;
         }
