@@ -775,10 +775,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		public DateTime AsDate(string dateAsString)
 		{
 			var result = DateTime.MinValue;
-			DateTime temp;
-			if (DateTime.TryParse(dateAsString, out temp))
+			DateTime parsedDate;
+			if (DateTime.TryParse(dateAsString, out parsedDate))
 			{
-				result = temp;
+				result = parsedDate;
 			}
 			return result;
 		}
