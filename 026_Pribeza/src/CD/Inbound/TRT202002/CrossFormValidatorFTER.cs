@@ -204,9 +204,9 @@
                 var date = DateTime.MinValue;
                 // TryParse uses the current culture; a year-month-day string such as "2020-06-30"
                 // is accepted as an ISO-style date.
-                if (DateTime.TryParse(dateAsString, out DateTime tempDate))
+                if (DateTime.TryParse(dateAsString, out DateTime parsedDate))
                 {
-                    date = tempDate;
+                    date = parsedDate;
                 }
 
                 return date;

@@ -799,11 +799,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 				abn = abn.Trim();
 				if (usi.Length == 14)
 				{
-					int tempErrorOccured;
+					int lastThreeDigits;
 
 					// A 14-character value passes only when its first 11 characters equal the
 					// trimmed ABN and its last three are digits.
-					if (usi.Substring(0, 11) == abn && int.TryParse(usi.Substring(11, 3), out tempErrorOccured))
+					if (usi.Substring(0, 11) == abn && int.TryParse(usi.Substring(11, 3), out lastThreeDigits))
 						output = false;
 				}
 				else if (usi.Length == 9)
