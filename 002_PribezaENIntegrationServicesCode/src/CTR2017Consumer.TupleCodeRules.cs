@@ -85,7 +85,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 foreach(var item in tupleCollection){
                     if(item.ChildElements != null && item.ChildElements.Count > 0 && contexts != null && contexts.Contains(item.ChildElements[0].Context)){
                         var childGroupDictionary = item.PopulatedChildElementsMap;
-                        var p401 = true;
+                        var preconditionMet = true;
                         Au.Gov.Sbr.Xbrl.Metadata.SBRElement xcPersonUnstructuredName_Usage_Code = null;
                         string PersonUnstructuredName_Usage_Code = null;
                         Au.Gov.Sbr.Xbrl.Metadata.SBRElement xcPersonUnstructuredName_FullName_Text = null;
@@ -97,7 +97,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                             PersonUnstructuredName_FullName_Text = xcPersonUnstructuredName_FullName_Text.Value;
                         }
                         // CMN.PRIBEZA.GEN.432391: PersonUnstructuredName_Usage_Code must be "Contact"
-                        if(p401 && PersonUnstructuredName_Usage_Code != "Contact"){
+                        if(preconditionMet && PersonUnstructuredName_Usage_Code != "Contact"){
                             ProcessMessageDocument error;
                             error = new DataContracts.ProcessMessageDocument
                             {
@@ -363,8 +363,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 foreach(var item in tupleCollection){
                     if(item.ChildElements != null && item.ChildElements.Count > 0 && contexts != null && contexts.Contains(item.ChildElements[0].Context)){
                         var childGroupDictionary = item.PopulatedChildElementsMap;
-                        var p402 = true;
-                        var p403 = true;
+                        var firstPreconditionMet = true;
+                        var secondPreconditionMet = true;
                         Au.Gov.Sbr.Xbrl.Metadata.SBRElement xcOrganisationNameDetails_Currency_Code = null;
                         string OrganisationNameDetails_Currency_Code = null;
                         Au.Gov.Sbr.Xbrl.Metadata.SBRElement xcOrganisationNameDetails_OrganisationalNameType_Code = null;
@@ -381,7 +381,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                             OrganisationNameDetails_OrganisationalName_Text = xcOrganisationNameDetails_OrganisationalName_Text.Value;
                         }
                         // CMN.PRIBEZA.CTR.428290: OrganisationNameDetails_Currency_Code must equal "C"
-                        if(p402 && p403 && OrganisationNameDetails_Currency_Code != "C"){
+                        if(firstPreconditionMet && secondPreconditionMet && OrganisationNameDetails_Currency_Code != "C"){
                             ProcessMessageDocument error;
                             error = new DataContracts.ProcessMessageDocument
                             {
@@ -418,8 +418,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                 foreach(var item in tupleCollection){
                     if(item.ChildElements != null && item.ChildElements.Count > 0 && contexts != null && contexts.Contains(item.ChildElements[0].Context)){
                         var childGroupDictionary = item.PopulatedChildElementsMap;
-                        var p404 = true;
-                        var p405 = true;
+                        var firstPreconditionMet = true;
+                        var secondPreconditionMet = true;
                         Au.Gov.Sbr.Xbrl.Metadata.SBRElement xcOrganisationNameDetails_Currency_Code = null;
                         string OrganisationNameDetails_Currency_Code = null;
                         Au.Gov.Sbr.Xbrl.Metadata.SBRElement xcOrganisationNameDetails_OrganisationalNameType_Code = null;
@@ -436,7 +436,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
                             OrganisationNameDetails_OrganisationalName_Text = xcOrganisationNameDetails_OrganisationalName_Text.Value;
                         }
                         // CMN.PRIBEZA.CTR.428290: OrganisationNameDetails_Currency_Code must equal "C"
-                        if(p404 && p405 && OrganisationNameDetails_Currency_Code != "C"){
+                        if(firstPreconditionMet && secondPreconditionMet && OrganisationNameDetails_Currency_Code != "C"){
                             ProcessMessageDocument error;
                             error = new DataContracts.ProcessMessageDocument
                             {

@@ -102,10 +102,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCTR
             // Null or unparsable input returns DateTime.MinValue instead of throwing, so callers
             // see MinValue for those cases.
             DateTime result = DateTime.MinValue;
-            DateTime d;
-            if (DateTime.TryParse(dateAsString, out d))
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                result = d;
+                result = parsedDate;
             }
             return result;
         }
