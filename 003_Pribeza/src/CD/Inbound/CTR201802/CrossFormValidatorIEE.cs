@@ -92,19 +92,19 @@ namespace Pribeza.CD.Inbound.CTR201802
                             }
                     };
 
-                // temp refers to the same object as msg, so the parameter added below lands on the
+                // reportedMsg refers to the same object as msg, so the parameter added below lands on the
                 // message that is reported.
-                var temp = msg;
+                var reportedMsg = msg;
 
                 // The offending child TFN is echoed so the message shows the value that matched
                 // the parent.
-                temp.Parameters.Add(new ProcessMessageParameter
+                reportedMsg.Parameters.Add(new ProcessMessageParameter
                     {
                         Name = "IEE50",
                         Value = ChildDocument.IEE50.ToString()
                     });
 
-                response.Add(temp);
+                response.Add(reportedMsg);
             }
         }
 
@@ -136,29 +136,29 @@ namespace Pribeza.CD.Inbound.CTR201802
                     }
                 };
 
-                var temp = msg;
+                var reportedMsg = msg;
 
                 // All three inputs are echoed so the message shows why the revocation year was
                 // rejected.
-                temp.Parameters.Add(new ProcessMessageParameter
+                reportedMsg.Parameters.Add(new ProcessMessageParameter
                     {
                         Name = "CTR2",
                         Value = ParentDocument.CTR2.ToString()
                     });
 
-                temp.Parameters.Add(new ProcessMessageParameter
+                reportedMsg.Parameters.Add(new ProcessMessageParameter
                     {
                         Name = "IEE116",
                         Value = ChildDocument.IEE116.ToString()
                     });
 
-                temp.Parameters.Add(new ProcessMessageParameter
+                reportedMsg.Parameters.Add(new ProcessMessageParameter
                     {
                         Name = "IEE82",
                         Value = ChildDocument.IEE82.ToString()
                     });
 
-                response.Add(temp);
+                response.Add(reportedMsg);
             }
         }
 
