@@ -101,7 +101,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                 reportedMsg.Parameters.Add(new ProcessMessageParameter
                     {
                         Name = "IEE50",
-                        Value = ChildDocument.IEE50.ToString()
+                        Value = ChildDocument.IEE50
                     });
 
                 response.Add(reportedMsg);
@@ -149,7 +149,7 @@ namespace Pribeza.CD.Inbound.CTR201802
                 reportedMsg.Parameters.Add(new ProcessMessageParameter
                     {
                         Name = "IEE116",
-                        Value = ChildDocument.IEE116.ToString()
+                        Value = ChildDocument.IEE116
                     });
 
                 reportedMsg.Parameters.Add(new ProcessMessageParameter
