@@ -1033,7 +1033,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 			if (acn.Length != 9)
 				return true;
 
-			var t =
+			var weightedSum =
 				(
 					(8 * int.Parse(acn.Substring(0, 1))) +
 					(7 * int.Parse(acn.Substring(1, 1))) +
@@ -1046,9 +1046,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 				);
 			// The ninth digit is the check digit. The first eight carry weights 8 down to 1.
 			var checknum = int.Parse(acn.Substring(8, 1));
-			var checkval = t % 10;
+			var checkval = weightedSum % 10;
 			// The outer % 10 turns a remainder of 0 into check digit 0 rather than 10. For
-			// example, t = 43 gives remainder 3 and expects check digit 7, and t = 40 expects 0.
+			// example, weightedSum = 43 gives remainder 3 and expects check digit 7, and weightedSum = 40 expects 0.
 			return !((10 - checkval) % 10 == checknum);
 		}
 
@@ -1078,7 +1078,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 			if (tfn.Length < 8)
 				return true;
 
-			var tfnA =
+			var weightedSumFirstSeven =
 				(
 					(int.Parse(tfn.Substring(0, 1))) +
 					(4 * int.Parse(tfn.Substring(1, 1))) +
@@ -1089,15 +1089,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 					(6 * int.Parse(tfn.Substring(6, 1)))
 				);
 
-			var tfnBasix = (9 * int.Parse(tfn.Substring(7, 1)));
+			var eighthTimesNine = (9 * int.Parse(tfn.Substring(7, 1)));
 
 			//Calculation if 8 digits long
 			if (tfn.Length == 8)
 			{
 				// For eight digits the weights are 1,4,3,7,5,8,6,10: the eighth digit takes weight
 				// 10 here instead of the 9 used in the nine-digit form.
-				var tfnBasic = (10 * Int32.Parse(tfn.Substring(7, 1)));
-				return !((tfnA + tfnBasic) % 11 == 0);
+				var eighthTimesTen = (10 * Int32.Parse(tfn.Substring(7, 1)));
+				return !((weightedSumFirstSeven + eighthTimesTen) % 11 == 0);
 			}
 
 			//Calculation if 9 digits long
@@ -1105,8 +1105,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIS
 			{
 				// For nine digits the weights are 1,4,3,7,5,8,6,9,10, and the weighted sum must
 				// divide evenly by 11.
-				var tfnC = (10 * Int32.Parse(tfn.Substring(8, 1)));
-				return !((tfnA + tfnBasix + tfnC) % 11 == 0);
+				var ninthTimesTen = (10 * Int32.Parse(tfn.Substring(8, 1)));
+				return !((weightedSumFirstSeven + eighthTimesNine + ninthTimesTen) % 11 == 0);
 			}
 
 			return true;
