@@ -32,10 +32,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 					if (tuple.ChildElements != null && tuple.ChildElements.Count > 0 && contexts != null && contexts.Contains(tuple.ChildElements[0].Context))
 					{
 						IDictionary<string, SBRElement> map = tuple.PopulatedChildElementsMap;
-						SBRElement giElement = null;
-						decimal? GiValue = null;
-						SBRElement fcElement = null;
-						string fcValue = null;
+						SBRElement reductionElement = null;
+						decimal? reductionValue = null;
+						SBRElement typeCodeElement = null;
+						string typeCodeValue = null;
 						SBRElement eContributionElement = null;
 						decimal? EContributionValue = default;
 						SBRElement iProvidedElement = null;
@@ -43,20 +43,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 						SBRElement bGrossTaxableElement = null;
 						SBRElement bNetTaxableElement = null;
 						// Only present, non-nil facts set a value. A missing or nil reduction
-						// leaves GiValue null, and the reduction rule below then cannot fire.
-						if (map.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Remuneration.FringeBenefits.Reduction.Amount", out giElement) && !giElement.IsNil)
+						// leaves reductionValue null, and the reduction rule below then cannot fire.
+						if (map.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Remuneration.FringeBenefits.Reduction.Amount", out reductionElement) && !reductionElement.IsNil)
 						{
 							// decimal.Parse throws on text that is not a number, which stops
 							// checking for the rest of the collection rather than raising a
 							// validation error.
-							GiValue = decimal.Parse(giElement.Value);
+							reductionValue = decimal.Parse(reductionElement.Value);
 						}
-						// A missing or nil type code leaves fcValue null. None of the three code
+						// A missing or nil type code leaves typeCodeValue null. None of the three code
 						// patterns can then match, so the tuple raises no error whatever amounts
 						// it holds.
-						if (map.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Remuneration.FringeBenefits.Type.Code", out fcElement) && !fcElement.IsNil)
+						if (map.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Remuneration.FringeBenefits.Type.Code", out typeCodeElement) && !typeCodeElement.IsNil)
 						{
-							fcValue = fcElement.Value;
+							typeCodeValue = typeCodeElement.Value;
 						}
 						if (map.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Remuneration.FringeBenefits.EmployeeContribution.Amount", out eContributionElement) && !eContributionElement.IsNil)
 						{
@@ -78,12 +78,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 						}
 						// The reduction rule fires for codes A, B, D, F, L, N and P. The anchors
 						// make the match exact: "A" matches, "AB" or " A" does not.
-						if (GiValue != null && IsMatch(fcValue, "^(A|B|D|F|L|N|P)$", RegexOptions.None))
+						if (reductionValue != null && IsMatch(typeCodeValue, "^(A|B|D|F|L|N|P)$", RegexOptions.None))
 						{
-							// giElement is never null here because GiValue is only set when the
+							// reductionElement is never null here because reductionValue is only set when the
 							// element was found, so the tuple-based path is a fallback that this
 							// rule does not reach.
-							var location = (giElement != null) ? DeriveSbrElementLocation(giElement) : DeriveSbrElementLocation(tuple, true) + "/tns:Remuneration.FringeBenefits.Reduction.Amount";
+							var location = (reductionElement != null) ? DeriveSbrElementLocation(reductionElement) : DeriveSbrElementLocation(tuple, true) + "/tns:Remuneration.FringeBenefits.Reduction.Amount";
 							var error = new ProcessMessageDocument
 							{
 								Code = "CMN.PRIBEZA.FBT.000396",
@@ -99,7 +99,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 						}
 						// Contribution codes are C, D, G, L and P. A contribution of zero still
 						// counts as supplied and raises the error; only absence or nil avoids it.
-						if (EContributionValue != null && IsMatch(fcValue, "^(C|D|G|L|P)$", RegexOptions.None))
+						if (EContributionValue != null && IsMatch(typeCodeValue, "^(C|D|G|L|P)$", RegexOptions.None))
 						{
 							// The tuple-based location is used only if the element is null, which
 							// cannot happen once EContributionValue is set.
@@ -120,7 +120,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
 						// Items-provided codes are D, E, J, K, L, M, N and P. The count is parsed
 						// as decimal, so "2.5" passes parsing and is judged like any other
 						// supplied number.
-						if (IProvidedValue != null && IsMatch(fcValue, "^(D|E|J|K|L|M|N|P)$", RegexOptions.None))
+						if (IProvidedValue != null && IsMatch(typeCodeValue, "^(D|E|J|K|L|M|N|P)$", RegexOptions.None))
 						{
 							// Points the error at the items-provided fact itself when present,
 							// keeping the location on the offending element.

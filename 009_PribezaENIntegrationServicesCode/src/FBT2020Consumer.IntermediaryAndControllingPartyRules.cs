@@ -326,7 +326,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                         continue;
                     }
                     IDictionary<string, SBRElement> populatedChildElements = tuple.PopulatedChildElementsMap;
-                    bool isInfoMissing1 = true;
+                    bool isInfoMissing = true;
                     SBRElement usageCodeTypedElem = null;
                     string usageCodeTyped = null;
                     SBRElement familyNameTextTypedElem = null;
@@ -403,7 +403,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                         string otherGivenNameTextTyped = otherGivenNameTextTypedElem.Value;
                     }
                     // END Populated Child Element(s) PersonNameDetails.OtherGivenName.Text
-                    if ((isInfoMissing1 
+                    if ((isInfoMissing 
                                 && !IsMatch(usageCodeTyped, "^(Identifier|Contact)$", RegexOptions.IgnoreCase)))
                     {
                         ProcessMessageDocument error = new ProcessMessageDocument();
@@ -465,7 +465,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                     string organisationalNameTextTyped = null;
                     SBRElement organisationalNameTypeCodeTypedElem = null;
                     string organisationalNameTypeCodeTyped = null;
-                    bool isInfoMissing1 = true;
+                    bool isInfoMissing = true;
                     SBRElement currencyCodeTypedElem = null;
                     string currencyCodeTyped = null;
                     
@@ -510,7 +510,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                     }
                     // Currency code presence is required for every tuple in context, whether or
                     // not an organisation name is given.
-                    if ((isInfoMissing1 
+                    if ((isInfoMissing 
                                 && string.IsNullOrWhiteSpace(currencyCodeTyped)))
                     {
                         ProcessMessageDocument error1 = new ProcessMessageDocument();
@@ -529,7 +529,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                     // A blank name type is reported here on every tuple, even without a name. When
                     // a name is present, the 000465 rule above also fires for the same missing
                     // code, so the same location can get two errors.
-                    if ((isInfoMissing1 
+                    if ((isInfoMissing 
                                 && string.IsNullOrWhiteSpace(organisationalNameTypeCodeTyped)))
                     {
                         ProcessMessageDocument error2 = new ProcessMessageDocument();

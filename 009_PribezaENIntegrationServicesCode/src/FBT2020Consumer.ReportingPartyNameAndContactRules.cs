@@ -29,7 +29,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					System.Collections.Generic.IDictionary<string,Au.Gov.Sbr.Xbrl.Metadata.SBRElement> childMap = tuple.PopulatedChildElementsMap;
     					// Always true, so every rule guarded by it runs for every qualifying
     					// tuple.
-    					bool isCall = true;
+    					bool doValidation = true;
     					
     					Au.Gov.Sbr.Xbrl.Metadata.SBRElement usageElement;
     					string usageCode = null;
@@ -89,7 +89,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					
     					// Usage is matched ignoring case, so "contact" passes as well as
     					// "Contact".
-    					if (isCall && !IsMatch(usageCode, "^(Identifier|Contact)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) {
+    					if (doValidation && !IsMatch(usageCode, "^(Identifier|Contact)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) {
     						errors.Add(new DataContracts.ProcessMessageDocument() {
     							Code = "CMN.PRIBEZA.FBT.000452",
     							Severity = DataContracts.ProcessMessageSeverity.Error,
@@ -122,7 +122,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					
     					// Runs even when no family name is given, so a tuple without a name type
     					// always fails here.
-    					if (isCall && string.IsNullOrWhiteSpace(personNameType)) {
+    					if (doValidation && string.IsNullOrWhiteSpace(personNameType)) {
     						errors.Add(new DataContracts.ProcessMessageDocument() {
     							Code = "CMN.PRIBEZA.GEN.410216",
     							Severity = DataContracts.ProcessMessageSeverity.Error,
@@ -153,7 +153,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					&& contexts != null && contexts.Contains(tuple.ChildElements[0].Context)) {
     				
     					System.Collections.Generic.IDictionary<string,Au.Gov.Sbr.Xbrl.Metadata.SBRElement> childMap = tuple.PopulatedChildElementsMap;
-    					bool isCall = true;
+    					bool doValidation = true;
     					
     					Au.Gov.Sbr.Xbrl.Metadata.SBRElement nameElement;
     					string name = null;
@@ -194,7 +194,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					
     					// Unlike the address currency, this code is required on every tuple, even
     					// one with no name.
-    					if (isCall && string.IsNullOrWhiteSpace(currency)) {
+    					if (doValidation && string.IsNullOrWhiteSpace(currency)) {
     						errors.Add(new DataContracts.ProcessMessageDocument() {
     							Code = "CMN.PRIBEZA.GEN.410140",
     							Severity = DataContracts.ProcessMessageSeverity.Error,
@@ -211,7 +211,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					// Despite its description, this runs whether or not a name is present. A
     					// named tuple with no type code may therefore get both 000465 and this
     					// error.
-    					if (isCall && string.IsNullOrWhiteSpace(organisationalNameType)) {
+    					if (doValidation && string.IsNullOrWhiteSpace(organisationalNameType)) {
     						errors.Add(new DataContracts.ProcessMessageDocument() {
     							Code = "CMN.PRIBEZA.GEN.410147",
     							Severity = DataContracts.ProcessMessageSeverity.Error,
@@ -258,10 +258,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					}
     					
     					Au.Gov.Sbr.Xbrl.Metadata.SBRElement currencyElement;
-    					string currency2 = null;
+    					string currency = null;
     					if (childMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}AddressDetails.Currency.Code", out currencyElement)
     						&& !currencyElement.IsNil) {
-    						currency2 = currencyElement.Value;
+    						currency = currencyElement.Value;
     					}
     					
     					Au.Gov.Sbr.Xbrl.Metadata.SBRElement overseasAddressElement;
@@ -346,7 +346,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					
     					// The currency code is optional. Blank or whitespace-only values skip the
     					// check, while any other value must be "C" or "P" in either case.
-    					if (!string.IsNullOrWhiteSpace(currency2) && !IsMatch(currency2, "^(C|P)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) {
+    					if (!string.IsNullOrWhiteSpace(currency) && !IsMatch(currency, "^(C|P)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) {
     						errors.Add(new DataContracts.ProcessMessageDocument() {
     							Code = "CMN.PRIBEZA.GEN.428202",
     							Severity = DataContracts.ProcessMessageSeverity.Error,
@@ -464,7 +464,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					&& contexts != null && contexts.Contains(tuple.ChildElements[0].Context)) {
     				
     					System.Collections.Generic.IDictionary<string,Au.Gov.Sbr.Xbrl.Metadata.SBRElement> childMap = tuple.PopulatedChildElementsMap;
-    					bool isCall = true;
+    					bool doValidation = true;
     					
     					Au.Gov.Sbr.Xbrl.Metadata.SBRElement minimalNumberElement;
     					string minimalNumber = null;
@@ -498,7 +498,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					// number passes this part. The usage must equal "03" exactly, while the
     					// service line is matched ignoring case. The area code is read but no rule
     					// here checks it.
-    					if (isCall && (minimalNumber == null
+    					if (doValidation && (minimalNumber == null
     						|| usage != "03"
     						|| !IsMatch(serviceLine, "^(01|02)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))) {
     						errors.Add(new DataContracts.ProcessMessageDocument() {
@@ -538,7 +538,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					&& contexts != null && contexts.Contains(tuple.ChildElements[0].Context)) {
     				
     					System.Collections.Generic.IDictionary<string,Au.Gov.Sbr.Xbrl.Metadata.SBRElement> childMap = tuple.PopulatedChildElementsMap;
-    					bool isCall = true;
+    					bool doValidation = true;
     					
     					Au.Gov.Sbr.Xbrl.Metadata.SBRElement electronicMailAddressElement;
     					string electronicMailAddress = null;
@@ -555,7 +555,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT {
     					}
     					
     					// A blank address and a wrong usage code produce the same single error.
-    					if (isCall && (string.IsNullOrWhiteSpace(electronicMailAddress) || usage != "03")) {
+    					if (doValidation && (string.IsNullOrWhiteSpace(electronicMailAddress) || usage != "03")) {
     						errors.Add(new DataContracts.ProcessMessageDocument() {
     							Code = "CMN.PRIBEZA.GEN.436276",
     							Severity = DataContracts.ProcessMessageSeverity.Error,
