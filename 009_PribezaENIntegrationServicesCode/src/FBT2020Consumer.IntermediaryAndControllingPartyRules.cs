@@ -102,7 +102,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                         // absent. Convert.ToString turns null into an empty string so the
                         // parameter is never null.
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT187", Value = Convert.ToString(statementTypeCodeTyped)});
+                                    {Name = "FBT187", Value = statementTypeCodeTyped});
                         errors.Add(error);
                     }
                 }
@@ -164,9 +164,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                             new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FBT.000454"}
                         };
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT129", Value = Convert.ToString(fullNameTextTyped)});
+                                    {Name = "FBT129", Value = fullNameTextTyped});
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT172", Value = Convert.ToString(usageCodeTyped)});
+                                    {Name = "FBT172", Value = usageCodeTyped});
                         errors.Add(error);
                     }
                     // This rule covers any non-blank usage code other than "Contact", whether or
@@ -186,7 +186,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                             new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FBT.000455"}
                         };
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT172", Value = Convert.ToString(usageCodeTyped)});
+                                    {Name = "FBT172", Value = usageCodeTyped});
                         errors.Add(error);
                     }
                     // isInfoMissing stays true, so this fires whenever either the usage code or
@@ -208,9 +208,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                             new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.000243"}
                         };
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT172", Value = Convert.ToString(usageCodeTyped)});
+                                    {Name = "FBT172", Value = usageCodeTyped});
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT129", Value = Convert.ToString(fullNameTextTyped)});
+                                    {Name = "FBT129", Value = fullNameTextTyped});
                         errors.Add(error);
                     }
                 }
@@ -295,11 +295,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFBT
                             new ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.432016"}
                         };
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT128", Value = Convert.ToString(telephoneMinimalNumberTyped)});
+                                    {Name = "FBT128", Value = telephoneMinimalNumberTyped});
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT131", Value = Convert.ToString(telephoneUsageCodeTyped)});
+                                    {Name = "FBT131", Value = telephoneUsageCodeTyped});
                         error.Parameters.Add(new ProcessMessageParameter 
-                                    {Name = "FBT132", Value = Convert.ToString(telephoneServiceLineCodeTyped)});
+                                    {Name = "FBT132", Value = telephoneServiceLineCodeTyped});
                         errors.Add(error);
                     }
                 }
