@@ -46,58 +46,58 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                         bool isReportAvailable = true;
 
                         // build an element dictionary
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_138 = null;
-                        string _value_138 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_141 = null;
-                        string _value_141 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_145 = null;
-                        string _value_145 = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement nameTypeCodeElement = null;
+                        string nameTypeCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement currencyCodeElement = null;
+                        string currencyCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement organisationalNameElement = null;
+                        string organisationalName = null;
 
-                        // get _value_138
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationNameDetails.OrganisationalNameType.Code", out _element_138) && _element_138.IsNil == false)
+                        // get nameTypeCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationNameDetails.OrganisationalNameType.Code", out nameTypeCodeElement) && nameTypeCodeElement.IsNil == false)
                         {
                             // A nil element leaves the value null, so for this rule it is treated
                             // the same as an absent one.
-                            _value_138 = _element_138.Value;
+                            nameTypeCode = nameTypeCodeElement.Value;
                         }
 
-                        // get _value_141
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationNameDetails.Currency.Code", out _element_141) && _element_141.IsNil == false)
+                        // get currencyCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationNameDetails.Currency.Code", out currencyCodeElement) && currencyCodeElement.IsNil == false)
                         {
-                            _value_141 = _element_141.Value;
+                            currencyCode = currencyCodeElement.Value;
                         }
 
-                        // get _value_145
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationNameDetails.OrganisationalName.Text", out _element_145) && _element_145.IsNil == false)
+                        // get organisationalName
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}OrganisationNameDetails.OrganisationalName.Text", out organisationalNameElement) && organisationalNameElement.IsNil == false)
                         {
-                            _value_145 = _element_145.Value;
+                            organisationalName = organisationalNameElement.Value;
                         }
 
                         // The check is an OR of two inequalities, so a tuple fails when either
                         // code is wrong; a missing or nil child leaves its value null, which never
                         // equals the expected string, so absence fails the rule too.
-                        if (isReportAvailable && ((_value_138 != "MN") || (_value_141 != "C")))
+                        if (isReportAvailable && ((nameTypeCode != "MN") || (currencyCode != "C")))
                         {
                             // Parameterise the error message for first inner rule 
-                            DataContracts.ProcessMessageDocument _error_138 = new DataContracts.ProcessMessageDocument()
+                            DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.438006"
                                 , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Organisation Name Type Code must be 'MN' and Organisation Name Currency Code must be 'C'."
-                                , Location = _element_145 == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(_element_145, false)
+                                , Location = organisationalNameElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(organisationalNameElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
                                     {
                                         new DataContracts.ProcessMessageParameter{Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.438006"}                                    }
                             };
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_138.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR170", Value = _value_138 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR170", Value = nameTypeCode });
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_138.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR196", Value = _value_141 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR196", Value = currencyCode });
 
                             // add error message document to the list
-                            errors.Add(_error_138);
+                            errors.Add(error);
                         }
                     }
                 }
@@ -129,44 +129,44 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                         bool isReportAvailable = true;
 
                         // build an element dictionary
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_134 = null;
-                        string _value_134 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_137 = null;
-                        string _value_137 = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement usageCodeElement = null;
+                        string usageCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement fullNameElement = null;
+                        string fullName = null;
 
-                        // get _value_134
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonUnstructuredName.Usage.Code", out _element_134) && _element_134.IsNil == false)
+                        // get usageCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonUnstructuredName.Usage.Code", out usageCodeElement) && usageCodeElement.IsNil == false)
                         {
-                            _value_134 = _element_134.Value;
+                            usageCode = usageCodeElement.Value;
                         }
 
-                        // get _value_137
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonUnstructuredName.FullName.Text", out _element_137) && _element_137.IsNil == false)
+                        // get fullName
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonUnstructuredName.FullName.Text", out fullNameElement) && fullNameElement.IsNil == false)
                         {
-                            _value_137 = _element_137.Value;
+                            fullName = fullNameElement.Value;
                         }
 
                         // Matching is exact and case-sensitive, so "declarationsignatory" or a
                         // missing usage code fails.
-                        if (isReportAvailable && (_value_134 != "DeclarationSignatory"))
+                        if (isReportAvailable && (usageCode != "DeclarationSignatory"))
                         {
                             // Parameterise the error message for first inner rule 
-                            DataContracts.ProcessMessageDocument _error_134 = new DataContracts.ProcessMessageDocument()
+                            DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.436279"
                                 , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Declaration name must have a usage code of 'DeclarationSignatory'"
-                                , Location = _element_134 == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(_element_134, false)
+                                , Location = usageCodeElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(usageCodeElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
                                     {
                                         new DataContracts.ProcessMessageParameter{Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.436279"}                                    }
                             };
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_134.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR166", Value = _value_134 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR166", Value = usageCode });
 
                             // add error message document to the list
-                            errors.Add(_error_134);
+                            errors.Add(error);
                         }
                     }
                 }
@@ -195,76 +195,76 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                         System.Collections.Generic.IDictionary<string, Au.Gov.Sbr.Xbrl.Metadata.SBRElement> tupleElementChildren = tupleElement.PopulatedChildElementsMap;
 
                         // build an element dictionary
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_103 = null;
-                        string _value_103 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_109 = null;
-                        bool? _logicalvalue_109 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_110 = null;
-                        string _value_110 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_113 = null;
-                        string _value_113 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_118 = null;
-                        string _value_118 = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement statementTypeCodeElement = null;
+                        string statementTypeCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement statementAcceptedElement = null;
+                        bool? statementAccepted = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement statementTextElement = null;
+                        string statementText = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement signatureDateElement = null;
+                        string signatureDate = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement signatoryIdentifierElement = null;
+                        string signatoryIdentifier = null;
 
-                        // get _value_103
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.StatementType.Code", out _element_103) && _element_103.IsNil == false)
+                        // get statementTypeCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.StatementType.Code", out statementTypeCodeElement) && statementTypeCodeElement.IsNil == false)
                         {
-                            _value_103 = _element_103.Value;
+                            statementTypeCode = statementTypeCodeElement.Value;
                         }
 
-                        // get _logicalvalue_109
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.StatementAccepted.Indicator", out _element_109) && _element_109.IsNil == false)
+                        // get statementAccepted
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.StatementAccepted.Indicator", out statementAcceptedElement) && statementAcceptedElement.IsNil == false)
                         {
                             // ToBoolean turns the indicator text into a value that is kept but not
                             // checked by any rule in this method.
-                            _logicalvalue_109 = ToBoolean(_element_109.Value);
+                            statementAccepted = ToBoolean(statementAcceptedElement.Value);
                         }
 
-                        // get _value_110
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.Statement.Text", out _element_110) && _element_110.IsNil == false)
+                        // get statementText
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.Statement.Text", out statementTextElement) && statementTextElement.IsNil == false)
                         {
-                            _value_110 = _element_110.Value;
+                            statementText = statementTextElement.Value;
                         }
 
-                        // get _datevalue_113
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.Signature.Date", out _element_113) && _element_113.IsNil == false)
+                        // get signatureDate
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.Signature.Date", out signatureDateElement) && signatureDateElement.IsNil == false)
                         {
 						    // The parsed date is discarded, so this line only makes a malformed
 						    // signature date throw a FormatException out of the validator instead
 						    // of producing a rule message.
-						    DateTime.Parse(_element_113.Value);
+						    DateTime.Parse(signatureDateElement.Value);
                         }
 
-                        // get _value_118
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.SignatoryIdentifier.Text", out _element_118) && _element_118.IsNil == false)
+                        // get signatoryIdentifier
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}Declaration.SignatoryIdentifier.Text", out signatoryIdentifierElement) && signatoryIdentifierElement.IsNil == false)
                         {
-                            _value_118 = _element_118.Value;
+                            signatoryIdentifier = signatoryIdentifierElement.Value;
                         }
 
                         // Unlike the sibling validators, this rule has no isReportAvailable guard;
                         // it fires only when the report has no intermediary, and then any
                         // statement type other than "TrueAndCorrect" fails, including a missing or
                         // nil one.
-                        if (!report.INTExists && (_value_103 != "TrueAndCorrect"))
+                        if (!report.INTExists && (statementTypeCode != "TrueAndCorrect"))
                         {
                             // Parameterise the error message for first inner rule 
-                            DataContracts.ProcessMessageDocument _error_103 = new DataContracts.ProcessMessageDocument()
+                            DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.438062"
                                 , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Declaration statement type code is required."
                                 , LongDescription = "If an Intermediary is not present, Reporting Party Declaration Statement Type Code must be supplied and must be \"TrueAndCorrect\"."
-                                , Location = _element_103 == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:Declaration.StatementType.Code" : DeriveSbrElementLocation(_element_103, false)
+                                , Location = statementTypeCodeElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:Declaration.StatementType.Code" : DeriveSbrElementLocation(statementTypeCodeElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
                                     {
                                         new DataContracts.ProcessMessageParameter{Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.438062"}                                    }
                             };
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_103.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR161", Value = _value_103 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR161", Value = statementTypeCode });
 
                             // add error message document to the list
-                            errors.Add(_error_103);
+                            errors.Add(error);
                         }
                     }
                 }
@@ -296,102 +296,102 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                         bool isReportAvailable = true;
 
                         // build an element dictionary
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_138 = null;
-                        string _value_138 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_141 = null;
-                        string _value_141 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_144 = null;
-                        string _value_144 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_145 = null;
-                        string _value_145 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_146 = null;
-                        string _value_146 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_147 = null;
-                        string _value_147 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_150 = null;
-                        string _value_150 = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement nameTypeCodeElement = null;
+                        string nameTypeCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement currencyCodeElement = null;
+                        string currencyCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement usageCodeElement = null;
+                        string usageCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement titleElement = null;
+                        string title = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement nameSuffixElement = null;
+                        string nameSuffix = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement familyNameElement = null;
+                        string familyName = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement givenNameElement = null;
+                        string givenName = null;
 
-                        // get _value_138
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.PersonNameType.Code", out _element_138) && _element_138.IsNil == false)
+                        // get nameTypeCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.PersonNameType.Code", out nameTypeCodeElement) && nameTypeCodeElement.IsNil == false)
                         {
                             // Nil and absent children both leave the value null, which fails the
                             // comparison below.
-                            _value_138 = _element_138.Value;
+                            nameTypeCode = nameTypeCodeElement.Value;
                         }
 
-                        // get _value_141
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.Currency.Code", out _element_141) && _element_141.IsNil == false)
+                        // get currencyCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.Currency.Code", out currencyCodeElement) && currencyCodeElement.IsNil == false)
                         {
-                            _value_141 = _element_141.Value;
+                            currencyCode = currencyCodeElement.Value;
                         }
 
-                        // get _value_144
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.Usage.Code", out _element_144) && _element_144.IsNil == false)
+                        // get usageCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.Usage.Code", out usageCodeElement) && usageCodeElement.IsNil == false)
                         {
-                            _value_144 = _element_144.Value;
+                            usageCode = usageCodeElement.Value;
                         }
 
-                        // get _value_145
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.Title.Text", out _element_145) && _element_145.IsNil == false)
+                        // get title
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.Title.Text", out titleElement) && titleElement.IsNil == false)
                         {
-                            _value_145 = _element_145.Value;
+                            title = titleElement.Value;
                         }
 
-                        // get _value_146
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.NameSuffix.Text", out _element_146) && _element_146.IsNil == false)
+                        // get nameSuffix
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.NameSuffix.Text", out nameSuffixElement) && nameSuffixElement.IsNil == false)
                         {
-                            _value_146 = _element_146.Value;
+                            nameSuffix = nameSuffixElement.Value;
                         }
 
-                        // get _value_147
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.FamilyName.Text", out _element_147) && _element_147.IsNil == false)
+                        // get familyName
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.FamilyName.Text", out familyNameElement) && familyNameElement.IsNil == false)
                         {
-                            _value_147 = _element_147.Value;
+                            familyName = familyNameElement.Value;
                         }
 
-                        // get _value_150
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.GivenName.Text", out _element_150) && _element_150.IsNil == false)
+                        // get givenName
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.GivenName.Text", out givenNameElement) && givenNameElement.IsNil == false)
                         {
-                            _value_150 = _element_150.Value;
+                            givenName = givenNameElement.Value;
                         }
 
-                        // get _value_151
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.OtherGivenName.Text", out var _element_151) && _element_151.IsNil == false)
+                        // get otherGivenName
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}PersonNameDetails.OtherGivenName.Text", out var otherGivenNameElement) && otherGivenNameElement.IsNil == false)
                         {
                             // The other given name is read but kept nowhere, so no rule here
                             // depends on it.
-                            _ = _element_151.Value;
+                            _ = otherGivenNameElement.Value;
                         }
 
                         // Any one of the three codes being wrong or absent raises a single
                         // message; for example Type "LGL", Currency "C" and Usage "Postal" still
                         // fails on Usage alone.
-                        if (isReportAvailable && ((_value_138 != "LGL") || (_value_141 != "C") || (_value_144 != "Contact")))
+                        if (isReportAvailable && ((nameTypeCode != "LGL") || (currencyCode != "C") || (usageCode != "Contact")))
                         {
                             // Parameterise the error message for first inner rule 
-                            DataContracts.ProcessMessageDocument _error_138 = new DataContracts.ProcessMessageDocument()
+                            DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.432435"
                                 , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Individual name Type code, Currency code and Usage code must be present and correct"
                                 , LongDescription = "Each person name must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'Contact'. Please contact your software vendor in order to rectify this error"
-                                , Location = _element_147 == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:PersonNameDetails.FamilyName.Text" : DeriveSbrElementLocation(_element_147, false)
+                                , Location = familyNameElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:PersonNameDetails.FamilyName.Text" : DeriveSbrElementLocation(familyNameElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
                                     {
                                         new DataContracts.ProcessMessageParameter{Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.432435"}                                    }
                             };
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_138.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR138", Value = _value_138 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR138", Value = nameTypeCode });
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_138.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR139", Value = _value_141 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR139", Value = currencyCode });
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_138.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR140", Value = _value_144 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR140", Value = usageCode });
 
                             // add error message document to the list
-                            errors.Add(_error_138);
+                            errors.Add(error);
                         }
                     }
                 }
@@ -423,65 +423,65 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                         bool isReportAvailable = true;
 
                         // build an element dictionary
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_131 = null;
-                        string _value_131 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_133 = null;
-                        string _value_133 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_134 = null;
-                        string _value_134 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_135 = null;
-                        string _value_135 = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement usageCodeElement = null;
+                        string usageCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement serviceLineCodeElement = null;
+                        string serviceLineCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement areaCodeElement = null;
+                        string areaCode = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement minimalNumberElement = null;
+                        string minimalNumber = null;
 
-                        // get _value_131
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.Usage.Code", out _element_131) && _element_131.IsNil == false)
+                        // get usageCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.Usage.Code", out usageCodeElement) && usageCodeElement.IsNil == false)
                         {
-                            _value_131 = _element_131.Value;
+                            usageCode = usageCodeElement.Value;
                         }
 
-                        // get _value_133
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.ServiceLine.Code", out _element_133) && _element_133.IsNil == false)
+                        // get serviceLineCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.ServiceLine.Code", out serviceLineCodeElement) && serviceLineCodeElement.IsNil == false)
                         {
-                            _value_133 = _element_133.Value;
+                            serviceLineCode = serviceLineCodeElement.Value;
                         }
 
-                        // get _value_134
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.Area.Code", out _element_134) && _element_134.IsNil == false)
+                        // get areaCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.Area.Code", out areaCodeElement) && areaCodeElement.IsNil == false)
                         {
-                            _value_134 = _element_134.Value;
+                            areaCode = areaCodeElement.Value;
                         }
 
-                        // get _value_135
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.Minimal.Number", out _element_135) && _element_135.IsNil == false)
+                        // get minimalNumber
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.Telephone.Minimal.Number", out minimalNumberElement) && minimalNumberElement.IsNil == false)
                         {
-                            _value_135 = _element_135.Value;
+                            minimalNumber = minimalNumberElement.Value;
                         }
 
                         // The usage code must equal "03" exactly and case-sensitively, while the
                         // service line pattern ignores case; a null service line is handed to
                         // IsMatch, and its handling of null decides whether a missing code fails
                         // here.
-                        if (isReportAvailable && ((_value_131 != "03") || (!IsMatch(_value_133, "^(01|02)$", RegexOptions.IgnoreCase))))
+                        if (isReportAvailable && ((usageCode != "03") || (!IsMatch(serviceLineCode, "^(01|02)$", RegexOptions.IgnoreCase))))
                         {
                             // Parameterise the error message for first inner rule 
-                            DataContracts.ProcessMessageDocument _error_131 = new DataContracts.ProcessMessageDocument()
+                            DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.500131"
                                 , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Telephone must include usage code '03' and service line code '01' or '02'."
-                                , Location = _element_135 == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:ElectronicContact.Telephone.Minimal.Number" : DeriveSbrElementLocation(_element_135, false)
+                                , Location = minimalNumberElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:ElectronicContact.Telephone.Minimal.Number" : DeriveSbrElementLocation(minimalNumberElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
                                     {
                                         new DataContracts.ProcessMessageParameter{Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.500131"}                                    }
                             };
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_131.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR141", Value = _value_131 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR141", Value = usageCode });
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_131.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR142", Value = _value_133 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR142", Value = serviceLineCode });
 
                             // add error message document to the list
-                            errors.Add(_error_131);
+                            errors.Add(error);
                         }
                     }
                 }
@@ -512,47 +512,47 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                         bool isReportAvailable = true;
 
                         // build an element dictionary
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_92 = null;
-                        string _value_92 = null;
-                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement _element_97 = null;
-                        string _value_97 = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement emailAddressElement = null;
+                        string emailAddress = null;
+                        Au.Gov.Sbr.Xbrl.Metadata.SBRElement usageCodeElement = null;
+                        string usageCode = null;
 
-                        // get _value_92
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.ElectronicMail.Address.Text", out _element_92) && _element_92.IsNil == false)
+                        // get emailAddress
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.ElectronicMail.Address.Text", out emailAddressElement) && emailAddressElement.IsNil == false)
                         {
-                            _value_92 = _element_92.Value;
+                            emailAddress = emailAddressElement.Value;
                         }
 
-                        // get _value_97
-                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.ElectronicMail.Usage.Code", out _element_97) && _element_97.IsNil == false)
+                        // get usageCode
+                        if (tupleElementChildren.TryGetValue("{http://www.sbr.gov.au/pribeza/fitr}ElectronicContact.ElectronicMail.Usage.Code", out usageCodeElement) && usageCodeElement.IsNil == false)
                         {
-                            _value_97 = _element_97.Value;
+                            usageCode = usageCodeElement.Value;
                         }
 
                         // An address of only spaces counts as missing, the same as an absent or
                         // nil one; the usage code must be exactly "03".
-                        if (isReportAvailable && (string.IsNullOrWhiteSpace(_value_92) || (_value_97 != "03")))
+                        if (isReportAvailable && (string.IsNullOrWhiteSpace(emailAddress) || (usageCode != "03")))
                         {
                             // Parameterise the error message for first inner rule 
-                            DataContracts.ProcessMessageDocument _error_92 = new DataContracts.ProcessMessageDocument()
+                            DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.500140"
                                 , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Email address must include an address and a usage code '03'."
-                                , Location = _element_97 == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:ElectronicContact.ElectronicMail.Usage.Code" : DeriveSbrElementLocation(_element_97, false)
+                                , Location = usageCodeElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:ElectronicContact.ElectronicMail.Usage.Code" : DeriveSbrElementLocation(usageCodeElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
                                     {
                                         new DataContracts.ProcessMessageParameter{Name="RuleIdentifier", Value="VR.PRIBEZA.GEN.500140"}                                    }
                             };
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_92.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR109", Value = _value_92 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR109", Value = emailAddress });
 
                             // EXTENSION: Add the offending element to the message parameter
-                            _error_92.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR158", Value = _value_97 });
+                            error.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "FITR158", Value = usageCode });
 
                             // add error message document to the list
-                            errors.Add(_error_92);
+                            errors.Add(error);
                         }
                     }
                 }
