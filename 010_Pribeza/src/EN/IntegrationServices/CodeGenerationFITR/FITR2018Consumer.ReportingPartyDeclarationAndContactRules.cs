@@ -82,7 +82,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.438006"
-                                , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
+                                , Severity = DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Organisation Name Type Code must be 'MN' and Organisation Name Currency Code must be 'C'."
                                 , Location = organisationalNameElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text" : DeriveSbrElementLocation(organisationalNameElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
@@ -154,7 +154,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.436279"
-                                , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
+                                , Severity = DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Declaration name must have a usage code of 'DeclarationSignatory'"
                                 , Location = usageCodeElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:PersonUnstructuredName.Usage.Code" : DeriveSbrElementLocation(usageCodeElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
@@ -251,7 +251,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.438062"
-                                , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
+                                , Severity = DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Declaration statement type code is required."
                                 , LongDescription = "If an Intermediary is not present, Reporting Party Declaration Statement Type Code must be supplied and must be \"TrueAndCorrect\"."
                                 , Location = statementTypeCodeElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:Declaration.StatementType.Code" : DeriveSbrElementLocation(statementTypeCodeElement, false)
@@ -372,7 +372,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.432435"
-                                , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
+                                , Severity = DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Individual name Type code, Currency code and Usage code must be present and correct"
                                 , LongDescription = "Each person name must have the Name Type code 'LGL' (legal), Currency Code 'C' (current) and Usage code 'Contact'. Please contact your software vendor in order to rectify this error"
                                 , Location = familyNameElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:PersonNameDetails.FamilyName.Text" : DeriveSbrElementLocation(familyNameElement, false)
@@ -466,7 +466,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.500131"
-                                , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
+                                , Severity = DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Telephone must include usage code '03' and service line code '01' or '02'."
                                 , Location = minimalNumberElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:ElectronicContact.Telephone.Minimal.Number" : DeriveSbrElementLocation(minimalNumberElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
@@ -537,7 +537,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                             DataContracts.ProcessMessageDocument error = new DataContracts.ProcessMessageDocument()
                             {
                                 Code = "CMN.PRIBEZA.GEN.500140"
-                                , Severity = (DataContracts.ProcessMessageSeverity)DataContracts.ProcessMessageSeverity.Error
+                                , Severity = DataContracts.ProcessMessageSeverity.Error
                                 , Description = "Email address must include an address and a usage code '03'."
                                 , Location = usageCodeElement == null ? DeriveSbrElementLocation(tupleElement, true) + "/tns:ElectronicContact.ElectronicMail.Usage.Code" : DeriveSbrElementLocation(usageCodeElement, false)
                                 , Parameters = new DataContracts.ProcessMessageParameters()
