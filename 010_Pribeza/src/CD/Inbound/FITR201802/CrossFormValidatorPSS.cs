@@ -88,11 +88,11 @@ namespace Pribeza.CD.Inbound.FITR201802
         {
             // This is a tolerance of 1 on the credit amount. With FITR71 = 100, a schedule total
             // of 101 passes and 102 fails.
-            int i = 1;
-            // If FITR71 is null, FITR71 + i is null and the lifted > comparison is false, so no
+            int tolerance = 1;
+            // If FITR71 is null, FITR71 + tolerance is null and the lifted > comparison is false, so no
             // error is raised whatever the schedule total is.
             if (this.ChildDocument.RPPayerPSSeqNumContextCollection != null &&
-                this.ChildDocument.RPPayerPSSeqNumContextCollection.Sum(x => x.PSS22).GetValueOrDefault() > this.ParentDocument.FITR71 + i)
+                this.ChildDocument.RPPayerPSSeqNumContextCollection.Sum(x => x.PSS22).GetValueOrDefault() > this.ParentDocument.FITR71 + tolerance)
             {
                 // The message code and the rule id parameter are different numbers; both are
                 // emitted exactly as written.

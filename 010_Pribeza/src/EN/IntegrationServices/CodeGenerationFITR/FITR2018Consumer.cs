@@ -14,7 +14,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
     {
         private static bool? ToBoolean(string str)
         {
-            bool dummy;
+            bool parsedValue;
             str = (str ?? "").Trim();
             switch (str)
             {
@@ -24,9 +24,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFITR
                 default:
                     // Boolean.TryParse ignores case, so "TRUE" and "false" are accepted. Anything
                     // else, including "2", gives null.
-                    if (Boolean.TryParse(str, out dummy))
+                    if (Boolean.TryParse(str, out parsedValue))
                     {
-                        return dummy;
+                        return parsedValue;
                     }
                     break;
             }
