@@ -18,15 +18,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         { 
             if (tupleCollection != null)
             {
-                foreach (var ___item_A in tupleCollection)
+                foreach (var tuple in tupleCollection)
                 {
                     // A tuple with no child elements, or whose first child's context is not in
                     // contexts, is skipped without any check. A null contexts therefore skips
                     // every tuple, and a null tupleCollection reports nothing.
-                    if (___item_A.ChildElements == null || ___item_A.ChildElements.Count == 0 || contexts == null || !contexts.Contains(___item_A.ChildElements[0].Context))
+                    if (tuple.ChildElements == null || tuple.ChildElements.Count == 0 || contexts == null || !contexts.Contains(tuple.ChildElements[0].Context))
                         continue;
 
-                    var ___childElementsDictionary = ___item_A.PopulatedChildElementsMap;
+                    var ___childElementsDictionary = tuple.PopulatedChildElementsMap;
 
                     SBRElement usageElement;
                     string fter128 = null;
@@ -55,7 +55,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     {
                         var document = new DataContracts.ProcessMessageDocument()
                             {Code = "CMN.PRIBEZA.FTER.408075", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Trustee postal address Usage Code must be 'POS' and Currency Code must be 'C'.", LongDescription = "Trustee postal address Usage Code must be 'POS' (Postal address) and Currency Code must be 'C' (Current address).",
-                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408075"}}};
+                            Location = line1Element == null ? (DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408075"}}};
                         // The parameters carry the raw submitted codes. A value is null when its
                         // element was missing or nil.
                         document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER128", Value = fter128});
@@ -76,12 +76,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
             var ___processedRules = new HashSet < string  >();
             if (tupleCollection != null)
             {
-                foreach (var ___item_A in tupleCollection)
+                foreach (var tuple in tupleCollection)
                 {
-                    if (___item_A.ChildElements == null || ___item_A.ChildElements.Count == 0 || contexts == null || !contexts.Contains(___item_A.ChildElements[0].Context))
+                    if (tuple.ChildElements == null || tuple.ChildElements.Count == 0 || contexts == null || !contexts.Contains(tuple.ChildElements[0].Context))
                         continue;
 
-                    var ___childElementsDictionary = ___item_A.PopulatedChildElementsMap;
+                    var ___childElementsDictionary = tuple.PopulatedChildElementsMap;
 
                     SBRElement startDateElement;
                     if (___childElementsDictionary.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Period.Start.Date", out startDateElement) && !startDateElement.IsNil)
@@ -99,7 +99,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     {
                         ___processedRules.Add(@"VR.PRIBEZA.FTER.408091");
                         errors.Add(new DataContracts.ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408091", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Number of separate Substituted Accounting Periods must not exceed 1", Location = DeriveSbrElementLocation(___item_A, false) + "/tns:Period.Start.Date", Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408091"}}});
+                            {Code = "CMN.PRIBEZA.FTER.408091", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Number of separate Substituted Accounting Periods must not exceed 1", Location = DeriveSbrElementLocation(tuple, false) + "/tns:Period.Start.Date", Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408091"}}});
                     }
                 }
             }
@@ -114,9 +114,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
             var ___processedRules = new HashSet < string  >();
             if (tupleCollection != null)
             {
-                foreach (var ___item_A in tupleCollection)
+                foreach (var tuple in tupleCollection)
                 {
-                    if (___item_A.ChildElements == null || ___item_A.ChildElements.Count == 0 || contexts == null || !contexts.Contains(___item_A.ChildElements[0].Context))
+                    if (tuple.ChildElements == null || tuple.ChildElements.Count == 0 || contexts == null || !contexts.Contains(tuple.ChildElements[0].Context))
                         continue;
 
                     // 408089 fires when the report-wide count is anything but exactly 1. A count
@@ -127,7 +127,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     {
                         ___processedRules.Add(@"VR.PRIBEZA.FTER.408089");
                         errors.Add(new DataContracts.ProcessMessageDocument()
-                            {Code = "CMN.PRIBEZA.FTER.408089", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "A name for the Specified Individual must be present (one only)", LongDescription = "A name for the Specified Individual must be present (one only)", Location = DeriveSbrElementLocation(___item_A, false) + "/tns:PersonNameDetails.FamilyName.Text", Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408089"}}});
+                            {Code = "CMN.PRIBEZA.FTER.408089", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "A name for the Specified Individual must be present (one only)", LongDescription = "A name for the Specified Individual must be present (one only)", Location = DeriveSbrElementLocation(tuple, false) + "/tns:PersonNameDetails.FamilyName.Text", Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408089"}}});
                     }
                 }
             }
@@ -141,12 +141,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         { 
             if (tupleCollection != null)
             {
-                foreach (var ___item_A in tupleCollection)
+                foreach (var tuple in tupleCollection)
                 {
-                    if (___item_A.ChildElements == null || ___item_A.ChildElements.Count == 0 || contexts == null || !contexts.Contains(___item_A.ChildElements[0].Context))
+                    if (tuple.ChildElements == null || tuple.ChildElements.Count == 0 || contexts == null || !contexts.Contains(tuple.ChildElements[0].Context))
                         continue;
 
-                    var ___childElementsDictionary = ___item_A.PopulatedChildElementsMap;
+                    var ___childElementsDictionary = tuple.PopulatedChildElementsMap;
 
                     SBRElement usageElement;
                     string fter139 = null;
@@ -172,7 +172,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     {
                         var document = new DataContracts.ProcessMessageDocument()
                             {Code = "CMN.PRIBEZA.FTER.408108", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Specified Individual Address Usage Code must be 'RES' and Currency Code must be 'C'", LongDescription = "Specified Individual Address Usage Code must be 'RES' (Residential Address) and Currency Code must be 'C' (Current address).",
-                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408108"}}};
+                            Location = line1Element == null ? (DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408108"}}};
                         // Sends the submitted usage and currency codes back with the error. Either
                         // may be null.
                         document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER139", Value = fter139});
@@ -190,12 +190,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         { 
             if (tupleCollection != null)
             {
-                foreach (var ___item_A in tupleCollection)
+                foreach (var tuple in tupleCollection)
                 {
-                    if (___item_A.ChildElements == null || ___item_A.ChildElements.Count == 0 || contexts == null || !contexts.Contains(___item_A.ChildElements[0].Context))
+                    if (tuple.ChildElements == null || tuple.ChildElements.Count == 0 || contexts == null || !contexts.Contains(tuple.ChildElements[0].Context))
                         continue;
 
-                    var ___childElementsDictionary = ___item_A.PopulatedChildElementsMap;
+                    var ___childElementsDictionary = tuple.PopulatedChildElementsMap;
 
                     SBRElement nameTypeElement;
                     string fter151 = null;
@@ -216,7 +216,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     {
                         var document = new DataContracts.ProcessMessageDocument()
                             {Code = "CMN.PRIBEZA.FTER.408120", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Interposed Entity Name Type Code must be 'MN' and Currency Code must be 'C'", LongDescription = "Interposed Entity Name Type Code must be 'MN' (Main Name) and Currency Code must be 'C' (Current name).",
-                            Location = nameElement == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text") : DeriveSbrElementLocation(nameElement, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408120"}}};
+                            Location = nameElement == null ? (DeriveSbrElementLocation(tuple, true) + "/tns:OrganisationNameDetails.OrganisationalName.Text") : DeriveSbrElementLocation(nameElement, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408120"}}};
                         // Reports the name type and currency codes as submitted, null when
                         // missing.
                         document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER151", Value = fter151});
@@ -234,12 +234,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
         { 
             if (tupleCollection != null)
             {
-                foreach (var ___item_A in tupleCollection)
+                foreach (var tuple in tupleCollection)
                 {
-                    if (___item_A.ChildElements == null || ___item_A.ChildElements.Count == 0 || contexts == null || !contexts.Contains(___item_A.ChildElements[0].Context))
+                    if (tuple.ChildElements == null || tuple.ChildElements.Count == 0 || contexts == null || !contexts.Contains(tuple.ChildElements[0].Context))
                         continue;
 
-                    var ___childElementsDictionary = ___item_A.PopulatedChildElementsMap;
+                    var ___childElementsDictionary = tuple.PopulatedChildElementsMap;
 
                     SBRElement usageElement;
                     string fter147 = null;
@@ -264,7 +264,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                     {
                         var document = new DataContracts.ProcessMessageDocument()
                             {Code = "CMN.PRIBEZA.FTER.408123", Severity = DataContracts.ProcessMessageSeverity.Error, Description = "Interposed Entity address Usage Code must be 'POS' and Currency Code must be 'C'", LongDescription = "Interposed Entity address Usage Code must be 'POS' (Postal address) and Currency Code must be 'C' (Current address).",
-                            Location = line1Element == null ? (DeriveSbrElementLocation(___item_A, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408123"}}};
+                            Location = line1Element == null ? (DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Line1.Text") : DeriveSbrElementLocation(line1Element, false), Parameters = new DataContracts.ProcessMessageParameters() {new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408123"}}};
                         // Returns the submitted usage and currency codes, null when missing or
                         // nil.
                         document.Parameters.Add(new DataContracts.ProcessMessageParameter {Name = "FTER147", Value = fter147});

@@ -43,57 +43,57 @@ protected virtual void ValidateRPDeclarationOfTrustee_PersonNameDetailsCollectio
 							// leave the value null.
 							IDictionary<string, SBRElement> childElementsMap = currentTupleInstance.PopulatedChildElementsMap; // Dictionary< xpath_value,       XbrlElement>
 
-												SBRElement item1 = null;
-												string item1_code = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.PersonNameType.Code", out item1) && (!item1.IsNil))
+												SBRElement nameTypeCodeElement = null;
+												string nameTypeCode = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.PersonNameType.Code", out nameTypeCodeElement) && (!nameTypeCodeElement.IsNil))
        											{
-														item1_code = item1.Value; 
+														nameTypeCode = nameTypeCodeElement.Value; 
          										}
-												SBRElement item2 = null;
-												string item2_code = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.Usage.Code", out item2) && (!item2.IsNil))
+												SBRElement usageCodeElement = null;
+												string usageCode = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.Usage.Code", out usageCodeElement) && (!usageCodeElement.IsNil))
        											{
-														item2_code = item2.Value; 
+														usageCode = usageCodeElement.Value; 
          										}
-												SBRElement item3 = null;
-												string item3_code = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.Currency.Code", out item3) && (!item3.IsNil))
+												SBRElement currencyCodeElement = null;
+												string currencyCode = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.Currency.Code", out currencyCodeElement) && (!currencyCodeElement.IsNil))
        											{
-														item3_code = item3.Value; 
+														currencyCode = currencyCodeElement.Value; 
          										}
-												SBRElement item4 = null;
-												string item4_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.Title.Text", out item4) && (!item4.IsNil))
+												SBRElement titleElement = null;
+												string title = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.Title.Text", out titleElement) && (!titleElement.IsNil))
        											{
-														item4_text = item4.Value; 
+														title = titleElement.Value; 
          										}
-												SBRElement item5 = null;
-												string item5_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.NameSuffix.Text", out item5) && (!item5.IsNil))
+												SBRElement nameSuffixElement = null;
+												string nameSuffix = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.NameSuffix.Text", out nameSuffixElement) && (!nameSuffixElement.IsNil))
        											{
-														item5_text = item5.Value; 
+														nameSuffix = nameSuffixElement.Value; 
          										}
-												SBRElement item6 = null;
-												string item6_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.FamilyName.Text", out item6) && (!item6.IsNil))
+												SBRElement familyNameElement = null;
+												string familyName = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.FamilyName.Text", out familyNameElement) && (!familyNameElement.IsNil))
        											{
-														item6_text = item6.Value; 
+														familyName = familyNameElement.Value; 
          										}
-												SBRElement item7 = null;
-												string item7_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.GivenName.Text", out item7) && (!item7.IsNil))
+												SBRElement givenNameElement = null;
+												string givenName = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.GivenName.Text", out givenNameElement) && (!givenNameElement.IsNil))
        											{
-														item7_text = item7.Value; 
+														givenName = givenNameElement.Value; 
          										}
-												SBRElement item8 = null;
-												string item8_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.OtherGivenName.Text", out item8) && (!item8.IsNil))
+												SBRElement otherGivenNameElement = null;
+												string otherGivenName = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonNameDetails.OtherGivenName.Text", out otherGivenNameElement) && (!otherGivenNameElement.IsNil))
        											{
-														item8_text = item8.Value; 
+														otherGivenName = otherGivenNameElement.Value; 
          										}
 	// A missing or nil code stays null and fails the comparison, so leaving out any one of the
 	// three codes raises the error. The comparison is exact and case-sensitive, so 'lgl' fails.
-	if ((item1_code != "LGL" || item2_code != "DeclarationSignatory" || item3_code != "C"))
+	if ((nameTypeCode != "LGL" || usageCode != "DeclarationSignatory" || currencyCode != "C"))
 	{
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
@@ -104,7 +104,7 @@ protected virtual void ValidateRPDeclarationOfTrustee_PersonNameDetailsCollectio
 		};
 		// Points the error at the family name when it was supplied; otherwise builds the path it
 		// would have under the tuple, so the location is never empty.
-		error.Location = (item6 != null) ? DeriveSbrElementLocation(item6, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:PersonNameDetails.FamilyName.Text";
+		error.Location = (familyNameElement != null) ? DeriveSbrElementLocation(familyNameElement, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:PersonNameDetails.FamilyName.Text";
 		
 
 		error.Parameters = new global::DataContracts.ProcessMessageParameters
@@ -113,9 +113,9 @@ protected virtual void ValidateRPDeclarationOfTrustee_PersonNameDetailsCollectio
 						};
 		// Values go in as read, so a missing code is reported with a null value rather than being
 		// left out.
-		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER148", Value = item1_code } );
-		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER149", Value = item2_code } );
-		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER150", Value = item3_code } );
+		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER148", Value = nameTypeCode } );
+		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER149", Value = usageCode } );
+		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER150", Value = currencyCode } );
 		errors.Add(error);
 	}
 						}
@@ -141,26 +141,26 @@ protected virtual void ValidateRPDeclarationOfTrustee_OrganisationNameDetailsCol
 						{
 							IDictionary<string, SBRElement> childElementsMap = currentTupleInstance.PopulatedChildElementsMap; // Dictionary< xpath_value,       XbrlElement>
 
-												SBRElement item1 = null;
-												string item1_code = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}OrganisationNameDetails.OrganisationalNameType.Code", out item1) && (!item1.IsNil))
+												SBRElement nameTypeCodeElement = null;
+												string nameTypeCode = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}OrganisationNameDetails.OrganisationalNameType.Code", out nameTypeCodeElement) && (!nameTypeCodeElement.IsNil))
        											{
-														item1_code = item1.Value; 
+														nameTypeCode = nameTypeCodeElement.Value; 
          										}
-												SBRElement item2 = null;
-												string item2_code = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}OrganisationNameDetails.Currency.Code", out item2) && (!item2.IsNil))
+												SBRElement currencyCodeElement = null;
+												string currencyCode = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}OrganisationNameDetails.Currency.Code", out currencyCodeElement) && (!currencyCodeElement.IsNil))
        											{
-														item2_code = item2.Value; 
+														currencyCode = currencyCodeElement.Value; 
          										}
-												SBRElement item3 = null;
-												string item3_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}OrganisationNameDetails.OrganisationalName.Text", out item3) && (!item3.IsNil))
+												SBRElement organisationalNameElement = null;
+												string organisationalName = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}OrganisationNameDetails.OrganisationalName.Text", out organisationalNameElement) && (!organisationalNameElement.IsNil))
        											{
-														item3_text = item3.Value; 
+														organisationalName = organisationalNameElement.Value; 
          										}
 	// As with individual names, an absent or nil code counts as a mismatch, and case matters.
-	if ((item1_code != "MN" || item2_code != "C"))
+	if ((nameTypeCode != "MN" || currencyCode != "C"))
 	{
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
@@ -170,15 +170,15 @@ protected virtual void ValidateRPDeclarationOfTrustee_OrganisationNameDetailsCol
 		};
 		// Falls back to the tuple path plus the organisational name element when that element is
 		// absent.
-		error.Location = (item3 != null) ? DeriveSbrElementLocation(item3, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:OrganisationNameDetails.OrganisationalName.Text";
+		error.Location = (organisationalNameElement != null) ? DeriveSbrElementLocation(organisationalNameElement, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:OrganisationNameDetails.OrganisationalName.Text";
 		
 
 		error.Parameters = new global::DataContracts.ProcessMessageParameters
 						{
 							new global::DataContracts.ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408137" }
 						};
-		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER153", Value = item1_code } );
-		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER154", Value = item2_code } );
+		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER153", Value = nameTypeCode } );
+		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER154", Value = currencyCode } );
 		errors.Add(error);
 	}
 						}
@@ -205,22 +205,22 @@ protected virtual void ValidateRPDeclarationOfTrustee_Declaration_PersonUnstruct
 							IDictionary<string, SBRElement> childElementsMap = currentTupleInstance.PopulatedChildElementsMap; // Dictionary< xpath_value,       XbrlElement>
 
 												bool isRequiredCodeValue = true;
-												SBRElement item1 = null;
-												string item1_code = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonUnstructuredName.Usage.Code", out item1) && (!item1.IsNil))
+												SBRElement usageCodeElement = null;
+												string usageCode = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonUnstructuredName.Usage.Code", out usageCodeElement) && (!usageCodeElement.IsNil))
 
        											{
-														item1_code = item1.Value; 
+														usageCode = usageCodeElement.Value; 
 														isRequiredCodeValue = true;
          										}
-												SBRElement item2 = null;
-												string item2_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonUnstructuredName.FullName.Text", out item2) && (!item2.IsNil))
+												SBRElement fullNameElement = null;
+												string fullName = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}PersonUnstructuredName.FullName.Text", out fullNameElement) && (!fullNameElement.IsNil))
        											{
-														item2_text = item2.Value; 
+														fullName = fullNameElement.Value; 
          										}
 	// An absent or nil usage code is null here and so is reported.
-	if (isRequiredCodeValue && item1_code != "DeclarationSignatory")
+	if (isRequiredCodeValue && usageCode != "DeclarationSignatory")
 	{
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
@@ -230,14 +230,14 @@ protected virtual void ValidateRPDeclarationOfTrustee_Declaration_PersonUnstruct
 		};
 		// Locates the error at the full name, or at where the full name would sit when it was not
 		// supplied.
-		error.Location = (item2 != null) ? DeriveSbrElementLocation(item2, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:PersonUnstructuredName.FullName.Text";
+		error.Location = (fullNameElement != null) ? DeriveSbrElementLocation(fullNameElement, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:PersonUnstructuredName.FullName.Text";
 		
 
 		error.Parameters = new global::DataContracts.ProcessMessageParameters
 						{
 							new global::DataContracts.ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.436279" }
 						};
-		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER167", Value = item1_code } );
+		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER167", Value = usageCode } );
 		errors.Add(error);
 	}
 						}
@@ -262,47 +262,47 @@ protected virtual void ValidateRPDeclarationOfTrustee_DeclarationCollection(List
 						{
 							IDictionary<string, SBRElement> childElementsMap = currentTupleInstance.PopulatedChildElementsMap; // Dictionary< xpath_value,       XbrlElement>
 
-												SBRElement item1 = null;
-												string item1_code = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.StatementType.Code", out item1) && (!item1.IsNil))
+												SBRElement statementTypeCodeElement = null;
+												string statementTypeCode = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.StatementType.Code", out statementTypeCodeElement) && (!statementTypeCodeElement.IsNil))
        											{
-														item1_code = item1.Value; 
+														statementTypeCode = statementTypeCodeElement.Value; 
          										}
-												SBRElement item2 = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.StatementAccepted.Indicator", out item2) && (!item2.IsNil))
+												SBRElement statementAcceptedElement = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.StatementAccepted.Indicator", out statementAcceptedElement) && (!statementAcceptedElement.IsNil))
        											{
 													// A value the conversion cannot read surfaces from
 													// this call while the tuple is read, before any rule
 													// below is tested.
-													ToBoolean((item2.Value));
+													ToBoolean((statementAcceptedElement.Value));
          										}
-												SBRElement item3 = null;
-												string item3_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.Statement.Text", out item3) && (!item3.IsNil))
+												SBRElement statementTextElement = null;
+												string statementText = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.Statement.Text", out statementTextElement) && (!statementTextElement.IsNil))
        											{
-														item3_text = item3.Value; 
+														statementText = statementTextElement.Value; 
          										}
-												SBRElement item4 = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.Signature.Date", out item4) && (!item4.IsNil))
+												SBRElement signatureDateElement = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.Signature.Date", out signatureDateElement) && (!signatureDateElement.IsNil))
        											{
 													// DateTime.Parse throws FormatException on text it
 													// cannot read as a date, which stops the loop for
 													// the remaining tuples.
-													DateTime.Parse(item4.Value);
+													DateTime.Parse(signatureDateElement.Value);
          										}
-												SBRElement item5 = null;
-												string item5_text = null;
-												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.SignatoryIdentifier.Text", out item5) && (!item5.IsNil))
+												SBRElement signatoryIdentifierElement = null;
+												string signatoryIdentifier = null;
+												if (childElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fter}Declaration.SignatoryIdentifier.Text", out signatoryIdentifierElement) && (!signatoryIdentifierElement.IsNil))
        											{
-														item5_text = item5.Value; 
+														signatoryIdentifier = signatoryIdentifierElement.Value; 
          										}
 	// An absent, nil, empty or whitespace-only statement type gives no error here; only a supplied
 	// value is tested.
-	if (!string.IsNullOrWhiteSpace(item1_code))
+	if (!string.IsNullOrWhiteSpace(statementTypeCode))
 	{
 	// The anchors require the whole value to be one of the two words, and the match ignores case:
 	// 'hardcopy' passes, 'TrueAndCorrect ' with a trailing space and 'True' fail.
-	if (!IsMatch(item1_code, "^(HardCopy|TrueAndCorrect)$", RegexOptions.IgnoreCase))
+	if (!IsMatch(statementTypeCode, "^(HardCopy|TrueAndCorrect)$", RegexOptions.IgnoreCase))
 	{
 		global::DataContracts.ProcessMessageDocument error = new global::DataContracts.ProcessMessageDocument
 		{
@@ -310,9 +310,9 @@ protected virtual void ValidateRPDeclarationOfTrustee_DeclarationCollection(List
             Severity = DataContracts.ProcessMessageSeverity.Error,
             Description = "Trustee declaration statement type code must be either 'TrueAndCorrect' or 'HardCopy'"
 		};
-		// item1 is always set when this line runs, since the code was read from it, so the
+		// statementTypeCodeElement is always set when this line runs, since the code was read from it, so the
 		// location is the element itself.
-		error.Location = (item1 != null) ? DeriveSbrElementLocation(item1, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:Declaration.StatementType.Code";
+		error.Location = (statementTypeCodeElement != null) ? DeriveSbrElementLocation(statementTypeCodeElement, false) : DeriveSbrElementLocation(currentTupleInstance,true) + "/tns:Declaration.StatementType.Code";
 		
 
 		error.Parameters = new global::DataContracts.ProcessMessageParameters
@@ -320,7 +320,7 @@ protected virtual void ValidateRPDeclarationOfTrustee_DeclarationCollection(List
 							new global::DataContracts.ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.FTER.408163" }
 						};
 		// Reports the offending statement type as submitted, in its original case.
-		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER99", Value = item1_code } );
+		error.Parameters.Add(new global::DataContracts.ProcessMessageParameter { Name = "FTER99", Value = statementTypeCode } );
 		errors.Add(error);
 	}
 	}

@@ -11,17 +11,17 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
     {
         private static bool? ToBoolean(string str)
         {
-            bool @bool;
-            string _ = (str ?? "").Trim();
+            bool parsedValue;
+            string trimmedStr = (str ?? "").Trim();
             // "0" and "1" are checked first because bool.TryParse accepts only "true" and "false".
             // Null, blank or other text gives null.
-            if (_ == "0" || _ == "1")
+            if (trimmedStr == "0" || trimmedStr == "1")
             {
-                return Convert.ToBoolean(Convert.ToInt32(_));
+                return Convert.ToBoolean(Convert.ToInt32(trimmedStr));
             }
-            if (bool.TryParse(_, out @bool))
+            if (bool.TryParse(trimmedStr, out parsedValue))
             {
-                return @bool;
+                return parsedValue;
             }
             return null;
         }

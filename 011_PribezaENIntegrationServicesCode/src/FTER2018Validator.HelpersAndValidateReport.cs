@@ -12,8 +12,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 			// A null number counts as passing, so only supplied values are checked.
 			if (acn == null) return false;
 			acn = acn.Trim();
-			Decimal d;
-			if (!Decimal.TryParse(acn, out d)) return  true;
+			Decimal companyNumber;
+			if (!Decimal.TryParse(acn, out companyNumber)) return  true;
 			if (!Regex.IsMatch(acn, @"^[0-9]+$")) return  true;
 			if (acn.Length != 9) return  true;
 			// Weights run 8 down to 1 over the first eight digits. For example, 000000019 sums to
@@ -31,8 +31,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 			// Leading zeros are stripped first, so a nine-digit number starting with 0 is checked
 			// by the eight-digit rule.
 			tfn = Regex.Replace(tfn, @"^0+", "");
-			Decimal d;
-			if (!Decimal.TryParse(tfn, out d)) return true;
+			Decimal taxFileNumber;
+			if (!Decimal.TryParse(tfn, out taxFileNumber)) return true;
 			if (!Regex.IsMatch(tfn, @"^[0-9]+$")) return true;
 			if (tfn.Length < 8) return  true;
 			// The first seven digits take weights 1,4,3,7,5,8,6, and the weighted total must be a
@@ -67,10 +67,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 
         private static decimal AsNumeric(string value)
         {
-            decimal v;
-            // A failed parse leaves v at 0, so null or non-numeric text gives 0.
-            Decimal.TryParse(value, out v);
-            return v;
+            decimal result;
+            // A failed parse leaves result at 0, so null or non-numeric text gives 0.
+            Decimal.TryParse(value, out result);
+            return result;
         }
 
         private static bool RegexMatch(int? field, string expression, String flags = "") {

@@ -26,7 +26,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                 // with no dates raises the error.
                 if (report.FTER17 != true && count == 0)
                 {
-                    var m = new ProcessMessageDocument
+                    var message = new ProcessMessageDocument
                     {
                         Code = "CMN.PRIBEZA.FTER.408051",
                         Severity = ProcessMessageSeverity.Error,
@@ -41,7 +41,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                             new ProcessMessageParameter { Name = @"FTER17", Value = GetValueOrEmpty(report.FTER17)},
                              }
                     };
-                    response.Add(m);
+                    response.Add(message);
                 }
             }
         }
@@ -57,7 +57,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                 // false.
                 if (report.FTER17.HasValue || count > 0)
                 {
-                    var m = new ProcessMessageDocument
+                    var message = new ProcessMessageDocument
                     {
                         Code = "CMN.PRIBEZA.FTER.408052",
                         Severity = ProcessMessageSeverity.Error,
@@ -72,7 +72,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                             new ProcessMessageParameter { Name = @"FTER17", Value = GetValueOrEmpty(report.FTER17)},
                              }
                     };
-                    response.Add(m);
+                    response.Add(message);
                 }
             }
         }
@@ -86,7 +86,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                 var count = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection?.Count(f => "ControlOutsideAustraliaPartPeriod".Equals(f.FTER88)) ?? 0;
                 if (count > 0)
                 {
-                    var m = new ProcessMessageDocument
+                    var message = new ProcessMessageDocument
                     {
                         Code = "CMN.PRIBEZA.FTER.408055",
                         Severity = ProcessMessageSeverity.Error,
@@ -100,7 +100,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                             new ProcessMessageParameter { Name = @"FTER17", Value = GetValueOrEmpty(report.FTER17)},
                              }
                     };
-                    response.Add(m);
+                    response.Add(message);
                 }
             }
         }
@@ -136,7 +136,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
             // and 13 fails. This check does not look at FTER88.
             if (Count(report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection) > 12)
             {
-                var m = new ProcessMessageDocument
+                var message = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.FTER.408056",
                     Severity = ProcessMessageSeverity.Error,
@@ -148,7 +148,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                         new ProcessMessageParameter { Name = @"RuleIdentifier", Value = @"VR.PRIBEZA.FTER.408056"},
                          }
                 };
-                response.Add(m);
+                response.Add(message);
             }
         }
         /// <summary>
@@ -175,7 +175,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
             }
             if (result)
             {
-                    var m = new ProcessMessageDocument
+                    var message = new ProcessMessageDocument
                     {
                         Code = "CMN.PRIBEZA.GEN.408058",
                         Severity = ProcessMessageSeverity.Error,
@@ -188,7 +188,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                             new ProcessMessageParameter { Name = @"RuleIdentifier", Value = @"VR.PRIBEZA.GEN.408058"},
                              }
                     };
-                    response.Add(m);
+                    response.Add(message);
             }
         }
         /// <summary>
@@ -215,7 +215,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                 }
 
                 {
-                    var m = new ProcessMessageDocument
+                    var message = new ProcessMessageDocument
                     {
                         Code = "CMN.PRIBEZA.FTER.408169",
                         Severity = ProcessMessageSeverity.Error,
@@ -228,7 +228,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                             new ProcessMessageParameter { Name = @"RuleIdentifier", Value = @"VR.PRIBEZA.FTER.408169"},
                              }
                     };
-                    response.Add(m);
+                    response.Add(message);
                 }
             }
         }
@@ -929,13 +929,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
                 if (usi.Length == 14)
                 {
                     //408045
-                    int intTemp;
+                    int usiSuffix;
 
                     // The 14-character form passes only when its first 11 characters equal the
                     // trimmed ABN and the last 3 parse as an int. int.TryParse also accepts "+12"
                     // or "-12", so those pass as well.
                     if (usi.Substring(0, 11) == abn)
-                        if (int.TryParse(usi.Substring(11, 3), out intTemp))
+                        if (int.TryParse(usi.Substring(11, 3), out usiSuffix))
                         {
                             usiCheck = false;
                         }
