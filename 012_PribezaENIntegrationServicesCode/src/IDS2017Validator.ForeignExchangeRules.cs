@@ -141,19 +141,19 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 		  bool isError = false;
 		  // Holds the first anonymous row with neither a gain nor a loss; dynamic lets the message
 		  // read its fields below, and null means no such row was found.
-		  dynamic folx = null;
-		  // Without this guard a missing collection would throw; folx then stays null and no error
+		  dynamic rowWithNoGainOrLoss = null;
+		  // Without this guard a missing collection would throw; rowWithNoGainOrLoss then stays null and no error
 		  // is reported.
 		  if (report.RPTransactionTypeCurrencyCodeContextCollection != null)
-		  folx = report.RPTransactionTypeCurrencyCodeContextCollection.Where(i => i.IDS336.GetValueOrDefault() == 0 && i.IDS337.GetValueOrDefault() == 0).Select(x => new {
+		  rowWithNoGainOrLoss = report.RPTransactionTypeCurrencyCodeContextCollection.Where(i => i.IDS336.GetValueOrDefault() == 0 && i.IDS337.GetValueOrDefault() == 0).Select(x => new {
 					exchangegain = x.IDS336.GetValueOrDefault(), 
 					exchangeLoss = x.IDS337.GetValueOrDefault()}).FirstOrDefault();
 			
-		  if (folx != null) {
+		  if (rowWithNoGainOrLoss != null) {
 		    isError = true;
 		  }
 		  
-		  // The Location reads the collection without a null check; isError is only set when folx
+		  // The Location reads the collection without a null check; isError is only set when rowWithNoGainOrLoss
 		  // was built from a non-null collection.
 		  if (isError) {
 		    response.Add( new DataContracts.ProcessMessageDocument {
@@ -165,9 +165,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 					Name = "RuleIdentifier", 
 					Value = "VR.PRIBEZA.IDS.440433"}, new DataContracts.ProcessMessageParameter {
 					Name = "IDS336", 
-					Value = folx.exchangegain.ToString()}, new DataContracts.ProcessMessageParameter {
+					Value = rowWithNoGainOrLoss.exchangegain.ToString()}, new DataContracts.ProcessMessageParameter {
 					Name = "IDS337", 
-					Value = folx.exchangeLoss.ToString()}}});
+					Value = rowWithNoGainOrLoss.exchangeLoss.ToString()}}});
 		  }
 		}
 		

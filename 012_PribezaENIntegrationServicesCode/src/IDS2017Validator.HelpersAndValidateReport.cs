@@ -15,13 +15,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         {
             // Only the first context that has a value for this field is checked; any later
             // contexts in the collection are not examined by this rule.
-            var in_r1c1 = (report.RPTransactionTypeCurrencyCodeContextCollection != null ? report.RPTransactionTypeCurrencyCodeContextCollection.Where(i => i.IDS337.HasValue).Select(i => i.IDS337).FirstOrDefault() : null);
+            var ids337 = (report.RPTransactionTypeCurrencyCodeContextCollection != null ? report.RPTransactionTypeCurrencyCodeContextCollection.Where(i => i.IDS337.HasValue).Select(i => i.IDS337).FirstOrDefault() : null);
             // Uses the same filter and ordering as the line above, so the Id comes from the same
             // element whose value is tested and can be placed in the error location.
-            var out_r1c1 = (report.RPTransactionTypeCurrencyCodeContextCollection != null ? report.RPTransactionTypeCurrencyCodeContextCollection.Where(i => i.IDS337.HasValue).Select(i => i.Id).FirstOrDefault() : null);
+            var ids337Contextref = (report.RPTransactionTypeCurrencyCodeContextCollection != null ? report.RPTransactionTypeCurrencyCodeContextCollection.Where(i => i.IDS337.HasValue).Select(i => i.Id).FirstOrDefault() : null);
             // "U" means the value may carry no minus sign. With 11 digits and 0 decimals,
             // 12345678901 passes, while 123456789012, 12.5 or -5 each raise the error.
-            if ((in_r1c1.HasValue && NotMonetary(in_r1c1, "U", 11, 0)))
+            if ((ids337.HasValue && NotMonetary(ids337, "U", 11, 0)))
             {
                 ProcessMessageDocument error_input = new ProcessMessageDocument
                 {
@@ -29,7 +29,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
                     Severity = ProcessMessageSeverity.Error,
                     Description = "Field incorrect format. Exceeds maximum digits or decimals and/or contains illegal characters",
                     LongDescription = "Field is in incorrect format for a monetary field. Field either exceeds maximum digits or decimals and/or contains illegal characters and/or for a signed field does not have the sign as the first character",
-                    Location = "/xbrli:xbrl/tns:InternationalDealings.ForeignExchangeGainsHighestNominal.Amount[@contextRef='" + out_r1c1 + "']",
+                    Location = "/xbrli:xbrl/tns:InternationalDealings.ForeignExchangeGainsHighestNominal.Amount[@contextRef='" + ids337Contextref + "']",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.IDS.440435" }}
                 };
                 response.Add(error_input);
@@ -484,8 +484,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         public DateTime AsDate(string dateAsString)
         {
             DateTime result = DateTime.MinValue;
-            if(DateTime.TryParse(dateAsString, out DateTime tmp))
-                result = tmp;
+            if(DateTime.TryParse(dateAsString, out DateTime parsedDate))
+                result = parsedDate;
             return result;
         }
 
@@ -503,11 +503,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             if (year == null || month == null || day == null)
                 return null;
             DateTime? result;
-            DateTime tmp;
+            DateTime parsedDate;
             // The "--" and "---" prefixes are removed with After. A month passed without its
             // prefix makes After return "", the parse then fails and the result is null.
-            if (DateTime.TryParse(year + "-" + After(month, "--") + "-" + After(day, "---"), out tmp))
-                result = tmp;
+            if (DateTime.TryParse(year + "-" + After(month, "--") + "-" + After(day, "---"), out parsedDate))
+                result = parsedDate;
             else
                 result = null;
             return result;
@@ -518,10 +518,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             if (year == 0 || month == null || day == null)
                 return null;
             DateTime? result;
-            DateTime tmp;
+            DateTime parsedDate;
             // Behaves like the string-year overload, but a zero year means the year is absent.
-            if (DateTime.TryParse(year.ToString() + "-" + After(month, "--") + "-" + After(day, "---"), out tmp))
-                result = tmp;
+            if (DateTime.TryParse(year.ToString() + "-" + After(month, "--") + "-" + After(day, "---"), out parsedDate))
+                result = parsedDate;
             else
                 result = null;
             return result;
@@ -675,15 +675,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             }
             else
             {
-                int num1 = date.Value.Year;
-                int num2 = date.Value.Month;
-                if (startingMonth > num2)
+                int year = date.Value.Year;
+                int month = date.Value.Month;
+                if (startingMonth > month)
                 {
-                    result = num1;
+                    result = year;
                 }
                 else
                 {
-                    result = num1 +1;
+                    result = year +1;
                 }
             }
             return result;
@@ -738,15 +738,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         {
             if (field == null)
                 return false;
-            string s = null;
-            int n = digits - decimals;
+            string signPattern = null;
+            int wholeDigits = digits - decimals;
 
             if (sign == "U")
-                s = "^";
+                signPattern = "^";
             else
-                s = "^-?";
-            var e = (decimals > 0) ? $@"(\.\d{{1,{decimals}}})?$" : "$";
-            return (!Regex.IsMatch(field.Value.ToString(@"0.#########################"), $@"{s}\d{{1,{n}}}{e}"));
+                signPattern = "^-?";
+            var decimalsPattern = (decimals > 0) ? $@"(\.\d{{1,{decimals}}})?$" : "$";
+            return (!Regex.IsMatch(field.Value.ToString(@"0.#########################"), $@"{signPattern}\d{{1,{wholeDigits}}}{decimalsPattern}"));
         }
         
         /// <summary>
@@ -757,15 +757,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
         {
             if (field == null)
                 return false;
-            string s = null;
-            int n = digits - decimals;
+            string signPattern = null;
+            int wholeDigits = digits - decimals;
 
             if (sign == "U")
-                s = "^";
+                signPattern = "^";
             else
-                s = "^-?";
-            var e = (decimals > 0) ? $@"(\.\d{{1,{decimals}}})?$" : "$";
-            return (!Regex.IsMatch(field.Value.ToString(@"0.#########################"), $@"{s}\d{{1,{n}}}{e}"));
+                signPattern = "^-?";
+            var decimalsPattern = (decimals > 0) ? $@"(\.\d{{1,{decimals}}})?$" : "$";
+            return (!Regex.IsMatch(field.Value.ToString(@"0.#########################"), $@"{signPattern}\d{{1,{wholeDigits}}}{decimalsPattern}"));
         }
 
         /// <summary>
@@ -777,13 +777,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             if (field == null)
                 return false;
 
-            string s = null;
+            string signPattern = null;
 
             if (sign == "U")
-                s = "^";
+                signPattern = "^";
             else
-                s = "^-?";
-            return !Regex.IsMatch(field.Value.ToString(), $@"{s}\d{{1,{digits}}}$");
+                signPattern = "^-?";
+            return !Regex.IsMatch(field.Value.ToString(), $@"{signPattern}\d{{1,{digits}}}$");
         }
 
         private static bool NotNumeric(long? field, string sign, int digits, int decimals = 0)
@@ -791,13 +791,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
             if (field == null)
                 return false;
 
-            string s = null;
+            string signPattern = null;
 
             if (sign == "U")
-                s = "^";
+                signPattern = "^";
             else
-                s = "^-?";
-            return !Regex.IsMatch(field.Value.ToString(), $@"{s}\d{{1,{digits}}}$");
+                signPattern = "^-?";
+            return !Regex.IsMatch(field.Value.ToString(), $@"{signPattern}\d{{1,{digits}}}$");
         }
 
         /// <summary>
