@@ -112,7 +112,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				// Parameters starts with the RuleIdentifier entry, and the amount parameters are
 				// appended after it. Consumers that read parameters by position will see the rule
 				// identifier first.
-				var r = new ProcessMessageDocument
+				var message = new ProcessMessageDocument
 				{
 					Code = "CMN.PRIBEZA.IDS.440005",
 					Severity = ProcessMessageSeverity.Error,
@@ -130,65 +130,65 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				// = 1500 and IDS17 through IDS125 all = 0. This parameter list must stay in step
 				// with the fields tested in the condition, or the message will show amounts the
 				// rule did not use, or leave some out.
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS5", Value = dealsWithInternationalRelatedPartiesAmount.GetValueOrDefault(0).ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS6", Value = dealsWithIrpLocatedInSomeSpecifiedCountriesAmount.GetValueOrDefault(0).ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS12", Value = dealsWithIrpLocatedInAllSpecifiedCountriesAmount.GetValueOrDefault(0).ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS13", Value = dealsWithIrpLocatedInSameGeographicalRegionAmount.GetValueOrDefault(0).ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS5", Value = dealsWithInternationalRelatedPartiesAmount.GetValueOrDefault(0).ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS6", Value = dealsWithIrpLocatedInSomeSpecifiedCountriesAmount.GetValueOrDefault(0).ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS12", Value = dealsWithIrpLocatedInAllSpecifiedCountriesAmount.GetValueOrDefault(0).ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS13", Value = dealsWithIrpLocatedInSameGeographicalRegionAmount.GetValueOrDefault(0).ToString() });
 				// GetValueOrDefault() turns a blank amount into 0, so the message cannot tell a
 				// blank entry from an explicit zero. This matches the condition, which treats them
 				// the same. The decimal is formatted with ToString() using the current culture.
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS17", Value = report.IDS17.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS18", Value = report.IDS18.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS22", Value = report.IDS22.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS23", Value = report.IDS23.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS26", Value = report.IDS26.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS27", Value = report.IDS27.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS31", Value = report.IDS31.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS32", Value = report.IDS32.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS36", Value = report.IDS36.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS37", Value = report.IDS37.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS40", Value = report.IDS40.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS41", Value = report.IDS41.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS44", Value = report.IDS44.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS45", Value = report.IDS45.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS48", Value = report.IDS48.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS49", Value = report.IDS49.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS52", Value = report.IDS52.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS53", Value = report.IDS53.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS56", Value = report.IDS56.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS57", Value = report.IDS57.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS60", Value = report.IDS60.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS61", Value = report.IDS61.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS64", Value = report.IDS64.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS65", Value = report.IDS65.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS68", Value = report.IDS68.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS69", Value = report.IDS69.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS72", Value = report.IDS72.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS73", Value = report.IDS73.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS76", Value = report.IDS76.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS77", Value = report.IDS77.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS82", Value = report.IDS82.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS83", Value = report.IDS83.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS89", Value = report.IDS89.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS90", Value = report.IDS90.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS93", Value = report.IDS93.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS94", Value = report.IDS94.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS102", Value = report.IDS102.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS103", Value = report.IDS103.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS106", Value = report.IDS106.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS107", Value = report.IDS107.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS110", Value = report.IDS110.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS111", Value = report.IDS111.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS114", Value = report.IDS114.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS115", Value = report.IDS115.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS118", Value = report.IDS118.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS119", Value = report.IDS119.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS124", Value = report.IDS124.GetValueOrDefault().ToString() });
-				r.Parameters.Add(new ProcessMessageParameter { Name = "IDS125", Value = report.IDS125.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS17", Value = report.IDS17.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS18", Value = report.IDS18.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS22", Value = report.IDS22.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS23", Value = report.IDS23.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS26", Value = report.IDS26.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS27", Value = report.IDS27.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS31", Value = report.IDS31.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS32", Value = report.IDS32.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS36", Value = report.IDS36.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS37", Value = report.IDS37.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS40", Value = report.IDS40.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS41", Value = report.IDS41.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS44", Value = report.IDS44.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS45", Value = report.IDS45.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS48", Value = report.IDS48.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS49", Value = report.IDS49.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS52", Value = report.IDS52.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS53", Value = report.IDS53.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS56", Value = report.IDS56.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS57", Value = report.IDS57.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS60", Value = report.IDS60.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS61", Value = report.IDS61.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS64", Value = report.IDS64.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS65", Value = report.IDS65.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS68", Value = report.IDS68.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS69", Value = report.IDS69.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS72", Value = report.IDS72.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS73", Value = report.IDS73.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS76", Value = report.IDS76.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS77", Value = report.IDS77.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS82", Value = report.IDS82.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS83", Value = report.IDS83.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS89", Value = report.IDS89.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS90", Value = report.IDS90.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS93", Value = report.IDS93.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS94", Value = report.IDS94.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS102", Value = report.IDS102.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS103", Value = report.IDS103.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS106", Value = report.IDS106.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS107", Value = report.IDS107.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS110", Value = report.IDS110.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS111", Value = report.IDS111.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS114", Value = report.IDS114.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS115", Value = report.IDS115.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS118", Value = report.IDS118.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS119", Value = report.IDS119.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS124", Value = report.IDS124.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter { Name = "IDS125", Value = report.IDS125.GetValueOrDefault().ToString() });
 
 				// The message is added only after all parameters have been attached, so the
 				// document in response already holds its full parameter list.
-				response.Add(r);
+				response.Add(message);
 			}
 		}
 

@@ -21,25 +21,25 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 
 			// These four stay null when TransactionTypeCollection is null, so a missing collection
 			// reads the same as an empty one.
-			decimal? open1;
-			open1 = null;
-			decimal? open2;
-			open2 = null;
-			decimal? open3;
-			open3 = null;
-			decimal? open4;
-			open4 = null;
+			decimal? IDS336;
+			IDS336 = null;
+			decimal? IDS337;
+			IDS337 = null;
+			decimal? IDS338;
+			IDS338 = null;
+			decimal? IDS339;
+			IDS339 = null;
 			
 			if (report.TransactionTypeCollection != null){
 			// Each FirstOrDefault returns the first non-null value across all transaction types,
 			// or null when none has one. A single answered entry anywhere is enough to count the
 			// field as completed.
-			open3 = report.TransactionTypeCollection.Where(i => i.IDS338 != null).Select(i => i.IDS338).FirstOrDefault();
-			open4 = report.TransactionTypeCollection.Where(i => i.IDS339 != null).Select(i => i.IDS339).FirstOrDefault();
+			IDS338 = report.TransactionTypeCollection.Where(i => i.IDS338 != null).Select(i => i.IDS338).FirstOrDefault();
+			IDS339 = report.TransactionTypeCollection.Where(i => i.IDS339 != null).Select(i => i.IDS339).FirstOrDefault();
 			// Currency-code rows are flattened across every transaction type. A transaction type
 			// whose currency collection is null is skipped rather than throwing.
-			open1 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(i => i.TransactionType_CurrencyCodeCollection).Where(i => i.IDS336 != null).Select(i => i.IDS336).FirstOrDefault();
-			open2 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(r => r.TransactionType_CurrencyCodeCollection).Where(i => i.IDS337 != null).Select(i => i.IDS337).FirstOrDefault();
+			IDS336 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(i => i.TransactionType_CurrencyCodeCollection).Where(i => i.IDS336 != null).Select(i => i.IDS336).FirstOrDefault();
+			IDS337 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(r => r.TransactionType_CurrencyCodeCollection).Where(i => i.IDS337 != null).Select(i => i.IDS337).FirstOrDefault();
 			}
 
             // Only an explicit true triggers the check. A null or false IDS97 never produces this
@@ -72,10 +72,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				&& report.IDS121 == null
 				&& report.IDS122 == null
 				&& report.IDS333 == null
-				&& open1 == null
-				&& open2 == null
-				&& open3 == null
-				&& open4 == null
+				&& IDS336 == null
+				&& IDS337 == null
+				&& IDS338 == null
+				&& IDS339 == null
 				)) {
 				
                 var currentResponse = new DataContracts.ProcessMessageDocument
@@ -131,10 +131,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS333", Value = GetValueOrEmpty(report.IDS333) });
 				// Only the first non-null value found across all rows is reported, not every
 				// entered value.
-				currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS336", Value = open1.GetValueOrDefault().ToString() });
-                currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS337", Value = open2.GetValueOrDefault().ToString() });
-                currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS338", Value = open3.GetValueOrDefault().ToString() });
-                currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS339", Value = open4.GetValueOrDefault().ToString() });
+				currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS336", Value = IDS336.GetValueOrDefault().ToString() });
+                currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS337", Value = IDS337.GetValueOrDefault().ToString() });
+                currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS338", Value = IDS338.GetValueOrDefault().ToString() });
+                currentResponse.Parameters.Add(new DataContracts.ProcessMessageParameter { Name = "IDS339", Value = IDS339.GetValueOrDefault().ToString() });
 
                 // Warnings are appended to the caller's list. This method never clears or removes
                 // entries, so results from other rules accumulate in the same list.
