@@ -75,12 +75,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIDS
 				// Only the first item that carries a value is taken for each field. The check
 				// needs presence, not a total, and the parameter shows just that one value. If the
 				// collection is null, all four stay null and add nothing to the condition.
-				IDS338 = report.TransactionTypeCollection.Where(i => i.IDS338.HasValue).Select(i => (decimal?)i.IDS338).FirstOrDefault();
-				IDS339 = report.TransactionTypeCollection.Where(i => i.IDS339.HasValue).Select(i => (decimal?)i.IDS339).FirstOrDefault();
+				IDS338 = report.TransactionTypeCollection.Where(i => i.IDS338.HasValue).Select(i => i.IDS338).FirstOrDefault();
+				IDS339 = report.TransactionTypeCollection.Where(i => i.IDS339.HasValue).Select(i => i.IDS339).FirstOrDefault();
 				// Currency-code entries are read from every transaction type. Types whose inner
 				// collection is null are skipped, so SelectMany never meets a null sequence.
-				IDS336 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(i => i.TransactionType_CurrencyCodeCollection).Where(i => i.IDS336.HasValue).Select(i => (decimal?)i.IDS336).FirstOrDefault();
-				IDS337 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(i => i.TransactionType_CurrencyCodeCollection).Where(i => i.IDS337.HasValue).Select(i => (decimal?)i.IDS337).FirstOrDefault();
+				IDS336 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(i => i.TransactionType_CurrencyCodeCollection).Where(i => i.IDS336.HasValue).Select(i => i.IDS336).FirstOrDefault();
+				IDS337 = report.TransactionTypeCollection.Where(i => i.TransactionType_CurrencyCodeCollection != null).SelectMany(i => i.TransactionType_CurrencyCodeCollection).Where(i => i.IDS337.HasValue).Select(i => i.IDS337).FirstOrDefault();
 			}
 			// This fires when IDS97 is false or absent. A null answer counts as "not true", so any
 			// single filled field below raises the error. The rules above use "== false" and "==
