@@ -154,20 +154,20 @@ namespace Pribeza.CD.Inbound.IEE201802
                 // with the same three allowed codes and the same context test.
                 foreach (SBRElement s in sbrTrustee)
                 {
-                    IEnumerable<SBRElement> sbrPeriodDetails3;
+                    IEnumerable<SBRElement> sbrTrusteePeriodDetails;
                     if (!(s.PopulatedChildElementsMap ?? new Dictionary<string, SBRElement>()).TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PeriodDetails", out ex))
-                        sbrPeriodDetails3 = null;
+                        sbrTrusteePeriodDetails = null;
                     else
-                        sbrPeriodDetails3 = ex.Occurrences;
+                        sbrTrusteePeriodDetails = ex.Occurrences;
                     if (sbrRPContexts != null)
                     {
-                        if (sbrPeriodDetails3 != null)
+                        if (sbrTrusteePeriodDetails != null)
                         {
-                            if (sbrPeriodDetails3.Count() > 0)
+                            if (sbrTrusteePeriodDetails.Count() > 0)
                             {
                                 // This variable is reassigned for each trustee and consumed inside
                                 // the same iteration, so nothing carries over between occurrences.
-                                sbrTrusteeInvalidPeriodDetails_Type = sbrPeriodDetails3.Where(ce => ce.ChildElements != null
+                                sbrTrusteeInvalidPeriodDetails_Type = sbrTrusteePeriodDetails.Where(ce => ce.ChildElements != null
                                     && ce.ChildElements.Any(te => te.Name == "Period.Type.Code"
                                         && te.Value != "ControlOutsideAustraliaPartPeriod"
                                         && te.Value != "NonResidentPartPeriod"
@@ -229,18 +229,18 @@ namespace Pribeza.CD.Inbound.IEE201802
                 // The same period code check runs for each FamilyTrust occurrence.
                 foreach (SBRElement s in sbrFamilyTrust)
                 {
-                    IEnumerable<SBRElement> sbrPeriodDetails2;
+                    IEnumerable<SBRElement> sbrFamilyTrustPeriodDetails;
                     if (!(s.PopulatedChildElementsMap ?? new Dictionary<string, SBRElement>()).TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PeriodDetails", out ex))
-                        sbrPeriodDetails2 = null;
+                        sbrFamilyTrustPeriodDetails = null;
                     else
-                        sbrPeriodDetails2 = ex.Occurrences;
+                        sbrFamilyTrustPeriodDetails = ex.Occurrences;
                     if (sbrRPContexts != null)
                     {
-                        if (sbrPeriodDetails2 != null)
+                        if (sbrFamilyTrustPeriodDetails != null)
                         {
-                            if (sbrPeriodDetails2.Count() > 0)
+                            if (sbrFamilyTrustPeriodDetails.Count() > 0)
                             {
-                                sbrFamilyTrustInvalidPeriodDetails_Type = sbrPeriodDetails2.Where(ce => ce.ChildElements != null
+                                sbrFamilyTrustInvalidPeriodDetails_Type = sbrFamilyTrustPeriodDetails.Where(ce => ce.ChildElements != null
                                     && ce.ChildElements.Any(te => te.Name == "Period.Type.Code"
                                         && te.Value != "ControlOutsideAustraliaPartPeriod"
                                         && te.Value != "NonResidentPartPeriod"

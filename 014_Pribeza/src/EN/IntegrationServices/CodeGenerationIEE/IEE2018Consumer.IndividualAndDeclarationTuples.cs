@@ -39,105 +39,105 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                         // error location to the tuple path plus the element name.
                         IDictionary<string, SBRElement> childElements = tuple.PopulatedChildElementsMap;
                                     
-                        SBRElement AddressDetailsUsageCode_17B0EC = null;
+                        SBRElement AddressDetailsUsageCodeElement = null;
                         string AddressDetailsUsageCode = null;
-                        SBRElement AddressDetailsCurrencyCode_17B0EC = null;
+                        SBRElement AddressDetailsCurrencyCodeElement = null;
                         string AddressDetailsCurrencyCode = null;
-                        SBRElement AddressDetailsOverseasAddressIndicator_17B0EC = null;
-                        SBRElement AddressDetailsLine1Text_17B0EC = null;
-                        SBRElement AddressDetailsLine2Text_17B0EC = null;
-                        SBRElement AddressDetailsLine3Text_17B0EC = null;
-                        SBRElement AddressDetailsLine4Text_17B0EC = null;
-                        SBRElement AddressDetailsLocalityNameText_17B0EC = null;
-                        SBRElement AddressDetailsPostcodeText_17B0EC = null;
-                        SBRElement AddressDetailsStateOrTerritoryCode_17B0EC = null;
-                        SBRElement AddressDetailsCountryNameText_17B0EC = null;
-                        SBRElement AddressDetailsCountryCode_17B0EC = null;
+                        SBRElement AddressDetailsOverseasAddressIndicator = null;
+                        SBRElement AddressDetailsLine1Text = null;
+                        SBRElement AddressDetailsLine2Text = null;
+                        SBRElement AddressDetailsLine3Text = null;
+                        SBRElement AddressDetailsLine4Text = null;
+                        SBRElement AddressDetailsLocalityNameText = null;
+                        SBRElement AddressDetailsPostcodeText = null;
+                        SBRElement AddressDetailsStateOrTerritoryCode = null;
+                        SBRElement AddressDetailsCountryNameText = null;
+                        SBRElement AddressDetailsCountryCode = null;
         
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Usage.Code", out AddressDetailsUsageCode_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Usage.Code", out AddressDetailsUsageCodeElement))
                         {
                             // A nil element leaves the string null, so every rule below treats a
                             // nil value the same as a missing one.
-                            if (!AddressDetailsUsageCode_17B0EC.IsNil)
+                            if (!AddressDetailsUsageCodeElement.IsNil)
                             {
-                                AddressDetailsUsageCode = AddressDetailsUsageCode_17B0EC.Value;
+                                AddressDetailsUsageCode = AddressDetailsUsageCodeElement.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Currency.Code", out AddressDetailsCurrencyCode_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Currency.Code", out AddressDetailsCurrencyCodeElement))
                         {
-                            if (!AddressDetailsCurrencyCode_17B0EC.IsNil)
+                            if (!AddressDetailsCurrencyCodeElement.IsNil)
                             {
-                                AddressDetailsCurrencyCode = AddressDetailsCurrencyCode_17B0EC.Value;
+                                AddressDetailsCurrencyCode = AddressDetailsCurrencyCodeElement.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.OverseasAddress.Indicator", out AddressDetailsOverseasAddressIndicator_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.OverseasAddress.Indicator", out AddressDetailsOverseasAddressIndicator))
                         {
-                            if (!AddressDetailsOverseasAddressIndicator_17B0EC.IsNil)
+                            if (!AddressDetailsOverseasAddressIndicator.IsNil)
                             {
-                                ToBoolean(AddressDetailsOverseasAddressIndicator_17B0EC.Value);
+                                ToBoolean(AddressDetailsOverseasAddressIndicator.Value);
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line1.Text", out AddressDetailsLine1Text_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line1.Text", out AddressDetailsLine1Text))
                         {
-                            if (!AddressDetailsLine1Text_17B0EC.IsNil)
+                            if (!AddressDetailsLine1Text.IsNil)
                             {
-                                _ = AddressDetailsLine1Text_17B0EC.Value;
+                                _ = AddressDetailsLine1Text.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line2.Text", out AddressDetailsLine2Text_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line2.Text", out AddressDetailsLine2Text))
                         {
-                            if (!AddressDetailsLine2Text_17B0EC.IsNil)
+                            if (!AddressDetailsLine2Text.IsNil)
                             {
-                                _ = AddressDetailsLine2Text_17B0EC.Value;
+                                _ = AddressDetailsLine2Text.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line3.Text", out AddressDetailsLine3Text_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line3.Text", out AddressDetailsLine3Text))
                         {
-                            if (!AddressDetailsLine3Text_17B0EC.IsNil)
+                            if (!AddressDetailsLine3Text.IsNil)
                             {
-                                _ = AddressDetailsLine3Text_17B0EC.Value;
+                                _ = AddressDetailsLine3Text.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line4.Text", out AddressDetailsLine4Text_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Line4.Text", out AddressDetailsLine4Text))
                         {
-                            if (!AddressDetailsLine4Text_17B0EC.IsNil)
+                            if (!AddressDetailsLine4Text.IsNil)
                             {
-                                _ = AddressDetailsLine4Text_17B0EC.Value;
+                                _ = AddressDetailsLine4Text.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.LocalityName.Text", out AddressDetailsLocalityNameText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.LocalityName.Text", out AddressDetailsLocalityNameText))
                         {
-                            if (!AddressDetailsLocalityNameText_17B0EC.IsNil)
+                            if (!AddressDetailsLocalityNameText.IsNil)
                             {
-                                _ = AddressDetailsLocalityNameText_17B0EC.Value;
+                                _ = AddressDetailsLocalityNameText.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Postcode.Text", out AddressDetailsPostcodeText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Postcode.Text", out AddressDetailsPostcodeText))
                         {
-                            if (!AddressDetailsPostcodeText_17B0EC.IsNil)
+                            if (!AddressDetailsPostcodeText.IsNil)
                             {
-                                _ = AddressDetailsPostcodeText_17B0EC.Value;
+                                _ = AddressDetailsPostcodeText.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.StateOrTerritory.Code", out AddressDetailsStateOrTerritoryCode_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.StateOrTerritory.Code", out AddressDetailsStateOrTerritoryCode))
                         {
-                            if (!AddressDetailsStateOrTerritoryCode_17B0EC.IsNil)
+                            if (!AddressDetailsStateOrTerritoryCode.IsNil)
                             {
-                                _ = AddressDetailsStateOrTerritoryCode_17B0EC.Value;
+                                _ = AddressDetailsStateOrTerritoryCode.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.CountryName.Text", out AddressDetailsCountryNameText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.CountryName.Text", out AddressDetailsCountryNameText))
                         {
-                            if (!AddressDetailsCountryNameText_17B0EC.IsNil)
+                            if (!AddressDetailsCountryNameText.IsNil)
                             {
-                                _ = AddressDetailsCountryNameText_17B0EC.Value;
+                                _ = AddressDetailsCountryNameText.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Country.Code", out AddressDetailsCountryCode_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}AddressDetails.Country.Code", out AddressDetailsCountryCode))
                         {
-                            if (!AddressDetailsCountryCode_17B0EC.IsNil)
+                            if (!AddressDetailsCountryCode.IsNil)
                             {
-                                _ = AddressDetailsCountryCode_17B0EC.Value;
+                                _ = AddressDetailsCountryCode.Value;
                             }
                         }
                         
@@ -156,7 +156,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                                 Severity = ProcessMessageSeverity.Error,
                                 Description = "Address Usage Code must be present",
                                 
-                                Location = (AddressDetailsUsageCode_17B0EC == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Usage.Code" : DeriveSbrElementLocation(AddressDetailsUsageCode_17B0EC, false)),
+                                Location = (AddressDetailsUsageCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Usage.Code" : DeriveSbrElementLocation(AddressDetailsUsageCodeElement, false)),
                                 
                                 Parameters = new ProcessMessageParameters()
                                 {
@@ -195,7 +195,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                                 Severity = ProcessMessageSeverity.Error,
                                 Description = "Address currency code must be \"C\" or \"P\"",
                                 
-                                Location = (AddressDetailsCurrencyCode_17B0EC == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Currency.Code" : DeriveSbrElementLocation(AddressDetailsCurrencyCode_17B0EC, false)),
+                                Location = (AddressDetailsCurrencyCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Currency.Code" : DeriveSbrElementLocation(AddressDetailsCurrencyCodeElement, false)),
                                 
                                 Parameters = new ProcessMessageParameters()
                                 {
@@ -228,7 +228,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                                 Severity = ProcessMessageSeverity.Error,
                                 Description = "Specified Individual address usage code must be \"RES\"",
                                 
-                                Location = (AddressDetailsUsageCode_17B0EC == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Usage.Code" : DeriveSbrElementLocation(AddressDetailsUsageCode_17B0EC, false)),
+                                Location = (AddressDetailsUsageCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:AddressDetails.Usage.Code" : DeriveSbrElementLocation(AddressDetailsUsageCodeElement, false)),
                                 
                                 Parameters = new ProcessMessageParameters()
                                 {
@@ -339,72 +339,72 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                     {
                         IDictionary<string, SBRElement> childElements = tuple.PopulatedChildElementsMap;
                                     
-                        SBRElement PersonNameDetailsPersonNameTypeCode_17B0EC = null;
+                        SBRElement PersonNameDetailsPersonNameTypeCodeElement = null;
                         string PersonNameDetailsPersonNameTypeCode = null;
-                        SBRElement PersonNameDetailsCurrencyCode_17B0EC = null;
+                        SBRElement PersonNameDetailsCurrencyCodeElement = null;
                         string PersonNameDetailsCurrencyCode = null;
-                        SBRElement PersonNameDetailsUsageCode_17B0EC = null;
+                        SBRElement PersonNameDetailsUsageCodeElement = null;
                         string PersonNameDetailsUsageCode = null;
-                        SBRElement PersonNameDetailsTitleText_17B0EC = null;
-                        SBRElement PersonNameDetailsNameSuffixText_17B0EC = null;
-                        SBRElement PersonNameDetailsFamilyNameText_17B0EC = null;
-                        SBRElement PersonNameDetailsGivenNameText_17B0EC = null;
-                        SBRElement PersonNameDetailsOtherGivenNameText_17B0EC = null;
+                        SBRElement PersonNameDetailsTitleText = null;
+                        SBRElement PersonNameDetailsNameSuffixText = null;
+                        SBRElement PersonNameDetailsFamilyNameText = null;
+                        SBRElement PersonNameDetailsGivenNameText = null;
+                        SBRElement PersonNameDetailsOtherGivenNameText = null;
         
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.PersonNameType.Code", out PersonNameDetailsPersonNameTypeCode_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.PersonNameType.Code", out PersonNameDetailsPersonNameTypeCodeElement))
                         {
-                            if (!PersonNameDetailsPersonNameTypeCode_17B0EC.IsNil)
+                            if (!PersonNameDetailsPersonNameTypeCodeElement.IsNil)
                             {
-                                PersonNameDetailsPersonNameTypeCode = PersonNameDetailsPersonNameTypeCode_17B0EC.Value;
+                                PersonNameDetailsPersonNameTypeCode = PersonNameDetailsPersonNameTypeCodeElement.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.Currency.Code", out PersonNameDetailsCurrencyCode_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.Currency.Code", out PersonNameDetailsCurrencyCodeElement))
                         {
-                            if (!PersonNameDetailsCurrencyCode_17B0EC.IsNil)
+                            if (!PersonNameDetailsCurrencyCodeElement.IsNil)
                             {
-                                PersonNameDetailsCurrencyCode = PersonNameDetailsCurrencyCode_17B0EC.Value;
+                                PersonNameDetailsCurrencyCode = PersonNameDetailsCurrencyCodeElement.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.Usage.Code", out PersonNameDetailsUsageCode_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.Usage.Code", out PersonNameDetailsUsageCodeElement))
                         {
-                            if (!PersonNameDetailsUsageCode_17B0EC.IsNil)
+                            if (!PersonNameDetailsUsageCodeElement.IsNil)
                             {
-                                PersonNameDetailsUsageCode = PersonNameDetailsUsageCode_17B0EC.Value;
+                                PersonNameDetailsUsageCode = PersonNameDetailsUsageCodeElement.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.Title.Text", out PersonNameDetailsTitleText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.Title.Text", out PersonNameDetailsTitleText))
                         {
-                            if (!PersonNameDetailsTitleText_17B0EC.IsNil)
+                            if (!PersonNameDetailsTitleText.IsNil)
                             {
-                                _ = PersonNameDetailsTitleText_17B0EC.Value;
+                                _ = PersonNameDetailsTitleText.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.NameSuffix.Text", out PersonNameDetailsNameSuffixText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.NameSuffix.Text", out PersonNameDetailsNameSuffixText))
                         {
-                            if (!PersonNameDetailsNameSuffixText_17B0EC.IsNil)
+                            if (!PersonNameDetailsNameSuffixText.IsNil)
                             {
-                                _ = PersonNameDetailsNameSuffixText_17B0EC.Value;
+                                _ = PersonNameDetailsNameSuffixText.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.FamilyName.Text", out PersonNameDetailsFamilyNameText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.FamilyName.Text", out PersonNameDetailsFamilyNameText))
                         {
-                            if (!PersonNameDetailsFamilyNameText_17B0EC.IsNil)
+                            if (!PersonNameDetailsFamilyNameText.IsNil)
                             {
-                                _ = PersonNameDetailsFamilyNameText_17B0EC.Value;
+                                _ = PersonNameDetailsFamilyNameText.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.GivenName.Text", out PersonNameDetailsGivenNameText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.GivenName.Text", out PersonNameDetailsGivenNameText))
                         {
-                            if (!PersonNameDetailsGivenNameText_17B0EC.IsNil)
+                            if (!PersonNameDetailsGivenNameText.IsNil)
                             {
-                                _ = PersonNameDetailsGivenNameText_17B0EC.Value;
+                                _ = PersonNameDetailsGivenNameText.Value;
                             }
                         }
-                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.OtherGivenName.Text", out PersonNameDetailsOtherGivenNameText_17B0EC))
+                        if (childElements.TryGetValue("{http://www.sbr.gov.au/pribeza/iee}PersonNameDetails.OtherGivenName.Text", out PersonNameDetailsOtherGivenNameText))
                         {
-                            if (!PersonNameDetailsOtherGivenNameText_17B0EC.IsNil)
+                            if (!PersonNameDetailsOtherGivenNameText.IsNil)
                             {
-                                _ = PersonNameDetailsOtherGivenNameText_17B0EC.Value;
+                                _ = PersonNameDetailsOtherGivenNameText.Value;
                             }
                         }
                         
@@ -419,7 +419,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                                 Severity = ProcessMessageSeverity.Error,
                                 Description = "Person Name Type Code must be \"LGL\"",
                                 
-                                Location = (PersonNameDetailsPersonNameTypeCode_17B0EC == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.PersonNameType.Code" : DeriveSbrElementLocation(PersonNameDetailsPersonNameTypeCode_17B0EC, false)),
+                                Location = (PersonNameDetailsPersonNameTypeCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.PersonNameType.Code" : DeriveSbrElementLocation(PersonNameDetailsPersonNameTypeCodeElement, false)),
                                 
                                 Parameters = new ProcessMessageParameters()
                                 {
@@ -453,7 +453,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                                 Severity = ProcessMessageSeverity.Error,
                                 Description = "Declaration name currency code must be \"C\"",
                                 
-                                Location = (PersonNameDetailsCurrencyCode_17B0EC == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.Currency.Code" : DeriveSbrElementLocation(PersonNameDetailsCurrencyCode_17B0EC, false)),
+                                Location = (PersonNameDetailsCurrencyCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.Currency.Code" : DeriveSbrElementLocation(PersonNameDetailsCurrencyCodeElement, false)),
                                 
                                 Parameters = new ProcessMessageParameters()
                                 {
@@ -487,7 +487,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE
                                 Severity = ProcessMessageSeverity.Error,
                                 Description = "Person name - Usage Code must be 'DeclarationSignatory'",
                                 
-                                Location = (PersonNameDetailsUsageCode_17B0EC == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.Usage.Code" : DeriveSbrElementLocation(PersonNameDetailsUsageCode_17B0EC, false)),
+                                Location = (PersonNameDetailsUsageCodeElement == null ? DeriveSbrElementLocation(tuple, true) + "/tns:PersonNameDetails.Usage.Code" : DeriveSbrElementLocation(PersonNameDetailsUsageCodeElement, false)),
                                 
                                 Parameters = new ProcessMessageParameters()
                                 {

@@ -167,9 +167,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE {
 		protected void VRATOIEE410083(List<ProcessMessageDocument> response, IEE2018 report, bool isStandalone) {
 			IEE2018.PeriodDetailsControlOutsideAustraliaPartPeriodRP lastPeriod = null;
 			if (report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection != null && report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection.Count > 0) {
-				List<IEE2018.PeriodDetailsControlOutsideAustraliaPartPeriodRP> d  = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection.FindAll(p => p.IEE19.HasValue || 
+				List<IEE2018.PeriodDetailsControlOutsideAustraliaPartPeriodRP> datedPeriods  = report.PeriodDetailsControlOutsideAustraliaPartPeriodRPCollection.FindAll(p => p.IEE19.HasValue || 
 																															  p.IEE20.HasValue);
-				lastPeriod = d.LastOrDefault();
+				lastPeriod = datedPeriods.LastOrDefault();
 			}
 
 			if (report.IEE17 == false &&
@@ -197,9 +197,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationIEE {
 		protected void VRATOIEE410090(List<ProcessMessageDocument> response, IEE2018 report, bool isStandalone) {
 			IEE2018.PeriodDetailsNonResidentPartPeriodRP lastPeriod = null;
 			if (report.PeriodDetailsNonResidentPartPeriodRPCollection != null && report.PeriodDetailsNonResidentPartPeriodRPCollection.Count > 0) {
-				List<IEE2018.PeriodDetailsNonResidentPartPeriodRP> d  = report.PeriodDetailsNonResidentPartPeriodRPCollection.FindAll(p => p.IEE23.HasValue || 
+				List<IEE2018.PeriodDetailsNonResidentPartPeriodRP> datedPeriods  = report.PeriodDetailsNonResidentPartPeriodRPCollection.FindAll(p => p.IEE23.HasValue || 
 																															  p.IEE24.HasValue);
-				lastPeriod = d.LastOrDefault();
+				lastPeriod = datedPeriods.LastOrDefault();
 			}
 
 			if (report.IEE21 == "Resident" &&
