@@ -54,7 +54,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationINCDTLS
                     // Example: a group totalling 250000 needs at least 80000 (250000 × 0.32) in
                     // INCDTLS139, or the warning is raised. A total of exactly 210000 never warns.
                     // Either grouping alone can trigger the warning.
-                    if (ocCheckRepeatsForW00311.INCDTLS138 == "N" && (ocCheckRepeatsForW00311.INCDTLS308 != null && totalwithholdingamountINCDTLS140 > 210000 && totaltaxfree2020INCDTLS139 < totalwithholdingamountINCDTLS140 * 0.32m || ocCheckRepeatsForW00311.INCDTLS307 != null && totalwithholdingamountINCDTLS140p > 210000 && totaltaxfree2020INCDTLS139p < totalwithholdingamountINCDTLS140p * 0.32m))
+                    if (ocCheckRepeatsForW00311.INCDTLS138 == "N" && (ocCheckRepeatsForW00311.INCDTLS308 != null && totalwithholdingamountINCDTLS140 > EtpCapForLifeDeathBenefitThreshold && totaltaxfree2020INCDTLS139 < totalwithholdingamountINCDTLS140 * EtpTaxableComponent || ocCheckRepeatsForW00311.INCDTLS307 != null && totalwithholdingamountINCDTLS140p > EtpCapForLifeDeathBenefitThreshold && totaltaxfree2020INCDTLS139p < totalwithholdingamountINCDTLS140p * EtpTaxableComponent))
 					{
                         ProcessMessageDocument vr = new ProcessMessageDocument
                         {
