@@ -386,10 +386,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
         public DateTime AsDate(string dateAsString)
         {
             var date = DateTime.MinValue;
-            DateTime temp;
-            if (DateTime.TryParse(dateAsString, out temp))
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                date = temp;
+                date = parsedDate;
             }
 
             return date;
@@ -425,10 +425,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
         private static int Day(string dateAsString)
         {
             int day = 0;
-            DateTime temp;
-            if (DateTime.TryParse(dateAsString, out temp))
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                day = temp.Day;
+                day = parsedDate.Day;
             }
             return day;
         }
@@ -446,11 +446,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
         private static string Month(string dateAsString)
         {
             string month = null;
-            DateTime temp;
+            DateTime parsedDate;
 
-            if (DateTime.TryParse(dateAsString, out temp))
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                month = temp.ToString("MMMM");
+                month = parsedDate.ToString("MMMM");
             }
             else
             {
@@ -473,11 +473,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
         private static int MonthAsInt(string dateAsString)
         {
             int month = 0;
-            DateTime temp;
+            DateTime parsedDate;
 
-            if (DateTime.TryParse(dateAsString, out temp))
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                month = temp.Month;
+                month = parsedDate.Month;
             }
 
             return month;
@@ -496,10 +496,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
         private static int Year(string dateAsString)
         {
             int year = 0;
-            DateTime temp;
-            if (DateTime.TryParse(dateAsString, out temp))
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                year = temp.Year;
+                year = parsedDate.Year;
             }
 
             return year;
@@ -542,11 +542,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
 				private static int DateToFinancialYear(string dateAsString, int startingMonth)
         {
             int fYear = 0;
-            DateTime temp;
+            DateTime parsedDate;
 
-            if (DateTime.TryParse(dateAsString, out temp))
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                fYear = DateToFinancialYear(temp, startingMonth);
+                fYear = DateToFinancialYear(parsedDate, startingMonth);
             }
 
             return fYear;
@@ -577,11 +577,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
         private static int FBTYear(string dateAsString)
         {
             int fYear = 0;
-            DateTime temp;
+            DateTime parsedDate;
 
-            if (DateTime.TryParse(dateAsString, out temp))
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                fYear = FBTYear(temp);
+                fYear = FBTYear(parsedDate);
             }
 
             return fYear;
@@ -667,8 +667,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
                 return false;
             }
 
-            int temp;
-            if ((usi.Substring(0, 11) == abn) && int.TryParse(usi.Substring(11, 2), out temp))
+            int usiSuffix;
+            if ((usi.Substring(0, 11) == abn) && int.TryParse(usi.Substring(11, 2), out usiSuffix))
             {                
                 return false;
             }
@@ -688,11 +688,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
                 return false;
             }
 
-            decimal temp;
+            decimal parsedNumber;
 
             tan = tan.Trim();
 
-            if (!decimal.TryParse(tan, out temp) || !Regex.IsMatch(tan, "^[0-9]+$"))
+            if (!decimal.TryParse(tan, out parsedNumber) || !Regex.IsMatch(tan, "^[0-9]+$"))
             {
                 return true;
             }         
@@ -720,11 +720,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
                 return false;
             }
 
-            decimal temp;
+            decimal parsedNumber;
 
             abn = abn.Trim();
 
-            if (!decimal.TryParse(abn, out temp) || !Regex.IsMatch(abn, "^[0-9]+$"))
+            if (!decimal.TryParse(abn, out parsedNumber) || !Regex.IsMatch(abn, "^[0-9]+$"))
             {
                 return true;
             }         
@@ -755,11 +755,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
                 return false;
             }
 
-            decimal temp;
+            decimal parsedNumber;
 
             acn = acn.Trim();
 
-            if (!decimal.TryParse(acn, out temp) || !Regex.IsMatch(acn, "^[0-9]+$"))
+            if (!decimal.TryParse(acn, out parsedNumber) || !Regex.IsMatch(acn, "^[0-9]+$"))
             {
                 return true;
             }         
@@ -794,9 +794,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
             tfn = tfn.Trim();
             tfn = Regex.Replace(tfn, "^0+", ""); //remove 0 padding on the start of the tfn
 
-            decimal temp;
+            decimal parsedNumber;
 
-            if (!decimal.TryParse(tfn, out temp) || !Regex.IsMatch(tfn, "^[0-9]+$"))
+            if (!decimal.TryParse(tfn, out parsedNumber) || !Regex.IsMatch(tfn, "^[0-9]+$"))
             {
                 return true;
             }
@@ -838,9 +838,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
 
         private static decimal AsNumeric(string value)
         {
-            decimal test;
-            decimal.TryParse(value, out test);
-            return test;
+            decimal number;
+            decimal.TryParse(value, out number);
+            return number;
         }
         
         private static bool RegexMatch(int? field, string expression, string flags = "")
