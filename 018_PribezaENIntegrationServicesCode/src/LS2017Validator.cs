@@ -627,7 +627,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
             return !Regex.IsMatch(field.Value.ToString("0.#########################"), signedOrUnsigned + "\\d{1," + integralDigits + "}" + expression);
         }
 
-        private static bool NotNumeric(int? field, string sign, int digits, int decimals = (int)0)
+        private static bool NotNumeric(int? field, string sign, int digits, int decimals = 0)
         {
             if (!field.HasValue)
             {
@@ -637,7 +637,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationLS
             return !Regex.IsMatch(field.Value.ToString(), signedOrUnsigned + "\\d{1,"+digits+"}$");
         }
 
-        private static bool NotNumeric(long? field, string sign, int digits, int decimals = (int)0)
+        private static bool NotNumeric(long? field, string sign, int digits, int decimals = 0)
         {
             if (!field.HasValue)
             {
