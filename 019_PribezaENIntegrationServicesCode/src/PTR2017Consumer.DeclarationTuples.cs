@@ -46,7 +46,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         }
                         
                         SBRElement child_Declaration_StatementAccepted_Indicator = null;
-                        bool Declaration_StatementAccepted_Indicator = ((bool)(default(bool)));
+                        bool Declaration_StatementAccepted_Indicator = default(bool);
                         if ((child_elements_map.TryGetValue("{http://sbr.gov.au/icls/py/pyin/pyin.02.00.data}Declaration.StatementAccepted.Indicator", out child_Declaration_StatementAccepted_Indicator) 
                                     && !child_Declaration_StatementAccepted_Indicator.IsNil))
                         {
@@ -62,7 +62,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPTR
                         }
                         
                         SBRElement child_Declaration_Signature_Date = null;
-                        System.DateTime Declaration_Signature_Date = ((System.DateTime)(default(System.DateTime)));
+                        System.DateTime Declaration_Signature_Date = default(System.DateTime);
                         if ((child_elements_map.TryGetValue("{http://sbr.gov.au/icls/py/pyin/pyin.02.00.data}Declaration.Signature.Date", out child_Declaration_Signature_Date) 
                                     && !child_Declaration_Signature_Date.IsNil))
                         {
