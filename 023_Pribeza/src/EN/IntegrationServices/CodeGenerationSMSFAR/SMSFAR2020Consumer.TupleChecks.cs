@@ -114,7 +114,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                         }
                         SBRElement givenName;
                         if (populatedChildElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}PersonNameDetails.GivenName.Text", out givenName) && !givenName.IsNil) {
-                            var wGivenNameText = givenName.Value; // Not null per condition above
+                            var givenNameText = givenName.Value; // Not null per condition above
                         }
                         SBRElement otherGivenName;
                         if (populatedChildElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}PersonNameDetails.OtherGivenName.Text", out otherGivenName) && !otherGivenName.IsNil) {
@@ -327,7 +327,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                         }
                         SBRElement givenName;
                         if (populatedChildElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}PersonNameDetails.GivenName.Text", out givenName) && !givenName.IsNil) {
-                            var wGivenNameText = givenName.Value; // Not null per condition above
+                            var givenNameText = givenName.Value; // Not null per condition above
                         }
                         SBRElement otherGivenName;
                         if (populatedChildElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}PersonNameDetails.OtherGivenName.Text", out otherGivenName) && !otherGivenName.IsNil) {
@@ -517,9 +517,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                         }
                         SBRElement currencyCode;
                         var currencyValid = true;
-                        string CURCode = null;
+                        string currency = null;
                         if (populatedChildElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}OrganisationNameDetails.Currency.Code", out currencyCode) && !currencyCode.IsNil) {
-                            CURCode = currencyCode.Value; // Not null per condition above
+                            currency = currencyCode.Value; // Not null per condition above
                         }
                         SBRElement organisationalName;
                         if (populatedChildElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/smsfar}OrganisationNameDetails.OrganisationalName.Text", out organisationalName) && !organisationalName.IsNil) {
@@ -529,7 +529,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                         // The type code must be exactly "MN" and the currency exactly "C". An
                         // absent or nil code is null and fails. Lower-case values also fail, since
                         // string comparison here is ordinal.
-                        if (organisationalNameTypeValid && typeCode != "MN" || currencyValid && CURCode != "C") {
+                        if (organisationalNameTypeValid && typeCode != "MN" || currencyValid && currency != "C") {
                             var error = new ProcessMessageDocument {Code = "CMN.PRIBEZA.GEN.438006", Severity = ProcessMessageSeverity.Error, Description = "Organisation Name Type Code must be 'MN' and Organisation Name Currency Code must be 'C'."};
                             // The error sits on the organisation name, or on its expected path
                             // under the tuple when no name element is present.
@@ -543,7 +543,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationSMSFAR {
                                 // missing.
                                 error.Parameters.Add(new ProcessMessageParameter {Name = "SMSFAR236", Value = typeCode});
                             
-                                error.Parameters.Add(new ProcessMessageParameter {Name = "SMSFAR317", Value = CURCode});
+                                error.Parameters.Add(new ProcessMessageParameter {Name = "SMSFAR317", Value = currency});
                             errors.Add(error);
                         }
                         // else is happy
