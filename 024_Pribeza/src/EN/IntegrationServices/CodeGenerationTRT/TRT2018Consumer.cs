@@ -51,7 +51,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 						if (haveValues
 									 && !(PersonUnstructuredName_Usage_Code_code == "DeclarationSignatory"))
 						{
-							DataContracts.ProcessMessageDocument error2 = 
+							DataContracts.ProcessMessageDocument error = 
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.436279",
@@ -64,8 +64,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 								}
 							};
 							// The parameter value is null when the usage code was missing or nil.
-							error2.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT395", Value= PersonUnstructuredName_Usage_Code_code });
-							errors.Add(error2);
+							error.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT395", Value= PersonUnstructuredName_Usage_Code_code });
+							errors.Add(error);
 						}
 					}
 				}
@@ -124,7 +124,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 						// The comparison is case-sensitive, so "trueandcorrect" fails.
 						if (report.INTExists && !(Declaration_StatementType_Code_code == "TrueAndCorrect"))
 						{
-							DataContracts.ProcessMessageDocument error2 = 
+							DataContracts.ProcessMessageDocument error = 
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.438061",
@@ -138,8 +138,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 								}
 							};
 							// The value is null when the statement type code was absent or nil.
-							error2.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT390", Value= Declaration_StatementType_Code_code });
-							errors.Add(error2);
+							error.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT390", Value= Declaration_StatementType_Code_code });
+							errors.Add(error);
 						}
 					}
 				}
@@ -178,7 +178,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 						// case-sensitive. A missing or nil code is null and fails.
 						if (PersonUnstructuredName_Usage_Code_code != "Contact")
 						{
-							DataContracts.ProcessMessageDocument error2 = 
+							DataContracts.ProcessMessageDocument error = 
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.438080",
@@ -192,8 +192,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 								}
 							};
 							// The value is null when no usage code was supplied.
-							error2.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT397", Value= PersonUnstructuredName_Usage_Code_code });
-							errors.Add(error2);
+							error.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT397", Value= PersonUnstructuredName_Usage_Code_code });
+							errors.Add(error);
 						}
 					}
 				}
@@ -251,7 +251,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 									(ElectronicContact_Telephone_Usage_Code_code != "03" ||
 									!IsMatch(ElectronicContact_Telephone_ServiceLine_Code_code, @"^(01|02)$", RegexOptions.IgnoreCase)))
 						{
-							DataContracts.ProcessMessageDocument error2 = 
+							DataContracts.ProcessMessageDocument error = 
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.500131",
@@ -265,9 +265,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 							};
 							// Both code parameters are null when the matching element was absent
 							// or nil.
-							error2.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT335", Value= ElectronicContact_Telephone_Usage_Code_code });
-							error2.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT334", Value= ElectronicContact_Telephone_ServiceLine_Code_code });
-							errors.Add(error2);
+							error.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT335", Value= ElectronicContact_Telephone_Usage_Code_code });
+							error.Parameters.Add(new DataContracts.ProcessMessageParameter {Name= "TRT334", Value= ElectronicContact_Telephone_ServiceLine_Code_code });
+							errors.Add(error);
 						}
 					}
 				}
@@ -336,7 +336,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 									 && 
 									!IsMatch(OrganisationNameDetails_OrganisationalNameType_Code_code, @"^(MN|MTR)$", RegexOptions.IgnoreCase))
 						{
-							DataContracts.ProcessMessageDocument error2 = 
+							DataContracts.ProcessMessageDocument error = 
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.TRT.432595",
@@ -350,7 +350,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 								}
 							};
 							// No field parameters are added here, only the rule identifier.
-							errors.Add(error2);
+							errors.Add(error);
 						}
 					}
 				}
@@ -443,7 +443,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 						// so "c" passes and "CP" fails.
 						if (!IsMatch(AddressDetails_Currency_Code_code, @"^(C|P)$", RegexOptions.IgnoreCase))
 						{
-							DataContracts.ProcessMessageDocument error2 = 
+							DataContracts.ProcessMessageDocument error = 
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.GEN.428202",
@@ -455,7 +455,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 									    new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value="VR.PRIBEZA.TRT.432795"}
 								}
 							};
-							errors.Add(error2);
+							errors.Add(error);
 						}
 					}
 				}
@@ -549,7 +549,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 									 && 
 									!IsMatch(AddressDetails_Usage_Code_code, @"^(POS|BUS)$", RegexOptions.IgnoreCase))
 						{
-							DataContracts.ProcessMessageDocument error2 = 
+							DataContracts.ProcessMessageDocument error = 
 							new DataContracts.ProcessMessageDocument()
 							{
 								Code = "CMN.PRIBEZA.TRT.432596",
@@ -562,7 +562,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRT
 									    new DataContracts.ProcessMessageParameter {Name = "RuleIdentifier", Value="VR.PRIBEZA.TRT.432596"}
 								}
 							};
-							errors.Add(error2);
+							errors.Add(error);
 						}
 					}
 				}
