@@ -1302,7 +1302,7 @@ namespace Pribeza.CD.Inbound.CTR201902
                     .ReportableTaxPositionCategoryAAndBCollection
                     .Where(rptCategoryAAndB => (rptCategoryAAndB.RPTTAXPOS4 != null &&
                                         (rptCategoryAAndB.RPTTAXPOS4.Length < 4 ||
-                                        rptCategoryAAndB.RPTTAXPOS4.Substring(0, 4).ToString() != ParentDocument.CTR2.GetValueOrDefault().ToString())))
+                                        rptCategoryAAndB.RPTTAXPOS4.Substring(0, 4) != ParentDocument.CTR2.GetValueOrDefault().ToString())))
                         .Select(rptCategoryAAndB =>
                         { return new ProcessMessageDocument
                             {
@@ -1332,7 +1332,7 @@ namespace Pribeza.CD.Inbound.CTR201902
                     .ReportableTaxPositionCategoryCCollection
                     .Where(rptCategoryC => (rptCategoryC.RPTTAXPOS11 != null &&
                                         (rptCategoryC.RPTTAXPOS11.Length < 4 ||
-                                        rptCategoryC.RPTTAXPOS11.Substring(0, 4).ToString() != ParentDocument.CTR2.GetValueOrDefault().ToString())))
+                                        rptCategoryC.RPTTAXPOS11.Substring(0, 4) != ParentDocument.CTR2.GetValueOrDefault().ToString())))
                         .Select(rptCategoryC =>
                         {
                             return new ProcessMessageDocument
