@@ -696,10 +696,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
                 abn = abn.Trim();
                 if (usi.Length == 14)
                 {
-                    int s;
+                    int usiSuffix;
                     // The first 11 characters must equal the trimmed ABN exactly, so an ABN
                     // written with spaces never matches.
-                    if (usi.Substring(0, 11) == abn && int.TryParse(usi.Substring(11, 3), out s)) returnValue = false;
+                    if (usi.Substring(0, 11) == abn && int.TryParse(usi.Substring(11, 3), out usiSuffix)) returnValue = false;
                 }
                 else if (usi.Length == 9)
                 {
@@ -806,12 +806,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
                 2 * int.Parse(acn.Substring(6, 1)) +
                 int.Parse(acn.Substring(7, 1));
 
-            var oddNum = weightedSum % 10;
-            var evenNum = int.Parse(acn.Substring(8, 1));
+            var remainder = weightedSum % 10;
+            var checkDigit = int.Parse(acn.Substring(8, 1));
 
             // The outer % 10 maps a remainder of 0 to a check digit of 0 rather than 10, which no
             // single digit could match.
-            if (((((new decimal(10)) - oddNum) % 10)) == evenNum) return false;
+            if (((((new decimal(10)) - remainder) % 10)) == checkDigit) return false;
             return true;
         }
         /// <summary>
