@@ -674,8 +674,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
         /// </summary>
         static bool OutsideRange(decimal field, decimal expression, int range)
         {
-            bool returnValue = field < expression - range || field > expression + range;
-            return returnValue;
+            return field < expression - range || field > expression + range;
         }
         /// <summary>
         /// A USI passes in either of two shapes. The first is 14 characters: the 11-character ABN
