@@ -553,7 +553,7 @@ namespace Pribeza.CD.Inbound.TRT201902
             // negative.
             if (sum > ParentDocument.TRT134.GetValueOrDefault() + ParentDocument.TRT136.GetValueOrDefault())
             {
-                var rs17CustomMessage = new ProcessMessageDocument
+                var trtCustomMessage = new ProcessMessageDocument
                 {
                     Code = "CMN.PRIBEZA.TRT.432714",
                     Severity = ProcessMessageSeverity.Error,
@@ -562,9 +562,9 @@ namespace Pribeza.CD.Inbound.TRT201902
                     Location = "/xbrli:xbrl/tns:Income.InternationalDealings.Attributed.Amount[@contextRef='" + ParentDocument.RPJFOREIGNCFCUCId + "']",
                     Parameters = new ProcessMessageParameters { new ProcessMessageParameter { Name = "RuleIdentifier", Value = "VR.PRIBEZA.TRT.432646" } }
                 };
-                rs17CustomMessage.Parameters.Add(new ProcessMessageParameter { Name = "TRT134", Value = ParentDocument.TRT134.GetValueOrDefault().ToString() });
-                rs17CustomMessage.Parameters.Add(new ProcessMessageParameter { Name = "TRT136", Value = ParentDocument.TRT136.GetValueOrDefault().ToString() });
-                response.Add(rs17CustomMessage);
+                trtCustomMessage.Parameters.Add(new ProcessMessageParameter { Name = "TRT134", Value = ParentDocument.TRT134.GetValueOrDefault().ToString() });
+                trtCustomMessage.Parameters.Add(new ProcessMessageParameter { Name = "TRT136", Value = ParentDocument.TRT136.GetValueOrDefault().ToString() });
+                response.Add(trtCustomMessage);
             }
 
         }
@@ -750,19 +750,19 @@ namespace Pribeza.CD.Inbound.TRT201902
                 sum = item.IDS207.GetValueOrDefault();
             }
 
-            bool exp;
+            bool interestExpensesRequired;
             if (ParentDocument.TRT470.GetValueOrDefault().Equals(0) && ParentDocument.TRT182.GetValueOrDefault().Equals(0) &&
                 (ParentDocument.OtherDeductionsCollection == null ||
                  (ParentDocument.OtherDeductionsCollection != null &&
                   ParentDocument.OtherDeductionsCollection.Any(c => c.TRT129.GetValueOrDefault().Equals(0)))))
             {
-                exp = sum > 0;
+                interestExpensesRequired = sum > 0;
             }
             else
             {
-                exp = false;
+                interestExpensesRequired = false;
             }
-            if (exp)
+            if (interestExpensesRequired)
             {
                 var trtCustomMessage = new ProcessMessageDocument
                 {
@@ -783,19 +783,19 @@ namespace Pribeza.CD.Inbound.TRT201902
         }
 
         /// <summary>
-        /// label is IDS219 from the last IDS enumerated. A positive value there requires TRT140 to
+        /// shareOfNetIncome is IDS219 from the last IDS enumerated. A positive value there requires TRT140 to
         /// be present; a present zero satisfies the rule.
         /// </summary>
         protected void VRATOTRT432651(List<ProcessMessageDocument> response)
         {
-            decimal label = 0;
+            decimal shareOfNetIncome = 0;
             foreach (var item in IDSChildDocuments)
             {
-                label = item.IDS219.GetValueOrDefault();
+                shareOfNetIncome = item.IDS219.GetValueOrDefault();
             }
 
             if (IDSChildDocuments.Count() > 0 && !ParentDocument.TRT140.HasValue &&
-                label > 0)
+                shareOfNetIncome > 0)
             {
                 var trtCustomMessage = new ProcessMessageDocument
                 {
@@ -898,22 +898,22 @@ namespace Pribeza.CD.Inbound.TRT201902
         }
 
         /// <summary>
-        /// no reflects only the last IDS: it is true when IDS185, IDS186 and IDS187 are all absent.
+        /// cfcNumbersNotShown reflects only the last IDS: it is true when IDS185, IDS186 and IDS187 are all absent.
         /// A present zero counts as shown, which is what the message asks for.
         /// </summary>
         protected void VRATOTRT432648(List<ProcessMessageDocument> response)
         {
-            bool no = false;
+            bool cfcNumbersNotShown = false;
             foreach (var item in IDSChildDocuments)
             {
-                no = !item.IDS185.HasValue
+                cfcNumbersNotShown = !item.IDS185.HasValue
                     && !item.IDS186.HasValue
                     && !item.IDS187.HasValue;
             }
 
             if (IDSChildDocuments.Count() > 0
                 && (ParentDocument.TRT134.GetValueOrDefault() > 0
-                || ParentDocument.TRT136.GetValueOrDefault() > 0) && no)
+                || ParentDocument.TRT136.GetValueOrDefault() > 0) && cfcNumbersNotShown)
             {
                 var trtCustomMessage = new ProcessMessageDocument
                 {
