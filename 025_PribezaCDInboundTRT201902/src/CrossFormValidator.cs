@@ -577,7 +577,7 @@ namespace Pribeza.CD.Inbound.TRT201902
         {
             //Validation rule 1 – If Elections.FamilyTrustElectionRevocation.Code is present as V/R then FTERChildDocuments.Count() must be > 0
             //VR.PRIBEZA.TRT.432017
-            if (!string.IsNullOrWhiteSpace(ParentDocument.TRT29) && Regex.IsMatch(ParentDocument.TRT29.ToString(), "^(R|V)$") && FTERChildDocuments.Count() == 0)
+            if (!string.IsNullOrWhiteSpace(ParentDocument.TRT29) && Regex.IsMatch(ParentDocument.TRT29, "^(R|V)$") && FTERChildDocuments.Count() == 0)
             {
                 var genericCustomMessage = new ProcessMessageDocument
                 {
