@@ -140,10 +140,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
             // DateTime.MinValue stands for "unparseable", so callers must test for it rather than
             // for null.
             var result = DateTime.MinValue;
-            DateTime tmp;
+            DateTime parsedDate;
             // TryParse follows the current culture, so day/month order depends on the host
             // settings.
-            if (DateTime.TryParse(dateAsString, out tmp)) { result = tmp; }
+            if (DateTime.TryParse(dateAsString, out parsedDate)) { result = parsedDate; }
             return result;
         }
         #endregion
