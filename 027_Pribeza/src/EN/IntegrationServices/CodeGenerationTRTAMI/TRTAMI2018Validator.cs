@@ -35,8 +35,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationTRTAMI
         /// </summary>
         public List<ProcessMessageDocument> ValidateReport(TRTAMI2018 report)
         {
-            List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
-            return response;
+            return new List<ProcessMessageDocument>();
         }
     }
 
