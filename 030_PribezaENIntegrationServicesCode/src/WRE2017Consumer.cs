@@ -66,30 +66,30 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
             if( sbrElement == null ) {return "/xbrli:xbrl";}
 
             // Adding 1 to make it non-zero based
-            int i = sbrElement.OccurrenceIndex + 1;
-            string str = null;           
+            int occurrencePosition = sbrElement.OccurrenceIndex + 1;
+            string location = null;           
             
             if(addOccurrenceIndex)
             {
-                str = "/" + sbrElement.NamespacePrefix + ":" + sbrElement.Name + "[" + i + "]";                
+                location = "/" + sbrElement.NamespacePrefix + ":" + sbrElement.Name + "[" + occurrencePosition + "]";                
             }
             else
             {                
-                str = "/" + sbrElement.NamespacePrefix + ":" + sbrElement.Name;
+                location = "/" + sbrElement.NamespacePrefix + ":" + sbrElement.Name;
             }
 
             // Recursion stops at the first element that is not in a tuple, and that step adds the
             // root prefix. A null parent returns just the root path.
             if(sbrElement.IsInTuple)
             {
-                str = DeriveSbrElementLocation(sbrElement.ParentTuple, true) + str;
+                location = DeriveSbrElementLocation(sbrElement.ParentTuple, true) + location;
             }
             else
             {
-                str = "/xbrli:xbrl" + str;
+                location = "/xbrli:xbrl" + location;
             }
 
-            return str;                       
+            return location;                       
         }
 
         /// <summary>
@@ -131,8 +131,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
         {
             DateTime output = DateTime.MinValue;
 
-            DateTime d;
-            if (DateTime.TryParse(dateAsString, out d)) output = d;
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate)) output = parsedDate;
 
             return output;
         }
