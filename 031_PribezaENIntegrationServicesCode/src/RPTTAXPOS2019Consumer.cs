@@ -16,11 +16,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS {
 		/// </summary>
 		private static bool? ToBoolean(string str) {
 			bool result;
-			string s = (str ?? "").Trim();
-			if (s == "0" || s == "1" ) {
-				return Convert.ToBoolean(Convert.ToInt32(s));
+			string trimmed = (str ?? "").Trim();
+			if (trimmed == "0" || trimmed == "1" ) {
+				return Convert.ToBoolean(Convert.ToInt32(trimmed));
 			}
-			if (bool.TryParse(s, out result)) {
+			if (bool.TryParse(trimmed, out result)) {
 				return result;
 			}
 			return null;

@@ -366,8 +366,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
 
         private static bool IsDate(object value)
         {
-            DateTime d;
-            return value != null && DateTime.TryParse(value.ToString(), out d);
+            DateTime parsedDate;
+            return value != null && DateTime.TryParse(value.ToString(), out parsedDate);
         }
 
         ///<summary>
@@ -379,10 +379,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             // A parse failure yields DateTime.MinValue, not null. Callers cannot tell it apart
             // from a real minimum date.
             DateTime returnDate = DateTime.MinValue;
-            DateTime tempDate;
-            if (DateTime.TryParse(dateAsString, out tempDate))
+            DateTime parsedDate;
+            if (DateTime.TryParse(dateAsString, out parsedDate))
             {
-                returnDate = tempDate;
+                returnDate = parsedDate;
             }
 
             return returnDate;
@@ -643,8 +643,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
 
         private static bool IsNumeric(object value)
         {
-            decimal d;
-            return (value != null && decimal.TryParse(value.ToString(), out d));
+            decimal parsedNumber;
+            return (value != null && decimal.TryParse(value.ToString(), out parsedNumber));
         }
         
             
