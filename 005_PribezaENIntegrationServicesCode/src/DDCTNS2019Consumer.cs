@@ -157,10 +157,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDDCTNS
       public DateTime AsDate(string dateAsString)
       {
          var resultVal = DateTime.MinValue;
-         DateTime tempVal;
-         if (DateTime.TryParse(dateAsString, out tempVal))
+         DateTime parsedDate;
+         if (DateTime.TryParse(dateAsString, out parsedDate))
          {
-            resultVal = tempVal;
+            resultVal = parsedDate;
          }
          return resultVal;
       }
