@@ -23,8 +23,7 @@ namespace Pribeza.CD.Inbound.CTR202002
 
         public List<DataContracts.ProcessMessageDocument> ValidateCrossFormRules()
         {
-            var response = new List<DataContracts.ProcessMessageDocument>();
-            return response;
+            return new List<DataContracts.ProcessMessageDocument>();
         }
     }
 }

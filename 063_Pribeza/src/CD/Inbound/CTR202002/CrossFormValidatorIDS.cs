@@ -24,8 +24,7 @@ namespace Pribeza.CD.Inbound.CTR202002
 
         public IEnumerable<DataContracts.ProcessMessageDocument> ValidateCrossFormRules()
         {
-            var response = new List<DataContracts.ProcessMessageDocument>();
-            return response;
+            return new List<DataContracts.ProcessMessageDocument>();
         }
     }
 }
