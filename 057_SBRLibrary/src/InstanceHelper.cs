@@ -191,8 +191,8 @@ namespace SBRLibrary
             Dictionary<string, XNamespace> nameSpaces = new Dictionary<string, XNamespace>();
             foreach (var a in instanceDataObject.XmlnsExtraNamespaces)
             {
-                XNamespace s = a.Value;
-                root.Add(new XAttribute(XNamespace.Xmlns + a.Name, s));
+                XNamespace extraNamespace = a.Value;
+                root.Add(new XAttribute(XNamespace.Xmlns + a.Name, extraNamespace));
                 XNamespace nn = a.Value;
                 nameSpaces.Add(a.Name, nn);
             }
@@ -544,8 +544,8 @@ namespace SBRLibrary
             {
                 foreach (var a in instanceDataObject.XmlnsExtraNamespaces)
                 {
-                    XNamespace s = a.Value;
-                    root.Add(new XAttribute(XNamespace.Xmlns + a.Name, s));                   
+                    XNamespace extraNamespace = a.Value;
+                    root.Add(new XAttribute(XNamespace.Xmlns + a.Name, extraNamespace));                   
                 }
             }
             root.Add(new XAttribute(XNamespace.Xmlns + "link", link));
@@ -878,17 +878,17 @@ namespace SBRLibrary
                                 var element = eles[i];
                                 if (!String.IsNullOrEmpty(items.ToList()[i].ContextID) && (InstanceDocument.ContextsMap.ContainsKey(items.ToList()[i].ContextID)))
                                 {
-                                    SBRContext cnt = InstanceDocument.ContextsMap[items.ToList()[i].ContextID];
+                                    SBRContext context = InstanceDocument.ContextsMap[items.ToList()[i].ContextID];
 
-                                    if ((cnt != null) && (!string.IsNullOrEmpty(items.ToList()[i].DataValue)))
+                                    if ((context != null) && (!string.IsNullOrEmpty(items.ToList()[i].DataValue)))
                                     {
                                         if (items.ToList()[i].CheckEmpty == "true")
                                         {
                                             if (!string.IsNullOrEmpty(items.ToList()[i].DataValue))
-                                                SetSBRElementValue(element, cnt, items.ToList()[i].DataValue);
+                                                SetSBRElementValue(element, context, items.ToList()[i].DataValue);
                                         }
                                         else
-                                            SetSBRElementValue(element, cnt, items.ToList()[i].DataValue);
+                                            SetSBRElementValue(element, context, items.ToList()[i].DataValue);
                                     }
                                 }
                             }
@@ -905,17 +905,17 @@ namespace SBRLibrary
                                 if (!String.IsNullOrEmpty(dItem.ContextID) && InstanceDocument.ContextsMap.ContainsKey(dItem.ContextID))
                                 {
                                     curELSTag = dItem.ELS;
-                                    SBRContext cnt = InstanceDocument.ContextsMap[dItem.ContextID];
+                                    SBRContext context = InstanceDocument.ContextsMap[dItem.ContextID];
 
-                                    if ((cnt != null) && (!string.IsNullOrEmpty(dItem.DataValue)))
+                                    if ((context != null) && (!string.IsNullOrEmpty(dItem.DataValue)))
                                     {
                                         if (dItem.CheckEmpty == "true")
                                         {
                                             if (!string.IsNullOrEmpty(dItem.DataValue))
-                                                SetSBRElementValue(element, cnt, dItem.DataValue);
+                                                SetSBRElementValue(element, context, dItem.DataValue);
                                         }
                                         else
-                                            SetSBRElementValue(element, cnt, dItem.DataValue);
+                                            SetSBRElementValue(element, context, dItem.DataValue);
 
                                     }
                                 }
@@ -933,10 +933,10 @@ namespace SBRLibrary
                     TupleitemList = (from e in InstanceDataObject.TupleItemList where e.ItemID == dParentTuple.ItemID && e.ParentTupleItemID == dParentTuple.ParentTupleItemID select e).ToList();
                     // Indexing the map directly throws KeyNotFoundException when a top-level tuple
                     // ID is not in the taxonomy.
-                    var emains = mainMap[dParentTuple.ItemID].CreateOccurrences(TupleitemList.Count);
+                    var tupleOccurrences = mainMap[dParentTuple.ItemID].CreateOccurrences(TupleitemList.Count);
                     for (int k = 0; k < TupleitemList.Count; k++)
                     {
-                        var prntElementsMap = emains[k].ChildElementsMap;
+                        var prntElementsMap = tupleOccurrences[k].ChildElementsMap;
                         foreach (var pTupleItem in (from DataObject.Item x in InstanceDataObject.ItemList where x.TupleItemID == dParentTuple.ItemID && x.TupleIndex == TupleitemList[k].TupleIndex && x.ParentOccurrence == TupleitemList[k].ParentOccurrence && x.ParentTupleItemID == TupleitemList[k].ParentTupleItemID select x).GroupBy(s => s.UniqueID).Select(s => s.First()))
                         {
                             curELSTag = pTupleItem.ELS;
@@ -949,20 +949,20 @@ namespace SBRLibrary
                                 var Telem = TupleElement[i];
                                 if (InstanceDocument.ContextsMap.ContainsKey(TupleElements[i].ContextID))
                                 {
-                                    SBRContext cnt = InstanceDocument.ContextsMap[TupleElements[i].ContextID];
-                                    if (cnt != null)
+                                    SBRContext context = InstanceDocument.ContextsMap[TupleElements[i].ContextID];
+                                    if (context != null)
                                     {
                                         if (TupleElements[i].CheckEmpty == "true")
                                         {
                                             if (!string.IsNullOrEmpty(TupleElements[i].DataValue))
                                             {
 
-                                                SetSBRElementValue(Telem, cnt, TupleElements[i].DataValue);
+                                                SetSBRElementValue(Telem, context, TupleElements[i].DataValue);
                                             }
                                         }
                                         else if ((!string.IsNullOrEmpty(TupleElements[i].CheckEmpty) && string.Compare(TupleElements[i].CheckEmpty, "false", true) == 0) || !string.IsNullOrEmpty(TupleElements[i].DataValue))
                                         {
-                                            SetSBRElementValue(Telem, cnt, TupleElements[i].DataValue);
+                                            SetSBRElementValue(Telem, context, TupleElements[i].DataValue);
                                         }
                                     }
                                 }
@@ -1008,19 +1008,19 @@ namespace SBRLibrary
                                     var Childtelem = cElementsMap[ChildTupleItems[j].UniqueID];
                                     if (InstanceDocument.ContextsMap.ContainsKey(ChildTupleItems[j].ContextID))
                                     {
-                                        SBRContext cnt = InstanceDocument.ContextsMap[ChildTupleItems[j].ContextID];
-                                        if (cnt != null)
+                                        SBRContext context = InstanceDocument.ContextsMap[ChildTupleItems[j].ContextID];
+                                        if (context != null)
                                         {
                                             if (ChildTupleItems[j].CheckEmpty == "true")
                                             {
                                                 if (!string.IsNullOrEmpty(ChildTupleItems[j].DataValue))
                                                 {
-                                                    SetSBRElementValue(Childtelem, cnt, ChildTupleItems[j].DataValue);
+                                                    SetSBRElementValue(Childtelem, context, ChildTupleItems[j].DataValue);
                                                 }
                                             }
                                             else if ((!string.IsNullOrEmpty(ChildTupleItems[j].CheckEmpty) && string.Compare(ChildTupleItems[j].CheckEmpty, "false", true) == 0) || !string.IsNullOrEmpty(ChildTupleItems[j].DataValue))
                                             {
-                                                SetSBRElementValue(Childtelem, cnt, ChildTupleItems[j].DataValue);
+                                                SetSBRElementValue(Childtelem, context, ChildTupleItems[j].DataValue);
                                             }
                                         }
                                     }
@@ -1040,9 +1040,9 @@ namespace SBRLibrary
                 {
                     foreach (var valError in valErrors)
                     {
-                        ValidationError valError2 = new ValidationError(valError.ApiErrorCode, valError.ErrorCode, valError.ApiErrorSubCode, valError.ErrorSubCode, GetSBRErrorParameterisedShortDescription(valError), valError.ParameterisedDetailedDescription, 
+                        ValidationError validationError = new ValidationError(valError.ApiErrorCode, valError.ErrorCode, valError.ApiErrorSubCode, valError.ErrorSubCode, GetSBRErrorParameterisedShortDescription(valError), valError.ParameterisedDetailedDescription, 
                                 valError.ParametersMap, valError.SeverityCode, valError.LocationPaths, valError.XPaths, InstanceDataObject.FormType, instanceMapping, null);
-                        sbrValidationErrors.Add(valError2);
+                        sbrValidationErrors.Add(validationError);
                     }
                 }
 
@@ -1432,7 +1432,7 @@ namespace SBRLibrary
         {
             string sScheme = string.Empty;
             IList<SBRExplicitOrTypedDimensionDomain> oDimensionDomainList = new List<SBRExplicitOrTypedDimensionDomain>();
-            SBRContext cnt = null;
+            SBRContext context = null;
             if (!string.IsNullOrEmpty(sIdentifier2))
             {
                 sScheme = getScheme(sIdentifier2, sIdentifierType2, sScheme);
@@ -1511,9 +1511,9 @@ namespace SBRLibrary
             }
             // The second identifier takes precedence over the first for both the scheme and the
             // value.
-            cnt = InstanceDocument.CreateContext(sContextID, oDimensionDomainList, (!string.IsNullOrEmpty(sIdentifier2) ? sIdentifier2 : sIdentifier), sScheme, period);
-            IContextList.Add(cnt);
-            return cnt;
+            context = InstanceDocument.CreateContext(sContextID, oDimensionDomainList, (!string.IsNullOrEmpty(sIdentifier2) ? sIdentifier2 : sIdentifier), sScheme, period);
+            IContextList.Add(context);
+            return context;
         }
 
         private void CreateContext(string sContextID, string sIdentifier, string sIdentifierType, string sStartDate, string sEndDate, List<DimensionItem> DimensionDomainList, bool forcePeriodStartAndEnd, XElement root, XNamespace xbrliNS, XNamespace xbrldiNS)
@@ -1593,11 +1593,11 @@ namespace SBRLibrary
                 // This assumes the value starts with "{"; for example "{urn:x}A" with
                 // xmlns:p="urn:x" gives "p:A". A value without a matching declaration is returned
                 // unchanged.
-                var namepsacePrefix = modifiedValue.Substring(1, dimEnd - 1);
-                var nsRef = root.Attributes().FirstOrDefault(a => a.Value == namepsacePrefix);
+                var namespaceUri = modifiedValue.Substring(1, dimEnd - 1);
+                var nsRef = root.Attributes().FirstOrDefault(a => a.Value == namespaceUri);
                 if (nsRef != null)
                 {
-                    modifiedValue = modifiedValue.Replace("{" + namepsacePrefix + "}", nsRef.Name.LocalName + ":");
+                    modifiedValue = modifiedValue.Replace("{" + namespaceUri + "}", nsRef.Name.LocalName + ":");
                 }
             }
 
@@ -1652,7 +1652,7 @@ namespace SBRLibrary
         {
             string sScheme = string.Empty;
             IList<SBRExplicitOrTypedDimensionDomain> oDimensionDomainList = new List<SBRExplicitOrTypedDimensionDomain>();
-            SBRContext cnt = null;
+            SBRContext context = null;
 
             sScheme = getScheme(sIdentifier, sIdentifierType, sScheme);
 
@@ -1713,11 +1713,11 @@ namespace SBRLibrary
                     oDimensionDomainList.Add(ed);
                 }
             }
-            cnt = InstanceDocument.CreateContext(sContextID, oDimensionDomainList, sIdentifier, sScheme, period);
-            IContextList.Add(cnt);
+            context = InstanceDocument.CreateContext(sContextID, oDimensionDomainList, sIdentifier, sScheme, period);
+            IContextList.Add(context);
         }
 
-        private void SetSBRElementValue(SBRElement ele, SBRContext cnt, string value)
+        private void SetSBRElementValue(SBRElement ele, SBRContext context, string value)
         {
             try
             {
@@ -1730,9 +1730,9 @@ namespace SBRLibrary
                     // "-1234.50". Any other text with commas is left unchanged.
                     if (value.IndexOf(",") > 0)
                     {
-                        var v = value.Replace(",", "").Replace("-", "");
+                        var strippedNumber = value.Replace(",", "").Replace("-", "");
                         bool is_num = true;
-                        foreach (char c in v)
+                        foreach (char c in strippedNumber)
                         {
                             if (c != '.' && !char.IsNumber(c))
                             {
@@ -1743,10 +1743,10 @@ namespace SBRLibrary
                         {
                             if (value.StartsWith("-"))
                             {
-                                value = "-" + v;
+                                value = "-" + strippedNumber;
                             }
                             else
-                                value = v;
+                                value = strippedNumber;
                         }
                     }
                 }
@@ -1790,7 +1790,7 @@ namespace SBRLibrary
                     if (ele.IsNillable)
                     {
                         ele.IsNil = true;
-                        ele.Context = cnt;
+                        ele.Context = context;
                         if (ele.IsNumericType)
                         {
                             if (ele.IsMonetaryType)
@@ -1806,7 +1806,7 @@ namespace SBRLibrary
                 }
                 else
                 {
-                    ele.Context = cnt;
+                    ele.Context = context;
                     if (ele.IsNumericType)
                     {
                         if (ele.IsMonetaryType)
@@ -1965,15 +1965,15 @@ namespace SBRLibrary
                 string[] strValues = value.Split(' ');
                 if (strValues.Count() > 0)
                 {
-                    string first = "";
+                    string joinedWords = "";
                     foreach (string val in strValues)
                     {
                         if (val.Length == 0)
                             continue;
-                        var val1 = val.Substring(1);
-                        first += val[0].ToString().ToUpper() + val1.ToLower();
+                        var restOfWord = val.Substring(1);
+                        joinedWords += val[0].ToString().ToUpper() + restOfWord.ToLower();
                     }
-                    return first;
+                    return joinedWords;
                 }
             }
             return value;
