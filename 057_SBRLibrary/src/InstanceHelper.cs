@@ -193,8 +193,7 @@ namespace SBRLibrary
             {
                 XNamespace extraNamespace = a.Value;
                 root.Add(new XAttribute(XNamespace.Xmlns + a.Name, extraNamespace));
-                XNamespace nn = a.Value;
-                nameSpaces.Add(a.Name, nn);
+                nameSpaces.Add(a.Name, a.Value);
             }
 
             // For interposed forms the root built above, with its extra namespace declarations, is
@@ -1505,8 +1504,7 @@ namespace SBRLibrary
                 }
                 else
                 {
-                    var ed = InstanceDocument.CreateExplicitDimensionDomain(dm.Key, dm.Value);
-                    oDimensionDomainList.Add(ed);
+                    oDimensionDomainList.Add(InstanceDocument.CreateExplicitDimensionDomain(dm.Key, dm.Value));
                 }
             }
             // The second identifier takes precedence over the first for both the scheme and the
@@ -1709,8 +1707,7 @@ namespace SBRLibrary
                 }
                 else
                 {
-                    var ed = InstanceDocument.CreateExplicitDimensionDomain(dm.Key, dm.Value);
-                    oDimensionDomainList.Add(ed);
+                    oDimensionDomainList.Add(InstanceDocument.CreateExplicitDimensionDomain(dm.Key, dm.Value));
                 }
             }
             context = InstanceDocument.CreateContext(sContextID, oDimensionDomainList, sIdentifier, sScheme, period);
