@@ -198,17 +198,17 @@ namespace Common
 
                 using (ZipFile zip = ZipFile.Read(zipFileName))
                 {
-                    foreach (var zipftile in zip)
+                    foreach (var zipEntry in zip)
                     {
                         // A failure on one entry is recorded and the loop moves on. The method
                         // then returns false, while fileList still holds the entries that did
                         // extract.
                         try
                         {
-                            zipftile.Extract(destinationDirectoryName);
+                            zipEntry.Extract(destinationDirectoryName);
                             if (fileList != null)
                             {
-                                fileList.Add(zipftile.FileName);
+                                fileList.Add(zipEntry.FileName);
                             }
                         }
                         catch (Exception ex)

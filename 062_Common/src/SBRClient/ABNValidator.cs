@@ -58,15 +58,15 @@ namespace SBRClient
 
         public static string GetPRIBEZAAuthenticationKey()
         {
-            string ret; 
+            string keySettingName; 
             // A registry value of "1" selects the machine credential setting; anything else,
             // including a missing value, selects AUSKey.
             if (String.Equals(CommonUtils.GetRegistryKeyValue("UseM2MKey"), "1")) {
-                ret = "MachineKey";
+                keySettingName = "MachineKey";
             } else {
-                ret = "AUSKey"; 
+                keySettingName = "AUSKey"; 
             }
-            return ret;
+            return keySettingName;
         }
     }
 }
