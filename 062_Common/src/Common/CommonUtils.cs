@@ -536,8 +536,7 @@ namespace Common
 
         public static object GetObjectFromXmlFile(string xmlFileName, Type type)
         {
-            var xmlFile = File.ReadAllText(xmlFileName);
-            return GetObjectFromXml(type, xmlFile);
+            return GetObjectFromXml(type, File.ReadAllText(xmlFileName));
         }
 
         public static object GetObjectFromXml(Type type, string xmlContent)
