@@ -102,7 +102,7 @@ namespace MessageQueueFileBased
             }
             catch (Exception ex)
             {
-                LastErrorCode = 1070;
+                LastErrorCode = MQEC_EXCEPTION;
                 LastErrorMessage = "Error in Send: " + ex.Message;
                 return false;
             }
