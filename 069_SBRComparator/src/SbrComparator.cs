@@ -264,17 +264,17 @@ namespace SBRComparator
         /// <summary>
         /// Parses xmlNodeList to List of SbrData
         /// </summary>
-        /// <param name="xmlNodeListA"></param>
+        /// <param name="factNodes"></param>
         /// <param name="doc"></param>
         /// <returns></returns>
-        static List<SbrData> XmlToList(XmlNodeList xmlNodeListA, XmlNode doc)
+        static List<SbrData> XmlToList(XmlNodeList factNodes, XmlNode doc)
         {
             // Collects the dimension members of the context with the given id. Their inner texts,
             // in document order, become the dimension part of the key. A context without a segment
             // adds only a trailing "&".
             const string XPathKey = @".//*[local-name()='context'][@id = '{0}']/*[local-name()='entity']/*[local-name()='segment']/*[local-name()='explicitMember' or local-name()='typedMember']";
 
-            var members = xmlNodeListA.Cast<XmlNode>()
+            var members = factNodes.Cast<XmlNode>()
                   .Select(node => new SbrData
                    {
                        Key = node.LocalName.Trim() + KeySeparator + string.Join(KeySeparator, doc.SelectNodes(string.Format(XPathKey, node.Attributes?["contextRef"].Value)).Cast<XmlNode>().Select(x => x.InnerText)),
@@ -300,11 +300,11 @@ namespace SBRComparator
             foreach (var item in toLookForErrors)
             {
                 // Fields are not quoted, so a comma inside a value shifts the CSV columns.
-                var lineResult2 = $"{item.SbrValues.LocalName}" +
+                var csvLine = $"{item.SbrValues.LocalName}" +
                                   $",{(item.MissingInA ? item.SbrValues.ContextReferenceB : item.SbrValues.ContextReferenceA)}" +
                                   $",{(item.MissingInA ? item.SbrValues.ValueB : item.SbrValues.ValueA)}" +
                                   $",Missing in {(item.MissingInA ? "A" : "B")}";
-                csv.AppendLine(lineResult2);
+                csv.AppendLine(csvLine);
             }
 
             return csv;
@@ -324,13 +324,13 @@ namespace SBRComparator
 
             foreach (var item in toLookForErrors)
             {
-                var lineResult2 = $"{item.SbrValues.Key}" +
+                var csvLine = $"{item.SbrValues.Key}" +
                                   $",{item.SbrValues.LocalName}" +
                                   $",{item.SbrValues.ContextReferenceA}" +
                                   $",{item.SbrValues.ValueA}" +
                                   $",{item.SbrValues.ContextReferenceB}" +
                                   $",{item.SbrValues.ValueB}";
-                csv.AppendLine(lineResult2);
+                csv.AppendLine(csvLine);
             }
 
             return csv;
