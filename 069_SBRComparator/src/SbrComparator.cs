@@ -274,7 +274,7 @@ namespace SBRComparator
             // adds only a trailing "&".
             const string XPathKey = @".//*[local-name()='context'][@id = '{0}']/*[local-name()='entity']/*[local-name()='segment']/*[local-name()='explicitMember' or local-name()='typedMember']";
 
-            var members = factNodes.Cast<XmlNode>()
+            return factNodes.Cast<XmlNode>()
                   .Select(node => new SbrData
                    {
                        Key = node.LocalName.Trim() + KeySeparator + string.Join(KeySeparator, doc.SelectNodes(string.Format(XPathKey, node.Attributes?["contextRef"].Value)).Cast<XmlNode>().Select(x => x.InnerText)),
@@ -282,7 +282,6 @@ namespace SBRComparator
                        Value = node.InnerXml.Trim().ToUpper(),
                        ContextRef = node.Attributes?["contextRef"].Value
                    }).ToList();
-            return members;
         }
 
         private StringBuilder GetMissingElementErrors()
