@@ -685,7 +685,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
             // The first eight digits take weights 8 down to 1. The check digit is (10 − sum mod
             // 10) mod 10. For example, a sum of 47 gives remainder 7 and check digit 3. A sum
             // ending in 0 needs check digit 0.
-            decimal a = (decimal)((8 * int.Parse(acn.Substring(0, 1))) +
+            decimal weightedSum = (decimal)((8 * int.Parse(acn.Substring(0, 1))) +
                                     (7 * int.Parse(acn.Substring(1, 1))) +
                                     (6 * int.Parse(acn.Substring(2, 1))) +
                                     (5 * int.Parse(acn.Substring(3, 1))) +
@@ -693,12 +693,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
                                     (3 * int.Parse(acn.Substring(5, 1))) +
                                     (2 * int.Parse(acn.Substring(6, 1))) +
                                     (1 * int.Parse(acn.Substring(7, 1))));
-            decimal b = (decimal)int.Parse(acn.Substring(8, 1));
-            decimal modulusRemainder = a % MODULUS10;
+            decimal ninthDigit = (decimal)int.Parse(acn.Substring(8, 1));
+            decimal modulusRemainder = weightedSum % MODULUS10;
             decimal modulusCheck = (MODULUS10 - modulusRemainder) % MODULUS10;
 
             // Fails when the ninth digit differs from the computed check digit.
-            return (modulusCheck != b);
+            return (modulusCheck != ninthDigit);
         }
 
         static bool FailsTFNAlgorithm(string tfn)
