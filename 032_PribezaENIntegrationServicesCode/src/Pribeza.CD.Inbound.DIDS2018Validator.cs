@@ -85,7 +85,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
         {
             // Null elements are not counted, and a null sequence counts as 0.
             if (values != null)
-                return (int)values.Where(f => f != null).Count();
+                return values.Where(f => f != null).Count();
 
             return 0;
         }
@@ -93,7 +93,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
         static int Count<T>(ICollection<T> values)
         {
             if (values != null)
-                return (int)values.Where(f => f != null).Count();
+                return values.Where(f => f != null).Count();
 
             return 0;
         }
@@ -631,7 +631,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
             const decimal MODULUS11 = 11;
             // The eight digits take weights 7, 9, 8, 4, 6, 3, 5, 1, and the sum must be divisible
             // by 11.
-            decimal modulusCheck = (decimal)((7 * int.Parse(tan.Substring(0, 1)) + 9 * int.Parse(tan.Substring(1, 1)) +
+            decimal modulusCheck = ((7 * int.Parse(tan.Substring(0, 1)) + 9 * int.Parse(tan.Substring(1, 1)) +
                 8 * int.Parse(tan.Substring(2, 1)) + 4 * int.Parse(tan.Substring(3, 1)) + 6 * int.Parse(tan.Substring(4, 1)) +
                 3 * int.Parse(tan.Substring(5, 1)) + 5 * int.Parse(tan.Substring(6, 1)) + 1 * int.Parse(tan.Substring(7, 1))) % MODULUS11);
 
@@ -657,7 +657,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationDIDS
             const decimal MODULUS89 = 89;
             // The first digit is reduced by 1 before being weighted by 10. The remaining ten
             // digits take odd weights 1, 3, 5 … 19, and the total must be divisible by 89.
-            decimal modulusCheck = (decimal)((10 * (int.Parse(abn.Substring(0, 1)) - 1)
+            decimal modulusCheck = ((10 * (int.Parse(abn.Substring(0, 1)) - 1)
                         + int.Parse(abn.Substring(1, 1)) + 3 * int.Parse(abn.Substring(2, 1))
                             + 5 * int.Parse(abn.Substring(3, 1)) + 7 * int.Parse(abn.Substring(4, 1))
                                 + 9 * int.Parse(abn.Substring(5, 1)) + 11 * int.Parse(abn.Substring(6, 1))
