@@ -22,10 +22,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		private static bool? ToBoolean(string str)
 		{
 			bool retVal;
-			string s = (str ?? "").Trim();
-			if (s == "0" || s == "1")
-				return Convert.ToBoolean(Convert.ToInt32(s));
-			else if (bool.TryParse(s, out retVal))
+			string trimmed = (str ?? "").Trim();
+			if (trimmed == "0" || trimmed == "1")
+				return Convert.ToBoolean(Convert.ToInt32(trimmed));
+			else if (bool.TryParse(trimmed, out retVal))
 				return retVal;
 			return null;
 		}
@@ -99,10 +99,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		public DateTime AsDate(string dateAsString)
 		{
 			DateTime date = DateTime.MinValue;
-			DateTime dt1;
-			if (DateTime.TryParse(dateAsString, out dt1))
+			DateTime parsedDate;
+			if (DateTime.TryParse(dateAsString, out parsedDate))
 			{
-				date = dt1;
+				date = parsedDate;
 			}
 			return date;
 		}

@@ -218,32 +218,32 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
         /// </summary>
         private int DuplicateValueIndex(IEnumerable<object> values)
         {
-            int o = 0;
-            HashSet<object> s = new HashSet<object>();
+            int index = 0;
+            HashSet<object> seen = new HashSet<object>();
             foreach (var x in values)
             {
-                if (!s.Add(x))
+                if (!seen.Add(x))
                 {
-                    return o;
+                    return index;
                 }
-                o++;
+                index++;
             }
-            return o;
+            return index;
         }
 
         private int DuplicateValueIndex<T>(IEnumerable<T?> values) where T : struct
         {
-            int o = 0;
-            HashSet<T?> s = new HashSet<T?>();
+            int index = 0;
+            HashSet<T?> seen = new HashSet<T?>();
             foreach (var x in values)
             {
-                if (!s.Add(x))
+                if (!seen.Add(x))
                 {
-                    return o;
+                    return index;
                 }
-                o++;
+                index++;
             }
-            return o;
+            return index;
         }
 
         /// <summary>
@@ -536,19 +536,19 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             {
                 return false;
             }
-            string s;
-            string d;
+            string signPattern;
+            string fractionPattern;
             // The integer part may use only the digits left after the decimals. For example, 13
             // digits with 2 decimals allows at most 11 digits before the point.
             int preDigits = digits - decimals;
             // "U" allows no sign. Any other sign code allows an optional leading minus, so -42
             // passes an "S" field and fails a "U" field.
-            if (sign == "U") s = "^"; else s = "^-?";
-            if (decimals > 0) d = "(\\.\\d{1," + decimals + "})?$"; else d = "$";
+            if (sign == "U") signPattern = "^"; else signPattern = "^-?";
+            if (decimals > 0) fractionPattern = "(\\.\\d{1," + decimals + "})?$"; else fractionPattern = "$";
             // Trailing zeros are dropped by the "0.###…" format before matching. So 5.00 renders
             // as "5" and passes a zero-decimal rule, while 5.5 fails it. With 11 digits and 0
             // decimals the largest accepted value is 99999999999.
-            return !Regex.IsMatch(field.Value.ToString("0.#########################"), s + "\\d{1," + preDigits + "}" + d);
+            return !Regex.IsMatch(field.Value.ToString("0.#########################"), signPattern + "\\d{1," + preDigits + "}" + fractionPattern);
         }
 
         private static bool NotNumeric(decimal? field, string sign, int digits, int decimals)
@@ -557,14 +557,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             {
                 return false;
             }
-            string s;
-            string d;
+            string signPattern;
+            string fractionPattern;
             int preDigits = digits - decimals;
-            if (sign == "U") s = "^"; else s = "^-?";
-            if (decimals > 0) d = "(\\.\\d{1," + decimals + "})?$"; else d = "$";
+            if (sign == "U") signPattern = "^"; else signPattern = "^-?";
+            if (decimals > 0) fractionPattern = "(\\.\\d{1," + decimals + "})?$"; else fractionPattern = "$";
             // This uses the same pattern construction as NotMonetary. Trailing zeros vanish before
             // matching, so 10.0 is treated as 10.
-            return !Regex.IsMatch(field.Value.ToString("0.#########################"), s + "\\d{1," + preDigits + "}" + d);
+            return !Regex.IsMatch(field.Value.ToString("0.#########################"), signPattern + "\\d{1," + preDigits + "}" + fractionPattern);
         }
 
         private static bool NotNumeric(int? field, string sign, int digits, int decimals = 0)
@@ -573,11 +573,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             {
                 return false;
             }
-            string s;
-            if (sign == "U") s = "^"; else s = "^-?";
+            string signPattern;
+            if (sign == "U") signPattern = "^"; else signPattern = "^-?";
             // Integer values are checked only on sign and digit count. The decimals argument is
             // ignored, and with digits 3 the value 1000 fails.
-            return !Regex.IsMatch(field.Value.ToString(), s + "\\d{1," + digits + "}$");
+            return !Regex.IsMatch(field.Value.ToString(), signPattern + "\\d{1," + digits + "}$");
         }
 
         private static bool NotNumeric(long? field, string sign, int digits, int decimals = 0)
@@ -586,9 +586,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             {
                 return false;
             }
-            string s;
-            if (sign == "U") s = "^"; else s = "^-?";
-            return !Regex.IsMatch(field.Value.ToString(), s + "\\d{1," + digits + "}$");
+            string signPattern;
+            if (sign == "U") signPattern = "^"; else signPattern = "^-?";
+            return !Regex.IsMatch(field.Value.ToString(), signPattern + "\\d{1," + digits + "}$");
         }
 
         /// <summary>
@@ -749,13 +749,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             // The first seven digits carry the weights 1,4,3,7,5,8,6 for both lengths. Only the
             // weighting of the eighth and ninth digits differs below.
             decimal total = (int.Parse(tfn.Substring(0, 1)) + (4 * int.Parse(tfn.Substring(1, 1))) + (3 * int.Parse(tfn.Substring(2, 1))) + (7 * int.Parse(tfn.Substring(3, 1))) + (5 * int.Parse(tfn.Substring(4, 1))) + (8 * int.Parse(tfn.Substring(5, 1))) + (6 * int.Parse(tfn.Substring(6, 1))));
-            decimal weightFactor = 9 * int.Parse(tfn.Substring(7, 1));
+            decimal eighthTimesNine = 9 * int.Parse(tfn.Substring(7, 1));
             bool result;
             if (tfn.Length == 8)
             {
                 // For eight digits, the last digit is weighted 10 and the sum must divide by 11.
-                decimal weightFactor2 = 10 * int.Parse(tfn.Substring(7, 1));
-                decimal sum = total + weightFactor2;
+                decimal eighthTimesTen = 10 * int.Parse(tfn.Substring(7, 1));
+                decimal sum = total + eighthTimesTen;
                 //Checksum needs to equal 0 in order to be valid
                 if (sum % 11 == 0)
                 {
@@ -768,10 +768,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
             }
             else if (tfn.Length == 9)
             {
-                decimal weightFactor3 = 10 * int.Parse(tfn.Substring(8, 1));
+                decimal ninthTimesTen = 10 * int.Parse(tfn.Substring(8, 1));
                 // For nine digits, the eighth digit is weighted 9 and the ninth 10. Any length
                 // above nine fails outright.
-                decimal sum = total + weightFactor +  weightFactor3;
+                decimal sum = total + eighthTimesNine +  ninthTimesTen;
                 if (sum % 11 == 0)
                 {
                     result = false;
