@@ -602,8 +602,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
         {
             // The range is inclusive at both ends. A field of 95 against 100 with range 5 is
             // inside, while 94.99 is outside.
-            bool match = field < (expression - range) || field > (expression + range);
-            return match;
+            return field < (expression - range) || field > (expression + range);
         }
 
         /// <summary>
