@@ -24,14 +24,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
         {
             bool result;
 
-            string s = (str??"").Trim();
+            string trimmed = (str??"").Trim();
 
-            if (s == "0" || s == "1")
+            if (trimmed == "0" || trimmed == "1")
             {
-                return Convert.ToBoolean(Convert.ToInt32(s));
+                return Convert.ToBoolean(Convert.ToInt32(trimmed));
             }
 
-            if (bool.TryParse(s, out result))
+            if (bool.TryParse(trimmed, out result))
             {
                 return result;
             }

@@ -295,16 +295,16 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		// Date
 		private static bool IsDate(object value)
 		{
-			DateTime a;
-			return (value != null && DateTime.TryParse(value.ToString(), out a));
+			DateTime parsedDate;
+			return (value != null && DateTime.TryParse(value.ToString(), out parsedDate));
 		}
 
 		public DateTime AsDate(string dateAsString)
 		{
 			var result = DateTime.MinValue;
-			if (DateTime.TryParse(dateAsString, out var a))
+			if (DateTime.TryParse(dateAsString, out var parsedDate))
 			{
-				result = a;
+				result = parsedDate;
 			}
 			return result;
 		}
@@ -366,9 +366,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		private static int Day(string dateAsString)
 		{
 			var result = 0;
-			if (DateTime.TryParse(dateAsString, out var a))
+			if (DateTime.TryParse(dateAsString, out var parsedDate))
 			{
-				result = a.Day;
+				result = parsedDate.Day;
 			}
 			return result;
 		}
@@ -389,9 +389,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		private static string Month(string dateAsString)
 		{
 			string result = null;
-			if (DateTime.TryParse(dateAsString, out var a))
+			if (DateTime.TryParse(dateAsString, out var parsedDate))
 			{
-				result = a.ToString("MMMM");
+				result = parsedDate.ToString("MMMM");
 			}
 			else
 			{
@@ -412,9 +412,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		private static int MonthAsInt(string dateAsString)
 		{
 			var result = 0;
-			if (DateTime.TryParse(dateAsString, out var a))
+			if (DateTime.TryParse(dateAsString, out var parsedDate))
 			{
-				result = a.Month;
+				result = parsedDate.Month;
 			}
 			return result;
 		}
@@ -431,9 +431,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		private static int Year(string dateAsString)
 		{
 			var result = 0;
-			if (DateTime.TryParse(dateAsString, out var a))
+			if (DateTime.TryParse(dateAsString, out var parsedDate))
 			{
-				result = a.Year;
+				result = parsedDate.Year;
 			}
 			return result;
 		}
@@ -468,9 +468,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		private static int DateToFinancialYear(string dateAsString, int startingMonth)
 		{
 			var result = 0;
-			if (DateTime.TryParse(dateAsString, out var a))
+			if (DateTime.TryParse(dateAsString, out var parsedDate))
 			{
-				result = DateToFinancialYear(a, startingMonth);
+				result = DateToFinancialYear(parsedDate, startingMonth);
 			}
 			return result;
 		}
@@ -505,9 +505,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 		private static int FBTYear(string dateAsString)
 		{
 			var result = 0;
-			if (DateTime.TryParse(dateAsString, out var a))
+			if (DateTime.TryParse(dateAsString, out var parsedDate))
 			{
-				result = FBTYear(a);
+				result = FBTYear(parsedDate);
 			}
 			return result;
 		}
@@ -550,8 +550,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 
 		private static bool IsNumeric(object value)
 		{
-			decimal a;
-			return value != null && decimal.TryParse(value.ToString(), out a);
+			decimal parsedNumber;
+			return value != null && decimal.TryParse(value.ToString(), out parsedNumber);
 		}
 
 
@@ -820,11 +820,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 				return true;
 			}
 
-			var step1 = (8 * int.Parse(acn.Substring(0, 1)) + 7 * int.Parse(acn.Substring(1, 1)) + 6 * int.Parse(acn.Substring(2, 1)) + 5 * int.Parse(acn.Substring(3, 1)) + 4 * int.Parse(acn.Substring(4, 1)) + 3 * int.Parse(acn.Substring(5, 1)) + 2 * int.Parse(acn.Substring(6, 1)) + int.Parse(acn.Substring(7, 1)));
-			var step2 = int.Parse(acn.Substring(8, 1));
+			var weightedSum = (8 * int.Parse(acn.Substring(0, 1)) + 7 * int.Parse(acn.Substring(1, 1)) + 6 * int.Parse(acn.Substring(2, 1)) + 5 * int.Parse(acn.Substring(3, 1)) + 4 * int.Parse(acn.Substring(4, 1)) + 3 * int.Parse(acn.Substring(5, 1)) + 2 * int.Parse(acn.Substring(6, 1)) + int.Parse(acn.Substring(7, 1)));
+			var ninthDigit = int.Parse(acn.Substring(8, 1));
 
-			var a = step1 % 10;
-			if ((10 - a) % 10 == step2)
+			var remainder = weightedSum % 10;
+			if ((10 - remainder) % 10 == ninthDigit)
 			{
 				return false;
 			}
@@ -856,12 +856,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 			// The first seven weighted digits are shared by both lengths. Eight-digit values
 			// weight the eighth digit by 10, and nine-digit values weight it by 9 and the ninth by
 			// 10.
-			var result1 = int.Parse(tfn.Substring(0, 1)) + 4 * int.Parse(tfn.Substring(1, 1)) + 3 * int.Parse(tfn.Substring(2, 1)) + 7 * int.Parse(tfn.Substring(3, 1)) + 5 * int.Parse(tfn.Substring(4, 1)) + 8 * int.Parse(tfn.Substring(5, 1)) + 6 * int.Parse(tfn.Substring(6, 1));
-			var result2 = 9 * int.Parse(tfn.Substring(7, 1));
+			var weightedSumFirstSeven = int.Parse(tfn.Substring(0, 1)) + 4 * int.Parse(tfn.Substring(1, 1)) + 3 * int.Parse(tfn.Substring(2, 1)) + 7 * int.Parse(tfn.Substring(3, 1)) + 5 * int.Parse(tfn.Substring(4, 1)) + 8 * int.Parse(tfn.Substring(5, 1)) + 6 * int.Parse(tfn.Substring(6, 1));
+			var eighthTimesNine = 9 * int.Parse(tfn.Substring(7, 1));
 			if (tfn.Length == 8)
 			{
-				var result3 = 10 * int.Parse(tfn.Substring(7, 1));
-				if ((result1 + result3) % 11 == 0)
+				var eighthTimesTen = 10 * int.Parse(tfn.Substring(7, 1));
+				if ((weightedSumFirstSeven + eighthTimesTen) % 11 == 0)
 				{
 					return false;
 				}
@@ -872,8 +872,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 			}
 			else if (tfn.Length == 9)
 			{
-				var result3 = 10 * int.Parse(tfn.Substring(8, 1));
-				if ((result1 + result2 + result3) % 11 == 0)
+				var ninthTimesTen = 10 * int.Parse(tfn.Substring(8, 1));
+				if ((weightedSumFirstSeven + eighthTimesNine + ninthTimesTen) % 11 == 0)
 				{
 					return false;
 				}
@@ -979,71 +979,71 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 			// validated. Each call overwrites it, so one validator instance shared between
 			// concurrent validations reports only the latest report.
 			ConsumedReport = report;
-			ProcessMessageDocument doc1;
+			ProcessMessageDocument message;
 			// The scheme is checked only when a reporting party context exists. Whether the
 			// context exists is handled by the count rule that follows.
 			if (report.RPExists && report.RPIdentifierScheme != "http://www.pribeza.gov.au/tfn")
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.GEN.438029",
 					Severity = ProcessMessageSeverity.Error,
 					Description = @"Entity identifier scheme for ReportingParty must be ""http://www.pribeza.gov.au/tfn""",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPOccurrenceIndex) + "/xbrli:entity/xbrli:identifier/@scheme"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.500075" } };
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.GEN.500075" } };
+				processMessageDocuments.Add(message);
 			}
 			// Exactly one reporting party context is required, so both zero and several contexts
 			// raise this message. The location points at the last context seen.
 			if ((Count(report.RPCount) != 1))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100001",
 					Severity = ProcessMessageSeverity.Error,
 					Description = "Invalid context. The number of Reporting party contexts must equal 1.",
 					Location = "/xbrli:xbrl/xbrli:context" + OccurrenceIndex(report.RPLastOccurrenceIndex)
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100001" } };
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100001" } };
+				processMessageDocuments.Add(message);
 			}
 
 			// Count ignores null entries, so a collection holding only nulls counts as empty and
 			// raises this message.
 			if ((Count(report.NRFI1Collection) == 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100002",
 					Severity = ProcessMessageSeverity.Error,
 					Description = "At least one Foreign income source country code must be provided",
 					Location = "/xbrli:xbrl/tns:AddressDetails.Country.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100002" } };
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100002" } };
+				processMessageDocuments.Add(message);
 			}
 			// The match is case sensitive with anchors, so only these exact lowercase two-letter
 			// codes are rejected. Null entries fail IsMatch and are skipped.
 			if ((report.NRFI1Collection != null && report.NRFI1Collection.Any(NRFI1Repeat => IsMatch(NRFI1Repeat, @"^(au|cc|cx|nf)$"))))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100003",
 					Severity = ProcessMessageSeverity.Error,
 					Description = @"Foreign income source country code must not be ""Australia"", ""Christmas Island"", ""Norfolk Island"" or ""Cocos (Keeling) Islands""",
 					Location = "/xbrli:xbrl/tns:AddressDetails.Country.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100003" } };
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100003" } };
 				// The parameter value is the literal text "Count(NRFI1)", not a computed count.
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI1", Value = $@"Count(NRFI1)" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI1", Value = $@"Count(NRFI1)" });
+				processMessageDocuments.Add(message);
 			}
 			// A null code raises this message, but an empty string does not, unlike the text
 			// fields below that use IsNullOrWhiteSpace.
 			if (report.NRFI2 == null)
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.110004",
 					Severity = ProcessMessageSeverity.Error,
@@ -1051,59 +1051,59 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Foreign occupation code must be present. Where the individual does not have an occupation, or a relevant occupation code is not available, enter '999000'.",
 					Location = "/xbrli:xbrl/tns:PersonDemographicDetails.Occupation.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100004" } };
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100004" } };
 				// The value here is always null, so it formats as empty and is later replaced with
 				// the placeholder.
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI2", Value = $@"{report.NRFI2}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI2", Value = $@"{report.NRFI2}" });
+				processMessageDocuments.Add(message);
 			}
 			if (report.NRFI3 == null)
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100005",
 					Severity = ProcessMessageSeverity.Error,
 					Description = "Foreign income assessment method must be present",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100005" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100005" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
+				processMessageDocuments.Add(message);
 			}
 			// Under "Comprehensive", at least one of the income fields 11 to 22 must be present. A
 			// present zero counts as provided.
 			if ((report.NRFI3 == "Comprehensive" && !report.NRFI11.HasValue && !report.NRFI12.HasValue && !report.NRFI13.HasValue && !report.NRFI14.HasValue && !report.NRFI15.HasValue && !report.NRFI16.HasValue && !report.NRFI17.HasValue && !report.NRFI18.HasValue && !report.NRFI19.HasValue && !report.NRFI20.HasValue && !report.NRFI21.HasValue && !report.NRFI22.HasValue))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100006",
 					Severity = ProcessMessageSeverity.Error,
 					Description = "At least one income field must be present if the Foreign income assessment method is \"Comprehensive\"",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100006" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100006" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
 				// GetValueOrDefault reports an absent amount as 0, so the message cannot tell a
 				// missing field from a zero.
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = report.NRFI11.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = report.NRFI12.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = report.NRFI13.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = report.NRFI14.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = report.NRFI15.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = report.NRFI16.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = report.NRFI17.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = report.NRFI18.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = report.NRFI19.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = report.NRFI20.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = report.NRFI21.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = report.NRFI22.GetValueOrDefault().ToString() });
-				processMessageDocuments.Add(doc1);
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = report.NRFI11.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = report.NRFI12.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = report.NRFI13.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = report.NRFI14.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = report.NRFI15.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = report.NRFI16.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = report.NRFI17.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = report.NRFI18.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = report.NRFI19.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = report.NRFI20.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = report.NRFI21.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = report.NRFI22.GetValueOrDefault().ToString() });
+				processMessageDocuments.Add(message);
 			}
 			// The method values are compared exactly, including case, so any other spelling skips
 			// the method-specific rules.
 			if ((report.NRFI3 == "Simple" && !report.NRFI4.HasValue))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100007",
 					Severity = ProcessMessageSeverity.Error,
@@ -1111,16 +1111,16 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Gross foreign income amount must be present if the Foreign income assessment method provided is ""Simple""",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100007" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = report.NRFI4.GetValueOrDefault().ToString() });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100007" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = report.NRFI4.GetValueOrDefault().ToString() });
+				processMessageDocuments.Add(message);
 			}
 			// Under "Overseas", every foreign return detail from 5 to 10 must be present. Field 5
 			// also fails when it is whitespace only.
 			if ((report.NRFI3 == "Overseas" && (string.IsNullOrWhiteSpace(report.NRFI5) || report.NRFI6 == null || !report.NRFI7.HasValue || !report.NRFI8.HasValue || !report.NRFI9.HasValue || !report.NRFI10.HasValue)))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100008",
 					Severity = ProcessMessageSeverity.Error,
@@ -1128,35 +1128,35 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"When the Foreign income assessment method is ""Overseas"", all foreign tax return details must be provided",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100008" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI7", Value = report.NRFI7.GetValueOrDefault().ToString() });
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100008" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI7", Value = report.NRFI7.GetValueOrDefault().ToString() });
 				// Dates go through GetValueOrEmpty so a missing date becomes empty text, which
 				// post-processing then replaces with the placeholder.
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = report.NRFI10.GetValueOrDefault().ToString() });
-				processMessageDocuments.Add(doc1);
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = report.NRFI10.GetValueOrDefault().ToString() });
+				processMessageDocuments.Add(message);
 			}
 			// More than 10 non-null country codes raise this message. The limit counts the same
 			// way as the at-least-one rule above.
 			if ((Count(report.NRFI1Collection) > 10))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100011",
 					Severity = ProcessMessageSeverity.Error,
 					Description = "The number of Foreign income source country codes must not exceed 10",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100011" } };
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100011" } };
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI4, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100012",
 					Severity = ProcessMessageSeverity.Error,
@@ -1164,15 +1164,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Gross foreign income amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:InternationalDealings.ForeignIncomeGross.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100012" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = $@"{report.NRFI4}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100012" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = $@"{report.NRFI4}" });
+				processMessageDocuments.Add(message);
 			}
 			// The pattern is applied only to non-blank text. Whitespace-only input is treated as
 			// absent here and left to the presence rules.
 			if ((!string.IsNullOrWhiteSpace(report.NRFI5) && !IsMatch(report.NRFI5, @"^[a-z,A-Z,0-9,""!@\$%&\*\(\)\-=\[\];:'"",\.\?/ ""]*$", RegexOptions.IgnoreCase)))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100013",
 					Severity = ProcessMessageSeverity.Error,
@@ -1180,9 +1180,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"A text character must be one of the following: A to Z a to z 0 to 9 ! @ $ % & * ( ) - = [ ] ; : ' "" , . ? / or a space character",
 					Location = "/xbrli:xbrl/tns:Identifiers.TaxIdentificationNumber.Identifier"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100013" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100013" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
+				processMessageDocuments.Add(message);
 			}
 			// Lifted comparisons with a null operand are false, so a missing start date, end date
 			// or reporting period date never raises this message. Only a foreign period that
@@ -1190,37 +1190,37 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 			// overlapping.
 			if ((report.NRFI8 > report.RPEndDate || report.NRFI9 < report.RPStartDate))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100017",
 					Severity = ProcessMessageSeverity.Error,
 					Description = "The Foreign tax return period must overlap with the tax return year",
 					Location = "/xbrli:xbrl/tns:Period.Start.Date"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100017" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100017" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
+				processMessageDocuments.Add(message);
 			}
 			// This check does not test the assessment method itself, even though its message names
 			// "Overseas". It fires for any report that has both foreign period dates.
 			if (VRATONRFI100018(report))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100018",
 					Severity = ProcessMessageSeverity.Error,
 					Description = @"Foreign tax return period must be exactly one year when the Foreign income assessment method is ""Overseas""",
 					Location = "/xbrli:xbrl/tns:Period.End.Date"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100018" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100018" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI10, "S", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100019",
 					Severity = ProcessMessageSeverity.Error,
@@ -1228,13 +1228,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Foreign tax return taxable income may be signed but must not exceed 11 digits; no other characters are allowed except for the preceding sign",
 					Location = "/xbrli:xbrl/tns:InternationalDealings.ForeignEmploymentIncomePaymentSummary.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100019" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = $@"{report.NRFI10}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100019" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = $@"{report.NRFI10}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI11, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100020",
 					Severity = ProcessMessageSeverity.Error,
@@ -1242,13 +1242,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total salary or wages amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Income.SalaryOrWages.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100020" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = $@"{report.NRFI11}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100020" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = $@"{report.NRFI11}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI12, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100021",
 					Severity = ProcessMessageSeverity.Error,
@@ -1256,13 +1256,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total allowance amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Remuneration.EmploymentAllowances.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100021" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = $@"{report.NRFI12}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100021" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = $@"{report.NRFI12}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI13, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100022",
 					Severity = ProcessMessageSeverity.Error,
@@ -1270,13 +1270,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total government allowances amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Payment.Government.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100022" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = $@"{report.NRFI13}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100022" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = $@"{report.NRFI13}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI14, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100023",
 					Severity = ProcessMessageSeverity.Error,
@@ -1284,13 +1284,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total pension amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Payment.Taxable.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100023" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = $@"{report.NRFI14}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100023" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = $@"{report.NRFI14}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI15, "S", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100024",
 					Severity = ProcessMessageSeverity.Error,
@@ -1298,13 +1298,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Net business income may be signed but must not exceed 11 digits; no other characters are allowed except for the preceding sign",
 					Location = "/xbrli:xbrl/tns:Income.Net.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100024" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = $@"{report.NRFI15}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100024" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = $@"{report.NRFI15}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI16, "S", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100025",
 					Severity = ProcessMessageSeverity.Error,
@@ -1312,13 +1312,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total personal services income may be signed but must not exceed 11 digits; no other characters are allowed except for the preceding sign",
 					Location = "/xbrli:xbrl/tns:Income.PersonalServicesIncome.Total.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100025" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = $@"{report.NRFI16}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100025" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = $@"{report.NRFI16}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI17, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100026",
 					Severity = ProcessMessageSeverity.Error,
@@ -1326,13 +1326,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total interest amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Income.Interest.Gross.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100026" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = $@"{report.NRFI17}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100026" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = $@"{report.NRFI17}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI18, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100027",
 					Severity = ProcessMessageSeverity.Error,
@@ -1340,13 +1340,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total dividend amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Income.DividendsTotal.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100027" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = $@"{report.NRFI18}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100027" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = $@"{report.NRFI18}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI19, "S", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100028",
 					Severity = ProcessMessageSeverity.Error,
@@ -1354,13 +1354,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Net partnership and trust income amount may be signed but must not exceed 11 digits; no other characters are allowed except for the preceding sign",
 					Location = "/xbrli:xbrl/tns:InternationalDealings.ForeignSourceCompanyIncomeOther.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100028" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = $@"{report.NRFI19}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100028" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = $@"{report.NRFI19}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI20, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100029",
 					Severity = ProcessMessageSeverity.Error,
@@ -1368,13 +1368,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Net capital gains amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Capital.Gains.Total.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100029" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = $@"{report.NRFI20}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100029" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = $@"{report.NRFI20}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI21, "S", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100030",
 					Severity = ProcessMessageSeverity.Error,
@@ -1382,13 +1382,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Net rent amount may be signed but must not exceed 11 digits; no other characters are allowed except for the preceding sign",
 					Location = "/xbrli:xbrl/tns:InternationalDealings.ForeignRent.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100030" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = $@"{report.NRFI21}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100030" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = $@"{report.NRFI21}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI22, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100031",
 					Severity = ProcessMessageSeverity.Error,
@@ -1396,13 +1396,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total other income amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:InternationalDealings.ForeignEmploymentIncomeOther.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100031" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = $@"{report.NRFI22}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100031" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = $@"{report.NRFI22}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI23, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100032",
 					Severity = ProcessMessageSeverity.Error,
@@ -1410,13 +1410,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total employee work related deduction amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Expense.DeductionsTotal.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100032" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI23", Value = $@"{report.NRFI23}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100032" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI23", Value = $@"{report.NRFI23}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI24, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100033",
 					Severity = ProcessMessageSeverity.Error,
@@ -1424,13 +1424,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total depreciation amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Expense.DepreciationAllowableDeduction.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100033" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI24", Value = $@"{report.NRFI24}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100033" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI24", Value = $@"{report.NRFI24}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI25, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100034",
 					Severity = ProcessMessageSeverity.Error,
@@ -1438,13 +1438,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total interest and dividend amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:IncomeTax.Deduction.InterestDividendClaimed.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100034" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI25", Value = $@"{report.NRFI25}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100034" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI25", Value = $@"{report.NRFI25}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI26, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100035",
 					Severity = ProcessMessageSeverity.Error,
@@ -1452,13 +1452,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total undeducted purchase price of a foreign pension amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:IncomeTax.Deduction.ForeignPensionAnnuityIncomeUndeductedPurchasePrice.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100035" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI26", Value = $@"{report.NRFI26}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100035" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI26", Value = $@"{report.NRFI26}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI27, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100036",
 					Severity = ProcessMessageSeverity.Error,
@@ -1466,13 +1466,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total personal super contributions for business must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:IncomeTax.Deduction.SuperannuationContribution.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100036" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI27", Value = $@"{report.NRFI27}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100036" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI27", Value = $@"{report.NRFI27}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI28, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100037",
 					Severity = ProcessMessageSeverity.Error,
@@ -1480,13 +1480,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Total other deduction amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Expense.DeductibleOtherTotal.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100037" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI28", Value = $@"{report.NRFI28}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100037" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI28", Value = $@"{report.NRFI28}" });
+				processMessageDocuments.Add(message);
 			}
 			if (NotMonetary(report.NRFI32, "U", 11, 0))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100038",
 					Severity = ProcessMessageSeverity.Error,
@@ -1494,28 +1494,28 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Prior year tax losses amount must be unsigned, not exceed 11 digits and not contain a decimal point or any other characters",
 					Location = "/xbrli:xbrl/tns:Tax.Losses.Deducted.Amount"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100038" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI32", Value = $@"{report.NRFI32}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100038" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI32", Value = $@"{report.NRFI32}" });
+				processMessageDocuments.Add(message);
 			}
 			if (IsMatch(report.NRFI6, @"^(au|cc|cx|nf)$"))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100039",
 					Severity = ProcessMessageSeverity.Error,
 					Description = @"Foreign taxation return country code must not be ""Australia"", ""Christmas Island"", ""Norfolk Island"" or ""Cocos (Keeling) Islands""",
 					Location = "/xbrli:xbrl/tns:Residency.TaxPurposesCountry.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100039" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100039" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
+				processMessageDocuments.Add(message);
 			}
 			// Length trims the text first, so leading and trailing spaces do not count toward the
 			// 20-character limit.
 			if ((Length(report.NRFI5) > 20))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100040",
 					Severity = ProcessMessageSeverity.Error,
@@ -1523,15 +1523,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"For Foreign tax return Tax File Number equivalent, the maximum allowable characters for this form is 20",
 					Location = "/xbrli:xbrl/tns:Identifiers.TaxIdentificationNumber.Identifier"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100040" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100040" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
+				processMessageDocuments.Add(message);
 			}
 			// Under "Simple", every detail other than the gross amount in field 4 must be absent,
 			// including the deductions 23 to 28 and 32.
 			if ((report.NRFI3 == "Simple" && (!string.IsNullOrWhiteSpace(report.NRFI5) || report.NRFI6 != null || report.NRFI7.HasValue || report.NRFI8.HasValue || report.NRFI9.HasValue || report.NRFI10.HasValue || report.NRFI11.HasValue || report.NRFI12.HasValue || report.NRFI13.HasValue || report.NRFI14.HasValue || report.NRFI15.HasValue || report.NRFI16.HasValue || report.NRFI17.HasValue || report.NRFI18.HasValue || report.NRFI19.HasValue || report.NRFI20.HasValue || report.NRFI21.HasValue || report.NRFI22.HasValue || report.NRFI23.HasValue || report.NRFI24.HasValue || report.NRFI25.HasValue || report.NRFI26.HasValue || report.NRFI27.HasValue || report.NRFI28.HasValue || report.NRFI32.HasValue)))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100041",
 					Severity = ProcessMessageSeverity.Error,
@@ -1539,40 +1539,40 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"When the Foreign income assessment method is ""Simple"", overseas assessed and comprehensive assessment details must not be provided",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100041" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI7", Value = report.NRFI7.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = report.NRFI10.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = report.NRFI11.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = report.NRFI12.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = report.NRFI13.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = report.NRFI14.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = report.NRFI15.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = report.NRFI16.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = report.NRFI17.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = report.NRFI18.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = report.NRFI19.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = report.NRFI20.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = report.NRFI21.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = report.NRFI22.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI23", Value = report.NRFI23.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI24", Value = report.NRFI24.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI25", Value = report.NRFI25.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI26", Value = report.NRFI26.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI27", Value = report.NRFI27.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI28", Value = report.NRFI28.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI32", Value = report.NRFI32.GetValueOrDefault().ToString() });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100041" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI7", Value = report.NRFI7.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = report.NRFI10.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = report.NRFI11.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = report.NRFI12.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = report.NRFI13.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = report.NRFI14.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = report.NRFI15.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = report.NRFI16.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = report.NRFI17.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = report.NRFI18.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = report.NRFI19.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = report.NRFI20.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = report.NRFI21.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = report.NRFI22.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI23", Value = report.NRFI23.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI24", Value = report.NRFI24.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI25", Value = report.NRFI25.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI26", Value = report.NRFI26.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI27", Value = report.NRFI27.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI28", Value = report.NRFI28.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI32", Value = report.NRFI32.GetValueOrDefault().ToString() });
+				processMessageDocuments.Add(message);
 			}
 			// Under "Overseas", the gross amount and all comprehensive income and deduction fields
 			// must be absent. The foreign return details are required by the earlier rule.
 			if ((report.NRFI3 == "Overseas" && (report.NRFI4.HasValue || report.NRFI11.HasValue || report.NRFI12.HasValue || report.NRFI13.HasValue || report.NRFI14.HasValue || report.NRFI15.HasValue || report.NRFI16.HasValue || report.NRFI17.HasValue || report.NRFI18.HasValue || report.NRFI19.HasValue || report.NRFI20.HasValue || report.NRFI21.HasValue || report.NRFI22.HasValue || report.NRFI23.HasValue || report.NRFI24.HasValue || report.NRFI25.HasValue || report.NRFI26.HasValue || report.NRFI27.HasValue || report.NRFI28.HasValue || report.NRFI32.HasValue)))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100042",
 					Severity = ProcessMessageSeverity.Error,
@@ -1580,35 +1580,35 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"When the Foreign income assessment method is ""Overseas"", simple self assessment and comprehensive assessment details must not be provided",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100042" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = report.NRFI4.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = report.NRFI11.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = report.NRFI12.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = report.NRFI13.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = report.NRFI14.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = report.NRFI15.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = report.NRFI16.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = report.NRFI17.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = report.NRFI18.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = report.NRFI19.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = report.NRFI20.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = report.NRFI21.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = report.NRFI22.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI23", Value = report.NRFI23.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI24", Value = report.NRFI24.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI25", Value = report.NRFI25.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI26", Value = report.NRFI26.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI27", Value = report.NRFI27.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI28", Value = report.NRFI28.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI32", Value = report.NRFI32.GetValueOrDefault().ToString() });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100042" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = report.NRFI4.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI11", Value = report.NRFI11.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI12", Value = report.NRFI12.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI13", Value = report.NRFI13.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI14", Value = report.NRFI14.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI15", Value = report.NRFI15.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI16", Value = report.NRFI16.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI17", Value = report.NRFI17.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI18", Value = report.NRFI18.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI19", Value = report.NRFI19.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI20", Value = report.NRFI20.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI21", Value = report.NRFI21.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI22", Value = report.NRFI22.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI23", Value = report.NRFI23.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI24", Value = report.NRFI24.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI25", Value = report.NRFI25.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI26", Value = report.NRFI26.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI27", Value = report.NRFI27.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI28", Value = report.NRFI28.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI32", Value = report.NRFI32.GetValueOrDefault().ToString() });
+				processMessageDocuments.Add(message);
 			}
 			// Under "Comprehensive", the gross amount and the foreign return details from 4 to 10
 			// must be absent. The deduction fields may be present.
 			if ((report.NRFI3 == "Comprehensive" && (report.NRFI4.HasValue || !string.IsNullOrWhiteSpace(report.NRFI5) || report.NRFI6 != null || report.NRFI7.HasValue || report.NRFI8.HasValue || report.NRFI9.HasValue || report.NRFI10.HasValue)))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100043",
 					Severity = ProcessMessageSeverity.Error,
@@ -1616,22 +1616,22 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"When the Foreign income assessment method is ""Comprehensive"", simple self assessment and overseas assessed details must not be provided",
 					Location = "/xbrli:xbrl/tns:IncomeTax.NonResidentAssessment.Code"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100043" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = report.NRFI4.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI7", Value = report.NRFI7.GetValueOrDefault().ToString() });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = report.NRFI10.GetValueOrDefault().ToString() });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100043" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI3", Value = $@"{report.NRFI3}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI4", Value = report.NRFI4.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI5", Value = $@"{report.NRFI5}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI6", Value = $@"{report.NRFI6}" });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI7", Value = report.NRFI7.GetValueOrDefault().ToString() });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI8", Value = GetValueOrEmpty(report.NRFI8) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI9", Value = GetValueOrEmpty(report.NRFI9) });
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI10", Value = report.NRFI10.GetValueOrDefault().ToString() });
+				processMessageDocuments.Add(message);
 			}
 			// Whitespace-only text counts as missing, so such input raises this message rather
 			// than the invalid-text message.
 			if (string.IsNullOrWhiteSpace(report.NRFI33))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100044",
 					Severity = ProcessMessageSeverity.Error,
@@ -1639,14 +1639,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"Foreign occupation description must be present. Where the individual does not have an occupation, or a relevant occupation is not available, enter 'Occupation not listed'.",
 					Location = "/xbrli:xbrl/tns:PersonDemographicDetails.Occupation.Description"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100044" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI33", Value = $@"{report.NRFI33}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100044" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI33", Value = $@"{report.NRFI33}" });
+				processMessageDocuments.Add(message);
 			}
 			// Trimmed length is used, so padding does not push the text over 100 characters.
 			if ((Length(report.NRFI33) > 100))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100045",
 					Severity = ProcessMessageSeverity.Error,
@@ -1654,15 +1654,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"For Foreign occupation description, the maximum allowable characters for this form is 100",
 					Location = "/xbrli:xbrl/tns:PersonDemographicDetails.Occupation.Description"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100045" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI33", Value = $@"{report.NRFI33}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100045" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI33", Value = $@"{report.NRFI33}" });
+				processMessageDocuments.Add(message);
 			}
 			// Same allowed character set as the tax file number equivalent check, with the same
 			// skip for blank text.
 			if ((!string.IsNullOrWhiteSpace(report.NRFI33) && !IsMatch(report.NRFI33, @"^[a-z,A-Z,0-9,""!@\$%&\*\(\)\-=\[\];:'"",\.\?/ ""]*$", RegexOptions.IgnoreCase)))
 			{
-				doc1 = new ProcessMessageDocument()
+				message = new ProcessMessageDocument()
 				{
 					Code = "CMN.PRIBEZA.NRFI.100046",
 					Severity = ProcessMessageSeverity.Error,
@@ -1670,9 +1670,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationNRFI
 					LongDescription = @"A text character must be one of the following: A to Z a to z 0 to 9 ! @ $ % & * ( ) - = [ ] ; : ' "" , . ? / or a space character",
 					Location = "/xbrli:xbrl/tns:PersonDemographicDetails.Occupation.Description"
 				};
-				doc1.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100046" } };
-				doc1.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI33", Value = $@"{report.NRFI33}" });
-				processMessageDocuments.Add(doc1);
+				message.Parameters = new ProcessMessageParameters { new ProcessMessageParameter() { Name = "RuleIdentifier", Value = "VR.PRIBEZA.NRFI.100046" } };
+				message.Parameters.Add(new ProcessMessageParameter() { Name = "NRFI33", Value = $@"{report.NRFI33}" });
+				processMessageDocuments.Add(message);
 			}
 			// Post-processing runs over every message, so it must stay after the last rule that
 			// adds one. It replaces empty names and values with the configured placeholder and
