@@ -22,8 +22,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY
 
         public List<ProcessMessageDocument> ValidateReport(RNTLPRPTY2019 report)
         {
-            List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
-            return response;
+            return new List<ProcessMessageDocument>();
         }
     }
 }
