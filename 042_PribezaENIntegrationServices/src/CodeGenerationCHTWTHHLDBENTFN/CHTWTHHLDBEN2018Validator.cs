@@ -22,8 +22,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 
         public List<ProcessMessageDocument> ValidateReport(CHTWTHHLDBEN2018 report)
         {
-            List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
-            return response;
+            return new List<ProcessMessageDocument>();
         }
     }
 }

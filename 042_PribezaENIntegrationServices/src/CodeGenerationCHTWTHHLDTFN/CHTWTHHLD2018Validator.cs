@@ -22,8 +22,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDTFN
 
         public List<ProcessMessageDocument> ValidateReport(CHTWTHHLD2018 report)
         {
-            List<ProcessMessageDocument> response = new List<ProcessMessageDocument>();
-            return response;
+            return new List<ProcessMessageDocument>();
         }
     }
 }

@@ -20,8 +20,7 @@ namespace Pribeza.CD.Inbound.CHTWTHHLD2018.TFN
 
         public List<ProcessMessageDocument> ValidateCrossFormRules()
         {
-            var response = new List<ProcessMessageDocument>();
-            return response;
+            return new List<ProcessMessageDocument>();
         }
     }
 }
