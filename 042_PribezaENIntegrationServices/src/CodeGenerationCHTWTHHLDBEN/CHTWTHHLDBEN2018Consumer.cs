@@ -19,14 +19,14 @@ public class CHTWTHHLDBEN2018Consumer
         bool boolVal;
         // Null input is treated as an empty string, which then yields null rather than an
         // exception.
-        string lowerTrimmedStr = (str ?? "").Trim();
+        string trimmedStr = (str ?? "").Trim();
         // "0" and "1" are accepted as false and true before the textual parse. Any other text that
         // is not "true" or "false" gives null.
-        if (lowerTrimmedStr == "0" || lowerTrimmedStr == "1")
+        if (trimmedStr == "0" || trimmedStr == "1")
         {
-            return Convert.ToBoolean(Convert.ToInt32(lowerTrimmedStr));
+            return Convert.ToBoolean(Convert.ToInt32(trimmedStr));
         }
-        if (bool.TryParse(lowerTrimmedStr, out boolVal))
+        if (bool.TryParse(trimmedStr, out boolVal))
         {
             return boolVal;
         }
@@ -176,31 +176,31 @@ public class CHTWTHHLDBEN2018Consumer
         {
             this.ValidateUnsupportedRules(sbrDocument, sbrElementsMap, sbrContexts, errors);
         }
-        // CCLSecondaryPeri - Beneficiary
+        // beneficiaryContexts - Beneficiary
         IList<SBRElement> sbrElementList = null;
-        IEnumerable<SBRContext> CCLSecondaryPeri__3_20_1 = null;
-        SBRContext CCLSecondaryPeri__3_20_1_context = null;
+        IEnumerable<SBRContext> beneficiaryContexts = null;
+        SBRContext beneficiaryContext = null;
         // Only contexts with a duration period and exactly one segment dimension,
         // ReportPartyTypeDimension set to Beneficiary, are taken here. Address contexts carry a
         // second dimension, so the count check keeps them out of this set.
-        CCLSecondaryPeri__3_20_1 = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")));
-        Dictionary<string, IList<SBRElement>> __3_20_1_elementsMap = new Dictionary<string, IList<SBRElement>>();
-        if (CCLSecondaryPeri__3_20_1 != null && CCLSecondaryPeri__3_20_1.Count() > 0)
+        beneficiaryContexts = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1 && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")));
+        Dictionary<string, IList<SBRElement>> beneficiaryElementsMap = new Dictionary<string, IList<SBRElement>>();
+        if (beneficiaryContexts != null && beneficiaryContexts.Count() > 0)
         {
-            CCLSecondaryPeri__3_20_1_context = CCLSecondaryPeri__3_20_1.First();
-            returnVar.BeneficiaryId = CCLSecondaryPeri__3_20_1_context.Id;
-            returnVar.BeneficiaryIdentifier = CCLSecondaryPeri__3_20_1_context.EntityIdentifier;
-            returnVar.BeneficiaryIdentifierScheme = CCLSecondaryPeri__3_20_1_context.EntityScheme;
-            returnVar.BeneficiaryCount = CCLSecondaryPeri__3_20_1.Count();
+            beneficiaryContext = beneficiaryContexts.First();
+            returnVar.BeneficiaryId = beneficiaryContext.Id;
+            returnVar.BeneficiaryIdentifier = beneficiaryContext.EntityIdentifier;
+            returnVar.BeneficiaryIdentifierScheme = beneficiaryContext.EntityScheme;
+            returnVar.BeneficiaryCount = beneficiaryContexts.Count();
             returnVar.BeneficiaryExists = true;
             // This is a 1-based position in the full context array, not in the filtered set. For
             // example, if the first Beneficiary context is the third context in the document, the
             // value is 3.
-            returnVar.BeneficiaryOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_1_context) + 1;
+            returnVar.BeneficiaryOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryContext) + 1;
             // Last() is compared by reference against the same array, so this gives the 1-based
             // position of the final matching context. With one match it equals the occurrence
             // index.
-            returnVar.BeneficiaryLastOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_1.Last()) + 1;
+            returnVar.BeneficiaryLastOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryContexts.Last()) + 1;
             // The identifier is copied to the ID field only for this exact scheme string. Any
             // other scheme leaves that field unset.
             if (returnVar.BeneficiaryIdentifierScheme == "http://www.sbr.gov.au/id")
@@ -209,21 +209,21 @@ public class CHTWTHHLDBEN2018Consumer
             }
             // The cast holds because the filter above only admits contexts with a Duration period
             // type. The start and end dates come from the first matching context only.
-            returnVar.BeneficiaryStartDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_1_context.Period).DurationStartAsDateObject;
-            returnVar.BeneficiaryEndDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_1_context.Period).DurationEndAsDateObject;
-            __3_20_1_elementsMap = new Dictionary<string, IList<SBRElement>>();
+            returnVar.BeneficiaryStartDate = ((SBRDurationPeriod) beneficiaryContext.Period).DurationStartAsDateObject;
+            returnVar.BeneficiaryEndDate = ((SBRDurationPeriod) beneficiaryContext.Period).DurationEndAsDateObject;
+            beneficiaryElementsMap = new Dictionary<string, IList<SBRElement>>();
             // The element map is built once for all matching contexts, not once per context. Each
             // field reads item [0] of its list, so the value from the earliest context that holds
             // that element wins. Later iterations assign the same value again.
-            for (int sbrContextIndex_3_20_1_15 = 0; sbrContextIndex_3_20_1_15 < CCLSecondaryPeri__3_20_1.Count(); sbrContextIndex_3_20_1_15++)
+            for (int sbrContextIndex = 0; sbrContextIndex < beneficiaryContexts.Count(); sbrContextIndex++)
             {
-                CCLSecondaryPeri__3_20_1_context = CCLSecondaryPeri__3_20_1.ElementAt(sbrContextIndex_3_20_1_15);
-                IList<SBRElement> __3_20_1_contextElements = sbrDocument.ElementsByContextId[CCLSecondaryPeri__3_20_1_context.Id];
-                if (__3_20_1_contextElements != null)
+                beneficiaryContext = beneficiaryContexts.ElementAt(sbrContextIndex);
+                IList<SBRElement> beneficiaryContextElements = sbrDocument.ElementsByContextId[beneficiaryContext.Id];
+                if (beneficiaryContextElements != null)
                 {
-                    for (int elemIndex = 0; elemIndex < __3_20_1_contextElements.Count(); elemIndex++)
+                    for (int elemIndex = 0; elemIndex < beneficiaryContextElements.Count(); elemIndex++)
                     {
-                        SBRElement element = __3_20_1_contextElements[elemIndex];
+                        SBRElement element = beneficiaryContextElements[elemIndex];
                         // Facts inside tuples are skipped here. Only facts placed directly in the
                         // context fill fields of this record.
                         if (element != null && !element.IsInTuple)
@@ -231,13 +231,13 @@ public class CHTWTHHLDBEN2018Consumer
                             // Keys take the form "{namespace}name". Duplicates are appended in the
                             // order the contexts and elements are met, so that order decides which
                             // one sits at index 0.
-                            if (__3_20_1_elementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
+                            if (beneficiaryElementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
                             {
-                                __3_20_1_elementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
+                                beneficiaryElementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
                             }
                             else
                             {
-                                __3_20_1_elementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
+                                beneficiaryElementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
                             }
                         }
                     }
@@ -246,7 +246,7 @@ public class CHTWTHHLDBEN2018Consumer
                 // The beneficiary value is taken from the first context's entity identifier, not
                 // from a fact. It is set on every loop pass with the same value.
                 returnVar.CHTWTHHLDBEN57 = returnVar.BeneficiaryIdentifier;
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}Identifiers.TaxFileNumber.Identifier", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}Identifiers.TaxFileNumber.Identifier", out sbrElementList))
                 {
                     // A nil fact leaves the field at its default. An empty list cannot occur here,
                     // because a key is only added together with its first element.
@@ -256,7 +256,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}IncomeTax.BeneficiaryEntityType.Code", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}IncomeTax.BeneficiaryEntityType.Code", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -264,7 +264,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}IncomeTax.PayAsYouGoWithholding.TaxWithheld.Amount", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -274,7 +274,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}IncomeTax.PayAsYouGoWithholding.PaymentGross.Amount", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}IncomeTax.PayAsYouGoWithholding.PaymentGross.Amount", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -282,7 +282,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.Title.Text", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.Title.Text", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -290,7 +290,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.FamilyName.Text", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.FamilyName.Text", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -298,7 +298,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.GivenName.Text", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.GivenName.Text", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -306,7 +306,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.OtherGivenName.Text", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonNameDetails.OtherGivenName.Text", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -314,7 +314,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonDemographicDetails.Birth.Date", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}PersonDemographicDetails.Birth.Date", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -324,7 +324,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}OrganisationNameDetails.OrganisationalName.Text", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}OrganisationNameDetails.OrganisationalName.Text", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -332,7 +332,7 @@ public class CHTWTHHLDBEN2018Consumer
                     }
                 }
 
-                if (__3_20_1_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}Identifiers.AustralianBusinessNumber.Identifier", out sbrElementList))
+                if (beneficiaryElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}Identifiers.AustralianBusinessNumber.Identifier", out sbrElementList))
                 {
                     if (!sbrElementList[0].IsNil)
                     {
@@ -341,294 +341,294 @@ public class CHTWTHHLDBEN2018Consumer
                 }
             }
         }
-        // CCLSecondaryPeri - BeneficiaryPostal
-        IList<SBRElement> sbrElementList_2 = null;
-        IEnumerable<SBRContext> CCLSecondaryPeri__3_20_2 = null;
-        SBRContext CCLSecondaryPeri__3_20_2_context = null;
+        // beneficiaryPostalContexts - BeneficiaryPostal
+        IList<SBRElement> postalSbrElementList = null;
+        IEnumerable<SBRContext> beneficiaryPostalContexts = null;
+        SBRContext beneficiaryPostalContext = null;
         // A postal address context needs exactly two dimensions: the Beneficiary party type and
         // AddressUsageDimension POS. The matches use EndsWith on the name after the closing brace,
         // so any namespace prefix is accepted.
-        CCLSecondaryPeri__3_20_2 = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}AddressUsageDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}POS"))));
-        Dictionary<string, IList<SBRElement>> __3_20_2_elementsMap = new Dictionary<string, IList<SBRElement>>();
-        if (CCLSecondaryPeri__3_20_2 != null && CCLSecondaryPeri__3_20_2.Count() > 0)
+        beneficiaryPostalContexts = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}AddressUsageDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}POS"))));
+        Dictionary<string, IList<SBRElement>> beneficiaryPostalElementsMap = new Dictionary<string, IList<SBRElement>>();
+        if (beneficiaryPostalContexts != null && beneficiaryPostalContexts.Count() > 0)
         {
-            CCLSecondaryPeri__3_20_2_context = CCLSecondaryPeri__3_20_2.First();
-            returnVar.BeneficiaryPostalId = CCLSecondaryPeri__3_20_2_context.Id;
-            returnVar.BeneficiaryPostalIdentifier = CCLSecondaryPeri__3_20_2_context.EntityIdentifier;
-            returnVar.BeneficiaryPostalIdentifierScheme = CCLSecondaryPeri__3_20_2_context.EntityScheme;
-            returnVar.BeneficiaryPostalCount = CCLSecondaryPeri__3_20_2.Count();
+            beneficiaryPostalContext = beneficiaryPostalContexts.First();
+            returnVar.BeneficiaryPostalId = beneficiaryPostalContext.Id;
+            returnVar.BeneficiaryPostalIdentifier = beneficiaryPostalContext.EntityIdentifier;
+            returnVar.BeneficiaryPostalIdentifierScheme = beneficiaryPostalContext.EntityScheme;
+            returnVar.BeneficiaryPostalCount = beneficiaryPostalContexts.Count();
             returnVar.BeneficiaryPostalExists = true;
-            returnVar.BeneficiaryPostalOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_2_context) + 1;
-            returnVar.BeneficiaryPostalLastOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_2.Last()) + 1;
+            returnVar.BeneficiaryPostalOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryPostalContext) + 1;
+            returnVar.BeneficiaryPostalLastOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryPostalContexts.Last()) + 1;
             if (returnVar.BeneficiaryPostalIdentifierScheme == "http://www.sbr.gov.au/id")
             {
                 returnVar.BeneficiaryPostalIdentifierID = returnVar.BeneficiaryPostalIdentifier;
             }
-            returnVar.BeneficiaryPostalStartDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_2_context.Period).DurationStartAsDateObject;
-            returnVar.BeneficiaryPostalEndDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_2_context.Period).DurationEndAsDateObject;
-            __3_20_2_elementsMap = new Dictionary<string, IList<SBRElement>>();
+            returnVar.BeneficiaryPostalStartDate = ((SBRDurationPeriod) beneficiaryPostalContext.Period).DurationStartAsDateObject;
+            returnVar.BeneficiaryPostalEndDate = ((SBRDurationPeriod) beneficiaryPostalContext.Period).DurationEndAsDateObject;
+            beneficiaryPostalElementsMap = new Dictionary<string, IList<SBRElement>>();
             // The same rules apply as in the beneficiary block: facts are merged across all
             // matching contexts, and the first occurrence of each fact fills the field.
-            for (int sbrContextIndex_3_20_2_18 = 0; sbrContextIndex_3_20_2_18 < CCLSecondaryPeri__3_20_2.Count(); sbrContextIndex_3_20_2_18++)
+            for (int sbrContextIndex = 0; sbrContextIndex < beneficiaryPostalContexts.Count(); sbrContextIndex++)
             {
-                CCLSecondaryPeri__3_20_2_context = CCLSecondaryPeri__3_20_2.ElementAt(sbrContextIndex_3_20_2_18);
-                IList<SBRElement> __3_20_2_contextElements = sbrDocument.ElementsByContextId[CCLSecondaryPeri__3_20_2_context.Id];
-                if (__3_20_2_contextElements != null)
+                beneficiaryPostalContext = beneficiaryPostalContexts.ElementAt(sbrContextIndex);
+                IList<SBRElement> beneficiaryPostalContextElements = sbrDocument.ElementsByContextId[beneficiaryPostalContext.Id];
+                if (beneficiaryPostalContextElements != null)
                 {
-                    for (int elemIndex = 0; elemIndex < __3_20_2_contextElements.Count(); elemIndex++)
+                    for (int elemIndex = 0; elemIndex < beneficiaryPostalContextElements.Count(); elemIndex++)
                     {
-                        SBRElement element = __3_20_2_contextElements[elemIndex];
+                        SBRElement element = beneficiaryPostalContextElements[elemIndex];
                         if (element != null && !element.IsInTuple)
                         {
-                            if (__3_20_2_elementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
+                            if (beneficiaryPostalElementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
                             {
-                                __3_20_2_elementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
+                                beneficiaryPostalElementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
                             }
                             else
                             {
-                                __3_20_2_elementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
+                                beneficiaryPostalElementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
                             }
                         }
                     }
                 }
 
-                if (__3_20_2_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line1.Text", out sbrElementList_2))
+                if (beneficiaryPostalElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line1.Text", out postalSbrElementList))
                 {
-                    if (!sbrElementList_2[0].IsNil)
+                    if (!postalSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN62 = sbrElementList_2[0].Value;
+                        returnVar.CHTWTHHLDBEN62 = postalSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_2_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line2.Text", out sbrElementList_2))
+                if (beneficiaryPostalElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line2.Text", out postalSbrElementList))
                 {
-                    if (!sbrElementList_2[0].IsNil)
+                    if (!postalSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN63 = sbrElementList_2[0].Value;
+                        returnVar.CHTWTHHLDBEN63 = postalSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_2_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.LocalityName.Text", out sbrElementList_2))
+                if (beneficiaryPostalElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.LocalityName.Text", out postalSbrElementList))
                 {
-                    if (!sbrElementList_2[0].IsNil)
+                    if (!postalSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN64 = sbrElementList_2[0].Value;
+                        returnVar.CHTWTHHLDBEN64 = postalSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_2_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.StateOrTerritory.Code", out sbrElementList_2))
+                if (beneficiaryPostalElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.StateOrTerritory.Code", out postalSbrElementList))
                 {
-                    if (!sbrElementList_2[0].IsNil)
+                    if (!postalSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN65 = sbrElementList_2[0].Value;
+                        returnVar.CHTWTHHLDBEN65 = postalSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_2_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Postcode.Text", out sbrElementList_2))
+                if (beneficiaryPostalElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Postcode.Text", out postalSbrElementList))
                 {
-                    if (!sbrElementList_2[0].IsNil)
+                    if (!postalSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN66 = sbrElementList_2[0].Value;
+                        returnVar.CHTWTHHLDBEN66 = postalSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_2_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Country.Code", out sbrElementList_2))
+                if (beneficiaryPostalElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Country.Code", out postalSbrElementList))
                 {
-                    if (!sbrElementList_2[0].IsNil)
+                    if (!postalSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN61 = sbrElementList_2[0].Value;
+                        returnVar.CHTWTHHLDBEN61 = postalSbrElementList[0].Value;
                     }
                 }
             }
         }
-        // CCLSecondaryPeri - BeneficiaryResidential
-        IList<SBRElement> sbrElementList_3 = null;
-        IEnumerable<SBRContext> CCLSecondaryPeri__3_20_3 = null;
-        SBRContext CCLSecondaryPeri__3_20_3_context = null;
+        // beneficiaryResidentialContexts - BeneficiaryResidential
+        IList<SBRElement> residentialSbrElementList = null;
+        IEnumerable<SBRContext> beneficiaryResidentialContexts = null;
+        SBRContext beneficiaryResidentialContext = null;
         // Same shape as the postal filter, but the address usage domain must end in RES.
-        CCLSecondaryPeri__3_20_3 = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}AddressUsageDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}RES"))));
-        Dictionary<string, IList<SBRElement>> __3_20_3_elementsMap = new Dictionary<string, IList<SBRElement>>();
-        if (CCLSecondaryPeri__3_20_3 != null && CCLSecondaryPeri__3_20_3.Count() > 0)
+        beneficiaryResidentialContexts = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}AddressUsageDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}RES"))));
+        Dictionary<string, IList<SBRElement>> beneficiaryResidentialElementsMap = new Dictionary<string, IList<SBRElement>>();
+        if (beneficiaryResidentialContexts != null && beneficiaryResidentialContexts.Count() > 0)
         {
-            CCLSecondaryPeri__3_20_3_context = CCLSecondaryPeri__3_20_3.First();
-            returnVar.BeneficiaryResidentialId = CCLSecondaryPeri__3_20_3_context.Id;
-            returnVar.BeneficiaryResidentialIdentifier = CCLSecondaryPeri__3_20_3_context.EntityIdentifier;
-            returnVar.BeneficiaryResidentialIdentifierScheme = CCLSecondaryPeri__3_20_3_context.EntityScheme;
-            returnVar.BeneficiaryResidentialCount = CCLSecondaryPeri__3_20_3.Count();
+            beneficiaryResidentialContext = beneficiaryResidentialContexts.First();
+            returnVar.BeneficiaryResidentialId = beneficiaryResidentialContext.Id;
+            returnVar.BeneficiaryResidentialIdentifier = beneficiaryResidentialContext.EntityIdentifier;
+            returnVar.BeneficiaryResidentialIdentifierScheme = beneficiaryResidentialContext.EntityScheme;
+            returnVar.BeneficiaryResidentialCount = beneficiaryResidentialContexts.Count();
             returnVar.BeneficiaryResidentialExists = true;
-            returnVar.BeneficiaryResidentialOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_3_context) + 1;
-            returnVar.BeneficiaryResidentialLastOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_3.Last()) + 1;
+            returnVar.BeneficiaryResidentialOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryResidentialContext) + 1;
+            returnVar.BeneficiaryResidentialLastOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryResidentialContexts.Last()) + 1;
             if (returnVar.BeneficiaryResidentialIdentifierScheme == "http://www.sbr.gov.au/id")
             {
                 returnVar.BeneficiaryResidentialIdentifierID = returnVar.BeneficiaryResidentialIdentifier;
             }
-            returnVar.BeneficiaryResidentialStartDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_3_context.Period).DurationStartAsDateObject;
-            returnVar.BeneficiaryResidentialEndDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_3_context.Period).DurationEndAsDateObject;
-            __3_20_3_elementsMap = new Dictionary<string, IList<SBRElement>>();
-            for (int sbrContextIndex_3_20_3_21 = 0; sbrContextIndex_3_20_3_21 < CCLSecondaryPeri__3_20_3.Count(); sbrContextIndex_3_20_3_21++)
+            returnVar.BeneficiaryResidentialStartDate = ((SBRDurationPeriod) beneficiaryResidentialContext.Period).DurationStartAsDateObject;
+            returnVar.BeneficiaryResidentialEndDate = ((SBRDurationPeriod) beneficiaryResidentialContext.Period).DurationEndAsDateObject;
+            beneficiaryResidentialElementsMap = new Dictionary<string, IList<SBRElement>>();
+            for (int sbrContextIndex = 0; sbrContextIndex < beneficiaryResidentialContexts.Count(); sbrContextIndex++)
             {
-                CCLSecondaryPeri__3_20_3_context = CCLSecondaryPeri__3_20_3.ElementAt(sbrContextIndex_3_20_3_21);
-                IList<SBRElement> __3_20_3_contextElements = sbrDocument.ElementsByContextId[CCLSecondaryPeri__3_20_3_context.Id];
-                if (__3_20_3_contextElements != null)
+                beneficiaryResidentialContext = beneficiaryResidentialContexts.ElementAt(sbrContextIndex);
+                IList<SBRElement> beneficiaryResidentialContextElements = sbrDocument.ElementsByContextId[beneficiaryResidentialContext.Id];
+                if (beneficiaryResidentialContextElements != null)
                 {
-                    for (int elemIndex = 0; elemIndex < __3_20_3_contextElements.Count(); elemIndex++)
+                    for (int elemIndex = 0; elemIndex < beneficiaryResidentialContextElements.Count(); elemIndex++)
                     {
-                        SBRElement element = __3_20_3_contextElements[elemIndex];
+                        SBRElement element = beneficiaryResidentialContextElements[elemIndex];
                         if (element != null && !element.IsInTuple)
                         {
-                            if (__3_20_3_elementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
+                            if (beneficiaryResidentialElementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
                             {
-                                __3_20_3_elementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
+                                beneficiaryResidentialElementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
                             }
                             else
                             {
-                                __3_20_3_elementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
+                                beneficiaryResidentialElementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
                             }
                         }
                     }
                 }
 
-                if (__3_20_3_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line1.Text", out sbrElementList_3))
+                if (beneficiaryResidentialElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line1.Text", out residentialSbrElementList))
                 {
-                    if (!sbrElementList_3[0].IsNil)
+                    if (!residentialSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN39 = sbrElementList_3[0].Value;
+                        returnVar.CHTWTHHLDBEN39 = residentialSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_3_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line2.Text", out sbrElementList_3))
+                if (beneficiaryResidentialElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line2.Text", out residentialSbrElementList))
                 {
-                    if (!sbrElementList_3[0].IsNil)
+                    if (!residentialSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN40 = sbrElementList_3[0].Value;
+                        returnVar.CHTWTHHLDBEN40 = residentialSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_3_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.LocalityName.Text", out sbrElementList_3))
+                if (beneficiaryResidentialElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.LocalityName.Text", out residentialSbrElementList))
                 {
-                    if (!sbrElementList_3[0].IsNil)
+                    if (!residentialSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN41 = sbrElementList_3[0].Value;
+                        returnVar.CHTWTHHLDBEN41 = residentialSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_3_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.StateOrTerritory.Code", out sbrElementList_3))
+                if (beneficiaryResidentialElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.StateOrTerritory.Code", out residentialSbrElementList))
                 {
-                    if (!sbrElementList_3[0].IsNil)
+                    if (!residentialSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN42 = sbrElementList_3[0].Value;
+                        returnVar.CHTWTHHLDBEN42 = residentialSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_3_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Postcode.Text", out sbrElementList_3))
+                if (beneficiaryResidentialElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Postcode.Text", out residentialSbrElementList))
                 {
-                    if (!sbrElementList_3[0].IsNil)
+                    if (!residentialSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN43 = sbrElementList_3[0].Value;
+                        returnVar.CHTWTHHLDBEN43 = residentialSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_3_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Country.Code", out sbrElementList_3))
+                if (beneficiaryResidentialElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Country.Code", out residentialSbrElementList))
                 {
-                    if (!sbrElementList_3[0].IsNil)
+                    if (!residentialSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN29 = sbrElementList_3[0].Value;
+                        returnVar.CHTWTHHLDBEN29 = residentialSbrElementList[0].Value;
                     }
                 }
             }
         }
-        // CCLSecondaryPeri - BeneficiaryBusiness
-        IList<SBRElement> sbrElementList_4 = null;
-        IEnumerable<SBRContext> CCLSecondaryPeri__3_20_4 = null;
-        SBRContext CCLSecondaryPeri__3_20_4_context = null;
+        // beneficiaryBusinessContexts - BeneficiaryBusiness
+        IList<SBRElement> businessSbrElementList = null;
+        IEnumerable<SBRContext> beneficiaryBusinessContexts = null;
+        SBRContext beneficiaryBusinessContext = null;
         // Same shape as the postal filter, but the address usage domain must end in BUS.
-        CCLSecondaryPeri__3_20_4 = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}AddressUsageDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}BUS"))));
-        Dictionary<string, IList<SBRElement>> __3_20_4_elementsMap = new Dictionary<string, IList<SBRElement>>();
-        if (CCLSecondaryPeri__3_20_4 != null && CCLSecondaryPeri__3_20_4.Count() > 0)
+        beneficiaryBusinessContexts = sbrContexts.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2 && (c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}ReportPartyTypeDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}Beneficiary")) && c.Segment.ExplicitOrTypedDimensionDomains.Any(dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit && dd.Dimension.EndsWith("}AddressUsageDimension") && ((SBRExplicitDimensionDomain) dd).Domain.EndsWith("}BUS"))));
+        Dictionary<string, IList<SBRElement>> beneficiaryBusinessElementsMap = new Dictionary<string, IList<SBRElement>>();
+        if (beneficiaryBusinessContexts != null && beneficiaryBusinessContexts.Count() > 0)
         {
-            CCLSecondaryPeri__3_20_4_context = CCLSecondaryPeri__3_20_4.First();
-            returnVar.BeneficiaryBusinessId = CCLSecondaryPeri__3_20_4_context.Id;
-            returnVar.BeneficiaryBusinessIdentifier = CCLSecondaryPeri__3_20_4_context.EntityIdentifier;
-            returnVar.BeneficiaryBusinessIdentifierScheme = CCLSecondaryPeri__3_20_4_context.EntityScheme;
-            returnVar.BeneficiaryBusinessCount = CCLSecondaryPeri__3_20_4.Count();
+            beneficiaryBusinessContext = beneficiaryBusinessContexts.First();
+            returnVar.BeneficiaryBusinessId = beneficiaryBusinessContext.Id;
+            returnVar.BeneficiaryBusinessIdentifier = beneficiaryBusinessContext.EntityIdentifier;
+            returnVar.BeneficiaryBusinessIdentifierScheme = beneficiaryBusinessContext.EntityScheme;
+            returnVar.BeneficiaryBusinessCount = beneficiaryBusinessContexts.Count();
             returnVar.BeneficiaryBusinessExists = true;
-            returnVar.BeneficiaryBusinessOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_4_context) + 1;
-            returnVar.BeneficiaryBusinessLastOccurrenceIndex = Array.IndexOf(sbrContexts, CCLSecondaryPeri__3_20_4.Last()) + 1;
+            returnVar.BeneficiaryBusinessOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryBusinessContext) + 1;
+            returnVar.BeneficiaryBusinessLastOccurrenceIndex = Array.IndexOf(sbrContexts, beneficiaryBusinessContexts.Last()) + 1;
             if (returnVar.BeneficiaryBusinessIdentifierScheme == "http://www.sbr.gov.au/id")
             {
                 returnVar.BeneficiaryBusinessIdentifierID = returnVar.BeneficiaryBusinessIdentifier;
             }
-            returnVar.BeneficiaryBusinessStartDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_4_context.Period).DurationStartAsDateObject;
-            returnVar.BeneficiaryBusinessEndDate = ((SBRDurationPeriod) CCLSecondaryPeri__3_20_4_context.Period).DurationEndAsDateObject;
-            __3_20_4_elementsMap = new Dictionary<string, IList<SBRElement>>();
-            for (int sbrContextIndex_3_20_4_24 = 0; sbrContextIndex_3_20_4_24 < CCLSecondaryPeri__3_20_4.Count(); sbrContextIndex_3_20_4_24++)
+            returnVar.BeneficiaryBusinessStartDate = ((SBRDurationPeriod) beneficiaryBusinessContext.Period).DurationStartAsDateObject;
+            returnVar.BeneficiaryBusinessEndDate = ((SBRDurationPeriod) beneficiaryBusinessContext.Period).DurationEndAsDateObject;
+            beneficiaryBusinessElementsMap = new Dictionary<string, IList<SBRElement>>();
+            for (int sbrContextIndex = 0; sbrContextIndex < beneficiaryBusinessContexts.Count(); sbrContextIndex++)
             {
-                CCLSecondaryPeri__3_20_4_context = CCLSecondaryPeri__3_20_4.ElementAt(sbrContextIndex_3_20_4_24);
-                IList<SBRElement> __3_20_4_contextElements = sbrDocument.ElementsByContextId[CCLSecondaryPeri__3_20_4_context.Id];
-                if (__3_20_4_contextElements != null)
+                beneficiaryBusinessContext = beneficiaryBusinessContexts.ElementAt(sbrContextIndex);
+                IList<SBRElement> beneficiaryBusinessContextElements = sbrDocument.ElementsByContextId[beneficiaryBusinessContext.Id];
+                if (beneficiaryBusinessContextElements != null)
                 {
-                    for (int elemIndex = 0; elemIndex < __3_20_4_contextElements.Count(); elemIndex++)
+                    for (int elemIndex = 0; elemIndex < beneficiaryBusinessContextElements.Count(); elemIndex++)
                     {
-                        SBRElement element = __3_20_4_contextElements[elemIndex];
+                        SBRElement element = beneficiaryBusinessContextElements[elemIndex];
                         if (element != null && !element.IsInTuple)
                         {
-                            if (__3_20_4_elementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
+                            if (beneficiaryBusinessElementsMap.ContainsKey("{" + element.Namespace + "}" + element.Name))
                             {
-                                __3_20_4_elementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
+                                beneficiaryBusinessElementsMap["{" + element.Namespace + "}" + element.Name].Add(element);
                             }
                             else
                             {
-                                __3_20_4_elementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
+                                beneficiaryBusinessElementsMap.Add("{" + element.Namespace + "}" + element.Name, new List<SBRElement>() {element});
                             }
                         }
                     }
                 }
 
-                if (__3_20_4_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line1.Text", out sbrElementList_4))
+                if (beneficiaryBusinessElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line1.Text", out businessSbrElementList))
                 {
-                    if (!sbrElementList_4[0].IsNil)
+                    if (!businessSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN60 = sbrElementList_4[0].Value;
+                        returnVar.CHTWTHHLDBEN60 = businessSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_4_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line2.Text", out sbrElementList_4))
+                if (beneficiaryBusinessElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Line2.Text", out businessSbrElementList))
                 {
-                    if (!sbrElementList_4[0].IsNil)
+                    if (!businessSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN59 = sbrElementList_4[0].Value;
+                        returnVar.CHTWTHHLDBEN59 = businessSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_4_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.LocalityName.Text", out sbrElementList_4))
+                if (beneficiaryBusinessElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.LocalityName.Text", out businessSbrElementList))
                 {
-                    if (!sbrElementList_4[0].IsNil)
+                    if (!businessSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN69 = sbrElementList_4[0].Value;
+                        returnVar.CHTWTHHLDBEN69 = businessSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_4_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.StateOrTerritory.Code", out sbrElementList_4))
+                if (beneficiaryBusinessElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.StateOrTerritory.Code", out businessSbrElementList))
                 {
-                    if (!sbrElementList_4[0].IsNil)
+                    if (!businessSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN70 = sbrElementList_4[0].Value;
+                        returnVar.CHTWTHHLDBEN70 = businessSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_4_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Postcode.Text", out sbrElementList_4))
+                if (beneficiaryBusinessElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Postcode.Text", out businessSbrElementList))
                 {
-                    if (!sbrElementList_4[0].IsNil)
+                    if (!businessSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN71 = sbrElementList_4[0].Value;
+                        returnVar.CHTWTHHLDBEN71 = businessSbrElementList[0].Value;
                     }
                 }
 
-                if (__3_20_4_elementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Country.Code", out sbrElementList_4))
+                if (beneficiaryBusinessElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhldben}AddressDetails.Country.Code", out businessSbrElementList))
                 {
-                    if (!sbrElementList_4[0].IsNil)
+                    if (!businessSbrElementList[0].IsNil)
                     {
-                        returnVar.CHTWTHHLDBEN30 = sbrElementList_4[0].Value;
+                        returnVar.CHTWTHHLDBEN30 = businessSbrElementList[0].Value;
                     }
                 }
             }

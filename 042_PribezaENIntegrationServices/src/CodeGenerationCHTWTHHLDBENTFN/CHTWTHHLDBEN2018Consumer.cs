@@ -121,17 +121,17 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 		/// <returns>A date object, or DateTime.MinValue otherwise</returns>
 		public DateTime AsDate(string dateAsString)
 		{
-			DateTime d = DateTime.MinValue;
+			DateTime result = DateTime.MinValue;
 
 			DateTime parsedDateTime;
 			// TryParse uses the current culture. Any failure, including null or empty input,
 			// returns DateTime.MinValue rather than throwing.
 			if (DateTime.TryParse(dateAsString, out parsedDateTime))
 			{
-				d = parsedDateTime;
+				result = parsedDateTime;
 			}
 
-			return d;
+			return result;
 		}
 		#endregion
 

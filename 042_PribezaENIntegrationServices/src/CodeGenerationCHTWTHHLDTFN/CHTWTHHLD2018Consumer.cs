@@ -163,17 +163,17 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDTFN
             SBRContext POSContext;
             Dictionary<string, IList<SBRElement>> POSFactMap;
 
-            IEnumerable<SBRContext> IntermediaryContextArray;
-            SBRContext IntermediaryContext;
-            Dictionary<string, IList<SBRElement>> IntermediaryFactMap;
-
-            IEnumerable<SBRContext> TrueAndCorrectContextArray;
-            SBRContext TrueAndCorrectContext;
-            Dictionary<string, IList<SBRElement>> TrueAndCorrectFactMap;
-
-            IEnumerable<SBRContext> MatchedTrusteeContextArray;
-            SBRContext MatchedTrusteeContext;
+            IEnumerable<SBRContext> TrusteeContextArray;
+            SBRContext TrusteeContext;
             Dictionary<string, IList<SBRElement>> TrusteeFactMap;
+
+            IEnumerable<SBRContext> INTTrueAndCorrectContextArray;
+            SBRContext INTTrueAndCorrectContext;
+            Dictionary<string, IList<SBRElement>> INTTrueAndCorrectFactMap;
+
+            IEnumerable<SBRContext> RPTrueAndCorrectContextArray;
+            SBRContext RPTrueAndCorrectContext;
+            Dictionary<string, IList<SBRElement>> RPTrueAndCorrectFactMap;
 
             // Id, identifier, scheme and dates come from the first matching context only. The
             // count and the first and last positions record how many matched and where they sit.
@@ -358,12 +358,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDTFN
                     }
                 }
             }
-            IntermediaryContextArray = null;
-            IntermediaryContext = null;
+            TrusteeContextArray = null;
+            TrusteeContext = null;
             // This group selects single-dimension contexts with the Trustee domain and fills the
-            // Trustee fields. The Intermediary names on these variables do not change what is
-            // matched.
-            IntermediaryContextArray = contextArray.Where(
+            // Trustee fields.
+            TrusteeContextArray = contextArray.Where(
                         c => c.Period != null 
                           && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
                           && c.Segment != null 
@@ -372,248 +371,31 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDTFN
                                dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                                    && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
                                    && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Trustee")));
-            IntermediaryFactMap = new Dictionary<string, IList<SBRElement>>();
+            TrusteeFactMap = new Dictionary<string, IList<SBRElement>>();
 
-            if (IntermediaryContextArray != null && IntermediaryContextArray.Count() > 0)
+            if (TrusteeContextArray != null && TrusteeContextArray.Count() > 0)
             {
-                IntermediaryContext = IntermediaryContextArray.First();
-                returnReport.TrusteeId = IntermediaryContext.Id;
-                returnReport.TrusteeIdentifier = IntermediaryContext.EntityIdentifier;
-                returnReport.TrusteeIdentifierScheme = IntermediaryContext.EntityScheme;
-                returnReport.TrusteeCount = IntermediaryContextArray.Count();
+                TrusteeContext = TrusteeContextArray.First();
+                returnReport.TrusteeId = TrusteeContext.Id;
+                returnReport.TrusteeIdentifier = TrusteeContext.EntityIdentifier;
+                returnReport.TrusteeIdentifierScheme = TrusteeContext.EntityScheme;
+                returnReport.TrusteeCount = TrusteeContextArray.Count();
                 returnReport.TrusteeExists = true;
-                returnReport.TrusteeOccurrenceIndex = Array.IndexOf(contextArray, IntermediaryContext) + 1;
-                returnReport.TrusteeLastOccurrenceIndex = Array.IndexOf(contextArray, IntermediaryContextArray.Last()) + 1;
+                returnReport.TrusteeOccurrenceIndex = Array.IndexOf(contextArray, TrusteeContext) + 1;
+                returnReport.TrusteeLastOccurrenceIndex = Array.IndexOf(contextArray, TrusteeContextArray.Last()) + 1;
                 // The trustee identifier is copied only for this scheme, which differs from the
                 // TFN scheme used for the reporting party.
                 if (returnReport.TrusteeIdentifierScheme == "http://www.sbr.gov.au/id")
                 {
                     returnReport.TrusteeIdentifierID = returnReport.TrusteeIdentifier;
                 }
-                returnReport.TrusteeStartDate = ((SBRDurationPeriod) IntermediaryContext.Period).DurationStartAsDateObject;
-                returnReport.TrusteeEndDate = ((SBRDurationPeriod) IntermediaryContext.Period).DurationEndAsDateObject;
-                IntermediaryFactMap = new Dictionary<string, IList<SBRElement>>();
-                for (var occTrustee = 0; occTrustee < IntermediaryContextArray.Count(); occTrustee++)
-                {
-                    IntermediaryContext = IntermediaryContextArray.ElementAt(occTrustee);
-                    var TrustSbrElements = sbrDocument.ElementsByContextId[IntermediaryContext.Id];
-                    if (TrustSbrElements != null && TrustSbrElements.Count() > 0)
-                    {
-                        for (var i = 0; i < TrustSbrElements.Count(); i++)
-                        {
-                            var sbrElement = TrustSbrElements[i];
-                            if (sbrElement != null)
-                            {
-                                if (!sbrElement.IsInTuple)
-                                {
-                                    if (IntermediaryFactMap.ContainsKey("{" + sbrElement.Namespace + "}" + sbrElement.Name))
-                                    {
-                                        IntermediaryFactMap["{" + sbrElement.Namespace + "}" + sbrElement.Name].Add(sbrElement);
-                                    }
-                                    else
-                                    {
-                                        IntermediaryFactMap.Add("{" + sbrElement.Namespace + "}" + sbrElement.Name, new List<SBRElement> { sbrElement });
-                                    }
-                                }
-                            }
-                        }
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Area.Code", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD18 = (sbrElements[0].Value);
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Minimal.Number", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD19 = (sbrElements[0].Value);
-                    }
-                    // Trustee name parts are each read on their own. A document can supply a
-                    // person name, an organisation name or both, and all present parts are kept.
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.Title.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD11 = (sbrElements[0].Value);
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.FamilyName.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD12 = (sbrElements[0].Value);
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.NameSuffix.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD13 = (sbrElements[0].Value);
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.GivenName.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD14 = (sbrElements[0].Value);
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.OtherGivenName.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD15 = (sbrElements[0].Value);
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}OrganisationNameDetails.OrganisationalName.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD16 = (sbrElements[0].Value);
-                    }
-                    if (IntermediaryFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Identifiers.AustralianBusinessNumber.Identifier", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD17 = (sbrElements[0].Value);
-                    }
-                }
-            }
-            TrueAndCorrectContextArray = null;
-            TrueAndCorrectContext = null;
-            // Intermediary declaration contexts need exactly two dimensions: the Intermediary
-            // party and the TrueAndCorrect declaration.
-            TrueAndCorrectContextArray = contextArray.Where(
-                        c => c.Period != null 
-                          && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
-                          && c.Segment != null 
-                          && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(
-                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
-                                   && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
-                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Intermediary"))
-                          && c.Segment.ExplicitOrTypedDimensionDomains.Any(
-                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
-                                   && dd.Dimension.EndsWith("}DeclarationTypeDimension")
-                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TrueAndCorrect"))));
-            TrueAndCorrectFactMap = new Dictionary<string, IList<SBRElement>>();
-
-            if (TrueAndCorrectContextArray != null && TrueAndCorrectContextArray.Count() > 0)
-            {
-                TrueAndCorrectContext = TrueAndCorrectContextArray.First();
-                returnReport.INTTrueAndCorrectId = TrueAndCorrectContext.Id;
-                returnReport.INTTrueAndCorrectIdentifier = TrueAndCorrectContext.EntityIdentifier;
-                returnReport.INTTrueAndCorrectIdentifierScheme = TrueAndCorrectContext.EntityScheme;
-                returnReport.INTTrueAndCorrectCount = TrueAndCorrectContextArray.Count();
-                returnReport.INTTrueAndCorrectExists = true;
-                returnReport.INTTrueAndCorrectOccurrenceIndex = Array.IndexOf(contextArray, TrueAndCorrectContext) + 1;
-                returnReport.INTTrueAndCorrectLastOccurrenceIndex = Array.IndexOf(contextArray, TrueAndCorrectContextArray.Last()) + 1;
-                // The ABN copy is set only for this exact scheme string.
-                if (returnReport.INTTrueAndCorrectIdentifierScheme == "http://www.abr.gov.au/abn")
-                {
-                    returnReport.INTTrueAndCorrectIdentifierABN = returnReport.INTTrueAndCorrectIdentifier;
-                }
-                returnReport.INTTrueAndCorrectStartDate = ((SBRDurationPeriod) TrueAndCorrectContext.Period).DurationStartAsDateObject;
-                returnReport.INTTrueAndCorrectEndDate = ((SBRDurationPeriod) TrueAndCorrectContext.Period).DurationEndAsDateObject;
-                TrueAndCorrectFactMap = new Dictionary<string, IList<SBRElement>>();
-                for (var occTrueAndCorrect = 0; occTrueAndCorrect < TrueAndCorrectContextArray.Count(); occTrueAndCorrect++)
-                {
-                    TrueAndCorrectContext = TrueAndCorrectContextArray.ElementAt(occTrueAndCorrect);
-                    var TrueAndCorrectSbrElements = sbrDocument.ElementsByContextId[TrueAndCorrectContext.Id];
-                    if (TrueAndCorrectSbrElements != null && TrueAndCorrectSbrElements.Count() > 0)
-                    {
-                        for (var i = 0; i < TrueAndCorrectSbrElements.Count(); i++)
-                        {
-                            var sbrElement = TrueAndCorrectSbrElements[i];
-                            if (sbrElement != null)
-                            {
-                                if (!sbrElement.IsInTuple)
-                                {
-                                    if (TrueAndCorrectFactMap.ContainsKey("{" + sbrElement.Namespace + "}" + sbrElement.Name))
-                                    {
-                                        TrueAndCorrectFactMap["{" + sbrElement.Namespace + "}" + sbrElement.Name].Add(sbrElement);
-                                    }
-                                    else
-                                    {
-                                        TrueAndCorrectFactMap.Add("{" + sbrElement.Namespace + "}" + sbrElement.Name, new List<SBRElement> { sbrElement });
-                                    }
-                                }
-                            }
-                        }
-                    }
-                    // D8.INTTrueAndCorrect.identifier-val
-                    returnReport.CHTWTHHLD83 = returnReport.INTTrueAndCorrectIdentifier;
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonUnstructuredName.FullName.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD84 = (sbrElements[0].Value);
-                    }
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.Position.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD85 = (sbrElements[0].Value);
-                    }
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Area.Code", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD86 = (sbrElements[0].Value);
-                    }
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Minimal.Number", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD87 = (sbrElements[0].Value);
-                    }
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Identifiers.TaxAgentNumber.Identifier", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD88 = (sbrElements[0].Value);
-                    }
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.Signature.Date", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD89 = DateTime.Parse(sbrElements[0].Value);
-                    }
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.StatementAccepted.Indicator", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD90 = ToBoolean(sbrElements[0].Value);
-                    }
-                    if (TrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.SignatoryIdentifier.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD91 = (sbrElements[0].Value);
-                    }
-                }
-            }
-            MatchedTrusteeContextArray = null;
-            MatchedTrusteeContext = null;
-            // The reporting-party declaration uses the same TrueAndCorrect dimension as the
-            // intermediary one but with the ReportingParty domain. Its results go to the
-            // RPTrueAndCorrect fields, despite the Trustee names on these variables.
-            MatchedTrusteeContextArray = contextArray.Where(
-                        c => c.Period != null 
-                          && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
-                          && c.Segment != null 
-                          && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
-                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(
-                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
-                                   && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
-                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty"))
-                          && c.Segment.ExplicitOrTypedDimensionDomains.Any(
-                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
-                                   && dd.Dimension.EndsWith("}DeclarationTypeDimension")
-                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TrueAndCorrect"))));
-            TrusteeFactMap = new Dictionary<string, IList<SBRElement>>();
-
-            if (MatchedTrusteeContextArray != null && MatchedTrusteeContextArray.Count() > 0)
-            {
-                MatchedTrusteeContext = MatchedTrusteeContextArray.First();
-                returnReport.RPTrueAndCorrectId = MatchedTrusteeContext.Id;
-                returnReport.RPTrueAndCorrectIdentifier = MatchedTrusteeContext.EntityIdentifier;
-                returnReport.RPTrueAndCorrectIdentifierScheme = MatchedTrusteeContext.EntityScheme;
-                returnReport.RPTrueAndCorrectCount = MatchedTrusteeContextArray.Count();
-                returnReport.RPTrueAndCorrectExists = true;
-                returnReport.RPTrueAndCorrectOccurrenceIndex = Array.IndexOf(contextArray, MatchedTrusteeContext) + 1;
-                returnReport.RPTrueAndCorrectLastOccurrenceIndex = Array.IndexOf(contextArray, MatchedTrusteeContextArray.Last()) + 1;
-                if (returnReport.RPTrueAndCorrectIdentifierScheme == "http://www.pribeza.gov.au/tfn")
-                {
-                    returnReport.RPTrueAndCorrectIdentifierTFN = returnReport.RPTrueAndCorrectIdentifier;
-                }
-                returnReport.RPTrueAndCorrectStartDate = ((SBRDurationPeriod) MatchedTrusteeContext.Period).DurationStartAsDateObject;
-                returnReport.RPTrueAndCorrectEndDate = ((SBRDurationPeriod) MatchedTrusteeContext.Period).DurationEndAsDateObject;
+                returnReport.TrusteeStartDate = ((SBRDurationPeriod) TrusteeContext.Period).DurationStartAsDateObject;
+                returnReport.TrusteeEndDate = ((SBRDurationPeriod) TrusteeContext.Period).DurationEndAsDateObject;
                 TrusteeFactMap = new Dictionary<string, IList<SBRElement>>();
-                for (var occTrustee = 0; occTrustee < MatchedTrusteeContextArray.Count(); occTrustee++)
+                for (var occTrustee = 0; occTrustee < TrusteeContextArray.Count(); occTrustee++)
                 {
-                    MatchedTrusteeContext = MatchedTrusteeContextArray.ElementAt(occTrustee);
-                    var TrusteeSbrElements = sbrDocument.ElementsByContextId[MatchedTrusteeContext.Id];
+                    TrusteeContext = TrusteeContextArray.ElementAt(occTrustee);
+                    var TrusteeSbrElements = sbrDocument.ElementsByContextId[TrusteeContext.Id];
                     if (TrusteeSbrElements != null && TrusteeSbrElements.Count() > 0)
                     {
                         for (var i = 0; i < TrusteeSbrElements.Count(); i++)
@@ -635,47 +417,264 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDTFN
                             }
                         }
                     }
-                    // Taken from the context identifier on every pass, so it is set even when the
-                    // declaration context has no facts.
-                    returnReport.CHTWTHHLD82 = returnReport.RPTrueAndCorrectIdentifier;
-                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonUnstructuredName.FullName.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD73 = (sbrElements[0].Value);
-                    }
-                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.Position.Text", out sbrElements))
-                    {
-                        if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD74 = (sbrElements[0].Value);
-                    }
                     if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Area.Code", out sbrElements))
                     {
                         if (sbrElements[0].IsNil == false)
-                            returnReport.CHTWTHHLD75 = (sbrElements[0].Value);
+                            returnReport.CHTWTHHLD18 = (sbrElements[0].Value);
                     }
                     if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Minimal.Number", out sbrElements))
                     {
                         if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD19 = (sbrElements[0].Value);
+                    }
+                    // Trustee name parts are each read on their own. A document can supply a
+                    // person name, an organisation name or both, and all present parts are kept.
+                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.Title.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD11 = (sbrElements[0].Value);
+                    }
+                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.FamilyName.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD12 = (sbrElements[0].Value);
+                    }
+                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.NameSuffix.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD13 = (sbrElements[0].Value);
+                    }
+                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.GivenName.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD14 = (sbrElements[0].Value);
+                    }
+                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.OtherGivenName.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD15 = (sbrElements[0].Value);
+                    }
+                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}OrganisationNameDetails.OrganisationalName.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD16 = (sbrElements[0].Value);
+                    }
+                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Identifiers.AustralianBusinessNumber.Identifier", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD17 = (sbrElements[0].Value);
+                    }
+                }
+            }
+            INTTrueAndCorrectContextArray = null;
+            INTTrueAndCorrectContext = null;
+            // Intermediary declaration contexts need exactly two dimensions: the Intermediary
+            // party and the TrueAndCorrect declaration.
+            INTTrueAndCorrectContextArray = contextArray.Where(
+                        c => c.Period != null 
+                          && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
+                          && c.Segment != null 
+                          && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
+                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(
+                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
+                                   && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
+                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}Intermediary"))
+                          && c.Segment.ExplicitOrTypedDimensionDomains.Any(
+                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
+                                   && dd.Dimension.EndsWith("}DeclarationTypeDimension")
+                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TrueAndCorrect"))));
+            INTTrueAndCorrectFactMap = new Dictionary<string, IList<SBRElement>>();
+
+            if (INTTrueAndCorrectContextArray != null && INTTrueAndCorrectContextArray.Count() > 0)
+            {
+                INTTrueAndCorrectContext = INTTrueAndCorrectContextArray.First();
+                returnReport.INTTrueAndCorrectId = INTTrueAndCorrectContext.Id;
+                returnReport.INTTrueAndCorrectIdentifier = INTTrueAndCorrectContext.EntityIdentifier;
+                returnReport.INTTrueAndCorrectIdentifierScheme = INTTrueAndCorrectContext.EntityScheme;
+                returnReport.INTTrueAndCorrectCount = INTTrueAndCorrectContextArray.Count();
+                returnReport.INTTrueAndCorrectExists = true;
+                returnReport.INTTrueAndCorrectOccurrenceIndex = Array.IndexOf(contextArray, INTTrueAndCorrectContext) + 1;
+                returnReport.INTTrueAndCorrectLastOccurrenceIndex = Array.IndexOf(contextArray, INTTrueAndCorrectContextArray.Last()) + 1;
+                // The ABN copy is set only for this exact scheme string.
+                if (returnReport.INTTrueAndCorrectIdentifierScheme == "http://www.abr.gov.au/abn")
+                {
+                    returnReport.INTTrueAndCorrectIdentifierABN = returnReport.INTTrueAndCorrectIdentifier;
+                }
+                returnReport.INTTrueAndCorrectStartDate = ((SBRDurationPeriod) INTTrueAndCorrectContext.Period).DurationStartAsDateObject;
+                returnReport.INTTrueAndCorrectEndDate = ((SBRDurationPeriod) INTTrueAndCorrectContext.Period).DurationEndAsDateObject;
+                INTTrueAndCorrectFactMap = new Dictionary<string, IList<SBRElement>>();
+                for (var occTrueAndCorrect = 0; occTrueAndCorrect < INTTrueAndCorrectContextArray.Count(); occTrueAndCorrect++)
+                {
+                    INTTrueAndCorrectContext = INTTrueAndCorrectContextArray.ElementAt(occTrueAndCorrect);
+                    var INTTrueAndCorrectSbrElements = sbrDocument.ElementsByContextId[INTTrueAndCorrectContext.Id];
+                    if (INTTrueAndCorrectSbrElements != null && INTTrueAndCorrectSbrElements.Count() > 0)
+                    {
+                        for (var i = 0; i < INTTrueAndCorrectSbrElements.Count(); i++)
+                        {
+                            var sbrElement = INTTrueAndCorrectSbrElements[i];
+                            if (sbrElement != null)
+                            {
+                                if (!sbrElement.IsInTuple)
+                                {
+                                    if (INTTrueAndCorrectFactMap.ContainsKey("{" + sbrElement.Namespace + "}" + sbrElement.Name))
+                                    {
+                                        INTTrueAndCorrectFactMap["{" + sbrElement.Namespace + "}" + sbrElement.Name].Add(sbrElement);
+                                    }
+                                    else
+                                    {
+                                        INTTrueAndCorrectFactMap.Add("{" + sbrElement.Namespace + "}" + sbrElement.Name, new List<SBRElement> { sbrElement });
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    // D8.INTTrueAndCorrect.identifier-val
+                    returnReport.CHTWTHHLD83 = returnReport.INTTrueAndCorrectIdentifier;
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonUnstructuredName.FullName.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD84 = (sbrElements[0].Value);
+                    }
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.Position.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD85 = (sbrElements[0].Value);
+                    }
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Area.Code", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD86 = (sbrElements[0].Value);
+                    }
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Minimal.Number", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD87 = (sbrElements[0].Value);
+                    }
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Identifiers.TaxAgentNumber.Identifier", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD88 = (sbrElements[0].Value);
+                    }
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.Signature.Date", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD89 = DateTime.Parse(sbrElements[0].Value);
+                    }
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.StatementAccepted.Indicator", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD90 = ToBoolean(sbrElements[0].Value);
+                    }
+                    if (INTTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.SignatoryIdentifier.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD91 = (sbrElements[0].Value);
+                    }
+                }
+            }
+            RPTrueAndCorrectContextArray = null;
+            RPTrueAndCorrectContext = null;
+            // The reporting-party declaration uses the same TrueAndCorrect dimension as the
+            // intermediary one but with the ReportingParty domain. Its results go to the
+            // RPTrueAndCorrect fields.
+            RPTrueAndCorrectContextArray = contextArray.Where(
+                        c => c.Period != null 
+                          && c.Period.PeriodType == SBRPeriod_PeriodType.Duration
+                          && c.Segment != null 
+                          && c.Segment.ExplicitOrTypedDimensionDomains.Count == 2
+                          && (c.Segment.ExplicitOrTypedDimensionDomains.Any(
+                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
+                                   && dd.Dimension.EndsWith("}ReportPartyTypeDimension")
+                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}ReportingParty"))
+                          && c.Segment.ExplicitOrTypedDimensionDomains.Any(
+                               dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
+                                   && dd.Dimension.EndsWith("}DeclarationTypeDimension")
+                                   && ((SBRExplicitDimensionDomain)dd).Domain.EndsWith("}TrueAndCorrect"))));
+            RPTrueAndCorrectFactMap = new Dictionary<string, IList<SBRElement>>();
+
+            if (RPTrueAndCorrectContextArray != null && RPTrueAndCorrectContextArray.Count() > 0)
+            {
+                RPTrueAndCorrectContext = RPTrueAndCorrectContextArray.First();
+                returnReport.RPTrueAndCorrectId = RPTrueAndCorrectContext.Id;
+                returnReport.RPTrueAndCorrectIdentifier = RPTrueAndCorrectContext.EntityIdentifier;
+                returnReport.RPTrueAndCorrectIdentifierScheme = RPTrueAndCorrectContext.EntityScheme;
+                returnReport.RPTrueAndCorrectCount = RPTrueAndCorrectContextArray.Count();
+                returnReport.RPTrueAndCorrectExists = true;
+                returnReport.RPTrueAndCorrectOccurrenceIndex = Array.IndexOf(contextArray, RPTrueAndCorrectContext) + 1;
+                returnReport.RPTrueAndCorrectLastOccurrenceIndex = Array.IndexOf(contextArray, RPTrueAndCorrectContextArray.Last()) + 1;
+                if (returnReport.RPTrueAndCorrectIdentifierScheme == "http://www.pribeza.gov.au/tfn")
+                {
+                    returnReport.RPTrueAndCorrectIdentifierTFN = returnReport.RPTrueAndCorrectIdentifier;
+                }
+                returnReport.RPTrueAndCorrectStartDate = ((SBRDurationPeriod) RPTrueAndCorrectContext.Period).DurationStartAsDateObject;
+                returnReport.RPTrueAndCorrectEndDate = ((SBRDurationPeriod) RPTrueAndCorrectContext.Period).DurationEndAsDateObject;
+                RPTrueAndCorrectFactMap = new Dictionary<string, IList<SBRElement>>();
+                for (var occRPTrueAndCorrect = 0; occRPTrueAndCorrect < RPTrueAndCorrectContextArray.Count(); occRPTrueAndCorrect++)
+                {
+                    RPTrueAndCorrectContext = RPTrueAndCorrectContextArray.ElementAt(occRPTrueAndCorrect);
+                    var RPTrueAndCorrectSbrElements = sbrDocument.ElementsByContextId[RPTrueAndCorrectContext.Id];
+                    if (RPTrueAndCorrectSbrElements != null && RPTrueAndCorrectSbrElements.Count() > 0)
+                    {
+                        for (var i = 0; i < RPTrueAndCorrectSbrElements.Count(); i++)
+                        {
+                            var sbrElement = RPTrueAndCorrectSbrElements[i];
+                            if (sbrElement != null)
+                            {
+                                if (!sbrElement.IsInTuple)
+                                {
+                                    if (RPTrueAndCorrectFactMap.ContainsKey("{" + sbrElement.Namespace + "}" + sbrElement.Name))
+                                    {
+                                        RPTrueAndCorrectFactMap["{" + sbrElement.Namespace + "}" + sbrElement.Name].Add(sbrElement);
+                                    }
+                                    else
+                                    {
+                                        RPTrueAndCorrectFactMap.Add("{" + sbrElement.Namespace + "}" + sbrElement.Name, new List<SBRElement> { sbrElement });
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    // Taken from the context identifier on every pass, so it is set even when the
+                    // declaration context has no facts.
+                    returnReport.CHTWTHHLD82 = returnReport.RPTrueAndCorrectIdentifier;
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonUnstructuredName.FullName.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD73 = (sbrElements[0].Value);
+                    }
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}PersonNameDetails.Position.Text", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD74 = (sbrElements[0].Value);
+                    }
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Area.Code", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
+                            returnReport.CHTWTHHLD75 = (sbrElements[0].Value);
+                    }
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}ElectronicContact.Telephone.Minimal.Number", out sbrElements))
+                    {
+                        if (sbrElements[0].IsNil == false)
                             returnReport.CHTWTHHLD79 = (sbrElements[0].Value);
                     }
-                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Identifiers.TaxAgentNumber.Identifier", out sbrElements))
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Identifiers.TaxAgentNumber.Identifier", out sbrElements))
                     {
                         if (sbrElements[0].IsNil == false)
                             returnReport.CHTWTHHLD76 = (sbrElements[0].Value);
                     }
                     // Same culture-dependent parse as the intermediary signature date, so it
                     // throws on malformed input.
-                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.Signature.Date", out sbrElements))
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.Signature.Date", out sbrElements))
                     {
                         if (sbrElements[0].IsNil == false)
                             returnReport.CHTWTHHLD77 = DateTime.Parse(sbrElements[0].Value);
                     }
-                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.StatementAccepted.Indicator", out sbrElements))
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.StatementAccepted.Indicator", out sbrElements))
                     {
                         if (sbrElements[0].IsNil == false)
                             returnReport.CHTWTHHLD78 = ToBoolean(sbrElements[0].Value);
                     }
-                    if (TrusteeFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.SignatoryIdentifier.Text", out sbrElements))
+                    if (RPTrueAndCorrectFactMap.TryGetValue("{http://www.sbr.gov.au/pribeza/chtwthhld}Declaration.SignatoryIdentifier.Text", out sbrElements))
                     {
                         if (sbrElements[0].IsNil == false)
                             returnReport.CHTWTHHLD81 = (sbrElements[0].Value);
