@@ -33,11 +33,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY
         private static bool? ToBoolean(string str)
         {
             // Null is treated as empty and surrounding whitespace is ignored before matching.
-            var s = (str ?? "").Trim();
+            var trimmed = (str ?? "").Trim();
             bool value;
-            if ((s == "0") || (s == "1"))
-                return Convert.ToBoolean(Convert.ToInt32(s));
-            else if (Boolean.TryParse(s, out value))
+            if ((trimmed == "0") || (trimmed == "1"))
+                return Convert.ToBoolean(Convert.ToInt32(trimmed));
+            else if (Boolean.TryParse(trimmed, out value))
                 return value;
             return null;
         }
@@ -262,12 +262,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY
                     // the next. Facts are keyed "{namespace}name", and repeated facts of one name
                     // are grouped in a list in document order.
                     sbrReportElementsMap = new Dictionary<string, IList<SBRElement>>();
-                    var ids = sbrDocument.ElementsByContextId[context.Id];
-                    if (ids != null)
+                    var contextElements = sbrDocument.ElementsByContextId[context.Id];
+                    if (contextElements != null)
                     {
-                        for (var idsIndex=0;idsIndex<ids.Count();idsIndex++)
+                        for (var contextElementIndex=0;contextElementIndex<contextElements.Count();contextElementIndex++)
                         {
-                            var sbrElement=ids[idsIndex];
+                            var sbrElement=contextElements[contextElementIndex];
                             if (sbrElement == null) continue;
                             if (sbrReportElementsMap.ContainsKey("{" + sbrElement.Namespace + "}" + sbrElement.Name))
                             {
@@ -394,12 +394,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY
                     }
 
                     sbrReportElementsMap = new Dictionary<string, IList<SBRElement>>();
-                    var ids = sbrDocument.ElementsByContextId[context.Id];
-                    if (ids != null)
+                    var contextElements = sbrDocument.ElementsByContextId[context.Id];
+                    if (contextElements != null)
                     {
-                        for (var idsIndex=0;idsIndex<ids.Count();idsIndex++)
+                        for (var contextElementIndex=0;contextElementIndex<contextElements.Count();contextElementIndex++)
                         {
-                            var sbrElement=ids[idsIndex];
+                            var sbrElement=contextElements[contextElementIndex];
                             if (sbrElement == null) continue;
                             // Facts inside tuples are skipped here and in the Portion block, so
                             // only top-level facts with this context feed the amounts. The
@@ -581,12 +581,12 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRNTLPRPTY
                     }
 
                     sbrReportElementsMap = new Dictionary<string, IList<SBRElement>>();
-                    var ids = sbrDocument.ElementsByContextId[context.Id];
-                    if (ids != null)
+                    var contextElements = sbrDocument.ElementsByContextId[context.Id];
+                    if (contextElements != null)
                     {
-                        for (var idsIndex=0;idsIndex<ids.Count();idsIndex++)
+                        for (var contextElementIndex=0;contextElementIndex<contextElements.Count();contextElementIndex++)
                         {
-                            var sbrElement=ids[idsIndex];
+                            var sbrElement=contextElements[contextElementIndex];
                             if (sbrElement == null) continue;
                             if (sbrElement.IsInTuple) continue;
                             if (sbrReportElementsMap.ContainsKey("{" + sbrElement.Namespace + "}" + sbrElement.Name))
