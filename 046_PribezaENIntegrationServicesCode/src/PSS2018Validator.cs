@@ -340,8 +340,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             if (value != null)
             {
                 DateTime dateTime;
-                bool result = DateTime.TryParse(value.ToString(), out dateTime);
-                result2 = result;
+                result2 = DateTime.TryParse(value.ToString(), out dateTime);
             }
             return result2;
         }
@@ -630,8 +629,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             if (value != null)
             {
                 decimal d;
-                bool result = decimal.TryParse(value.ToString(), out d);
-                result2 = result;
+                result2 = decimal.TryParse(value.ToString(), out d);
             }
             return result2;
         }
