@@ -147,27 +147,27 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
         /// </summary>
         public static string Between(string value, string a, string b)
         {
-            int num = value.IndexOf(a);
-            int num2 = value.LastIndexOf(b);
+            int posA = value.IndexOf(a);
+            int posB = value.LastIndexOf(b);
             string result;
-            if (num == -1)
+            if (posA == -1)
             {
                 result = "";
             }
-            else if (num2 == -1)
+            else if (posB == -1)
             {
                 result = "";
             }
             else
             {
-                int num3 = num + a.Length;
-                if (num3 >= num2)
+                int adjustedPosA = posA + a.Length;
+                if (adjustedPosA >= posB)
                 {
                     result = "";
                 }
                 else
                 {
-                    result = value.Substring(num3, num2 - num3);
+                    result = value.Substring(adjustedPosA, posB - adjustedPosA);
                 }
             }
             return result;
@@ -178,15 +178,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
         /// </summary>
         public static string Before(string value, string a)
         {
-            int num = value.IndexOf(a);
+            int posA = value.IndexOf(a);
             string result;
-            if (num == -1)
+            if (posA == -1)
             {
                 result = "";
             }
             else
             {
-                result = value.Substring(0, num);
+                result = value.Substring(0, posA);
             }
             return result;
         }
@@ -196,22 +196,22 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
         /// </summary>
         public static string After(string value, string a)
         {
-            int num = value.LastIndexOf(a);
+            int posA = value.LastIndexOf(a);
             string result;
-            if (num == -1)
+            if (posA == -1)
             {
                 result = "";
             }
             else
             {
-                int num2 = num + a.Length;
-                if (num2 >= value.Length)
+                int adjustedPosA = posA + a.Length;
+                if (adjustedPosA >= value.Length)
                 {
                     result = "";
                 }
                 else
                 {
-                    result = value.Substring(num2);
+                    result = value.Substring(adjustedPosA);
                 }
             }
             return result;
@@ -306,7 +306,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
         /// </summary>
         private int DuplicateValueIndex(IEnumerable<object> values)
         {
-            int num = 0;
+            int index = 0;
             HashSet<object> hashSet = new HashSet<object>();
             foreach (object item in values)
             {
@@ -314,14 +314,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                 {
                     break;
                 }
-                num++;
+                index++;
             }
-            return num;
+            return index;
         }
 
         private int DuplicateValueIndex<T>(IEnumerable<T?> values) where T : struct
         {
-            int num = 0;
+            int index = 0;
             HashSet<T?> hashSet = new HashSet<T?>();
             foreach (T? t in values)
             {
@@ -329,20 +329,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                 {
                     break;
                 }
-                num++;
+                index++;
             }
-            return num;
+            return index;
         }
 
         private static bool IsDate(object value)
         {
-            bool result2=false;
+            bool result=false;
             if (value != null)
             {
                 DateTime dateTime;
-                result2 = DateTime.TryParse(value.ToString(), out dateTime);
+                result = DateTime.TryParse(value.ToString(), out dateTime);
             }
-            return result2;
+            return result;
         }
 
         /// <summary>
@@ -350,13 +350,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
         /// </summary>
         public DateTime AsDate(string dateAsString)
         {
-            DateTime minValue = DateTime.MinValue;
+            DateTime result = DateTime.MinValue;
             DateTime value;
             if (DateTime.TryParse(dateAsString, out value))
             {
-                minValue = value;
+                result = value;
             }
-            return minValue;
+            return result;
         }
 
         public DateTime? ConvertToDate(int day, int month, int year)
@@ -625,13 +625,13 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
 
         private static bool IsNumeric(object value)
         {
-            bool result2=false;
+            bool result=false;
             if (value != null)
             {
-                decimal d;
-                result2 = decimal.TryParse(value.ToString(), out d);
+                decimal parsedNumber;
+                result = decimal.TryParse(value.ToString(), out parsedNumber);
             }
-            return result2;
+            return result;
         }
 
         /// <summary>
@@ -648,34 +648,34 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             }
             else
             {
-                int num = digits - decimals;
-                string arg;
+                int integerDigits = digits - decimals;
+                string signPattern;
                 if (sign == "U")
                 {
-                    arg = "^";
+                    signPattern = "^";
                 }
                 else
                 {
-                    arg = "^-?";
+                    signPattern = "^-?";
                 }
-                string arg2;
+                string fractionPattern;
                 if (decimals > 0)
                 {
-                    arg2 = "(\\.\\d{1," + decimals + "})?$";
+                    fractionPattern = "(\\.\\d{1," + decimals + "})?$";
                 }
                 else
                 {
-                    arg2 = "$";
+                    fractionPattern = "$";
                 }
                 // The custom format string writes the decimal without a trailing ".0" or an
                 // exponent. For example, 10.50m becomes "10.5" before matching.
                 result = !Regex.IsMatch(field.Value.ToString("0.#########################"), string.Concat(new object[]
                 {
-                    arg,
+                    signPattern,
                     "\\d{1,",
-                    num,
+                    integerDigits,
                     "}",
-                    arg2
+                    fractionPattern
                 }));
             }
             return result;
@@ -690,32 +690,32 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             }
             else
             {
-                int num = digits - decimals;
-                string arg;
+                int integerDigits = digits - decimals;
+                string signPattern;
                 if (sign == "U")
                 {
-                    arg = "^";
+                    signPattern = "^";
                 }
                 else
                 {
-                    arg = "^-?";
+                    signPattern = "^-?";
                 }
-                string arg2;
+                string fractionPattern;
                 if (decimals > 0)
                 {
-                    arg2 = "(\\.\\d{1," + decimals + "})?$";
+                    fractionPattern = "(\\.\\d{1," + decimals + "})?$";
                 }
                 else
                 {
-                    arg2 = "$";
+                    fractionPattern = "$";
                 }
                 result = !Regex.IsMatch(field.Value.ToString("0.#########################"), string.Concat(new object[]
                 {
-                    arg,
+                    signPattern,
                     "\\d{1,",
-                    num,
+                    integerDigits,
                     "}",
-                    arg2
+                    fractionPattern
                 }));
             }
             return result;
@@ -734,18 +734,18 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             }
             else
             {
-                string arg;
+                string signPattern;
                 if (sign == "U")
                 {
-                    arg = "^";
+                    signPattern = "^";
                 }
                 else
                 {
-                    arg = "^-?";
+                    signPattern = "^-?";
                 }
                 result = !Regex.IsMatch(field.Value.ToString(), string.Concat(new object[]
                 {
-                    arg,
+                    signPattern,
                     "\\d{1,",
                     digits,
                     "}$"
@@ -763,18 +763,18 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             }
             else
             {
-                string arg;
+                string signPattern;
                 if (sign == "U")
                 {
-                    arg = "^";
+                    signPattern = "^";
                 }
                 else
                 {
-                    arg = "^-?";
+                    signPattern = "^-?";
                 }
                 result = !Regex.IsMatch(field.Value.ToString(), string.Concat(new object[]
                 {
-                    arg,
+                    signPattern,
                     "\\d{1,",
                     digits,
                     "}$"
@@ -810,15 +810,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                 }
                 else
                 {
-                    int num;
-                    if (usi.Substring(0, 11) == abn && int.TryParse(usi.Substring(11, 2), out num))
+                    int suffixNumber;
+                    if (usi.Substring(0, 11) == abn && int.TryParse(usi.Substring(11, 2), out suffixNumber))
                     {
                         result = false;
                     }
                     else
                     {
-                        bool flag = Regex.IsMatch(usi, "^[a-zA-Z]{3}\\d{4}[a-zA-Z]{2}");
-                        if (flag)
+                        bool matchesLettersDigitsLetters = Regex.IsMatch(usi, "^[a-zA-Z]{3}\\d{4}[a-zA-Z]{2}");
+                        if (matchesLettersDigitsLetters)
                         {
                             result = false;
                         }
@@ -842,8 +842,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             else
             {
                 tan = tan.Trim();
-                decimal num;
-                if (!decimal.TryParse(tan, out num) || !Regex.IsMatch(tan, "^[0-9]+$"))
+                decimal parsedNumber;
+                if (!decimal.TryParse(tan, out parsedNumber) || !Regex.IsMatch(tan, "^[0-9]+$"))
                 {
                     result = true;
                 }
@@ -855,8 +855,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                 {
                     // The eight digits take weights 7,9,8,4,6,3,5,1 and the sum must be divisible
                     // by 11. Example: "00000000" gives 0 and passes.
-                    decimal num2 = 7 * int.Parse(tan.Substring(0, 1)) + 9 * int.Parse(tan.Substring(1, 1)) + 8 * int.Parse(tan.Substring(2, 1)) + 4 * int.Parse(tan.Substring(3, 1)) + 6 * int.Parse(tan.Substring(4, 1)) + 3 * int.Parse(tan.Substring(5, 1)) + 5 * int.Parse(tan.Substring(6, 1)) + int.Parse(tan.Substring(7, 1));
-                    if (num2 % 11m==0m)
+                    decimal weightedSum = 7 * int.Parse(tan.Substring(0, 1)) + 9 * int.Parse(tan.Substring(1, 1)) + 8 * int.Parse(tan.Substring(2, 1)) + 4 * int.Parse(tan.Substring(3, 1)) + 6 * int.Parse(tan.Substring(4, 1)) + 3 * int.Parse(tan.Substring(5, 1)) + 5 * int.Parse(tan.Substring(6, 1)) + int.Parse(tan.Substring(7, 1));
+                    if (weightedSum % 11m==0m)
                     {
                         result = false;
                     }
@@ -879,10 +879,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             else
             {
                 abn = abn.Trim();
-                decimal num;
+                decimal parsedNumber;
                 // decimal.TryParse would accept a sign or a decimal point, so the digit pattern
                 // rejects such input before the per-digit int.Parse below.
-                if (!decimal.TryParse(abn, out num) || !Regex.IsMatch(abn, "^[0-9]+$"))
+                if (!decimal.TryParse(abn, out parsedNumber) || !Regex.IsMatch(abn, "^[0-9]+$"))
                 {
                     result = true;
                 }
@@ -895,8 +895,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                     // The first digit is reduced by 1 before it is weighted by 10. The other
                     // digits take odd weights from 1 to 19, and the sum must be divisible by 89.
                     // Example: "10000000000" gives (1-1)*10 = 0 and passes.
-                    decimal num2 = 10 * (int.Parse(abn.Substring(0, 1)) - 1) + int.Parse(abn.Substring(1, 1)) + 3 * int.Parse(abn.Substring(2, 1)) + 5 * int.Parse(abn.Substring(3, 1)) + 7 * int.Parse(abn.Substring(4, 1)) + 9 * int.Parse(abn.Substring(5, 1)) + 11 * int.Parse(abn.Substring(6, 1)) + 13 * int.Parse(abn.Substring(7, 1)) + 15 * int.Parse(abn.Substring(8, 1)) + 17 * int.Parse(abn.Substring(9, 1)) + 19 * int.Parse(abn.Substring(10, 1));
-                    if (num2 % 89m==0m)
+                    decimal weightedSum = 10 * (int.Parse(abn.Substring(0, 1)) - 1) + int.Parse(abn.Substring(1, 1)) + 3 * int.Parse(abn.Substring(2, 1)) + 5 * int.Parse(abn.Substring(3, 1)) + 7 * int.Parse(abn.Substring(4, 1)) + 9 * int.Parse(abn.Substring(5, 1)) + 11 * int.Parse(abn.Substring(6, 1)) + 13 * int.Parse(abn.Substring(7, 1)) + 15 * int.Parse(abn.Substring(8, 1)) + 17 * int.Parse(abn.Substring(9, 1)) + 19 * int.Parse(abn.Substring(10, 1));
+                    if (weightedSum % 89m==0m)
                     {
                         result = false;
                     }
@@ -919,8 +919,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             else
             {
                 acn = acn.Trim();
-                decimal num;
-                if (!decimal.TryParse(acn, out num) || !Regex.IsMatch(acn, "^[0-9]+$"))
+                decimal parsedNumber;
+                if (!decimal.TryParse(acn, out parsedNumber) || !Regex.IsMatch(acn, "^[0-9]+$"))
                 {
                     result = true;
                 }
@@ -933,10 +933,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                     // The first eight digits take weights 8 down to 1. The ninth digit must equal
                     // (10 - sum mod 10) mod 10. Example: "000000019" gives a sum of 1, then (10 -
                     // 1) mod 10 = 9, which matches the last digit.
-                    decimal d = 8 * int.Parse(acn.Substring(0, 1)) + 7 * int.Parse(acn.Substring(1, 1)) + 6 * int.Parse(acn.Substring(2, 1)) + 5 * int.Parse(acn.Substring(3, 1)) + 4 * int.Parse(acn.Substring(4, 1)) + 3 * int.Parse(acn.Substring(5, 1)) + 2 * int.Parse(acn.Substring(6, 1)) + int.Parse(acn.Substring(7, 1));
-                    decimal d2 = int.Parse(acn.Substring(8, 1));
-                    decimal d3 = d % 10m;
-                    if ((10m - d3) % 10m==d2)
+                    decimal weightedSum = 8 * int.Parse(acn.Substring(0, 1)) + 7 * int.Parse(acn.Substring(1, 1)) + 6 * int.Parse(acn.Substring(2, 1)) + 5 * int.Parse(acn.Substring(3, 1)) + 4 * int.Parse(acn.Substring(4, 1)) + 3 * int.Parse(acn.Substring(5, 1)) + 2 * int.Parse(acn.Substring(6, 1)) + int.Parse(acn.Substring(7, 1));
+                    decimal ninthDigit = int.Parse(acn.Substring(8, 1));
+                    decimal remainder = weightedSum % 10m;
+                    if ((10m - remainder) % 10m==ninthDigit)
                     {
                         result = false;
                     }
@@ -969,8 +969,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                 // This runs before the numeric and length tests, so an all-zero value becomes
                 // empty and fails the parse.
                 tfn = Regex.Replace(tfn, "^0+", "");
-                decimal num;
-                if (!decimal.TryParse(tfn, out num) || !Regex.IsMatch(tfn, "^[0-9]+$"))
+                decimal parsedNumber;
+                if (!decimal.TryParse(tfn, out parsedNumber) || !Regex.IsMatch(tfn, "^[0-9]+$"))
                 {
                     result = true;
                 }
@@ -980,14 +980,14 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                 }
                 else
                 {
-                    // Only the first seven digits go into d. The eighth digit's weight differs
+                    // Only the first seven digits go into weightedSumFirstSeven. The eighth digit's weight differs
                     // between the two lengths, so it is added below per branch.
-                    decimal d = int.Parse(tfn.Substring(0, 1)) + 4 * int.Parse(tfn.Substring(1, 1)) + 3 * int.Parse(tfn.Substring(2, 1)) + 7 * int.Parse(tfn.Substring(3, 1)) + 5 * int.Parse(tfn.Substring(4, 1)) + 8 * int.Parse(tfn.Substring(5, 1)) + 6 * int.Parse(tfn.Substring(6, 1));
-                    decimal d2 = 9 * int.Parse(tfn.Substring(7, 1));
+                    decimal weightedSumFirstSeven = int.Parse(tfn.Substring(0, 1)) + 4 * int.Parse(tfn.Substring(1, 1)) + 3 * int.Parse(tfn.Substring(2, 1)) + 7 * int.Parse(tfn.Substring(3, 1)) + 5 * int.Parse(tfn.Substring(4, 1)) + 8 * int.Parse(tfn.Substring(5, 1)) + 6 * int.Parse(tfn.Substring(6, 1));
+                    decimal eighthTimesNine = 9 * int.Parse(tfn.Substring(7, 1));
                     if (tfn.Length == 8)
                     {
-                        decimal d3 = 10 * int.Parse(tfn.Substring(7, 1));
-                        if ((d + d3) % 11m==0m)
+                        decimal eighthTimesTen = 10 * int.Parse(tfn.Substring(7, 1));
+                        if ((weightedSumFirstSeven + eighthTimesTen) % 11m==0m)
                         {
                             result = false;
                         }
@@ -998,8 +998,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
                     }
                     else if (tfn.Length == 9)
                     {
-                        decimal d3 = 10 * int.Parse(tfn.Substring(8, 1));
-                        if ((d + d2 + d3) % 11m==0m)
+                        decimal ninthTimesTen = 10 * int.Parse(tfn.Substring(8, 1));
+                        if ((weightedSumFirstSeven + eighthTimesNine + ninthTimesTen) % 11m==0m)
                         {
                             result = false;
                         }
@@ -1039,9 +1039,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
         /// </summary>
         private static decimal AsNumeric(string value)
         {
-            decimal num;
-            decimal.TryParse(value, out num);
-            return num;
+            decimal result;
+            decimal.TryParse(value, out result);
+            return result;
         }
 
         private static bool RegexMatch(int? field, string expression, string flags = "")
@@ -1117,11 +1117,11 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationPSS
             // still run when it is null.
             if (report.RPPayerPSSeqNumContextCollection != null)
             {
-                int num = 0;
+                int visitedContextCount = 0;
                 foreach (PSS2018.RPPayerPSSeqNumContext rpPayerPSSeqNumContext in report.RPPayerPSSeqNumContextCollection)
                 {
-                    // num counts contexts visited and is not read anywhere else.
-                    num++;
+                    // visitedContextCount counts contexts visited and is not read anywhere else.
+                    visitedContextCount++;
                     // Length trims the value first, so surrounding spaces do not count toward the
                     // 38-character limit, and null counts as 0.
                     if (Length(rpPayerPSSeqNumContext.PSS29) > 38)
