@@ -249,10 +249,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 		private int DuplicateValueIndex(IEnumerable<object> values)
 		{
 			int index = 0;
-			HashSet<object> hs = new HashSet<object>();
+			HashSet<object> seen = new HashSet<object>();
 			foreach (object v in values)
 			{
-				if (!hs.Add(v))
+				if (!seen.Add(v))
 				{
 					return index;
 				}
@@ -264,10 +264,10 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 		private int DuplicateValueIndex<T>(IEnumerable<T?> values) where T : struct
 		{
 			int index = 0;
-			HashSet<T?> hs = new HashSet<T?>();
+			HashSet<T?> seen = new HashSet<T?>();
 			foreach (T? v in values)
 			{
-				if (!hs.Add(v))
+				if (!seen.Add(v))
 				{
 					return index;
 				}
@@ -555,7 +555,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			}
 			// The integer part may use digits - decimals places. When decimals is 0, no fractional
 			// part is allowed at all.
-			int postDecimals = digits - decimals;
+			int integerDigits = digits - decimals;
 			string prefix;
 			// Only the exact string "U" forbids a minus sign. Any other value, including null,
 			// allows one.
@@ -576,7 +576,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			{
 				postfix = "$";
 			}
-			return !Regex.IsMatch(field.Value.ToString("0.#########################"), prefix + "\\d{1," + postDecimals + "}" + postfix);
+			return !Regex.IsMatch(field.Value.ToString("0.#########################"), prefix + "\\d{1," + integerDigits + "}" + postfix);
 		}
 
 		private static bool NotNumeric(decimal? field, string sign, int digits, int decimals)
@@ -585,7 +585,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			{
 				return false;
 			}
-			int postDecimals = digits - decimals;
+			int integerDigits = digits - decimals;
 			string prefix;
 			if (sign == "U")
 			{
@@ -604,7 +604,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			{
 				postfix = "$";
 			}
-			return !Regex.IsMatch(field.Value.ToString("0.#########################"), prefix + "\\d{1," + postDecimals + "}" + postfix);
+			return !Regex.IsMatch(field.Value.ToString("0.#########################"), prefix + "\\d{1," + integerDigits + "}" + postfix);
 		}
 
 		/// <summary>
@@ -827,15 +827,15 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			// The first seven digits are weighted 1, 4, 3, 7, 5, 8, 6. What happens to the eighth
 			// digit depends on the length after stripping zeros.
 			decimal totalSum = int.Parse(tfn.Substring(0, 1)) + 4 * int.Parse(tfn.Substring(1, 1)) + 3 * int.Parse(tfn.Substring(2, 1)) + 7 * int.Parse(tfn.Substring(3, 1)) + 5 * int.Parse(tfn.Substring(4, 1)) + 8 * int.Parse(tfn.Substring(5, 1)) + 6 * int.Parse(tfn.Substring(6, 1));
-			decimal checkDigit = 9 * int.Parse(tfn.Substring(7, 1));
+			decimal eighthTimesNine = 9 * int.Parse(tfn.Substring(7, 1));
 			bool result;
 			// In the 8-digit form, the last digit takes weight 10. In the 9-digit form, the eighth
 			// digit takes weight 9 and the ninth takes weight 10. Either way the total must be
 			// divisible by 11. Ten or more digits always fails.
 			if (tfn.Length == 8)
 			{
-				decimal checkDigit2 = 10 * int.Parse(tfn.Substring(7, 1));
-				if ((totalSum + checkDigit2) % 11m == decimal.Zero)
+				decimal eighthTimesTen = 10 * int.Parse(tfn.Substring(7, 1));
+				if ((totalSum + eighthTimesTen) % 11m == decimal.Zero)
 				{
 					result = false;
 				}
@@ -846,8 +846,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGNFT
 			}
 			else if (tfn.Length == 9)
 			{
-				decimal checkDigit3 = 10 * int.Parse(tfn.Substring(8, 1));
-				if ((totalSum + checkDigit + checkDigit3) % 11m == decimal.Zero)
+				decimal ninthTimesTen = 10 * int.Parse(tfn.Substring(8, 1));
+				if ((totalSum + eighthTimesNine + ninthTimesTen) % 11m == decimal.Zero)
 				{
 					result = false;
 				}
