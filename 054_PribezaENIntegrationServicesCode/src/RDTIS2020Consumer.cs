@@ -601,28 +601,28 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 				{
 					GMCurrentContext = GMContextArray.ElementAt(j);
 					
-					var reportPartyTypeDimension = new RDTIS2020.GMContext();
-					pribeza_RDTIS2020.GMContextCollection.Add(reportPartyTypeDimension);
+					var groupMemberContext = new RDTIS2020.GMContext();
+					pribeza_RDTIS2020.GMContextCollection.Add(groupMemberContext);
 					
-					reportPartyTypeDimension.Id = GMCurrentContext.Id;
-					reportPartyTypeDimension.Identifier = GMCurrentContext.EntityIdentifier;
-					reportPartyTypeDimension.IdentifierScheme = GMCurrentContext.EntityScheme;
+					groupMemberContext.Id = GMCurrentContext.Id;
+					groupMemberContext.Identifier = GMCurrentContext.EntityIdentifier;
+					groupMemberContext.IdentifierScheme = GMCurrentContext.EntityScheme;
 					// Count is the total number of group member contexts and is repeated on every
 					// entry.
-					reportPartyTypeDimension.Count = GMContextArray.Count();
-					reportPartyTypeDimension.Exists = true;
-					reportPartyTypeDimension.OccurrenceIndex = Array.IndexOf(contextArray, GMCurrentContext) + 1;
-					reportPartyTypeDimension.LastOccurrenceIndex = Array.IndexOf(contextArray, GMContextArray.Last()) + 1;
+					groupMemberContext.Count = GMContextArray.Count();
+					groupMemberContext.Exists = true;
+					groupMemberContext.OccurrenceIndex = Array.IndexOf(contextArray, GMCurrentContext) + 1;
+					groupMemberContext.LastOccurrenceIndex = Array.IndexOf(contextArray, GMContextArray.Last()) + 1;
 		
 					
 					// Group members use a different scheme string from the reporting party. The
 					// identifier is copied to IdentifierID only on an exact scheme match.
-					if (reportPartyTypeDimension.IdentifierScheme == @"http://www.sbr.gov.au/id")
+					if (groupMemberContext.IdentifierScheme == @"http://www.sbr.gov.au/id")
 					{
-						reportPartyTypeDimension.IdentifierID = reportPartyTypeDimension.Identifier;
+						groupMemberContext.IdentifierID = groupMemberContext.Identifier;
 					}
-					reportPartyTypeDimension.StartDate = ((Au.Gov.Sbr.Xbrl.Metadata.SBRDurationPeriod)GMCurrentContext.Period).DurationStartAsDateObject;
-					reportPartyTypeDimension.EndDate = ((Au.Gov.Sbr.Xbrl.Metadata.SBRDurationPeriod)GMCurrentContext.Period).DurationEndAsDateObject;
+					groupMemberContext.StartDate = ((Au.Gov.Sbr.Xbrl.Metadata.SBRDurationPeriod)GMCurrentContext.Period).DurationStartAsDateObject;
+					groupMemberContext.EndDate = ((Au.Gov.Sbr.Xbrl.Metadata.SBRDurationPeriod)GMCurrentContext.Period).DurationEndAsDateObject;
 					
 					// Unlike the reporting-party sections, this map is rebuilt for each context,
 					// so each member reads only its own facts.
@@ -663,8 +663,8 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 						
 						if (occurrences != null)
 						{
-							reportPartyTypeDimension.OrganisationNameDetailsCollectionExists = true;
-							reportPartyTypeDimension.OrganisationNameDetailsCollectionCount = occurrences.Count();
+							groupMemberContext.OrganisationNameDetailsCollectionExists = true;
+							groupMemberContext.OrganisationNameDetailsCollectionCount = occurrences.Count();
 						
 							IDictionary<string, Au.Gov.Sbr.Xbrl.Metadata.SBRElement> occurrenceChildElementsMap = occurrences.ElementAt(0).PopulatedChildElementsMap ?? new Dictionary<string, Au.Gov.Sbr.Xbrl.Metadata.SBRElement>();
 
@@ -675,7 +675,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 							{
 								if (!tupleModelElementCollection[0].IsNil)
 								{
-									reportPartyTypeDimension.RDTIS39 = tupleModelElementCollection[0].Value;
+									groupMemberContext.RDTIS39 = tupleModelElementCollection[0].Value;
 								}
 							}
 		
@@ -683,7 +683,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 							{
 								if (!tupleModelElementCollection[0].IsNil)
 								{
-									reportPartyTypeDimension.RDTIS40 = tupleModelElementCollection[0].Value;
+									groupMemberContext.RDTIS40 = tupleModelElementCollection[0].Value;
 								}
 							}
 		
@@ -691,7 +691,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 							{
 								if (!tupleModelElementCollection[0].IsNil)
 								{
-									reportPartyTypeDimension.RDTIS41 = tupleModelElementCollection[0].Value;
+									groupMemberContext.RDTIS41 = tupleModelElementCollection[0].Value;
 								}
 							}
 						}
@@ -703,7 +703,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 					{
 						if (!tupleModelElementCollection[0].IsNil)
 						{
-							reportPartyTypeDimension.RDTIS60 = tupleModelElementCollection[0].Value;
+							groupMemberContext.RDTIS60 = tupleModelElementCollection[0].Value;
 						}
 					}
 		
@@ -711,7 +711,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRDTIS
 					{
 						if (!tupleModelElementCollection[0].IsNil)
 						{
-							reportPartyTypeDimension.RDTIS42 = decimal.Parse(tupleModelElementCollection[0].Value);
+							groupMemberContext.RDTIS42 = decimal.Parse(tupleModelElementCollection[0].Value);
 						}
 					}
 		

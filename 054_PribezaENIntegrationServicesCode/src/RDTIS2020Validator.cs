@@ -729,11 +729,11 @@ public class RDTIS2020Validator
             abn = abn.Trim();
             if (usi.Length == 14)
             {
-                int tfn;
+                int suffixNumber;
                 // A 14-character USI must begin with the 11-character ABN exactly, after trimming
                 // both, and end in three characters that parse as an int. int.TryParse also
                 // accepts a leading sign, so a suffix like "+12" passes.
-                if ((usi.Substring(0, 11) == abn) && int.TryParse(usi.Substring(11, 3), out tfn))
+                if ((usi.Substring(0, 11) == abn) && int.TryParse(usi.Substring(11, 3), out suffixNumber))
                 {
                     fails = false;
                 }
@@ -907,14 +907,14 @@ public class RDTIS2020Validator
 
         // This term is computed for every length of eight or more, but the eight-digit branch
         // ignores it and applies its own weight of 10 to the same eighth character.
-        var the9thDigit = 9 * int.Parse(tfn.Substring(7, 1));
+        var eighthTimesNine = 9 * int.Parse(tfn.Substring(7, 1));
 
         if (tfn.Length == 8)
         {
             // For eight digits, the eighth digit is weighted 10. The value passes when the total
             // plus that term is divisible by 11.
-            var the8thDigit = 10 * int.Parse(tfn.Substring(7, 1));
-            if ((total + the8thDigit) % 11 == 0)
+            var eighthTimesTen = 10 * int.Parse(tfn.Substring(7, 1));
+            if ((total + eighthTimesTen) % 11 == 0)
             {
                 return false;
             }
@@ -925,8 +925,8 @@ public class RDTIS2020Validator
         {
             // For nine digits, the eighth digit is weighted 9 and the ninth digit 10, and the sum
             // must be divisible by 11.
-            var the10thDigit = 10 * int.Parse(tfn.Substring(8, 1));
-            if ((total + the9thDigit + the10thDigit) % 11 == 0)
+            var ninthTimesTen = 10 * int.Parse(tfn.Substring(8, 1));
+            if ((total + eighthTimesNine + ninthTimesTen) % 11 == 0)
             {
                 return false;
             }
