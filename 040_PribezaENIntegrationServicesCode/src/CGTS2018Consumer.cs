@@ -441,44 +441,44 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS {
                     
                     dimensionalSBRContext_2 = dimensionalEnumerableSBRContext_2.ElementAt(j);
                     
-                    var dimensionalObject_1 = new CGTS2018.RPEarnoutArrangementGroupNumberContext();
+                    var earnoutArrangementGroupNumberContext = new CGTS2018.RPEarnoutArrangementGroupNumberContext();
                     // The item is added before it is filled, so if a Parse call below throws, this
                     // half-filled item is already in the collection of an object the caller never
                     // receives.
-                    cGTS2018.RPEarnoutArrangementGroupNumberContextCollection.Add(dimensionalObject_1);
+                    cGTS2018.RPEarnoutArrangementGroupNumberContextCollection.Add(earnoutArrangementGroupNumberContext);
                     
                     
                     // Assign the Id to the object
-                    dimensionalObject_1.Id = dimensionalSBRContext_2.Id;
+                    earnoutArrangementGroupNumberContext.Id = dimensionalSBRContext_2.Id;
                     
                     // Assign the Identifier to the object
-                    dimensionalObject_1.Identifier = dimensionalSBRContext_2.EntityIdentifier;
+                    earnoutArrangementGroupNumberContext.Identifier = dimensionalSBRContext_2.EntityIdentifier;
                     
                     // Assign the Identifier to the object
-                    dimensionalObject_1.IdentifierScheme = dimensionalSBRContext_2.EntityScheme;
+                    earnoutArrangementGroupNumberContext.IdentifierScheme = dimensionalSBRContext_2.EntityScheme;
                     
                     // Assign the Count to the object
-                    dimensionalObject_1.Count = dimensionalEnumerableSBRContext_2.Count();
+                    earnoutArrangementGroupNumberContext.Count = dimensionalEnumerableSBRContext_2.Count();
                     
                     // Assign the Exists to the object
-                    dimensionalObject_1.Exists = true;
+                    earnoutArrangementGroupNumberContext.Exists = true;
                     
                     // Assign the OccurrenceIndex to the object
-                    dimensionalObject_1.OccurrenceIndex = Array.IndexOf(contextArray, dimensionalSBRContext_2) + 1;
+                    earnoutArrangementGroupNumberContext.OccurrenceIndex = Array.IndexOf(contextArray, dimensionalSBRContext_2) + 1;
                     
                     // Assign the LastOccurrenceIndex to the object
-                    dimensionalObject_1.LastOccurrenceIndex = Array.IndexOf(contextArray, dimensionalEnumerableSBRContext_2.Last()) + 1;
+                    earnoutArrangementGroupNumberContext.LastOccurrenceIndex = Array.IndexOf(contextArray, dimensionalEnumerableSBRContext_2.Last()) + 1;
                     
                     // Assign a TFN identifier, where the scheme matches, to the object
-                    if (dimensionalObject_1.IdentifierScheme == "http://www.pribeza.gov.au/tfn") {
-                        dimensionalObject_1.IdentifierTFN = dimensionalObject_1.Identifier;
+                    if (earnoutArrangementGroupNumberContext.IdentifierScheme == "http://www.pribeza.gov.au/tfn") {
+                        earnoutArrangementGroupNumberContext.IdentifierTFN = earnoutArrangementGroupNumberContext.Identifier;
                     }
                     
                     // Assign the StartDate to the object
-                    dimensionalObject_1.StartDate = ((SBRDurationPeriod)dimensionalSBRContext_2.Period).DurationStartAsDateObject;
+                    earnoutArrangementGroupNumberContext.StartDate = ((SBRDurationPeriod)dimensionalSBRContext_2.Period).DurationStartAsDateObject;
                     
                     // Assign the EndDate to the object
-                    dimensionalObject_1.EndDate = ((SBRDurationPeriod)dimensionalSBRContext_2.Period).DurationEndAsDateObject;
+                    earnoutArrangementGroupNumberContext.EndDate = ((SBRDurationPeriod)dimensionalSBRContext_2.Period).DurationEndAsDateObject;
                     
                     // Assign the Dimension to the object
                     var dimensionalXmlDocumentFragment = dimensionalSBRContext_2.Segment.Segment;
@@ -500,7 +500,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS {
                         // InnerText joins all descendant text of the typed member, so for a nested
                         // value element this is that element's text, with the outer whitespace
                         // trimmed.
-                        dimensionalObject_1.EarnoutArrangementGroupItemDimensionValue = childNode.InnerText.Trim();
+                        earnoutArrangementGroupNumberContext.EarnoutArrangementGroupItemDimensionValue = childNode.InnerText.Trim();
                     }
                     
                     // Re-assign the map for subsequent dimensional iterations
@@ -523,28 +523,28 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCGTS {
                     }
                 
                     // Assign the mapped values back into the instance of the Disclosure for the BLL by qualified name
-                    dimensionalObject_1.CGTS160 = dimensionalObject_1.EarnoutArrangementGroupItemDimensionValue;
+                    earnoutArrangementGroupNumberContext.CGTS160 = earnoutArrangementGroupNumberContext.EarnoutArrangementGroupItemDimensionValue;
                     
                     if (mapOfSBRElementListsKeysByQualifiedName_2.TryGetValue("{http://www.sbr.gov.au/pribeza/cgts}Miscellaneous.EarnoutArrangementEligibility.Code", out sbrElement) && !sbrElement[0].IsNil) {
-                        dimensionalObject_1.CGTS133 = (string)sbrElement[0].Value;
+                        earnoutArrangementGroupNumberContext.CGTS133 = (string)sbrElement[0].Value;
                     }                        
                         
                     if (mapOfSBRElementListsKeysByQualifiedName_2.TryGetValue("{http://www.sbr.gov.au/pribeza/cgts}Miscellaneous.EarnoutArrangementDuration.Count", out sbrElement) && !sbrElement[0].IsNil) {
                         // Count and year number are stored as decimals, so values with a fraction
                         // are accepted here and not rejected.
-                        dimensionalObject_1.CGTS134 = Decimal.Parse((string)sbrElement[0].Value);
+                        earnoutArrangementGroupNumberContext.CGTS134 = Decimal.Parse((string)sbrElement[0].Value);
                     }                        
                         
                     if (mapOfSBRElementListsKeysByQualifiedName_2.TryGetValue("{http://www.sbr.gov.au/pribeza/cgts}Miscellaneous.EarnoutArrangementApplicableYear.Number", out sbrElement) && !sbrElement[0].IsNil) {
-                        dimensionalObject_1.CGTS135 = Decimal.Parse((string)sbrElement[0].Value);
+                        earnoutArrangementGroupNumberContext.CGTS135 = Decimal.Parse((string)sbrElement[0].Value);
                     }                        
                         
                     if (mapOfSBRElementListsKeysByQualifiedName_2.TryGetValue("{http://www.sbr.gov.au/pribeza/cgts}CapitalGainsTax.EarnoutArrangementEstimatedCapitalProceedsTotal.Amount", out sbrElement) && !sbrElement[0].IsNil) {
-                        dimensionalObject_1.CGTS136 = Decimal.Parse((string)sbrElement[0].Value);
+                        earnoutArrangementGroupNumberContext.CGTS136 = Decimal.Parse((string)sbrElement[0].Value);
                     }                        
                         
                     if (mapOfSBRElementListsKeysByQualifiedName_2.TryGetValue("{http://www.sbr.gov.au/pribeza/cgts}CapitalGainsTax.CapitalGainsOrLossesOnNonQualifyingEarnoutArrangementNet.Amount", out sbrElement) && !sbrElement[0].IsNil) {
-                        dimensionalObject_1.CGTS152 = Decimal.Parse((string)sbrElement[0].Value);
+                        earnoutArrangementGroupNumberContext.CGTS152 = Decimal.Parse((string)sbrElement[0].Value);
                     }                        
                 }
             }
