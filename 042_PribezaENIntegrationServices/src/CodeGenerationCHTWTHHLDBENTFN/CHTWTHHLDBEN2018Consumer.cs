@@ -191,7 +191,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 
 			// Context Occurrence: Explicit Dimensions ReportPartyTypeDimension = Beneficiary
 
-			IEnumerable<SBRContext> contextOccurrencesForBeneficiary0 = contextArray
+			IEnumerable<SBRContext> contextOccurrencesForBeneficiary = contextArray
 				.Where(c => c.Period != null && c.Period.PeriodType == SBRPeriod_PeriodType.Duration && c.Segment != null && c.Segment.ExplicitOrTypedDimensionDomains.Count == 1
 							&& c.Segment.ExplicitOrTypedDimensionDomains.Any(
 								dd =>
@@ -204,21 +204,21 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 			// The filter demands exactly one dimension, so the two-dimension address contexts
 			// below never land in this group, even though they also carry ReportPartyTypeDimension
 			// = Beneficiary.
-			if (contextOccurrencesForBeneficiary0 != null && contextOccurrencesForBeneficiary0.Count() > 0)
+			if (contextOccurrencesForBeneficiary != null && contextOccurrencesForBeneficiary.Count() > 0)
 			{
-				contextInfo = contextOccurrencesForBeneficiary0.First();
+				contextInfo = contextOccurrencesForBeneficiary.First();
 
 				parsedToUiModel.BeneficiaryId = contextInfo.Id;
 				parsedToUiModel.BeneficiaryIdentifier = contextInfo.EntityIdentifier;
 				parsedToUiModel.BeneficiaryIdentifierScheme = contextInfo.EntityScheme;
 
-				parsedToUiModel.BeneficiaryCount = contextOccurrencesForBeneficiary0.Count();
+				parsedToUiModel.BeneficiaryCount = contextOccurrencesForBeneficiary.Count();
 				parsedToUiModel.BeneficiaryExists = true;
 				// This is the 1-based position in the full contextArray, not in the filtered set.
 				// If the first Beneficiary context sits at slot 0 and the second at slot 4, the
 				// values are 1 and 5 while Count is 2.
 				parsedToUiModel.BeneficiaryOccurrenceIndex = Array.IndexOf(contextArray, contextInfo) + 1;
-				parsedToUiModel.BeneficiaryLastOccurrenceIndex = Array.IndexOf(contextArray, contextOccurrencesForBeneficiary0.Last()) + 1;
+				parsedToUiModel.BeneficiaryLastOccurrenceIndex = Array.IndexOf(contextArray, contextOccurrencesForBeneficiary.Last()) + 1;
 
 				// IdentifierID is filled only for this exact scheme string. Any other scheme
 				// leaves it at its default while Identifier is still set.
@@ -237,9 +237,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationCHTWTHHLDBENTFN
 				// Elements from every matching context pile up under the same key in context
 				// order. So elements[0] is always the first value found across all Beneficiary
 				// contexts, and later contexts only fill names the earlier ones lacked.
-				for (int p = 0; p < contextOccurrencesForBeneficiary0.Count(); p++)
+				for (int p = 0; p < contextOccurrencesForBeneficiary.Count(); p++)
 				{
-					contextInfo = contextOccurrencesForBeneficiary0.ElementAt(p);
+					contextInfo = contextOccurrencesForBeneficiary.ElementAt(p);
 					IList<SBRElement> elementList = sbrDocument.ElementsByContextId[contextInfo.Id];
 
 					if (elementList != null)
