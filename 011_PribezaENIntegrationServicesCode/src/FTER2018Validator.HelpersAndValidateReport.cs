@@ -38,7 +38,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 			// The first seven digits take weights 1,4,3,7,5,8,6, and the weighted total must be a
 			// multiple of 11.
 			Decimal sum = (Int32.Parse(tfn.Substring(0, 1)) + 4 * Int32.Parse(tfn.Substring(1, 1)) + 3 * Int32.Parse(tfn.Substring(2, 1)) + 7 * Int32.Parse(tfn.Substring(3, 1)) + 5 * Int32.Parse(tfn.Substring(4, 1)) + 8 * Int32.Parse(tfn.Substring(5, 1)) + 6 * Int32.Parse(tfn.Substring(6, 1)));
-			Decimal seventh = 9 * Int32.Parse(tfn.Substring(7, 1));
+			Decimal eighthTimesNine = 9 * Int32.Parse(tfn.Substring(7, 1));
 			if (tfn.Length == 8)
 			{
 				// In the eight-digit form the last digit is weighted 10 instead of 9.
@@ -50,7 +50,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationFTER
 				if (tfn.Length == 9)
 				{
 					Decimal ninth = 10 * Int32.Parse(tfn.Substring(8, 1));
-					return !((sum + seventh + ninth) % 11 == 0);
+					return !((sum + eighthTimesNine + ninth) % 11 == 0);
 				}
 				// Any length other than eight or nine fails.
 				return true;

@@ -841,9 +841,9 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
                         (3 * int.Parse(acn.Substring(5, 1))) +
                         (2 * int.Parse(acn.Substring(6, 1))) +
                         (1 * int.Parse(acn.Substring(7, 1)));
-            var calculatedCheckDigit = int.Parse(acn.Substring(8, 1));
+            var ninthDigit = int.Parse(acn.Substring(8, 1));
             var residue = total % 10;
-            if ((10 - residue) % 10 == calculatedCheckDigit)
+            if ((10 - residue) % 10 == ninthDigit)
             {
                 return false;
             }
@@ -884,7 +884,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
                 (8 * int.Parse(tfn.Substring(5, 1))) +
                 (6 * int.Parse(tfn.Substring(6, 1)));
 
-            var lastDigitProduct = 9 * int.Parse(tfn.Substring(7, 1));
+            var eighthTimesNine = 9 * int.Parse(tfn.Substring(7, 1));
 
             if (tfn.Length == 8)
             {
@@ -898,7 +898,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationWRE
             }
             if (tfn.Length == 9)
             {
-                var sum = tfnProduct + lastDigitProduct + (10 * int.Parse(tfn.Substring(8, 1)));
+                var sum = tfnProduct + eighthTimesNine + (10 * int.Parse(tfn.Substring(8, 1)));
                 if (sum%11 == 0)
                 {
                     return false;

@@ -666,20 +666,20 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
             }
 
            
-            string remainder;
+            string fractionPattern;
             if (decimals > 0)
             {
-                remainder = @"(\.\d{1,"+decimals+@"})?$";
+                fractionPattern = @"(\.\d{1,"+decimals+@"})?$";
             }
             else
             {
-                remainder = @"$";
+                fractionPattern = @"$";
             }
 
             // For digits 5 and decimals 2, the pattern is ^-?\d{1,3}(\.\d{1,2})?$. So 123.45
             // passes, 1234 fails and 1.234 fails. The "0.####..." format drops trailing zeros, so
             // 12.50 is tested as 12.5. A null value is never reported as failing.
-            return !System.Text.RegularExpressions.Regex.IsMatch(field.Value.ToString("0.#########################"), LeadingPattern + @"\d{1," + intDigits + @"}" + remainder);
+            return !System.Text.RegularExpressions.Regex.IsMatch(field.Value.ToString("0.#########################"), LeadingPattern + @"\d{1," + intDigits + @"}" + fractionPattern);
 
         }
 
@@ -700,19 +700,19 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                  LeadingPattern = @"^-?";
             }
            
-            string remainder;
+            string fractionPattern;
             if(decimals > 0)
             {
-                remainder = @"(\.\d{1,"+decimals+@"})?$";
+                fractionPattern = @"(\.\d{1,"+decimals+@"})?$";
             } 
             else
             {
-                remainder = @"$";
+                fractionPattern = @"$";
             }
 
             // This uses the same construction as NotMonetary. Any sign value other than "U" allows
             // a leading minus.
-            return !System.Text.RegularExpressions.Regex.IsMatch(field.Value.ToString("0.#########################"), LeadingPattern + @"\d{1," + intDigits + @"}"+ remainder);
+            return !System.Text.RegularExpressions.Regex.IsMatch(field.Value.ToString("0.#########################"), LeadingPattern + @"\d{1," + intDigits + @"}"+ fractionPattern);
         }
 
         private static bool NotNumeric(int? field, string sign, int digits, int decimals = 0)
@@ -938,7 +938,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
 
             // In the 9-digit form, the eighth digit is weighted by 9. This value is ignored for
             // 8-digit input.
-            decimal checkDigit = (decimal)(9 * int.Parse(tfn.Substring(7,1)));
+            decimal eighthTimesNine = (decimal)(9 * int.Parse(tfn.Substring(7,1)));
             bool fails;
 
             // Runs the same formula depending on 8 or 9 digit TFN
@@ -960,7 +960,7 @@ namespace Pribeza.EN.IntegrationServices.CodeGenerationRPTTAXPOS
                 // In the 9-digit form, the ninth digit is the final term, weighted by 10, and it
                 // is added to the weighted eighth digit.
                 decimal finalTerm = (decimal)(10 * int.Parse(tfn.Substring(8,1)));
-                if ((total + checkDigit + finalTerm) % 11 == 0)
+                if ((total + eighthTimesNine + finalTerm) % 11 == 0)
                 {
                     fails = false;
                 }
