@@ -32,6 +32,13 @@ namespace Pribeza.Tests
 
             Assert.Equal("100", broken.Single(e => e.Code == "CMN.PRIBEZA.IDS.440005").Parameters.Single(p => p.Name == "IDS5").Value);
             Assert.DoesNotContain(kept, e => e.Code == "CMN.PRIBEZA.IDS.440005");
+
+            // Dealings in some specified countries only (IDS6).
+            IDS2018 specified = Dealings(null);
+            IDS2018.ForeignCountries.ForeignCountries_ActivityCode activity = specified.ForeignCountriesCollection[0].ForeignCountries_ActivityCodeCollection[0];
+            activity.IDS5 = null;
+            activity.IDS6 = 100;
+            Assert.Equal("100", Validate(specified).Single(e => e.Code == "CMN.PRIBEZA.IDS.440005").Parameters.Single(p => p.Name == "IDS6").Value);
         }
 
         [Fact]
