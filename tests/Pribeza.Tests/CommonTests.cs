@@ -74,6 +74,11 @@ namespace Pribeza.Tests
             Assert.Equal(string.Empty, error);
             Assert.False(CompressUtil.CompressFile(file, plain, out error));
             Assert.StartsWith("Error in CompressFile: ", error);
+            // A source that can't be read leaves no archive behind, so the retry succeeds.
+            string retried = Path.Combine(dir, "retried.zip");
+            Assert.False(CompressUtil.CompressFile(Path.Combine(dir, "in", "missing.xml"), retried, out error));
+            Assert.False(File.Exists(retried));
+            Assert.True(CompressUtil.CompressFile(file, retried, out error));
 
             Assert.True(CompressUtil.CompressFile(file, locked, out error, true, "s3cret", true));
             using (ZipFile zip = ZipFile.Read(locked))
@@ -92,6 +97,24 @@ namespace Pribeza.Tests
             Assert.False(CompressUtil.ExtractToDirectory(locked, Path.Combine(dir, "out2"), files, out error));
             Assert.Empty(files);
             Assert.NotEqual(string.Empty, error);
+        }
+
+        [Fact]
+        public void ExtractToDirectoryWritesNoEntryOutsideTheDestination()
+        {
+            string zipFile = Path.Combine(dir, "climbing.zip");
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddEntry("inside.txt", "in");
+                zip.AddEntry("../outside.txt", "out");
+                zip.Save(zipFile);
+            }
+
+            var files = new List<string>();
+            Assert.False(CompressUtil.ExtractToDirectory(zipFile, Path.Combine(dir, "out"), files, out string error));
+            Assert.Equal(new[] { "inside.txt" }, files);
+            Assert.False(File.Exists(Path.Combine(dir, "outside.txt")));
+            Assert.Contains("../outside.txt", error);
         }
 
         [Fact]

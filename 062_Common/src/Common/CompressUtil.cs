@@ -23,12 +23,14 @@ namespace Common
         /// <param name="testZipFile">Whether to test the generated zip file</param>
         public static bool CompressFile(string fileName, string zipFileName, out string errorMessage, bool bestCompressLevel = false, string password = "", bool testZipFile = false)
         {
+            bool zipCreated = false;
             try
             {
                 // FileMode.CreateNew throws if zipFileName already exists, so an old archive is
                 // never overwritten; the catch turns that into a false return.
                 using (var zipStream = new FileStream(zipFileName, FileMode.CreateNew, FileAccess.Write))
                 {
+                    zipCreated = true;
                     // The stream is already opened by this point, so an empty name has thrown
                     // before reaching this check and ends up in the catch below.
                     if (string.IsNullOrEmpty(zipFileName))
@@ -84,6 +86,12 @@ namespace Common
             catch (Exception ex)
             {
                 errorMessage = "Error in CompressFile: " + ex.Message;
+                // An archive this call created but could not finish is removed, so a retry can
+                // create it again.
+                if (zipCreated)
+                {
+                    File.Delete(zipFileName);
+                }
                 // Clearing zipFileName has no effect for the caller, because the parameter is not
                 // passed by ref.
                 zipFileName = string.Empty;
@@ -103,6 +111,7 @@ namespace Common
         public static bool CreateFromDirectory(string sourceDirectoryName, string zipFileName, out string errorMessage, bool bestCompressLevel = false, string password = "", bool testZipFile = false)
         {
             // Only the top-level files are zipped; subfolders and their contents are left out.
+            bool zipCreated = false;
             try
             {
                 string[] files = Directory.GetFiles(sourceDirectoryName);
@@ -114,6 +123,7 @@ namespace Common
                 }
                 using (var zipStream = new FileStream(zipFileName, FileMode.CreateNew, FileAccess.Write))
                 {
+                    zipCreated = true;
                     if (string.IsNullOrEmpty(zipFileName))
                     {
                         errorMessage = "Zip filename is empty";
@@ -163,6 +173,10 @@ namespace Common
             catch (Exception ex)
             {
                 errorMessage = "Error in CreateFromDirectory: " + ex.Message;
+                if (zipCreated)
+                {
+                    File.Delete(zipFileName);
+                }
                 zipFileName = string.Empty;
                 return false;
             }
@@ -205,6 +219,12 @@ namespace Common
                         // extract.
                         try
                         {
+                            // An entry whose name leads out of the destination folder (a parent
+                            // segment or an absolute path) is refused like a failed entry.
+                            if (!Path.GetFullPath(Path.Combine(destinationDirectoryName, zipEntry.FileName)).StartsWith(Path.GetFullPath(destinationDirectoryName).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
+                            {
+                                throw new IOException("Entry " + zipEntry.FileName + " is outside " + destinationDirectoryName);
+                            }
                             zipEntry.Extract(destinationDirectoryName);
                             if (fileList != null)
                             {
