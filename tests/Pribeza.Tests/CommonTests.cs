@@ -254,6 +254,7 @@ namespace Pribeza.Tests
             Assert.Equal("Zmlyc3QKc2Vjb25k", Utils.Base64Encode(Utils.ReadFile(file)));
             Assert.Throws<ArgumentNullException>(() => Utils.ReadFile2String(Path.Combine(dir, "missing.txt")));
             Assert.Throws<ArgumentNullException>(() => Utils.WriteString2File("x", Path.Combine(dir, "missing", "x.txt")));
+            Assert.Throws<UnauthorizedAccessException>(() => Utils.WriteString2File("x", dir));
             Assert.Equal(new[] { 1, 20, 3 }, Utils.StrToIntArr("1,20,3"));
 
             File.SetAttributes(Write("tree/sub/locked.txt", "x"), FileAttributes.ReadOnly);

@@ -49,12 +49,13 @@ namespace Common
             }
             catch (IOException ex)
             {
-                // IO errors are rethrown, but other failures such as access denied are ignored
-                // without any error.
+                // IO errors are rethrown as ArgumentNullException; other failures such as access
+                // denied are rethrown as they are.
                 throw new System.ArgumentNullException("Error when trying to write file " + path + " error:" + ex.Message);
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
