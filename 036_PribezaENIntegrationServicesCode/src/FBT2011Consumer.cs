@@ -181,6 +181,7 @@ dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                 }
             }
             }
+        }
         
 
         
@@ -626,7 +627,6 @@ dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                         }
                     
     
-    }
 
     }
 
@@ -747,6 +747,7 @@ dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                 }
             }
             }
+        }
         
                 // Verify element exists in the SBR: RP
                 if (RPSbrElementsMap.TryGetValue("{http://www.sbr.gov.au/pribeza/fbt}Identifiers.TaxFileNumber.Identifier", out sbrElementCollection) && !sbrElementCollection[0].IsNil)
@@ -5488,7 +5489,6 @@ dd => dd.DimensionType == SBRExplicitOrTypedDimensionDomain_Type.Explicit
                         }
                     
     
-    }
 
     }
 

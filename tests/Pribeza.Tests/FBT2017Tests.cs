@@ -100,6 +100,12 @@ namespace Pribeza.Tests
             consumer.Consume(Fbt("Other", intermediary: true, intStatement: "Other").Document(), true, out errors);
             Assert.Equal(new[] { "CMN.PRIBEZA.GEN.438061", "CMN.PRIBEZA.FBT.000396" }, errors.Select(e => e.Code));
             Assert.Equal("/xbrli:xbrl/tns:Declaration[2]/tns:Declaration.StatementType.Code", errors[0].Location);
+
+            // A second context of each party reports each finding still once.
+            consumer.Consume(Fbt("Other", intermediary: true, intStatement: "Other")
+                .PeriodContext("RP2", "2015-07-01", "2016-06-30", "ReportPartyTypeDimension=ReportingParty")
+                .PeriodContext("INT2", "2015-07-01", "2016-06-30", "ReportPartyTypeDimension=Intermediary").Document(), true, out errors);
+            Assert.Equal(new[] { "CMN.PRIBEZA.GEN.438061", "CMN.PRIBEZA.FBT.000396" }, errors.Select(e => e.Code));
         }
     }
 }
