@@ -205,10 +205,13 @@ namespace Common
                 if (string.IsNullOrEmpty(destinationDirectoryName))
                 {
                     // With no destination given, files are extracted next to the zip file itself.
-                    destinationDirectoryName = Path.GetDirectoryName(zipFileName);
+                    destinationDirectoryName = Path.GetDirectoryName(Path.GetFullPath(zipFileName));
                 }
 
                 bool returnValue = true; //Did not mismatch return value is true
+                // Every entry must land under this folder. One whose name leads out of it (a
+                // parent segment or an absolute path) is refused like a failed entry.
+                string destinationRoot = Path.GetFullPath(destinationDirectoryName).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
                 using (ZipFile zip = ZipFile.Read(zipFileName))
                 {
@@ -219,9 +222,7 @@ namespace Common
                         // extract.
                         try
                         {
-                            // An entry whose name leads out of the destination folder (a parent
-                            // segment or an absolute path) is refused like a failed entry.
-                            if (!Path.GetFullPath(Path.Combine(destinationDirectoryName, zipEntry.FileName)).StartsWith(Path.GetFullPath(destinationDirectoryName).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
+                            if (!Path.GetFullPath(Path.Combine(destinationRoot, zipEntry.FileName)).StartsWith(destinationRoot, StringComparison.Ordinal))
                             {
                                 throw new IOException("Entry " + zipEntry.FileName + " is outside " + destinationDirectoryName);
                             }
